@@ -1,0 +1,396 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using Dranefen.General;
+using Dranefen.Skin;
+
+namespace Dranefen.GUI
+{
+    public partial class AdvancedPictureBox : UserControl
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void PaintImageTracker(PaintEventArgs e)
+        {
+            if (ShowImageTracker)
+            {
+                if (ahQOwBBu3T != null)
+                {
+                    Rectangle imageOnScreenRect = new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size);
+                    ImageAttributes attributes = new ImageAttributes();
+                    ColorMatrix colorMatrix = new ColorMatrix();
+
+                    colorMatrix.Matrix33 = this.ImageTrackerTransparency;
+                    attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                    e.Graphics.DrawImage(ahQOwBBu3T, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size),
+                        0, 0, ahQOwBBu3T.Width, ahQOwBBu3T.Height, GraphicsUnit.Pixel, attributes);
+
+                    e.Graphics.DrawImage(ci,
+                        new Rectangle(
+                            new Point(bkFO92ElOW.X - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width,
+                                      bkFO92ElOW.Y - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height),
+                            ci.Size),
+                        0, 0, ci.Width, ci.Height, GraphicsUnit.Pixel, attributes);
+
+                    Rectangle zoomBox = Rectangle.Intersect(imageOnScreenRect, Au3OWOp8kh);
+
+                    if (zoomBox != imageOnScreenRect)
+                    {
+                        zoomBox.Inflate(-(int)(ZoomBoxBorderWidth / 2), -(int)(ZoomBoxBorderWidth / 2));
+                        zoomBox.Width -= 1;
+                        zoomBox.Height -= 1;
+
+                        if (zoomBox.Width == 0)
+                            zoomBox.Width = 1;
+
+                        if (zoomBox.Height == 0)
+                            zoomBox.Height = 1;
+
+                        e.Graphics.DrawRectangle(new Pen(ZoomBoxBorderColor, ZoomBoxBorderWidth), zoomBox);
+
+                        zoomBox.X += 1;
+                        zoomBox.Y += 1;
+
+                        e.Graphics.DrawRectangle(new Pen(Color.FromArgb(50, Color.Black), ZoomBoxBorderWidth), zoomBox);
+                    }
+
+                    attributes.Dispose();
+                }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnResize(EventArgs e)
+        {
+            FitScrollBars();
+            if (Image != null)
+            {
+                ImageTrackerLocation = ImageTrackerLocation;
+                Fit(FitOnResize);
+            }
+            BuildBackgroundGradient();
+            base.OnResize(e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void BuildBackgroundGradient()
+        {
+            Memory.DisposeObject(W1jiSFxQHr);
+
+            try
+            {
+                switch (BackgroundType)
+                {
+                    default:
+                        {
+                            break;
+                        }
+                    case BackgroundTypes.None:
+                        {
+                            W1jiSFxQHr = null;
+                            break;
+                        }
+                    case BackgroundTypes.Solid:
+                        {
+                            W1jiSFxQHr = new SolidBrush(BackColor);
+                            break;
+                        }
+                    case BackgroundTypes.Linear:
+                        {
+                            W1jiSFxQHr = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            break;
+                        }
+                    case BackgroundTypes.Reflected:
+                        {
+                            LinearGradientBrush tempGradientBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            ColorBlend colorBlend = new ColorBlend(3);
+
+                            colorBlend.Colors = new Color[] { BackgroundColor1, BackgroundColor2, BackgroundColor1 };
+                            colorBlend.Positions = new float[] { 0.0f, 0.5f, 1f };
+                            tempGradientBrush.InterpolationColors = colorBlend;
+                            W1jiSFxQHr = tempGradientBrush;
+                            break;
+                        }
+                    case BackgroundTypes.Radial:
+                        {
+                            GraphicsPath path = new GraphicsPath();
+                            path.AddEllipse(this.ClientRectangle);
+                            PathGradientBrush pathBrush = new PathGradientBrush(path);
+                            pathBrush.CenterColor = BackgroundColor2;
+                            pathBrush.SurroundColors = new Color[] { BackgroundColor1 };
+                            W1jiSFxQHr = pathBrush;
+                            break;
+                        }
+                }
+            }
+            catch
+            {
+                W1jiSFxQHr = new SolidBrush(BackColor);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && Image != null)
+            {
+                wFrO8dhEG7 = e.Location;
+
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                {
+                    if (Geometry.IsPointInRectangle(e.Location, Au3OWOp8kh) && CanScrollImage())
+                    {
+                        IsZoomBoxMoving = true;
+                        SU9ObWQ2wV = ScrollOffset;
+                    }
+                    else
+                    {
+                        IsImageTrackerMoving = true;
+                        SU9ObWQ2wV = bkFO92ElOW;
+                    }
+                }
+                else if (!LjtOJCFvqK)
+                {
+                    IsImageMoving = true;
+                    n5uOZgSxD5 = ScrollOffset;
+                }
+                else
+                {
+                    int selectionHitLocation = -1;
+
+                    if (AllowSelectionTransform && JCAi3pcOZZ != null)
+                        selectionHitLocation = Geometry.IsPointInRectangles(e.Location, JCAi3pcOZZ);
+
+                    nx8iaFjlYE = YEdiemxAtJ;
+                    QP9ilhOQVm = G1hi72hU3U;
+
+                    if (selectionHitLocation >= 0)
+                    {
+                        SU9ObWQ2wV = e.Location;
+                        MH7iUajo94 = vlBOMiN1pb.Clone();
+                        SelectionBoundingBox = (SelectionBoundingBoxes)(selectionHitLocation + 1);
+                        IsSelectionTransforming = true;
+                    }
+                    else
+                    {
+                        bool isInSelection = false;
+                        RectangleF[] selectionAreas = VWJOrrWFHk;
+
+                        for (int x = 0; x < selectionAreas.Length; x++)
+                        {
+                            if (Geometry.IsPointInRectangle(e.Location, ImageToScreen(selectionAreas[x])))
+                                isInSelection = true;
+                        }
+
+                        if (isInSelection
+                            && System.Windows.Forms.Control.ModifierKeys != Keys.Shift
+                            && (System.Windows.Forms.Control.ModifierKeys & Keys.Control) != Keys.Control
+                            && (System.Windows.Forms.Control.ModifierKeys & Keys.Alt) != Keys.Alt)
+                        {
+                            IsSelectionMoving = true;
+                            SU9ObWQ2wV = e.Location;
+                        }
+                        else if (AllowSelection)
+                        {
+                            IsSelecting = true;
+                        }
+                    }
+                }
+            }
+
+            SetCursor(e.Location);
+            base.OnMouseDown(e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            bool selectionChanged = false;
+
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && ahQOwBBu3T != null)
+            {
+                ContextEventArgs cea = new ContextEventArgs(e.Location);
+
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                {
+                    if (bHWOvRR7Za != null)
+                    {
+                        OnImageTrackerContextMenuShowing(this, cea);
+                        if (!cea.Cancel)
+                            bHWOvRR7Za.Show(PointToScreen(e.Location));
+                    }
+                }
+                else if (Q0mOnMxRbv != null)
+                {
+                    OnImageContextMenuShowing(this, cea);
+                    if (!cea.Cancel)
+                        Q0mOnMxRbv.Show(PointToScreen(e.Location));
+                }
+            }
+
+            IsImageTrackerMoving = false;
+            IsImageMoving = false;
+            IsZoomBoxMoving = false;
+
+            if (IsSelectionMoving)
+            {
+                SelectionOffset.X = (int)Math.Round(SelectionOffset.X * (1f / Zoom));
+                SelectionOffset.Y = (int)Math.Round(SelectionOffset.Y * (1f / Zoom));
+
+                this.Selection.Translate(SelectionOffset.X, SelectionOffset.Y);
+
+                Matrix selectionMatrix = new Matrix();
+
+                selectionMatrix.Translate(SelectionOffset.X, SelectionOffset.Y);
+
+                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                {
+                    path.GetPath().Transform(selectionMatrix);
+                }
+
+                selectionChanged = true;
+            }
+
+            SelectionOffset = new Point();
+            IsSelecting = false;
+            IsSelectionMoving = false;
+
+            if (IsSelectionTransforming)
+            {
+                Matrix transformationMatrix = new Matrix();
+                transformationMatrix.Scale(LHUixbVUJD.Width, LHUixbVUJD.Height);
+                transformationMatrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, MatrixOrder.Append);
+
+                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                {
+                    path.GetPath().Transform(transformationMatrix);
+                }
+
+                Memory.DisposeObject(MH7iUajo94);
+                selectionChanged = true;
+            }
+
+            IsSelectionTransforming = false;
+            SelectionBoundingBox = SelectionBoundingBoxes.None;
+
+            if (LjtOJCFvqK)
+            {
+                if (LastSelection.PointCount != 0)
+                {
+                    if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control && AllowComplexSelection)
+                    {
+                        Selection.Union(LastSelection);
+                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                    }
+                    else if ((System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == Keys.Alt && AllowComplexSelection)
+                    {
+                        Selection.Exclude(LastSelection);
+                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Exclude));
+                    }
+                    else
+                    {
+                        Selection.MakeEmpty();
+                        Selection.Union(LastSelection);
+                        this.U09iyRZ9TP.Clear();
+                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                    }
+
+                    V6qOo6RLAy = false;
+                    iflORDKt1O.Reset();
+                    selectionChanged = true;
+                    this.Invalidate();
+                }
+                else
+                {
+                    iflORDKt1O.Reset();
+                }
+
+                if (ResetSelectionOnSameLocation && wFrO8dhEG7 == e.Location)
+                {
+                    RectangleF[] selectionArea = Selection.GetRegionScans(new Matrix());
+
+                    if (selectionArea.Length > 0)
+                    {
+                        V6qOo6RLAy = true;
+                        Selection.MakeEmpty();
+                        iflORDKt1O.Reset();
+                        this.U09iyRZ9TP.Clear();
+                        selectionChanged = true;
+                        this.Invalidate();
+                    }
+                }
+
+                UpdateSelectionBounds();
+            }
+
+            if (selectionChanged)
+            {
+                OnSelectionChanged(this, EventArgs.Empty);
+                nx8iaFjlYE = YEdiemxAtJ;
+            }
+
+            SetCursor(e.Location);
+            base.OnMouseUp(e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (IsImageTrackerMoving)
+            {
+                PerformImageTrackerMove(e);
+            }
+
+            if (IsZoomBoxMoving)
+            {
+                PerformZoomBoxMove(e);
+            }
+
+            if (IsImageMoving && Image != null)
+            {
+                if (AllowDraggingOutside && (e.X < 0 || e.X > this.Width || e.Y < 0 || e.Y > this.Height))
+                {
+                    IsImageMoving = false;
+
+                    DragOutsideEventArgs dragArgs = new DragOutsideEventArgs(Image);
+                    dragArgs.Effect = DragDropEffects.Copy | DragDropEffects.Link;
+                    OnDragOutside(this, dragArgs);
+                    DoDragDrop(dragArgs.DragData, dragArgs.Effect);
+                }
+                else if (CanScrollImage())
+                {
+                    PerformImageMove(e);
+                }
+            }
+
+            if (IsSelectionTransforming)
+            {
+                PerformSelectionTransformation(e);
+            }
+
+            if (IsSelecting)
+            {
+                PerformSelection(e);
+            }
+
+            if (IsSelectionMoving)
+            {
+                PerformSelectionMove(e);
+            }
+
+            SetCursor(e.Location);
+            base.OnMouseMove(e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void PerformSelectionMove(MouseEventArgs e)
+        {
+            SelectionOffset.X = e.Location.X - SU9ObWQ2wV.X;
+            SelectionOffset.Y = e.Location.Y - SU9ObWQ2wV.Y;
+
+            UpdateSelectionBounds();
+            this.Invalidate();
+        }
+    }
+}

@@ -1,0 +1,463 @@
+namespace Dranefen.GUI
+{
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Dranefen.General;
+    using Dranefen.GUI;
+
+    /// <summary>
+    /// Represents the advanced picture box control.
+    /// </summary>
+    public partial class AdvancedPictureBox : UserControl
+    {
+        #region Methods
+
+        /// <summary>
+        /// Calculates the rectangle that corresponds to the user defined selection.
+        /// </summary>
+        private void CalculateSelection(System.Windows.Forms.MouseEventArgs e)
+        {
+            int left, top;
+            Point start, end;
+            System.Drawing.Rectangle rectangle;
+            int width;
+
+            if (e.Location.X > wFrO8dhEG7.X)
+            { left = wFrO8dhEG7.X; }
+            else
+            { left = e.Location.X; }
+
+            if (P4y0JpPL2Q(e).Y <= wFrO8dhEG7.Y)
+            { top = e.Location.Y; }
+            else
+            { top = wFrO8dhEG7.Y; }
+
+            start = ScreenToImage(wFrO8dhEG7);
+            end = ScreenToImage(e.Location);
+
+            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(ITH04w6noL(e.Location.X - wFrO8dhEG7.X), Math.Abs(e.Location.Y - wFrO8dhEG7.Y))));
+            switch (SBBOYi0dFo)
+            {
+                case SelectionTypes.Ratio:
+                    width = (int)(rectangle.Height * MtOOX17iPL);
+                    rectangle.Width = width;
+                    if (P4y0JpPL2Q(e).X < wFrO8dhEG7.X)
+                    { rectangle.X = start.X - width; }
+                    break;
+                case SelectionTypes.Fixed:
+                    rectangle.Size = gAJO4jAwsT;
+                    rectangle.Location = new System.Drawing.Point(end.X, end.Y);
+                    break;
+            }
+
+            dm(iflORDKt1O);
+            if (SelectionShape == SelectionShapes.Ellipse)
+            {
+                fnC0Yj5IKE(iflORDKt1O, rectangle);
+            }
+            else
+            {
+                iflORDKt1O.AddRectangle(rectangle);
+            }
+
+            this.Invalidate();
+        }
+
+        /// <summary>
+        /// Calculates the screen location of the given image tracker location.
+        /// </summary>
+        private void MoveImageTracker(System.Windows.Forms.MouseEventArgs e)
+        {
+            ImageTrackerLocation = new Point(SU9ObWQ2wV.X + P4y0JpPL2Q(e).X - wFrO8dhEG7.X, SU9ObWQ2wV.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y);
+            OnImageTrackerMoved(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Calculates the new image location based on the mouse movement inside the image tracker.
+        /// </summary>
+        private void MoveImageFromTracker(System.Windows.Forms.MouseEventArgs e)
+        {
+            Point offset = ScrollOffset;
+
+            if (aA8OtlO7fV())
+            {
+                offset.X = SU9ObWQ2wV.X - (e.Location.X - wFrO8dhEG7.X) * (v80OyiXPF9().Width / SfVqxewoP(ahQOwBBu3T));
+            }
+
+            if (qxaOl790ge())
+            {
+                offset.Y = SU9ObWQ2wV.Y - (e.Location.Y - wFrO8dhEG7.Y) * (v80OyiXPF9().Height / mRrVLJFrL(ahQOwBBu3T));
+            }
+
+            ScrollOffset = offset;
+            dn(this, this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Calculates the new image location when the image is dragged with the mouse.
+        /// </summary>
+        private void MoveImage(System.Windows.Forms.MouseEventArgs e)
+        {
+            Point offset = ScrollOffset;
+
+            if (aA8OtlO7fV())
+            {
+                offset.X = n5uOZgSxD5.X + e.Location.X - wFrO8dhEG7.X;
+            }
+
+            if (qxaOl790ge())
+            {
+                offset.Y = n5uOZgSxD5.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y;
+            }
+
+            ScrollOffset = offset;
+            dn(this, this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Resizes the selection according to the dragged bounding box grip.
+        /// </summary>
+        private void ResizeSelection(System.Windows.Forms.MouseEventArgs e)
+        {
+            System.Drawing.Drawing2D.Matrix matrix;
+            float leftScale, topScale, rightScale, bottomScale;
+            float leftTranslation, topTranslation, rightTranslation, bottomTranslation;
+
+            if (RelativeSelectionTransform)
+            {
+                switch (SelectionBoundingBox)
+                {
+                    case SelectionBoundingBoxes.Top:
+                    case SelectionBoundingBoxes.Left:
+                    case SelectionBoundingBoxes.Right:
+                    case SelectionBoundingBoxes.Bottom:
+                        return;
+                }
+            }
+
+            matrix = new System.Drawing.Drawing2D.Matrix();
+            leftScale = (SU9ObWQ2wV.X - e.Location.X) / QP9ilhOQVm.Width + 1f;
+            topScale = (SU9ObWQ2wV.Y - P4y0JpPL2Q(e).Y) / QP9ilhOQVm.Height + 1f;
+            rightScale = (e.Location.X - SU9ObWQ2wV.X) / QP9ilhOQVm.Width + 1f;
+            bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / QP9ilhOQVm.Height + 1f;
+
+            if (RelativeSelectionTransform)
+            {
+                float scale = 1f;
+                switch (SelectionBoundingBox)
+                {
+                    case SelectionBoundingBoxes.TopLeft:
+                        scale = topScale > leftScale ? topScale : leftScale;
+                        break;
+                    case SelectionBoundingBoxes.TopRight:
+                        scale = topScale > rightScale ? topScale : rightScale;
+                        break;
+                    case SelectionBoundingBoxes.BottomLeft:
+                        scale = bottomScale > leftScale ? bottomScale : leftScale;
+                        break;
+                    case SelectionBoundingBoxes.BottomRight:
+                        scale = bottomScale > rightScale ? bottomScale : rightScale;
+                        break;
+                }
+
+                rightScale = scale;
+                bottomScale = scale;
+                topScale = scale;
+                leftScale = scale;
+            }
+
+            leftTranslation = -nx8iaFjlYE.Left * (leftScale - 1f) - nx8iaFjlYE.Width * (leftScale - 1f);
+            topTranslation = -nx8iaFjlYE.Top * (topScale - 1f) - nx8iaFjlYE.Height * (topScale - 1f);
+            rightTranslation = -nx8iaFjlYE.Left * (rightScale - 1f);
+            bottomTranslation = -nx8iaFjlYE.Top * (bottomScale - 1f);
+
+            switch (SelectionBoundingBox)
+            {
+                case SelectionBoundingBoxes.TopLeft:
+                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, topScale);
+                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, topTranslation);
+                    break;
+                case SelectionBoundingBoxes.Top:
+                    LHUixbVUJD = new System.Drawing.SizeF(1f, topScale);
+                    XvkinpfnhL = new System.Drawing.PointF(0f, topTranslation);
+                    break;
+                case SelectionBoundingBoxes.TopRight:
+                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, topScale);
+                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, topTranslation);
+                    break;
+                case SelectionBoundingBoxes.Left:
+                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, 1f);
+                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, 0f);
+                    break;
+                case SelectionBoundingBoxes.Right:
+                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, 1f);
+                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, 0f);
+                    break;
+                case SelectionBoundingBoxes.BottomLeft:
+                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, bottomScale);
+                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, bottomTranslation);
+                    break;
+                case SelectionBoundingBoxes.Bottom:
+                    LHUixbVUJD = new System.Drawing.SizeF(1f, bottomScale);
+                    XvkinpfnhL = new System.Drawing.PointF(0f, bottomTranslation);
+                    break;
+                case SelectionBoundingBoxes.BottomRight:
+                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, bottomScale);
+                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, bottomTranslation);
+                    break;
+            }
+
+            QOM0RPrPHP(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
+            matrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
+            vlBOMiN1pb.Dispose();
+            vlBOMiN1pb = MH7iUajo94.Clone();
+            tdJIPA9V8(Selection, matrix);
+            cBiyGF9M4();
+            UYJho7ckk(this);
+        }
+
+        #region Events
+
+#if !NOEVENTS
+
+        /// <summary>
+        /// Handles the mouse wheel event.
+        /// </summary>
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            if (e.Delta > 0)
+            {
+                Zoom *= 2F;
+            }
+            else
+            {
+                Zoom /= 2F;
+            }
+
+            base.OnMouseWheel(e);
+        }
+
+        /// <summary>
+        /// Handles the key down event.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            SetCursor();
+            dp(this, e);
+        }
+
+        /// <summary>
+        /// Handles the key up event.
+        /// </summary>
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            SetCursor();
+            dI4065423m(this, e);
+        }
+
+        /// <summary>
+        /// Sets the key as input key.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return true;
+        }
+
+#endif
+
+        #endregion
+
+        #region Helper methods
+
+        /// <summary>
+        /// Determines whether the mouse position is inside the image tracker region.
+        /// </summary>
+        protected bool IsPointInImageTracker(Point point)
+        {
+            return Geometry.IsPointInRectangle(point, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker;
+        }
+
+        /// <summary>
+        /// Determines whether the image has been moved by the mouse.
+        /// </summary>
+        protected bool IsImageMoved(Point currentLocation)
+        {
+            return HEP9K04qU(currentLocation, wFrO8dhEG7);
+        }
+
+        /// <summary>
+        /// Converts rectangular image coordinates to rectangular screen coordinates based 
+        /// on zooming and scroll offset.
+        /// </summary>
+        protected Rectangle ImageToScreen(Rectangle imageRectangle)
+        {
+            imageRectangle.X = (int)Math.Round((double)(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f));
+            imageRectangle.Y = (int)ldR88cs3v(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f);
+            imageRectangle.Width = (int)Math.Round((double)(imageRectangle.Width * Zoom));
+            imageRectangle.Height = (int)Math.Round((double)(imageRectangle.Height * Zoom));
+            return imageRectangle;
+        }
+
+        /// <summary>
+        /// Converts rectangular image coordinates to rectangular screen coordinates based 
+        /// on zooming and scroll offset.
+        /// </summary>
+        protected RectangleF ImageToScreen(RectangleF imageRectangle)
+        {
+            imageRectangle.X = (float)(int)ldR88cs3v(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f);
+            imageRectangle.Y = (float)(int)Math.Round((double)(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+            imageRectangle.Width = (float)(int)ldR88cs3v(imageRectangle.Width * Zoom);
+            imageRectangle.Height = (float)(int)Math.Round((double)(imageRectangle.Height * Zoom));
+            return imageRectangle;
+        }
+
+        /// <summary>
+        /// Converts image coordinates to screen coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected Point ImageToScreen(Point imagePoint)
+        {
+            return new Point((int)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (int)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+        }
+
+        /// <summary>
+        /// Converts image coordinates to screen coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected PointF ImageToScreen(PointF imagePoint)
+        {
+            return new PointF((float)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (float)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+        }
+
+        /// <summary>
+        /// Converts screen coordinates to image coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected Point ScreenToImage(Point screenPoint)
+        {
+            return new Point((int)ldR88cs3v((screenPoint.X - ScrollOffset.X) / Zoom), (int)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+        }
+
+        /// <summary>
+        /// Converts screen coordinates to image coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected Rectangle ScreenToImage(Rectangle screenRectangle)
+        {
+            Point topLeft = ScreenToImage(new Point(screenRectangle.Left, screenRectangle.Top));
+            Point bottomRight = ScreenToImage(new Point(screenRectangle.Right, screenRectangle.Bottom));
+            int left = topLeft.X;
+            int top = topLeft.Y;
+            int right = bottomRight.X;
+            int bottom = bottomRight.Y;
+            int swap;
+
+            if (right < left)
+            {
+                swap = right;
+                right = left;
+                left = swap;
+            }
+
+            if (bottom < top)
+            {
+                swap = bottom;
+                bottom = top;
+                top = swap;
+            }
+
+            return new Rectangle(left, top, right - left, bottom - top);
+        }
+
+        /// <summary>
+        /// Converts screen coordinates to image coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected PointF ScreenToImage(PointF screenPoint)
+        {
+            return new PointF((float)Math.Round((double)((screenPoint.X - ScrollOffset.X) / Zoom)), (float)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+        }
+
+        /// <summary>
+        /// Converts screen coordinates to image coordinates based on zooming and scroll offset.
+        /// </summary>
+        protected RectangleF ScreenToImage(RectangleF screenRectangle)
+        {
+            PointF topLeft = ScreenToImage(new PointF(screenRectangle.Left, screenRectangle.Top));
+            PointF bottomRight = ScreenToImage(new PointF(screenRectangle.Right, screenRectangle.Bottom));
+            float left = topLeft.X;
+            float top = topLeft.Y;
+            float right = bottomRight.X;
+            float bottom = bottomRight.Y;
+            float swap;
+
+            if (right < left)
+            {
+                swap = right;
+                right = left;
+                left = swap;
+            }
+
+            if (bottom < top)
+            {
+                swap = bottom;
+                bottom = top;
+                top = swap;
+            }
+
+            return new RectangleF(left, top, right - left, bottom - top);
+        }
+
+        /// <summary>
+        /// Frees the resources used by this object.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Memory.DisposeObject(ahQOwBBu3T);
+                Memory.DisposeObject(ci);
+                Memory.DisposeObject(qmKOjScBN2);
+                Memory.DisposeObject(hLsOTL86oK);
+                dd(cl);
+                Memory.DisposeObject(nt5iZLDblb);
+                dd(iflORDKt1O);
+                dd(vlBOMiN1pb);
+                dd(t3HOPp16ov);
+                dd(iflORDKt1O);
+                Memory.DisposeObject(ihhi2Yh6m7);
+                dd(cp);
+                Memory.DisposeObject(coLiwSHbaN);
+                Memory.DisposeObject(sE6imREFVg);
+                dd(vEFikydcW3);
+                Memory.DisposeObject(cD5ibkBPvU);
+                dd(W1jiSFxQHr);
+                lock (ImageLockObject) YGBOHiE8nt = null;
+                VWJOrrWFHk = null;
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Updates the image size, the image tracker and the resampled version of the image.
+        /// </summary>
+        public void UpdateImage()
+        {
+            if (YGBOHiE8nt == null)
+                return;
+
+            cr = YGBOHiE8nt.Size;
+            UpdateImageTracker();
+            SetResampledImage();
+        }
+
+        /// <summary>
+        /// Updates the image tracker.
+        /// </summary>
+        public void UpdateImageTracker()
+        {
+            SetImageTracker();
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,304 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+namespace Dranefen.GUI
+{
+    public partial class AdvancedPictureBox : UserControl
+    {
+        private void InitializeCombStripe()
+        {
+            hLsOTL86oK = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.Black, Color.White);
+            qmKOjScBN2 = new Pen(hLsOTL86oK);
+            cl = new Region();
+            cl.MakeEmpty();
+            nt5iZLDblb = new Region();
+            nt5iZLDblb.MakeEmpty();
+            bMKOdkYJBt = new TextureBrush(Properties.Resources.aap());
+            UpdateCombStripe();
+        }
+
+        private void InitializeSelectionGrips()
+        {
+            pc0iFTntOp = Color.White;
+            QnPiHq1oN7 = Color.FromArgb(150, Color.Black);
+            coLiwSHbaN = new SolidBrush(pc0iFTntOp);
+            sE6imREFVg = new SolidBrush(QnPiHq1oN7);
+            vEFikydcW3 = new Pen(pc0iFTntOp, 1f);
+            vEFikydcW3.DashStyle = DashStyle.Dot;
+            cD5ibkBPvU = new Pen(QnPiHq1oN7, 1f);
+            cD5ibkBPvU.DashStyle = DashStyle.Dot;
+            cq = true;
+        }
+
+        private void OnCombStripeTick(object sender, EventArgs e)
+        {
+            if (IsSelectionEmpty)
+                return;
+            if (!Visible)
+                return;
+            aPVOI8cxaI = !aPVOI8cxaI;
+            if (aPVOI8cxaI)
+                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.Black, Color.White);
+            else
+                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.White, Color.Black);
+
+            qmKOjScBN2 = new Pen(hLsOTL86oK);
+
+            DrawSelectionHull();
+        }
+
+        private void DrawSelectionHull()
+        {
+            var graphics = CreateGraphics();
+            try
+            {
+                if (DrawSelection == false)
+                    return;
+
+                graphics.FillRegion(hLsOTL86oK, nt5iZLDblb);
+            }
+            finally
+            {
+                if (graphics != null) ((IDisposable)graphics).Dispose();
+            }
+        }
+
+        private void RebuildSelectionArea()
+        {
+            if (Image == null)
+                return;
+
+            if (IsSelectionEmpty)
+            {
+                cl.MakeEmpty();
+                nt5iZLDblb.MakeEmpty();
+                return;
+            }
+
+            var diff = Selection.Clone();
+
+            var offset = ImageToScreen(Point.Empty);
+
+            var drawingArea = new Matrix();
+            drawingArea.Scale(Zoom, Zoom);
+            diff.Transform(drawingArea);
+            diff.Translate(offset.X + SelectionOffset.X, offset.Y + SelectionOffset.Y);
+
+            Region UnionBorder;
+            UnionBorder = diff.Clone();
+            UnionBorder.Translate(-1, 0);
+            UnionBorder.Exclude(diff);
+            UnionBorder.Translate(1, 0);
+
+            Region UnionBorderRight;
+            UnionBorderRight = diff.Clone();
+            UnionBorderRight.Translate(1, 0);
+            UnionBorderRight.Exclude(diff);
+
+            Region UnionBorderTop;
+            UnionBorderTop = diff.Clone();
+            UnionBorderTop.Translate(0, -1);
+            UnionBorderTop.Exclude(diff);
+            UnionBorderTop.Translate(0, 1);
+
+            Region UnionBorderBottom;
+            UnionBorderBottom = diff.Clone();
+            UnionBorderBottom.Translate(0, 1);
+            UnionBorderBottom.Exclude(diff);
+
+            UnionBorder.Union(UnionBorderRight);
+            UnionBorder.Union(UnionBorderTop);
+            UnionBorder.Union(UnionBorderBottom);
+            cl = UnionBorder;
+            nt5iZLDblb = UnionBorder.Clone();
+            nt5iZLDblb.Intersect(ImageToScreen(new Rectangle(0, 0, ImageSize.Width, ImageSize.Height)));
+
+            diff.Dispose();
+            drawingArea.Dispose();
+            UnionBorderRight.Dispose();
+            UnionBorderTop.Dispose();
+            UnionBorderBottom.Dispose();
+
+            DrawSelectionHandles();
+        }
+
+        private void DrawSelectionHandles()
+        {
+            if (AllowSelectionTransform == false)
+                return;
+            var graphics = CreateGraphics();
+            try
+            {
+                G1hi72hU3U = cl.GetBounds(graphics);
+
+                var l = hKHitMwY6Y/2;
+            
+                JCAi3pcOZZ = new[] { 
+                    new RectangleF(G1hi72hU3U.Left-l, 
+                            G1hi72hU3U.Top-l, 
+                            hKHitMwY6Y, hKHitMwY6Y),			
+                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
+                            G1hi72hU3U.Top-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Right-l,
+                            G1hi72hU3U.Top-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Left-l,
+                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Right-l,
+                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Left-l,
+                            G1hi72hU3U.Bottom-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
+                            G1hi72hU3U.Bottom-l,
+                            hKHitMwY6Y, hKHitMwY6Y),
+                    new RectangleF(G1hi72hU3U.Right-l,
+                            G1hi72hU3U.Bottom-l,
+                            hKHitMwY6Y, hKHitMwY6Y)						};
+            }
+            finally
+            {
+                if (graphics != null) ((IDisposable)graphics).Dispose();
+            }
+
+        }
+
+        private void CheckAlphaSupport(Bitmap image)
+        {
+            if (image == null)
+                return;
+            lock (ImageLockObject)
+            {
+                var pixelFormat = image.PixelFormat;
+                switch (pixelFormat)
+                {
+                    case PixelFormat.Undefined:
+                    case PixelFormat.Canonical:
+                    case PixelFormat.Format32bppArgb:
+                    case PixelFormat.Format64bppPArgb:
+                    case PixelFormat.Format64bppArgb:
+                    case PixelFormat.Format16bppArgb1555:
+                    case PixelFormat.Gdi:
+                    case PixelFormat.Format4bppIndexed:
+                    case PixelFormat.Alpha:
+                    case PixelFormat.Format8bppIndexed:
+                    case PixelFormat.Format32bppPArgb:
+                    case PixelFormat.PAlpha:
+                    case PixelFormat.Indexed:
+                    case PixelFormat.Max:
+                        viriOFlEMM = true;
+                        break;
+                    default:
+                        viriOFlEMM = false;
+                        break;
+                }
+            }
+        }
+
+        protected virtual void SetPageShadowImages()
+        {
+            if (!JbGOquijln)
+                return;
+            if (Image == null)
+                return;
+
+            if (cp != null) cp.Dispose();
+            if (ihhi2Yh6m7 != null) ihhi2Yh6m7.Dispose();
+            cp = null;
+            ihhi2Yh6m7 = null;
+
+            if (ImageSize.Width < TO2OcWUvmU)
+                return;
+            var size = ImageSize;
+            if (size.Height < TO2OcWUvmU)
+                return;
+
+            var num = TO2OcWUvmU*Zoom;
+            if (num < 1)
+                return;
+            var num2 = ImageSize.Width*Zoom;
+            var num3 = ImageSize.Height*Zoom;
+            if (num2 > ClientRectangle.Width && num3 > ClientRectangle.Height)
+                return;
+
+            var size2 = new Size((int) Math.Round((double) (num2 + num)), (int) num);
+            var size3 = new Size((int) num, (int) Math.Round((double) num3));
+            if (size2.Width - num*2 == 0 || size3.Height - num == 0)
+            {
+                return;
+            }
+
+            ihhi2Yh6m7 = new Bitmap(size2.Width, size2.Height);
+            var graphics2D = System.Drawing.Graphics.FromImage((System.Drawing.Image) ihhi2Yh6m7);
+            try
+            {
+                var r = new GraphicsPath();
+                r.AddEllipse(new RectangleF(0, -num, num*2, num*2));
+
+                var pageShadowHorizontalBrush = new PathGradientBrush(r);
+                pageShadowHorizontalBrush.CenterPoint = new PointF(num, 0);
+                pageShadowHorizontalBrush.CenterColor = BVNOfl59wP;
+                pageShadowHorizontalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
+
+                graphics2D.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, num, num));
+
+                var p = new GraphicsPath();
+                p.AddEllipse(new RectangleF(ihhi2Yh6m7.Width - num*2, -num, num*2, num*2));
+                var p1 = new PathGradientBrush(p);
+                p1.CenterPoint = new PointF(ihhi2Yh6m7.Width - num, 0);
+                p1.CenterColor = BVNOfl59wP;
+                p1.SurroundColors = new[] {System.Drawing.Color.Transparent};
+                graphics2D.FillRectangle(p1, new RectangleF(ihhi2Yh6m7.Width - num, 0, num, num));
+
+                var rect = new RectangleF(num, 0, ihhi2Yh6m7.Width - num*2, num);
+                var linearGradientBrush = new LinearGradientBrush(rect, BVNOfl59wP,
+                                                                  System.Drawing.Color.Transparent,
+                                                                  LinearGradientMode.Vertical);
+                graphics2D.FillRectangle(linearGradientBrush, rect);
+
+                pageShadowHorizontalBrush.Dispose();
+                r.Dispose();
+                p1.Dispose();
+                p.Dispose();
+            }
+            finally
+            {
+                if (graphics2D != null) ((IDisposable) graphics2D).Dispose();
+            }
+
+            cp = new Bitmap(size3.Width, size3.Height);
+            var graphics2D2 = System.Drawing.Graphics.FromImage((System.Drawing.Image) cp);
+            try
+            {
+                var r2 = new GraphicsPath();
+            
+                r2.AddEllipse(new RectangleF(-num, 0, num*2, num*2));
+
+                var pageShadowVerticalBrush = new PathGradientBrush(r2);
+                pageShadowVerticalBrush.CenterPoint = new PointF(0, num);
+                pageShadowVerticalBrush.CenterColor = BVNOfl59wP;
+                pageShadowVerticalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
+                graphics2D2.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, num, num));
+
+                var rect2 =
+                    new RectangleF(0, num, num, cp.Height - num);
+                graphics2D2.FillRectangle(new LinearGradientBrush(rect2, BVNOfl59wP,
+                                                                  System.Drawing.Color.Transparent,
+                                                                  LinearGradientMode.Horizontal), rect2);
+
+                pageShadowVerticalBrush.Dispose();
+                r2.Dispose();
+            }
+            finally
+            {
+                if (graphics2D2 != null) ((IDisposable) graphics2D2).Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Dranefen.GUI.Internal
+{
+    internal interface IAsyncInvokeTarget
+    {
+        bool AsyncInvokeRequired { get; }
+
+        void AsyncInvoke(IWin32Window owner);
+    }
+}

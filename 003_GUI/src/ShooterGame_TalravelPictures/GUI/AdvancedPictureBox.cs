@@ -1,0 +1,653 @@
+#region File Description
+
+// -----------------------------------------------------------------
+// AdvancedPictureBox
+// 
+// AdvancedPictureBox is .NET UserControl that is designed for
+// displaying and processing large pictures without lagging.
+// It supports zooming, scrolling, and selecting functions,
+// context menus on images and miniature, and many other things.
+// -----------------------------------------------------------------
+
+#endregion
+
+#region Using directives
+
+using System;
+using System.IO;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Drawing.Drawing2D;
+using System.ComponentModel.Design;
+
+// Program namespaces
+using General;
+using CurrentSkin;
+using System.Runtime.CompilerServices;
+
+#endregion
+
+namespace Dranefen.GUI
+{
+	public partial class AdvancedPictureBox : UserControl
+	{
+		/// <summary>
+		/// Gets or sets the size of image tracker.
+		/// </summary>
+		[DefaultValue(150)]
+		public int ImageTrackerSize
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+		    get { return Dt4OhZPOKl; }
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+		    set
+				{
+					Dt4OhZPOKl = value;
+					GenerateImageTracker();
+					SetZoomBox();
+					this.Invalidate();
+				}
+		}
+
+		/// <summary>
+		/// Gets or sets the context menu displayed when user clicks
+		/// the mouse button on the image
+		/// </summary>
+		[DefaultValue(null)]
+        public ContextMenuStrip ImageContextMenu
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+			get { return Q0mOnMxRbv; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+			set { Q0mOnMxRbv = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the context menu displayed when user clicks
+		/// the mouse button on the zoom tracker.
+		/// </summary>
+		[DefaultValue(null)]
+        public ContextMenuStrip ImageTrackerContextMenu
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return bHWOvRR7Za; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { bHWOvRR7Za = value; }
+		}
+
+
+        #region Default Visual.NET properties
+
+		/// <summary>
+		/// This code will hide the contextType property from the property
+		/// browser window.  All other properties not marked as
+		/// [Browsable(false)] will show up as usual.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
+        public override ContextMenuStrip ContextMenuStrip
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { base.ContextMenuStrip = null; }
+		}
+
+		/// <summary>
+		/// This code will hide the contextMenu property from the property
+		/// browser window.  All other properties not marked as
+		/// [Browsable(false)] will show up as usual.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
+        public override ContextMenu ContextMenu
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { base.ContextMenu = null; }
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Gets or sets whether user can select part of the image
+		/// </summary>
+		[DefaultValue(true)]
+		public bool AllowSelection
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return LjtOJCFvqK; }
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            set { LjtOJCFvqK = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the selection shape
+		/// </summary>
+		[Browsable(false)]
+		public Region Selection
+        {
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return vlBOMiN1pb; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				// Update current selection
+				if (value != vlBOMiN1pb)
+				{
+					// Update selection
+					vlBOMiN1pb = value;
+
+                    Graphics graphics = CreateGraphics();
+
+					// Check if selection is empty
+					if (vlBOMiN1pb == null || vlBOMiN1pb.IsEmpty(graphics) || vlBOMiN1pb.IsInfinite(graphics))
+					{
+						// it seems that there no other way to restore
+						// selection to it's default value.
+                        if (vlBOMiN1pb != null) vlBOMiN1pb.MakeEmpty();
+
+						V6qOo6RLAy = true;
+					}
+					else
+						V6qOo6RLAy = false;
+
+                    graphics.Dispose();
+                    graphics = null;
+
+					UpdateSelectionRectangles();
+
+					OnSelectionChanged(this, EventArgs.Empty);
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether user can make complex selections.
+		/// </summary>
+		/// <remarks>
+		/// Complex selection is made while user is pressing CTRL key.
+		/// </remarks>
+		[DefaultValue(true)]
+		public bool AllowComplexSelection
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return hBqOu3GlME; }
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            set { hBqOu3GlME = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the pen which is used to highlight the selection
+		/// </summary>
+		[Browsable(false)]
+		public Pen SelectionPen
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return qmKOjScBN2; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				// Update selection pen
+				qmKOjScBN2 = value;
+
+				// Update selection
+				ResetInvRegionCache();
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the brush which is used to fill the selection
+		/// </summary>
+		[Browsable(false)]
+		public HatchBrush SelectionBrush
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return hLsOTL86oK; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				// Update selection brush
+				hLsOTL86oK = value;
+
+				// Update selection
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether selection outline is animated
+		/// </summary>
+		[DefaultValue(true)]
+		public bool AnimateSelection
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return t3HOPp16ov.Enabled; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { t3HOPp16ov.Enabled = value; }
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether the selection is empty
+		/// </summary>
+		[Browsable(false)]
+		public bool IsSelectionEmpty
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return V6qOo6RLAy; }
+		}
+
+		/// <summary>
+		/// Gets or sets the maximum zoom
+		/// </summary>
+		[DefaultValue(40f)]
+		public float MaximumZoom
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return sTnOQuETWg; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				sTnOQuETWg = value;
+
+				// Update zoom
+				Zoom = Zoom;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the minimal zoom
+		/// </summary>
+		[DefaultValue(0.1f)]
+		public float MinimalZoom
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return andOEGek3B; }
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            set { andOEGek3B = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the cursor that is displayed when
+		/// mouse pointer is over the control
+		/// </summary>
+		[DefaultValue(typeof(CustomCursors), "Default")]
+		public override Cursor Cursor
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return base.Cursor; }
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            set { base.Cursor = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether page margins are visible on the image
+		/// </summary>
+		[DefaultValue(true)]
+		public bool ShowPageMargins
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return JbGOquijln; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				JbGOquijln = value;
+
+				SetPageShadowImages();
+
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the page shadow offset
+		/// </summary>
+		[DefaultValue(20)]
+		public int PageShadowOffset
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return TO2OcWUvmU; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				TO2OcWUvmU = value;
+
+				SetPageShadowImages();
+
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the page border color
+		/// </summary>
+		[DefaultValue(typeof(Color), "255, 50, 50, 50")]
+		public Color PageBorderColor
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return jPRO6ZQoVr; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (jPRO6ZQoVr != value)
+				{
+					jPRO6ZQoVr = value;
+
+					CreatePens();
+
+					this.Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the page border width
+		/// </summary>
+		[DefaultValue(1.0f)]
+		public float PageBorderWidth
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return Q5BOzEpBqd; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (Q5BOzEpBqd != value)
+				{
+					Q5BOzEpBqd = value;
+
+					CreatePens();
+
+					ResetInvRegionCache();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the page shadow color
+		/// </summary>
+		[DefaultValue(typeof(Color), "50, 0, 0, 0")]
+		public Color PageShadowColor
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return BVNOfl59wP; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (BVNOfl59wP != value)
+				{
+					BVNOfl59wP = value;
+
+					CreatePens();
+
+					ResetInvRegionCache();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether allow selection transformation
+		/// </summary>
+		[DefaultValue(false)]
+		public bool AllowSelectionTransform
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return wGci5MiGW0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (wGci5MiGW0 != value)
+				{
+					wGci5MiGW0 = value;
+
+					if (value)
+					{
+						if (!cq)
+							CreateTransformGrips();
+
+						UpdateTransformGrips();
+					}
+
+					ResetInvRegionCache();
+					OnAllowSelectionTransformChanged(this, EventArgs.Empty);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether drag selection is reflecting
+		/// vertically and/or horizontally
+		/// </summary>
+		[DefaultValue(false)]
+		public bool RelativeSelectionTransform
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mayiGsv74F; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (mayiGsv74F != value)
+				{
+					mayiGsv74F = value;
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether to draw selection graphics
+		/// </summary>
+		[DefaultValue(true)]
+		public bool DrawSelection
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return uP6iBuNBe7; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (uP6iBuNBe7 != value)
+				{
+					uP6iBuNBe7 = value;
+
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether allow dragging outside image bounds
+		/// </summary>
+		[DefaultValue(false)]
+		public bool AllowDraggingOutside
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return MFpihBZDm9; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (MFpihBZDm9 != value)
+					MFpihBZDm9 = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the background type
+		/// </summary>
+		[DefaultValue(typeof(BackgroundTypes), "Reflected")]
+		public BackgroundTypes BackgroundType
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return CHEiNVjECO; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (CHEiNVjECO != value)
+				{
+					CHEiNVjECO = value;
+					GenerateCheckerImage();
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the background color1
+		/// </summary>
+		[DefaultValue(typeof(Color), "White")]
+		public Color BackgroundColor1
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return lZxiCrp3lb; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (lZxiCrp3lb != value)
+				{
+					lZxiCrp3lb = value;
+					GenerateCheckerImage();
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the background color2
+		/// </summary>
+		[DefaultValue(typeof(Color), "LightGray")]
+		public Color BackgroundColor2
+		{
+		    [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return cs; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (cs != value)
+				{
+					cs = value;
+					GenerateCheckerImage();
+					ResetInvRegionCache();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the background angle
+		/// </summary>
+		[DefaultValue(90.0f)]
+		public float BackgroundAngle
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return fDCiVPpIKa; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+			{
+				if (fDCiVPpIKa != value)
+				{
+					fDCiVPpIKa = value;
+					GenerateCheckerImage();
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets a value returning last selection
+		/// </summary>
+		[Browsable(false)]
+		public GraphicsPath LastSelection
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return iflORDKt1O; }
+		}
+
+		/// <summary>
+		/// Gets a value returning the bounds of selection
+		/// </summary>
+		[Browsable(false)]
+		public Rectangle SelectionBounds
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+			{
+				// Update selection region
+				RectangleF[] rects = this.SelectionRectangles;
+
+				if (rects.Length > 0)
+				{
+					RectangleF union = rects[0];
+
+					for (int i = 1; i < rects.Length; ++i)
+						union = RectangleF.Union(union, rects[i]);
+
+					return new Rectangle((int)union.X, (int)union.Y,
+						(int)union.Width, (int)union.Height);
+				}
+
+				else
+					return Rectangle.Empty;
+			}
+		}
+
+		/// <summary>
+		/// Gets a value returning the rectangles which bounds
+		/// selection
+		/// </summary>
+		[Browsable(false)]
+		public RectangleF[] SelectionRectangles
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return VWJOrrWFHk; }
+		}
+
+		/// <summary>
+		/// Gets an object which holds the image.
+		/// </summary>
+		/// <remarks>
+		/// Please use lock for this object before usage.
+		/// </remarks>
+		[Browsable(false)]
+		public object ImageLockObject
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return e0li9OAL77; }
+		}
+
+		/// <summary>
+		/// Gets an value indicating the size of image
+		/// </summary>
+		[Browsable(false)]
+		public Size ImageSize
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return cr; }
+		}
+
+		/// <summary>
+		/// Gets a rectangle indicating the bounds of the image
+		/// </summary>
+		[Browsable(false)]
+		public Rectangle CurrentImageBounds
+		{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return new Rectangle(ScrollOffset.X, ScrollOffset.Y,
+				(int)(this.ImageSize.Width * this.Zoom),
+				(int)(this.ImageSize.Height * this.Zoom)); }
+		}
+
+
+		#region Image Functions
+
+		/// <summary>
+		/// Creates all the necessary pens and brushes
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CreatePens()
+        {
+            Gqvi1ksKqe = new Pen(jPRO6ZQoVr, Q5BOzEpBqd);
+            lpui05vCOO = new SolidBrush(BVNOfl59wP);
+        }
+
+		#endregion
+	}
+}

@@ -1,0 +1,29 @@
+namespace Dranefen.FlickrServices {
+
+    using System;
+
+    [Serializable]
+    public sealed class CallDetails {
+        
+        private string _callID;
+        
+        private System.DateTime _dateCalled;
+
+        static CallDetails() {
+        }
+        
+        public System.DateTime DateCalled {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return _dateCalled;
+            }
+        }
+        
+        public string CallID {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return _callID;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Dranefen.Imaging;
+
+namespace Dranefen.Plugins.Searching
+{
+	public class ImageStatsCacheItem
+	{
+		public string Filename;
+		public System.DateTime Modified;
+		public ImageStats Statistics;
+		public string CreatedWithVersion;
+
+		public ImageStatsCacheItem()
+		{
+		}
+	}
+}

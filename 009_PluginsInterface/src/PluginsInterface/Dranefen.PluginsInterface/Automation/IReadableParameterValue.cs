@@ -1,0 +1,10 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IReadableParameterValue
+	{
+		string Value
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Dranefen.PluginsInterface.Searching
+{
+	public enum SearchCost
+	{
+		Lowest = 0,
+		Low = 1,
+		Medium = 2,
+		High = 3,
+		Highest = 4,
+	}
+}

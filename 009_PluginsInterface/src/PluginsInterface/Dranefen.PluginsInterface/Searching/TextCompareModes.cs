@@ -1,0 +1,8 @@
+namespace Dranefen.PluginsInterface.Searching
+{
+	public enum TextCompareModes
+	{
+		Equals = 0,
+		Contains = 1,
+	}
+}

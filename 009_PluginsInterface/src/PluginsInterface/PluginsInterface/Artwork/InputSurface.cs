@@ -1,0 +1,9 @@
+namespace Dranefen.PluginsInterface.Artwork
+{
+	public enum InputSurface
+	{
+		OriginalImage = 0,
+		LastLayer = 1,
+		LastImage = 2,
+	}
+}

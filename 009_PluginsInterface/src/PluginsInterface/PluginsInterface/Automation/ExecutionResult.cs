@@ -1,0 +1,8 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public enum ExecutionResult
+	{
+		Success = 0,
+		Failure = 1,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IReadableRule : IReadableRuleMeta
+	{
+		IReadableRuleProperties Properties
+		{
+			get;
+		}
+	}
+}

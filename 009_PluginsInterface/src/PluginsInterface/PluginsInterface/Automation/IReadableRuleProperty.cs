@@ -1,0 +1,15 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IReadableRuleProperty
+	{
+		string Name
+		{
+			get;
+		}
+
+		string Value
+		{
+			get;
+		}
+	}
+}

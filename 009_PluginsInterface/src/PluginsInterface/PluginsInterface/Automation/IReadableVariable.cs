@@ -1,0 +1,10 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IReadableVariable : IReadableVariableBase
+	{
+		IReadableVariableParamaters Parameters
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IReadableVariableParamaters
+	{
+		IReadableParameterValue this[string name]
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Dranefen.PluginsInterface.Automation
+{
+	public interface IRule : IRuleMeta
+	{
+		RuleProperties Properties
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Dranefen.PluginsInterface
+{
+	public interface IParameterScalable
+	{
+		PluginParameters Scale(double ratio);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Dranefen.PluginsInterface.AutoDesigner
+{
+    public abstract class ItemConfiguration
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dranefen.Showroom
+{
+	public enum SelectionType
+	{
+		Single,
+		Range,
+		Multiple,
+		MultipleRange,
+		None
+	}
+}

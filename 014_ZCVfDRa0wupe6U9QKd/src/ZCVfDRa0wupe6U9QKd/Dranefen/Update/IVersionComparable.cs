@@ -1,0 +1,17 @@
+namespace Dranefen.Update
+{
+  public interface IVersionComparable
+  {
+    string Type
+    {
+      get;
+    }
+
+    string Id
+    {
+      get;
+    }
+
+    int CompareVersionTo(IVersionComparable versionObject);
+  }
+}

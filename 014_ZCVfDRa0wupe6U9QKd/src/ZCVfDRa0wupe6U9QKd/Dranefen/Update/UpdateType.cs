@@ -1,0 +1,8 @@
+namespace Dranefen.Update
+{
+  public enum UpdateType
+  {
+    Upgrade,
+    Downgrade
+  }
+}

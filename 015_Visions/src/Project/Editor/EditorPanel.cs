@@ -1,0 +1,6 @@
+namespace Dranefen.Editor
+{
+	public sealed partial class EditorPanel : Dranefen.General.BaseApplicationPanel
+	{
+	}
+}

@@ -1,0 +1,5 @@
+using Dranefen.Showroom.Albums;
+
+internal sealed class SharedLookup {
+ internal static System.Collections.Generic.Dictionary<string, int> indexByName;
+}
