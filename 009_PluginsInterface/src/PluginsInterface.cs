@@ -39,6 +39,9 @@ internal static class StringDecoder {
       string decoded = (string)GetString(Encoding.Unicode, bytes, 0, bytes.Length);
       return (string)decoded;
    }
+   internal static string aj(string text) => DecodeBase64(text);
+   internal static string am(string text) => DecodeBase64(text);
+   internal static string FromBase64Text(string text) => DecodeBase64(text);
    [MethodImpl(MethodImplOptions.NoInlining)]
    internal static int GetZero() {
       return 0;

@@ -24,6 +24,7 @@ internal static class Utilities
     {
         return Encoding.Unicode.GetString(Convert.FromBase64String(s), 0, Convert.FromBase64String(s).Length);
     }
+    internal static string DecodeBase64Unicode(string s) => DecodeBase64Text(s);
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static int GetZero()
     {
