@@ -15,6 +15,14 @@ namespace FolderSync
 
 		private Dictionary<string, string> remoteNames;
 
+		public FolderMapper(BoxNetConnector connector, int parentFolderId)
+		{
+			this.connector = connector;
+			this.parentFolderId = parentFolderId;
+			folders = new Dictionary<string, SoapFolder>();
+			remoteNames = new Dictionary<string, string>();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Dictionary<string, SoapFolder> CreateFolders(string[] files)
 		{

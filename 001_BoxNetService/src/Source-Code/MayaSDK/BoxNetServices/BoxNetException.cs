@@ -8,6 +8,13 @@ namespace Dranefen.BoxNetServices
 		private string message;
 		private bool possibleProAccountException;
 		private string rawMessage;
+		public BoxNetException(string rawMessage)
+			: base(rawMessage)
+		{
+			this.message = rawMessage;
+			RawMessage = rawMessage;
+			ResolveMessage();
+		}
 		public override string Message { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
 				return this.message;

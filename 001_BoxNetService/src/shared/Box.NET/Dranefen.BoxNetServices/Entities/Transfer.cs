@@ -8,6 +8,12 @@ namespace Dranefen.BoxNetServices
 		private long totalBytes;
 		private long currentByte;
 
+		public TransferProgressEventArgs(long currentByte, long totalBytes)
+		{
+			this.currentByte = currentByte;
+			this.totalBytes = totalBytes;
+		}
+
 		public float ProgressPercents
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
