@@ -1,0 +1,7 @@
+// Namespaces that files import but that hold no types of their own.
+
+namespace Dranefen.General.Compression { }
+
+namespace Dranefen.General.DataUtilities { }
+
+namespace Dranefen.GlobalConfiguration { }
