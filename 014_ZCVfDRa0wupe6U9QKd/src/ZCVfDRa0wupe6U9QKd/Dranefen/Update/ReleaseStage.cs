@@ -14,6 +14,10 @@ namespace Dranefen.Update
     [XmlEnum("Beta")]
     Beta,
     [XmlEnum("Final")]
-    Final
+    Final,
+    [XmlEnum("Stable")]
+    Stable,
+    [XmlEnum("AllStages")]
+    AllStages
   }
 }

@@ -1,0 +1,12 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Dranefen.Update
+{
+  [Serializable]
+  public enum CompressionMethod
+  {
+    [XmlEnum("Default")]
+    Default
+  }
+}
