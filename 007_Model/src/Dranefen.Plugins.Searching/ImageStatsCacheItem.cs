@@ -6,7 +6,7 @@ namespace Dranefen.Plugins.Searching
 	{
 		public string Filename;
 		public System.DateTime Modified;
-		public ImageStats Statistics;
+		public Dranefen.Imaging.ImageStats Statistics;
 		public string CreatedWithVersion;
 
 		public ImageStatsCacheItem()

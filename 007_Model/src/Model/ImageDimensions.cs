@@ -7,6 +7,12 @@ namespace Timing
         private DateTime startTime;
         private DateTime endTime;
 
+        public TimeRange(DateTime startTime, DateTime endTime)
+        {
+            this.startTime = startTime;
+            this.endTime = endTime;
+        }
+
         public DateTime EndTime => this.endTime;
         public DateTime StartTime => this.startTime;
     }

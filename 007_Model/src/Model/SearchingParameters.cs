@@ -14,6 +14,13 @@ namespace Parameters
         private TextValues scope;
         private LabelPair labels;
 
+        public SearchParameters(TextValues scope, LabelPair labels, TimeRange timeRange)
+        {
+            this.scope = scope;
+            this.labels = labels;
+            this.timeRange = timeRange;
+        }
+
         public TextValues Scope => this.scope;
         public TimeRange TimeRange => this.timeRange;
         public LabelPair Labels => this.labels;

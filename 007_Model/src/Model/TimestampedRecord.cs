@@ -1,5 +1,5 @@
 using System;
-using TeriTZRNektkraGNfl;
+using Sorting;
 
 namespace Records
 {

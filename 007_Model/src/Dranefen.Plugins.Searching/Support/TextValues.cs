@@ -5,6 +5,12 @@ namespace Support
 		private string _name;
 		private string _displayName;
 
+		public TextValues(string name, string displayName)
+		{
+			_name = name;
+			_displayName = displayName;
+		}
+
 		public string GetDisplayName()
 		{
 			return _displayName;

@@ -182,7 +182,7 @@ namespace Dranefen.PluginsInterface.Searching {
                 if(this.sourceFiles == null || this.sourceFiles.Count == 0)
                     return;
 
-                providerInstances.Sort(new SearchingHelpers.ProviderComparer());
+                providerInstances.Sort(new ProviderComparer());
 
                 this.running = true;
                 this.OnSearchStarted(EventArgs.Empty);

@@ -13,6 +13,19 @@ namespace Dranefen.PluginsInterface.Searching
         SearchingPluginBase _sourcePlugin;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="FailedToAnalyzeItem"/> class.
+        /// </summary>
+        /// <param name="filename">The file that failed to be analyzed.</param>
+        /// <param name="sourcePlugin">The plugin that reported the failure.</param>
+        /// <param name="exception">The exception that was thrown by the plugin.</param>
+        public FailedToAnalyzeItem(ExaminedFile filename, SearchingPluginBase sourcePlugin, Exception exception)
+        {
+            _filename = filename;
+            _sourcePlugin = sourcePlugin;
+            _exception = exception;
+        }
+
+        /// <summary>
         /// Gets the exception that was thrown by the plugin during the analyzation process.
         /// </summary>
         public Exception FailureException { get { return _exception; } }

@@ -4,5 +4,6 @@ namespace Dranefen.PluginsInterface.Automation
 	{
 		Success = 0,
 		Failure = 1,
+		Unprocessed = 2,
 	}
 }

@@ -8,6 +8,14 @@ namespace Dranefen.PluginsInterface.Searching
 
 		private float _Progress;
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SearchProgressEventArgs(ExaminedFile currentFile, int currentIndex, int totalCount)
+			: base(currentFile)
+		{
+			this._CurrentIndex = currentIndex;
+			this._Progress = totalCount > 0 ? (float)currentIndex / totalCount : 1f;
+		}
+
 		public float Progress
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
