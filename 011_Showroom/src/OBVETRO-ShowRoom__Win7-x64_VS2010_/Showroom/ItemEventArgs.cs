@@ -6,6 +6,12 @@ namespace Dranefen.Showroom
     {
         private Item _item;
         private MouseEventArgs _mouseEventArgs;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ItemEventArgs(Item item, MouseEventArgs mouseEventArgs)
+        {
+            _item = item;
+            _mouseEventArgs = mouseEventArgs;
+        }
         public Item Item
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
