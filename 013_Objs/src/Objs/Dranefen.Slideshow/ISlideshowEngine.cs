@@ -9,7 +9,8 @@ namespace Dranefen.Slideshow
 	{
 		Best,
 		DirectX,
-		GDI
+		GDI,
+		GdiPlus = GDI
 	}
 
 	public interface ISlideshowEngine
