@@ -5,3 +5,5 @@ namespace Dranefen.General.Compression { }
 namespace Dranefen.General.DataUtilities { }
 
 namespace Dranefen.GlobalConfiguration { }
+
+namespace Dranefen.PluginsFramework { }
