@@ -12,7 +12,7 @@ namespace Dranefen.FlickrServices
 	[XmlRoot("rsp", Namespace="", IsNullable=false)]
 	public class PhotosResponse : ResponseBase
 	{
-		[XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		[XmlElement("photos", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public Photos Photos;
 	}
 

@@ -31,6 +31,23 @@ namespace Dranefen.FlickrServices {
         static CacheItem() {
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public CacheItem() {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public CacheItem(string folder, string url, System.TimeSpan timeToLive, byte[] data, CacheItemType sourceType) {
+            _url = url;
+            _timeToLive = timeToLive;
+            _data = data;
+            _sourceType = sourceType;
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create()) {
+                _urlHash = BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(url))).Replace("-", string.Empty);
+            }
+            _cacheFilename = _urlHash + ".xml";
+            _creationDate = System.DateTime.Now;
+        }
+
         public CacheItemType SourceType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
