@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Dranefen.General.Imaging;
 
@@ -34,29 +35,33 @@ namespace Dranefen.General
         }
 
         /// <summary>
-        /// Lists the files of a folder that match any of the patterns ("*.jpg", …), each once.
+        /// Lists the files of a folder that match any of the patterns ("*.jpg", …), each once; letter case does not matter.
         /// </summary>
         public static List<string> ListFilesRaw(string path, string[] patterns, SearchOption searchOption)
         {
+            Regex[] matchers = new Regex[patterns.Length];
+            for (int i = 0; i < patterns.Length; i++)
+                matchers[i] = new Regex("^" + Regex.Escape(patterns[i]).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
+
             List<string> files = new List<string>();
-            Dictionary<string, bool> seen = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
-            foreach (string pattern in patterns)
+            string[] found;
+            try
             {
-                string[] found;
-                try
+                found = Directory.GetFiles(path, "*", searchOption);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return files;
+            }
+            foreach (string file in found)
+            {
+                string name = Path.GetFileName(file);
+                foreach (Regex matcher in matchers)
                 {
-                    found = Directory.GetFiles(path, pattern, searchOption);
-                }
-                catch (UnauthorizedAccessException)
-                {
-                    continue;
-                }
-                foreach (string file in found)
-                {
-                    if (!seen.ContainsKey(file) && MatchesExtension(file, pattern))
+                    if (matcher.IsMatch(name))
                     {
-                        seen.Add(file, true);
                         files.Add(file);
+                        break;
                     }
                 }
             }
@@ -159,14 +164,6 @@ namespace Dranefen.General
         {
             if (!string.IsNullOrEmpty(folder) && !folders.Contains(folder))
                 folders.Add(folder);
-        }
-
-        // Directory.GetFiles("*.jpg") also returns "*.jpgx" files on some systems; keep the exact extension only.
-        private static bool MatchesExtension(string file, string pattern)
-        {
-            string extension = Path.GetExtension(pattern);
-            return extension.IndexOf('*') >= 0 || extension.IndexOf('?') >= 0
-                || string.Equals(Path.GetExtension(file), extension, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
