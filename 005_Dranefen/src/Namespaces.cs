@@ -9,3 +9,15 @@ namespace Dranefen.GlobalConfiguration { }
 namespace Dranefen.PluginsFramework { }
 
 namespace Dranefen.Utility { }
+
+namespace Dranefen.General.Os { }
+
+namespace Dranefen.General.Exceptions { }
+
+namespace Dranefen.General.Extras { }
+
+namespace Dranefen.General.Imaging.Utilities { }
+
+namespace Dranefen.GlobalConfiguration.Core { }
+
+namespace Dranefen.GlobalConfiguration.AutoDesigner { }

@@ -11,7 +11,6 @@ using App.Showroom.Inventory;
 
 using Dranefen.General;
 using Dranefen.General.Os;
-using Dranefen.General.Graphics;
 
 namespace Dranefen.Showroom
 {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using SlimDX;
 using SlimDX.Direct3D9;
 using Dranefen.General;
-using Dranefen.General.Drawing;
 using Dranefen.General.Threading;
 using Dranefen.Thumbnails;
 using System.Drawing.Imaging;

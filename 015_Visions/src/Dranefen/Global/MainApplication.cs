@@ -37,6 +37,12 @@ namespace Dranefen.Global
             get { return Path.GetDirectoryName(typeof(MainApplication).Assembly.Location); }
         }
 
+        /// <summary>The font family the program writes its titles in.</summary>
+        public static string DranefenFontName
+        {
+            get { return "Tahoma"; }
+        }
+
         /// <summary>The base address of the vendor's services (a setting).</summary>
         public static string ServicesBaseUrl
         {

@@ -151,7 +151,7 @@ namespace Dranefen.Showroom
          GDI.Font font = null;
          try
          {
-            font = new GDI.Font(Global.DranefenFontName, 48F * size, FontStyle.Bold);
+            font = new GDI.Font(Global.MainApplication.DranefenFontName, 48F * size, FontStyle.Bold);
          }
          catch
          {
@@ -166,7 +166,7 @@ namespace Dranefen.Showroom
          GDI.Font font = null;
          try
          {
-            font = new GDI.Font(Global.DranefenFontName, 24F * size, FontStyle.Bold);
+            font = new GDI.Font(Global.MainApplication.DranefenFontName, 24F * size, FontStyle.Bold);
          }
          catch
          {
@@ -181,7 +181,7 @@ namespace Dranefen.Showroom
          GDI.Font font = null;
          try
          {
-            font = new GDI.Font(Global.DranefenFontName, ProportionByWidth * size, FontStyle.Bold);
+            font = new GDI.Font(Global.MainApplication.DranefenFontName, ProportionByWidth * size, FontStyle.Bold);
          }
          catch
          {

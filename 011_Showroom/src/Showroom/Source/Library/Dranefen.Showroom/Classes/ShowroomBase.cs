@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Dranefen.General;
 using Dranefen.General.Exceptions;
 using Dranefen.General.Extras;
-using Dranefen.General.Graphics;
 using Dranefen.General.Threading;
 using SlimDX;
 using SlimDX.Direct3D9;
