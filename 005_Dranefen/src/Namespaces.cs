@@ -7,3 +7,5 @@ namespace Dranefen.General.DataUtilities { }
 namespace Dranefen.GlobalConfiguration { }
 
 namespace Dranefen.PluginsFramework { }
+
+namespace Dranefen.PluginUtils { }

@@ -39,6 +39,9 @@ public sealed class BitmapFilter : IPhotoSource{
                 case FilterKind.Negative:
                     _sourceBoardNames = StringDecryptor.DecryptString(-949648166);
                     break;
+                default:
+                    _sourceBoardNames = _filter.ToString();
+                    break;
             }
 
     }
@@ -74,6 +77,9 @@ public sealed class BitmapFilter : IPhotoSource{
                 case FilterKind.Negative:
                     FilteringPluginController negativeFilter = PluginsManager.FilteringPlugins[ StringDecryptor.DecryptString(-949648061) ] as FilteringPluginController;
                     processor.Apply(negativeFilter.Instance, (PluginParameters)null, true);
+                    break;
+                default:
+                    processor.Apply((PluginsManager.FilteringPlugins[ _filter.ToString().ToLowerInvariant() ] as FilteringPluginController).Instance, (PluginParameters)null, true);
                     break;
             }
             processor = null;

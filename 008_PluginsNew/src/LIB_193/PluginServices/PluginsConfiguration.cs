@@ -35,6 +35,10 @@ namespace Dranefen.PluginServices
 
 		#region Configuration implementation
 
+		public override void LoadDefaults()
+		{
+		}
+
 		/// <summary>
 		/// Informs the configuration object to save its current state
 		/// </summary>
