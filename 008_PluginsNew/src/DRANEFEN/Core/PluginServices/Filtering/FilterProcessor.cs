@@ -434,8 +434,8 @@ namespace Dranefen.PluginServices.Filtering {
           args.GetFilterContext().GetDestinationSurface().ReleaseSurface();
 
         // by default state is idle
-        filteringDone.Set();
         filterState = ProcessStates.Idle;
+        filteringDone.Set();
       }
 		}
 
