@@ -21,3 +21,4 @@ namespace Dranefen.General.Imaging.Utilities { }
 namespace Dranefen.GlobalConfiguration.Core { }
 
 namespace Dranefen.GlobalConfiguration.AutoDesigner { }
+namespace Dranefen.PluginUtils { }
