@@ -21,4 +21,5 @@ namespace Dranefen.General.Imaging.Utilities { }
 namespace Dranefen.GlobalConfiguration.Core { }
 
 namespace Dranefen.GlobalConfiguration.AutoDesigner { }
+
 namespace Dranefen.PluginUtils { }
