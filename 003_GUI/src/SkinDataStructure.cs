@@ -71,16 +71,16 @@ namespace Dranefen.GUI
                     FillColor(result.Bottom, baseColor, false);
 
                     result.BottomLeft = Base.BottomLeft.Clone() as Bitmap;
-                    ImagingHelpers.FillColor(result.BottomLeft, baseColor, false);
+                    FillColor(result.BottomLeft, baseColor, false);
 
                     result.BottomRight = Clone(Base.BottomRight) as Bitmap;
-                    ImagingHelpers.FillColor(result.BottomRight, baseColor, false);
+                    FillColor(result.BottomRight, baseColor, false);
 
                     result.Left = Clone(Base.Left) as Bitmap;
-                    ImagingHelpers.FillColor(result.Left, baseColor, false);
+                    FillColor(result.Left, baseColor, false);
 
                     result.Right = Base.Right.Clone() as Bitmap;
-                    ImagingHelpers.FillColor(result.Right, baseColor, false);
+                    FillColor(result.Right, baseColor, false);
 
                     result.Top = Clone(Base.Top) as Bitmap;
                     FillColor(result.Top, baseColor, false);
@@ -89,7 +89,7 @@ namespace Dranefen.GUI
                     FillColor(result.TopLeft, baseColor, false);
 
                     result.TopRight = Base.TopRight.Clone() as Bitmap;
-                    ImagingHelpers.FillColor(result.TopRight, baseColor, false);
+                    FillColor(result.TopRight, baseColor, false);
                 }
 
                 result.Center = Clone(Base.Center) as Bitmap;
@@ -108,7 +108,10 @@ namespace Dranefen.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void FillColor(object f, Color e, bool m)
         {
-            ImagingHelpers.FillColor((Bitmap)f, e, m);
+            Bitmap bitmap = (Bitmap)f;
+            for (int y = 0; y < bitmap.Height; y++)
+                for (int x = 0; x < bitmap.Width; x++)
+                    bitmap.SetPixel(x, y, Color.FromArgb(bitmap.GetPixel(x, y).A, e));
         }
         
     }

@@ -87,6 +87,24 @@ public sealed class Menu : Panel, ISupportInitialize
 	internal ArrowsStructure Arrows;
 	internal CheckBoxStructure CheckBoxes;
 	private ImagesStructure _horizontalImages;
+
+	internal ArrowsStructure RcWzPxyxi { get { return Arrows; } }
+	internal CheckBoxStructure xk { get { return CheckBoxes; } }
+
+	public Menu()
+	{
+		_itemHandles = new IntPtr[0];
+		_groupSpacing = -1;
+		_firstLevelBetweenSpacing = -1;
+		defaultSkinPathLField = "Skin_Data_Menu";
+		Arrows = new ArrowsStructure();
+		CheckBoxes = new CheckBoxStructure();
+		_verticalImages = new ImagesStructure();
+		_horizontalImages = new ImagesStructure();
+		CloseTimer = new Timer();
+		CloseTimer.Interval = 500;
+		CloseTimer.Tick += OnCloseMenuItemsTimerTick;
+	}
 	
 	protected override string DefaultSkinPath
 	{

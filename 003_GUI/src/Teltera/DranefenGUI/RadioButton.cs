@@ -7,7 +7,7 @@ using System.Xml;
 namespace Dranefen.GUI {
 	[DefaultEvent("CheckedChanged"), ToolboxItem(true)]
 	public sealed partial class RadioButton: BaseControl {
-		private string m_DefaultSkinPath = "Base/RadioButton";
+		private string m_DefaultSkinPath = "Skin_Data_RadioButton";
 		private bool m_Checked;
 		private SolidImageStructure m_RadioImage;
 

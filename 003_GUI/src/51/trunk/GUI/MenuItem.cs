@@ -24,6 +24,15 @@ namespace Dranefen.GUI
 		{
 		}
 
+		/// <summary>
+		/// Initializes a new instance of the MenuItem class.
+		/// </summary>
+		public MenuItem()
+		{
+			itemsPanel = new Panel();
+			itemsPanel.Visible = false;
+		}
+
 		#endregion
 		
 		#region Attributes

@@ -13,7 +13,7 @@ namespace Dranefen.GUI.Controls
     #pragma warning disable IDE0029 // Use coalesce expression
     #pragma warning disable IDE0028 // Use collection initializers
 
-    public sealed class ControlHider : Button 
+    public sealed class ControlHider : Dranefen.GUI.Button 
     {
         // FIELDS -----------------------------------------------------------------------
 

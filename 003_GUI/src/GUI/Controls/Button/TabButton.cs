@@ -18,6 +18,12 @@ namespace Dranefen.GUI
 		{
 		}
 
+		public TabButton( )
+		{
+			normalSkinPath = "Skin_Data_TabButton_Normal";
+			selectedSkinPath = "Skin_Data_TabButton_Selected";
+		}
+
 		protected override string DefaultSkinPath {
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			get { return normalSkinPath; }

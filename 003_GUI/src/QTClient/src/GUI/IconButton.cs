@@ -4,7 +4,6 @@ using System.Text;
 
 namespace Dranefen.GUI
 {
-	using More;
 
 	public sealed class IconButton : Button
 	{

@@ -2,7 +2,6 @@ using System.Drawing;
 
 namespace Dranefen.GUI
 {
-	using More;
 	public class ImageContextEventArgs : ContextEventArgs
 	{
 		private GraphicImage image;

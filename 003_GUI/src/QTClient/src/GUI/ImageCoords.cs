@@ -2,7 +2,6 @@ using System.Drawing;
 
 namespace Dranefen.GUI
 {
-	using More;
 	public sealed class ImageCoords
 	{
 		public Rectangle TopLeft;

@@ -3,7 +3,6 @@ using System.Drawing;
 
 namespace Dranefen.GUI
 {
-	using More;
 	public class ImageDropEventArgs : EventArgs
 	{
 		public GraphicImage DraggedImage;

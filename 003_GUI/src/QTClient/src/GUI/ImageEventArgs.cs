@@ -2,7 +2,6 @@ using System;
 
 namespace Dranefen.GUI
 {
-	using More;
 	public class ImageEventArgs : EventArgs
 	{
 		private GraphicImage image;
