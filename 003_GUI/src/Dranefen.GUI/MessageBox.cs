@@ -22,6 +22,7 @@ namespace Dranefen.GUI
         private MessageBoxButtons m_ButtonsType = MessageBoxButtons.OK;
         private MessageBoxDefaultButton m_DefaultButton = MessageBoxDefaultButton.Button1;
         private DialogResult m_Answer = DialogResult.None;
+        private bool m_ShowApplyForAll;
 
         public MessageBox()
         {
@@ -132,8 +133,12 @@ namespace Dranefen.GUI
 
         public bool ShowApplyForAll
         {
-            get { return m_ApplyForAll.Visible; }
-            set { m_ApplyForAll.Visible = value; }
+            get { return m_ShowApplyForAll; }
+            set
+            {
+                m_ShowApplyForAll = value;
+                m_ApplyForAll.Visible = value;
+            }
         }
 
         public MessageBoxDefaultButton DefaultButton
@@ -270,7 +275,7 @@ namespace Dranefen.GUI
                 m_PreviewBox.Bounds = new Rectangle(left, bottom, 160, 120);
                 bottom = m_PreviewBox.Bottom + 8;
             }
-            if (m_ApplyForAll.Visible)
+            if (m_ShowApplyForAll)
             {
                 m_ApplyForAll.Location = new Point(left, bottom);
                 bottom = m_ApplyForAll.Bottom + 8;

@@ -118,6 +118,13 @@ namespace Dranefen.GUI
         {
             TabButton tab;
             bool hosted = HostedPanels.Contains(panel);
+            m_ActiveHostedPanels.Clear();
+            foreach (HostedPanel hostedPanel in HostedPanels)
+            {
+                if (hostedPanel.TabVisible)
+                    m_ActiveHostedPanels.Add(hostedPanel);
+            }
+
             if (!m_Tabs.TryGetValue(panel, out tab) && hosted)
             {
                 tab = new TabButton();
@@ -146,12 +153,6 @@ namespace Dranefen.GUI
                 tab.Visible = panel.TabVisible;
             }
 
-            m_ActiveHostedPanels.Clear();
-            foreach (HostedPanel hostedPanel in HostedPanels)
-            {
-                if (hostedPanel.TabVisible)
-                    m_ActiveHostedPanels.Add(hostedPanel);
-            }
             UpdateTabSkins();
             PerformLayout();
         }
@@ -190,7 +191,9 @@ namespace Dranefen.GUI
             for (int i = 0; i < count; i++)
             {
                 HostedPanel panel = m_ActiveHostedPanels[i];
-                TabButton tab = m_Tabs[panel];
+                TabButton tab;
+                if (!m_Tabs.TryGetValue(panel, out tab))
+                    continue;
                 int width;
                 if (panel.TabWidth > 0)
                     width = panel.TabWidth;
