@@ -175,4 +175,29 @@ namespace Dranefen.FlickrServices
 		ContactPhotosCollection,
 		ContactPublicPhotosCollection
 	}
+	/// <summary>
+	/// What an application may do with the account it is linked to (Flickr's perms); the order is the rank
+	/// </summary>
+	public enum PermissionLevels
+	{
+		[XmlEnum("none")]
+		None = 0,
+		[XmlEnum("read")]
+		Read = 1,
+		[XmlEnum("write")]
+		Write = 2,
+		[XmlEnum("delete")]
+		Delete = 3
+	}
+	/// <summary>
+	/// Whether a photo search matches any or all of the tags (Flickr's tag_mode). Some names are synonyms of others.
+	/// </summary>
+	public enum TagModes
+	{
+		Any,
+		All,
+		AnyTag = Any,
+		AllTagsMatch = All,
+		MatchAllTags = All
+	}
 }

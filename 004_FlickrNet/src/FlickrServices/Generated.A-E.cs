@@ -25,6 +25,30 @@ namespace Dranefen.FlickrServices
 		public PhotoContext[] Pools;
 	}
 	[System.Serializable]
+	public sealed class Auth
+	{
+		[XmlElement("token")]
+		public string Token;
+		[XmlElement("perms")]
+		public PermissionLevels Permissions;
+		[XmlElement("user")]
+		public User User;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class AuthFrobResponse: ResponseBase
+	{
+		[XmlElement("frob")]
+		public string Frob;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class AuthResponse: ResponseBase
+	{
+		[XmlElement("auth")]
+		public Auth Auth;
+	}
+	[System.Serializable]
 	public sealed class CommentDetails
 	{
 		[XmlAttribute("id")]
@@ -47,6 +71,19 @@ namespace Dranefen.FlickrServices
 				return Dranefen.General.Dates.UnixTimestampToDate(RawDateCreate);
 			}
 		}
+	}
+	[System.Serializable]
+	public sealed class CommentID
+	{
+		[XmlAttribute("id")]
+		public string ID;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class CommentIDResponse: ResponseBase
+	{
+		[XmlElement("comment")]
+		public CommentID CommentID;
 	}
 	[System.Serializable]
 	public sealed class ContextPhoto

@@ -35,6 +35,59 @@ namespace Dranefen.FlickrServices
 		public Permissions Permissions;
 	}
 	[System.Serializable]
+	public sealed class Person
+	{
+		[XmlAttribute("nsid")]
+		public string ID;
+		[XmlAttribute("ispro")]
+		public int IsPro;
+		[XmlElement("username")]
+		public string UserName;
+		[XmlElement("realname")]
+		public string RealName;
+		[XmlElement("location")]
+		public string Location;
+		[XmlElement("photosurl")]
+		public string PhotosUrl;
+		[XmlElement("profileurl")]
+		public string ProfileUrl;
+		[XmlElement("photos")]
+		public PersonPhotos Photos;
+	}
+	[System.Serializable]
+	public sealed class PersonPhotos
+	{
+		[XmlElement("firstdate")]
+		public string RawFirstDate;
+		[XmlElement("firstdatetaken")]
+		public string RawFirstDateTaken;
+		[XmlElement("count")]
+		public int Count;
+		[XmlIgnore]
+		public DateTime FirstDate
+		{
+			get
+			{
+				return Dranefen.General.Dates.UnixTimestampToDate(RawFirstDate);
+			}
+		}
+		[XmlIgnore]
+		public DateTime FirstDateTaken
+		{
+			get
+			{
+				return Dranefen.General.Dates.MySqlDateTimeToDate(RawFirstDateTaken);
+			}
+		}
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class PersonResponse: ResponseBase
+	{
+		[XmlElement("person")]
+		public Person Person;
+	}
+	[System.Serializable]
 	public sealed class PersonOfFavorite
 	{
 		[XmlAttribute("nsid")]
@@ -43,6 +96,21 @@ namespace Dranefen.FlickrServices
 		public string UserName;
 		[XmlAttribute("favedate")]
 		public string RawFaveDate;
+	}
+	[System.Serializable]
+	public sealed class PhotoCommentsList
+	{
+		[XmlAttribute("photo_id")]
+		public string PhotoID;
+		[XmlElement("comment")]
+		public CommentDetails[] CommentsList;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class PhotoCommentsListResponse: ResponseBase
+	{
+		[XmlElement("comments")]
+		public PhotoCommentsList Comments;
 	}
 	[System.Serializable]
 	public sealed class PhotoContext
@@ -117,6 +185,19 @@ namespace Dranefen.FlickrServices
 	{
 		[XmlElement("photo")]
 		public FullPhotoDetails PhotoDetails;
+	}
+	[System.Serializable]
+	public sealed class PhotoSets
+	{
+		[XmlElement("photoset")]
+		public FullPhotoSetDetails[] PhotoSetList;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class PhotoSetsResponse: ResponseBase
+	{
+		[XmlElement("photosets")]
+		public PhotoSets PhotoSets;
 	}
 	[System.Serializable]
 	public sealed class PhotoSimpleDetails: IPhotoID
@@ -194,6 +275,13 @@ namespace Dranefen.FlickrServices
 		}
 	}
 	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class PhotoUploadResponse: ResponseBase
+	{
+		[XmlElement("photoid")]
+		public string PhotoID;
+	}
+	[System.Serializable]
 	public sealed class PhotoUrl
 	{
 		[XmlAttribute("type")]
@@ -222,5 +310,12 @@ namespace Dranefen.FlickrServices
 	{
 		[XmlText]
 		public string Value;
+	}
+	[System.Serializable]
+	[XmlRoot("rsp", Namespace = "", IsNullable = false)]
+	public sealed class UploadStatusResponse: ResponseBase
+	{
+		[XmlElement("user")]
+		public UploadStatus UploadStatus;
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Flickr.Services.ConfigManagement;
-using GlobalConfiguration;
 using Dranefen.General;
 using Flickr;
 using System.Runtime.CompilerServices;

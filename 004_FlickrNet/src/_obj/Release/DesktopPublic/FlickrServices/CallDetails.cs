@@ -11,6 +11,12 @@ namespace Dranefen.FlickrServices {
 
         static CallDetails() {
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public CallDetails(string callID, System.DateTime dateCalled) {
+            _callID = callID;
+            _dateCalled = dateCalled;
+        }
         
         public System.DateTime DateCalled {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
