@@ -479,7 +479,7 @@ namespace Dranefen.FlickrServices
 		/// <summary>
 		/// Reads a reply into its type
 		/// </summary>
-		private static object ConvertXmlToObject(string xml, Type t)
+		internal static object ConvertXmlToObject(string xml, Type t)
 		{
 			XmlSerializer serializer;
 			lock (serializers)
