@@ -205,15 +205,18 @@ namespace Dranefen.FlickrServices.Cache
 			}
 		}
 
-		// drops the oldest items from memory while they take more than the buffer size
+		// moves the oldest items from memory to the folder while they take more than the buffer size
 		private void TrimBuffer()
 		{
 			long total = 0;
 			foreach (CacheItem item in NewestFirst())
 			{
 				total += item.DataLength;
-				if (total > bufferSize)
-					items.Remove(item.Url);
+				if (total <= bufferSize)
+					continue;
+				if (item.DataLength >= minimumItemSize && Directory.CreateDirectory(folder).Exists)
+					item.Serialize(folder);
+				items.Remove(item.Url);
 			}
 		}
 
