@@ -33,7 +33,7 @@ namespace Dranefen.Update
     private static ProductVersion Call(UpdateServerDetails server, string method, params string[] parameters)
     {
       StringBuilder body = new StringBuilder();
-      using (XmlWriter writer = XmlWriter.Create(body, new XmlWriterSettings { Encoding = Encoding.UTF8 }))
+      using (XmlWriter writer = XmlWriter.Create(body, new XmlWriterSettings { OmitXmlDeclaration = true }))
       {
         writer.WriteStartElement("soap", "Envelope", SoapNamespace);
         writer.WriteStartElement("Body", SoapNamespace);
