@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using BoxNetService;
+using Dranefen.BoxNetServices;
+using FolderSync;
+using Xunit;
+
+namespace Visions.Tests
+{
+    public class BoxNetTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "visions-boxnet-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root))
+                Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void RepliesAreRead()
+        {
+            var folder = (CreateFolderResponse)BoxNetConnector.DeserializeXml(
+                "<response><status>create_ok</status><folder><folder_id>7</folder_id><folder_name>Holidays</folder_name><parent_folder_id>0</parent_folder_id><shared>0</shared></folder></response>",
+                typeof(CreateFolderResponse));
+            var upload = (UploadedFilesResponse)BoxNetConnector.DeserializeXml(
+                "<response><status>upload_ok</status><files><file file_name=\"a.jpg\" id=\"9\" folder_id=\"7\" shared=\"0\" public_name=\"\" /></files></response>",
+                typeof(UploadedFilesResponse));
+
+            Assert.Equal("create_ok", folder.Status);
+            Assert.Equal(7, folder.Folder.FolderId);
+            Assert.Equal("Holidays", folder.Folder.FolderName);
+            Assert.Equal("upload_ok", upload.Status);
+            Assert.Equal("a.jpg", upload.FilesContainer.Files.Single().FileName);
+            Assert.Equal(7, upload.FilesContainer.Files.Single().FolderId);
+        }
+
+        [Fact]
+        public void ErrorCodesGiveTheirMessages()
+        {
+            Assert.Equal("The auth_token is invalid.", new BoxNetException("invalid_auth_token").Message);
+            Assert.True(new BoxNetException("filesize_limit_exceeded").PossibleProAccountException);
+            Assert.Equal("unknown_code", new BoxNetException("unknown_code").Message);
+        }
+
+        [Fact]
+        public void FileIsUploadedIntoItsMirroredFolder()
+        {
+            string local = Path.Combine(root, "local", "Holidays");
+            Directory.CreateDirectory(local);
+            string photo = Path.Combine(local, "beach 1.jpg");
+            byte[] bytes = Enumerable.Range(0, 40000).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(photo, bytes);
+
+            using (BoxNetServer server = new BoxNetServer(UpdatePlanTests.FreePort(), Path.Combine(root, "box")))
+            {
+                server.Start();
+                BoxNetConnector.RestUrl = server.BaseUrl + "api/1.0/rest";
+                BoxNetConnector.UploadServerUrl = server.BaseUrl;
+                BoxNetConnector connector = new BoxNetConnector("api-key", BoxNetServer.AuthToken);
+
+                var folders = new FolderMapper(connector, 0).CreateFolders(new[] { photo });
+                var uploader = new BoxNetFileUploader(connector, File.OpenRead(photo), Path.GetFileName(photo), folders[local].FolderId, UploadMode.Upload, false);
+                UploadFinishedEventArgs finished = null;
+                uploader.UploadFinished += (s, e) => finished = e;
+                uploader.UploadPhotoAndWait();
+
+                Assert.NotNull(finished);
+                Assert.Equal("beach 1.jpg", finished.UploadResult.FilesContainer.Files.Single().FileName);
+                BoxNetServer.Folder remote = server.Folders.Single(f => f.Name == "Holidays");
+                Assert.Equal(local, remote.Description);
+                Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(remote.Path, "beach 1.jpg")));
+            }
+        }
+    }
+}
