@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using Dranefen.General;
 using Dranefen.Update;
 using UpdateManager.Planning;
@@ -92,6 +93,30 @@ namespace Visions.Tests
                 Assert.Equal("readme 1.0", File.ReadAllText(Path.Combine(application, "ReadMe.txt")));
                 Assert.Equal("old", File.ReadAllText(Path.Combine(application, "Old.txt")));
                 Assert.False(File.Exists(Path.Combine(application, "Templates", "Calendar.xml")));
+            }
+        }
+
+        [Fact]
+        public void WizardShowsTheNewVersionAndInstallsIt()
+        {
+            using (UpdateServer server = StartServer())
+            using (UpdateWizard wizard = new UpdateWizard(locations, Details(server), "Visions", new SerializableVersion("1.0.0.0"), ReleaseStage.Final, false))
+            {
+                wizard.Show();
+                var buttons = wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>();
+                Button install = buttons.Single(b => b.Text == "Install");
+                Button close = buttons.Single(b => b.Text == "Close");
+                Assert.True(install.Enabled);
+
+                install.PerformClick();
+                for (int i = 0; i < 200 && !close.Enabled; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+
+                Assert.Equal("readme 1.1", File.ReadAllText(Path.Combine(application, "ReadMe.txt")));
+                Assert.False(File.Exists(Path.Combine(application, "Old.txt")));
             }
         }
 
