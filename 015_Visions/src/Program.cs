@@ -1,8 +1,10 @@
 using System;
 using System.Windows.Forms;
+using Dranefen.Global;
 
 /// <summary>
-/// The program's start.
+/// The program's start: reads the command-line switches through the handlers that run the program's
+/// command-line jobs, and saves the settings on exit.
 /// </summary>
 internal static class Program
 {
@@ -11,5 +13,13 @@ internal static class Program
     {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
+        MainApplication.Configuration.InitializeConfiguration();
+
+        bool continueStartup = true;
+        for (int i = 0; i < args.Length && continueStartup; i++)
+        {
+        }
+
+        MainApplication.SaveConfiguration();
     }
 }

@@ -10,7 +10,7 @@ namespace Dranefen.Global
     /// <summary>
     /// What the whole program shares: its settings, where it runs from, and the links, help and desktop services it opens.
     /// </summary>
-    public static class MainApplication
+    public static partial class MainApplication
     {
         private static GlobalConfiguration m_Configuration;
 
