@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Dranefen.PluginsInterface.Artwork;
 using Dranefen.PluginsInterface.AutoDesigner;
 using Dranefen.PluginsInterface.Filtering;
+using Dranefen.PluginServices.AutoDesigner;
 
 namespace Dranefen.PluginServices
 {
@@ -35,7 +37,20 @@ namespace Dranefen.PluginServices
 				else if (typeof(ItemConfiguration).IsAssignableFrom(type))
 					m_AutoDesignerConfigItems.Add(new BaseController(type));
 			}
+
+			string templates = Path.Combine(Path.GetDirectoryName(typeof(PluginsManager).Assembly.Location), TemplatesFolder);
+			if (!Directory.Exists(templates)) return;
+			string[] controllers = Directory.GetFiles(templates, "*.controller.xml", SearchOption.AllDirectories);
+			Array.Sort(controllers, StringComparer.Ordinal);
+			foreach (string controller in controllers)
+				m_AutoDesignerPlugins.Add(new XmlBasedController(controller));
 		}
+
+		/// <summary>
+		/// The folder beside the application that holds the AutoDesigner templates described by XML, one folder each with its
+		/// controller file (<c>*.controller.xml</c>), its template file and the pictures it names.
+		/// </summary>
+		public const string TemplatesFolder = "Plugins/AutoDesigner";
 
 		/// <summary>
 		/// Gets the filtering plugins.

@@ -11,6 +11,17 @@ namespace Dranefen.PluginServices.AutoDesigner
 		: System.EventArgs
 	{
 		/// <summary>
+		/// Initializes a new instance of SaveLayerCacheEventArgs.
+		/// </summary>
+		/// <param name="layer">The processed layer.</param>
+		/// <param name="resultSurface">The surface the layer was drawn to.</param>
+		public SaveLayerCacheEventArgs( Layer layer, TargetSurface resultSurface )
+		{
+			this._layer = layer;
+			this._resultSurface = resultSurface;
+		}
+
+		/// <summary>
 		/// Contains the processed layer with the layer attributes applied.
 		/// </summary>
 		public TargetSurface ResultSurface
