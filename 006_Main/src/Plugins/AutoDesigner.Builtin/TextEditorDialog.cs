@@ -11,6 +11,11 @@ namespace Dranefen.Plugins.AutoDesigner
         private Dranefen.GUI.Button bBtnCancel;
         private TextEditorControl textEditorControl1;
 
+        public TextEditorDialog()
+        {
+            InitializeComponent();
+        }
+
         public string ItemText
         {
             get { return this.textEditorControl1.Text; }

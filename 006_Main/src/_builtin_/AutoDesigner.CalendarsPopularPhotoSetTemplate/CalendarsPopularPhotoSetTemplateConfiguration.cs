@@ -25,6 +25,12 @@ namespace Dranefen.Plugins.AutoDesigner {
 
 		private bool updating;
 
+		public CalendarsPopularPhotoSetTemplateConfiguration() {
+			this.parameters = new CalendarsPopularPhotoSetTemplateParameters();
+			InitializeComponent();
+			InitializeValues();
+		}
+
 		public override PluginParameters Parameters {
 			get { return this.parameters; }
 		}
