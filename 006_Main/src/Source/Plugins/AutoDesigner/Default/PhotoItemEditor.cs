@@ -12,7 +12,7 @@ using Dranefen.Imaging;
 
 namespace Dranefen.Plugins.AutoDesigner
 {
-	public class PhotoItemEditor : ItemConfigurationEditor
+	public partial class PhotoItemEditor : ItemConfigurationEditor
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TextBox textBoxSource;
