@@ -181,6 +181,21 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void TheCalendarsSettingsEditorGivesTheMonthsOfThisYear()
+        {
+            AutoDesignerPluginBase calendar = (PluginsManager.AutoDesignerPlugins[new Guid("7e4b2d90-3c8a-4f61-a2d5-9b0e6c1f8a37")] as AutoDesignerPluginController).Instance;
+            using (PluginSettingsEditor editor = calendar.CreateSettingsDialog())
+            {
+                CalendarsPopularPhotoSetTemplateParameters parameters = Assert.IsType<CalendarsPopularPhotoSetTemplateParameters>(editor.Parameters);
+                Assert.Equal(DateTime.Today.Year, parameters.StartYear);
+                Assert.Equal(DateTime.Today.Year, parameters.EndYear);
+                Assert.Equal(1, parameters.StartMonth);
+                Assert.Equal(12, parameters.EndMonth);
+            }
+            Assert.Null(TextTemplatePlugin().CreateSettingsDialog());
+        }
+
+        [Fact]
         public void AFileThatIsNotAProjectIsRefused()
         {
             string file = Path.GetTempFileName();

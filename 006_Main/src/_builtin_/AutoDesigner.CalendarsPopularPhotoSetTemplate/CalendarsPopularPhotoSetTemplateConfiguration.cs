@@ -60,7 +60,7 @@ namespace Dranefen.Plugins.AutoDesigner {
 
 		private void FillCultures() {
 			lstCultures.Items.Clear();
-			CultureInfo[] cultures = CultureInfo.GetCultures(CultureTypes.InstalledWin32Cultures);
+			CultureInfo[] cultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
 			if (cultures == null || cultures.Length == 0) {
 				return;
 			}
