@@ -7,6 +7,12 @@ internal sealed class LayerSnapshot : IEquatable<LayerSnapshot>
 	private Layer layer;
 	private double offset;
 
+	public LayerSnapshot(Layer layer, double offset)
+	{
+		SetLayer(layer);
+		SetOffset(offset);
+	}
+
 	public Layer GetLayer()
 	{
 		return this.layer;

@@ -49,9 +49,14 @@ namespace Visions.Tests
             return controller.Instance;
         }
 
-        static Bitmap Render(AutoDesignerPluginBase plugin, Page page, double scale)
+        static Bitmap Render(AutoDesignerPluginBase plugin, Page page, double scale, LayerSurfaceCache cache = null)
         {
             AutoDesignerProcessor processor = new AutoDesignerProcessor();
+            if (cache != null)
+            {
+                processor.RequestLayerFromCache += (s, e) => { if (cache.Contains(e.Layer, scale)) e.CachedResult = cache.Get(e.Layer, scale); };
+                processor.TrySavingLayerToCache += (s, e) => { cache.Add(e.Layer, scale, e.ResultSurface); e.Saved = true; };
+            }
             ManualResetEvent done = new ManualResetEvent(false);
             Bitmap result = null;
             Exception failure = null;
@@ -131,6 +136,22 @@ namespace Visions.Tests
             Bitmap half = Render(plugin, page, 0.5d);
             Assert.Equal(new Size(100, 50), half.Size);
             Assert.Equal(0, DarkPixels(half, new Rectangle(0, 25, 100, 25)));
+        }
+
+        [Fact]
+        public void ALayerKeptInTheCacheIsDrawnFromItUntilItIsRemoved()
+        {
+            AutoDesignerPluginBase plugin = TextTemplatePlugin();
+            Page page = plugin.GenerateCustomPage(plugin.PageTypes[0]);
+            LayerSurfaceCache cache = new LayerSurfaceCache(64L * 1024 * 1024);
+            Render(plugin, page, 1d, cache).Dispose();
+            Assert.True(cache.Contains(page.Layers["top"], 1d));
+            Assert.False(cache.Contains(page.Layers["top"], 0.5d));
+
+            page.Layers["top"].Configuration = new TextItemConfig("", new Font("Arial", 20), Color.Black, new StringFormat());
+            Assert.True(DarkPixels(Render(plugin, page, 1d, cache), new Rectangle(60, 5, 80, 40)) > 40);
+            cache.Remove(page.Layers["top"], 1d);
+            Assert.Equal(0, DarkPixels(Render(plugin, page, 1d, cache), new Rectangle(0, 0, 200, 50)));
         }
 
         [Fact]

@@ -67,6 +67,34 @@ namespace Dranefen.PluginsInterface.AutoDesigner
         {
         }
 
+        /// <summary>
+        /// Forgets the setting changes not yet told to the owner.
+        /// </summary>
+        public virtual void ResetEventCalls()
+        {
+        }
+
+        /// <summary>
+        /// Called when the user starts dragging the layer on the page.
+        /// </summary>
+        public virtual void LayerDragStart()
+        {
+        }
+
+        /// <summary>
+        /// Called while the user drags the layer on the page.
+        /// </summary>
+        public virtual void LayerDragged(LayerDraggedEvent e)
+        {
+        }
+
+        /// <summary>
+        /// Called when the user stops dragging the layer on the page.
+        /// </summary>
+        public virtual void LayerDragEnd()
+        {
+        }
+
         public Layer LoadedLayer
         {
             get
