@@ -226,11 +226,11 @@ namespace Dranefen.GUI
         /// </summary>
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            if (e.Delta > 0)
+            if (ZoomEnabled && e.Delta > 0)
             {
                 Zoom *= 2F;
             }
-            else
+            else if (ZoomEnabled)
             {
                 Zoom /= 2F;
             }

@@ -23,8 +23,6 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel.Design;
 
 // Program namespaces
-using General;
-using CurrentSkin;
 using System.Runtime.CompilerServices;
 
 #endregion

@@ -29,7 +29,7 @@ namespace Dranefen.GUI {
                     trackerSize = new Size(this.Dt4OhZPOKl, (int)(ImageSize.Height * relation));
                 }
                 Size titleSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height);
-                Size resizerSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_BR.Height);
+                Size resizerSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_R.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_BR.Height);
                 ahQOwBBu3T = new Bitmap(trackerSize.Width, trackerSize.Height);
                 ci = new Bitmap(trackerSize.Width + titleSize.Width + resizerSize.Width, trackerSize.Height + resizerSize.Width + resizerSize.Height);
                 using (Graphics g = Graphics.FromImage(ahQOwBBu3T)) {
@@ -99,15 +99,15 @@ namespace Dranefen.GUI {
             bool mouseInSelectionArea = false;
 
             if (Image == null) {
-                this.Cursor = Cursors.Default;
+                this.Cursor = System.Windows.Forms.Cursors.Default;
                 return;
             }
 
             if (Geometry.IsPointInRectangle(location, new Rectangle(bkFO92ElOW, this.ahQOwBBu3T.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
-                this.Cursor = Cursors.SizeAll;
+                this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
             } else if (this.LjtOJCFvqK == false) {
-                this.Cursor = Cursors.SizeAll;
+                this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
             }
 
@@ -131,7 +131,7 @@ namespace Dranefen.GUI {
                 this.Cursor = CustomCursors.MoveSelection;
                 return;
             } else {
-                this.Cursor = Cursors.Cross;
+                this.Cursor = System.Windows.Forms.Cursors.Cross;
                 return;
             }
         }

@@ -1,0 +1,465 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using Dranefen.General;
+
+namespace Dranefen.GUI
+{
+    /// <summary>
+    /// The constructor, the nested types, the events and the public selection methods of the picture box; the short
+    /// field names of its other parts are the same fields as the long ones of its first part.
+    /// </summary>
+    public partial class AdvancedPictureBox : ZoomableControl
+    {
+        #region Nested types
+
+        public enum FitTypes { None, BestFit, FitToOriginalSize, Full, Magnify, Resize, Dimensions }
+
+        public enum SelectionTypes
+        {
+            Normal, Ratio, Fixed,
+            Default = Normal, Free = Normal, OnlyPoint = Normal, Aspect = Ratio, Rectangle = Ratio, Square = Fixed,
+            StretchToSize, FitToSize, FillImageInSize
+        }
+
+        public enum SelectionShapes { Rectangle, Ellipse }
+
+        public enum BackgroundTypes { None, Solid, Linear, Reflected, Radial }
+
+        public enum SelectionBoundingBoxes { None, TopLeft, Top, TopRight, Left, Right, BottomLeft, Bottom, BottomRight }
+
+        /// <summary>One shape of the selection and how it was combined with the shapes before it.</summary>
+        public class SelectionPathItem
+        {
+            private GraphicsPath path;
+            private CombineMode mode;
+
+            public SelectionPathItem(GraphicsPath path, CombineMode mode)
+            {
+                this.path = path;
+                this.mode = mode;
+            }
+
+            public GraphicsPath GetPath() { return path; }
+            public CombineMode GetCombineMode() { return mode; }
+        }
+
+        private sealed class SelectionGraphicsPath : SelectionPathItem
+        {
+            public SelectionGraphicsPath(GraphicsPath path, CombineMode mode) : base(path, mode) { }
+        }
+
+        public class DragOutsideEventArgs : EventArgs
+        {
+            public DragOutsideEventArgs(Bitmap image)
+            {
+                DragData = new DataObject(DataFormats.Bitmap, image);
+            }
+
+            public DragDropEffects Effect { get; set; }
+            public object DragData { get; set; }
+        }
+
+        #endregion
+
+        #region Fields of the other parts
+
+        private Bitmap ahQOwBBu3T { get { return imageTrackerTopRow; } set { imageTrackerTopRow = value; } }
+        private Bitmap ci { get { return imageTrackerMiddleRow; } set { imageTrackerMiddleRow = value; } }
+        private Point bkFO92ElOW { get { return imageTrackerLocation; } set { imageTrackerLocation = value; } }
+        private Rectangle Au3OWOp8kh { get { return zoomBox; } set { zoomBox = value; } }
+        private Brush W1jiSFxQHr { get { return backgroundBrush; } set { backgroundBrush = value; } }
+        private Point wFrO8dhEG7 { get { return mouseDownLocation; } set { mouseDownLocation = value; } }
+        private Point SU9ObWQ2wV { get { return lastMouseLocation; } set { lastMouseLocation = value; } }
+        private Point n5uOZgSxD5 { get { return currentMouseLocation; } set { currentMouseLocation = value; } }
+        private RectangleF[] JCAi3pcOZZ { get { return transformedBoundingBoxes; } set { transformedBoundingBoxes = value; } }
+        private RectangleF YEdiemxAtJ { get { return selectionBounds; } set { selectionBounds = value; } }
+        private RectangleF nx8iaFjlYE { get { return originalSelectionBounds; } set { originalSelectionBounds = value; } }
+        private RectangleF G1hi72hU3U { get { return selectionRectangle; } set { selectionRectangle = value; } }
+        private RectangleF QP9ilhOQVm { get { return previousSelectionRectangle; } set { previousSelectionRectangle = value; } }
+        private Region vlBOMiN1pb { get { return selectionRegion; } set { selectionRegion = value; } }
+        private Region nt5iZLDblb { get { return selectionOutlineRegion; } set { selectionOutlineRegion = value; } }
+        private Region cl { get { return clipRegion; } set { clipRegion = value; } }
+        private Region MH7iUajo94 { get { return invalidRegion; } set { invalidRegion = value; } }
+        private RectangleF[] VWJOrrWFHk { get { return selectionBoundingBoxes; } set { selectionBoundingBoxes = value; } }
+        private List<SelectionPathItem> U09iyRZ9TP { get { return pathItems; } }
+        private GraphicsPath iflORDKt1O { get { return selectionPath; } }
+        private bool V6qOo6RLAy { get { return !hasSelection; } set { hasSelection = !value; } }
+        private ContextMenuStrip Q0mOnMxRbv { get { return imageContextMenu; } set { imageContextMenu = value; } }
+        private ContextMenuStrip bHWOvRR7Za { get { return selectionContextMenu; } set { selectionContextMenu = value; } }
+        private Pen qmKOjScBN2 { get { return selectionPen; } set { selectionPen = value; } }
+        private HatchBrush hLsOTL86oK { get { return selectionHatchBrush; } set { selectionHatchBrush = value; } }
+        private HatchStyle UWBOAieEbO { get { return selectionHatchStyle; } }
+        private bool aPVOI8cxaI { get { return useHatchBrush; } set { useHatchBrush = value; } }
+        private Timer t3HOPp16ov { get { return selectionTimer; } }
+        private float sTnOQuETWg { get { return maximumZoom; } set { maximumZoom = value; } }
+        private float andOEGek3B { get { return minimumZoom; } set { minimumZoom = value; } }
+        private BackgroundTypes CHEiNVjECO { get { return backgroundType; } set { backgroundType = value; } }
+        private Color lZxiCrp3lb { get { return backgroundColor; } set { backgroundColor = value; } }
+        private Color cs { get { return backgroundCheckerColor; } set { backgroundCheckerColor = value; } }
+        private object e0li9OAL77 { get { return resampleLockObject; } }
+        private Size cr { get { return imageSize; } set { imageSize = value; } }
+        private Bitmap YGBOHiE8nt { get { return image; } set { image = value; } }
+        private HScrollBar qPeOGGAxu0 { get { return hScrollBar; } }
+        private VScrollBar dg5OBtDPrR { get { return vScrollBar; } }
+        private int YVWigmB5NI { get { return scrollRangeX; } }
+        private int WftiDOMUG5 { get { return scrollRangeY; } }
+        private SelectionTypes SBBOYi0dFo { get { return selectionType; } }
+        private float MtOOX17iPL { get { return selectionAspectRatio; } }
+        private Size gAJO4jAwsT { get { return selectionFixedSize; } }
+        private Color pc0iFTntOp { get { return highlightColor; } set { highlightColor = value; } }
+        private Color QnPiHq1oN7 { get { return hotHighlightColor; } set { hotHighlightColor = value; } }
+        private SolidBrush coLiwSHbaN { get { return highlightBrush; } set { highlightBrush = value; } }
+        private SolidBrush sE6imREFVg { get { return hotHighlightBrush; } set { hotHighlightBrush = value; } }
+        private Pen vEFikydcW3 { get { return highlightPen; } set { highlightPen = value; } }
+        private Pen cD5ibkBPvU { get { return hotHighlightPen; } set { hotHighlightPen = value; } }
+        private bool cq { get { return selectionBrushesCreated; } set { selectionBrushesCreated = value; } }
+
+        private int Dt4OhZPOKl = 150;
+        private bool LjtOJCFvqK = true;
+        private bool hBqOu3GlME = true;
+        private bool JbGOquijln = true;
+        private int TO2OcWUvmU = 20;
+        private Color jPRO6ZQoVr = Color.FromArgb(255, 50, 50, 50);
+        private float Q5BOzEpBqd = 1.0f;
+        private Color BVNOfl59wP = Color.FromArgb(50, 0, 0, 0);
+        private Pen Gqvi1ksKqe;
+        private SolidBrush lpui05vCOO;
+        private bool wGci5MiGW0;
+        private bool mayiGsv74F;
+        private bool uP6iBuNBe7 = true;
+        private bool MFpihBZDm9;
+        private float fDCiVPpIKa = 90.0f;
+        private bool viriOFlEMM;
+        private TextureBrush bMKOdkYJBt;
+        private Bitmap ihhi2Yh6m7;
+        private Bitmap cp;
+        private float hKHitMwY6Y = 7f;
+        private SizeF LHUixbVUJD;
+        private PointF XvkinpfnhL;
+        private bool zoomEnabled = true;
+
+        #endregion
+
+        #region Constructor
+
+        public AdvancedPictureBox()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
+                ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+
+            zoom = 1f;
+            zoomSteps = 0.02f;
+            maximumZoom = 40f;
+            minimumZoom = 0.1f;
+            showImageTracker = true;
+            keepImageTrackerInBounds = true;
+            imageTrackerLocation = new Point(10, 10);
+            zoomBoxBorderColor = Color.White;
+            zoomBoxBorderWidth = 1f;
+            imageTrackerBorderColor = Color.White;
+            imageTrackerBorderWidth = 2f;
+            imageTrackerTransparency = 0.8f;
+            selectionAspectRatio = 1f;
+            selectionFixedSize = new Size(100, 100);
+            selectionType = SelectionTypes.Normal;
+            selectionHatchStyle = HatchStyle.LargeCheckerBoard;
+            backgroundType = BackgroundTypes.Reflected;
+            backgroundColor = Color.White;
+            backgroundCheckerColor = Color.LightGray;
+            resampleLockObject = new object();
+            selectionRegion = new Region();
+            selectionRegion.MakeEmpty();
+            selectionPath = new GraphicsPath();
+            pathItems = new List<SelectionPathItem>();
+            selectionBoundingBoxes = new RectangleF[0];
+            ResetSelectionOnSameLocation = true;
+
+            hScrollBar = new HScrollBar();
+            vScrollBar = new VScrollBar();
+            hScrollBar.Maximum = vScrollBar.Maximum = hScrollBar.LargeChange - 1;
+            hScrollBar.Visible = vScrollBar.Visible = false;
+            hScrollBar.ValueChanged += HScrollBar_ValueChanged;
+            vScrollBar.ValueChanged += VScrollBar_ValueChanged;
+            Controls.Add(hScrollBar);
+            Controls.Add(vScrollBar);
+
+            selectionTimer = new Timer();
+            selectionTimer.Interval = 300;
+            selectionTimer.Tick += OnCombStripeTick;
+            selectionTimer.Enabled = true;
+
+            CreatePens();
+            InitializeCombStripe();
+            InitializeSelectionGrips();
+            FitScrollBars();
+            BuildBackgroundGradient();
+        }
+
+        #endregion
+
+        #region Events
+
+        public event EventHandler ZoomChanged { add { zoomChangedHandler += value; } remove { zoomChangedHandler -= value; } }
+        public event EventHandler ImageChanged { add { imageChangedHandler += value; } remove { imageChangedHandler -= value; } }
+        public event EventHandler ScrollOffsetChanged { add { scrollOffsetChangedHandler += value; } remove { scrollOffsetChangedHandler -= value; } }
+        public event EventHandler SelectionChanged { add { selectionChangedHandler += value; } remove { selectionChangedHandler -= value; } }
+        public event EventHandler AllowSelectionTransformChanged;
+        public event EventHandler ImageTrackerMoved { add { imageTrackerMovedHandler += value; } remove { imageTrackerMovedHandler -= value; } }
+        public event EventHandler ZoomBoxMoved { add { zoomBoxMovedHandler += value; } remove { zoomBoxMovedHandler -= value; } }
+        public event EventHandler<ContextEventArgs> ImageContextMenuShowing { add { contextMenuOpeningHandler += value; } remove { contextMenuOpeningHandler -= value; } }
+        public event EventHandler<ContextEventArgs> ImageTrackerContextMenuShowing;
+        public event EventHandler<DragOutsideEventArgs> DragOutside { add { dragOutsideHandler += value; } remove { dragOutsideHandler -= value; } }
+
+        protected virtual void OnZoomChanged(object sender, EventArgs e) { if (zoomChangedHandler != null) zoomChangedHandler(sender, e); }
+        protected virtual void OnImageChanged(object sender, EventArgs e) { if (imageChangedHandler != null) imageChangedHandler(sender, e); }
+        protected virtual void OnScrollOffsetChanged(object sender, EventArgs e) { if (scrollOffsetChangedHandler != null) scrollOffsetChangedHandler(sender, e); }
+        protected virtual void OnSelectionChanged(object sender, EventArgs e) { if (selectionChangedHandler != null) selectionChangedHandler(sender, e); }
+        protected virtual void OnAllowSelectionTransformChanged(object sender, EventArgs e) { if (AllowSelectionTransformChanged != null) AllowSelectionTransformChanged(sender, e); }
+        protected virtual void OnImageTrackerMoved(object sender, EventArgs e) { if (imageTrackerMovedHandler != null) imageTrackerMovedHandler(sender, e); }
+        protected virtual void OnImageContextMenuShowing(object sender, ContextEventArgs e) { if (contextMenuOpeningHandler != null) contextMenuOpeningHandler(sender, e); }
+        protected virtual void OnImageTrackerContextMenuShowing(object sender, ContextEventArgs e) { if (ImageTrackerContextMenuShowing != null) ImageTrackerContextMenuShowing(sender, e); }
+        protected virtual void OnDragOutside(object sender, DragOutsideEventArgs e) { if (dragOutsideHandler != null) dragOutsideHandler(sender, e); }
+
+        #endregion
+
+        #region Public methods
+
+        /// <summary>Whether the mouse wheel zooms the image.</summary>
+        [DefaultValue(true)]
+        public bool ZoomEnabled
+        {
+            get { return zoomEnabled; }
+            set { zoomEnabled = value; }
+        }
+
+        /// <summary>Zooms the image so that it fits the client area as the fit type says.</summary>
+        public void Fit(FitTypes fitType)
+        {
+            Fit(fitType, true);
+        }
+
+        /// <summary>Zooms the image as the fit type says; <paramref name="center"/> centres it afterwards.</summary>
+        public void Fit(FitTypes fitType, bool center)
+        {
+            if (image == null || fitType == FitTypes.None)
+                return;
+
+            float fitZoom = GetFitZoom();
+
+            switch (fitType)
+            {
+                case FitTypes.FitToOriginalSize:
+                    Zoom = 1f;
+                    break;
+                case FitTypes.BestFit:
+                case FitTypes.Dimensions:
+                    Zoom = Math.Min(fitZoom, 1f);
+                    break;
+                default:
+                    Zoom = fitZoom;
+                    break;
+            }
+
+            if (center)
+            {
+                scrollRatio = new PointF(0.5f, 0.5f);
+                Zoom = Zoom;
+            }
+        }
+
+        /// <summary>Selects the whole image.</summary>
+        public void SelectAll()
+        {
+            if (image == null)
+                return;
+
+            GraphicsPath path = new GraphicsPath();
+            path.AddRectangle(new Rectangle(Point.Empty, imageSize));
+            vlBOMiN1pb.MakeEmpty();
+            vlBOMiN1pb.Union(path);
+            U09iyRZ9TP.Clear();
+            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Union));
+            V6qOo6RLAy = false;
+            UpdateSelectionBounds();
+            OnSelectionChanged(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        /// <summary>Selects what is not selected and deselects what is.</summary>
+        public void InvertSelection()
+        {
+            if (image == null)
+                return;
+
+            GraphicsPath path = new GraphicsPath();
+            path.AddRectangle(new Rectangle(Point.Empty, imageSize));
+            vlBOMiN1pb.Xor(path);
+            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
+            using (Graphics graphics = CreateGraphics())
+                V6qOo6RLAy = vlBOMiN1pb.IsEmpty(graphics);
+            UpdateSelectionBounds();
+            OnSelectionChanged(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        /// <summary>Removes the selection.</summary>
+        public void Deselect()
+        {
+            vlBOMiN1pb.MakeEmpty();
+            iflORDKt1O.Reset();
+            U09iyRZ9TP.Clear();
+            V6qOo6RLAy = true;
+            UpdateSelectionBounds();
+            OnSelectionChanged(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        /// <summary>The selection scaled by the factors, e.g. from a preview onto the full-size image.</summary>
+        public Region GetScaledSelection(float scaleX, float scaleY)
+        {
+            Region region = vlBOMiN1pb.Clone();
+            using (Matrix matrix = new Matrix())
+            {
+                matrix.Scale(scaleX, scaleY);
+                region.Transform(matrix);
+            }
+            return region;
+        }
+
+        /// <summary>Makes the copy of the image drawn at zooms below 1.</summary>
+        public void SetResampledImage()
+        {
+            Bitmap old = ResampledImage;
+            ResampledImage = null;
+            Memory.DisposeObject(old);
+
+            if (image == null || zoom >= 1f)
+                return;
+
+            Size size = ZoomedImageSize;
+            if (size.Width < 1 || size.Height < 1)
+                return;
+
+            Bitmap resampled = new Bitmap(size.Width, size.Height);
+            using (Graphics g = Graphics.FromImage(resampled))
+            {
+                g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                g.PixelOffsetMode = PixelOffsetMode.HighQuality;
+                lock (ImageLockObject)
+                    g.DrawImage(image, new Rectangle(Point.Empty, size));
+            }
+            ResampledImage = resampled;
+        }
+
+        #endregion
+
+        #region Helpers of the other parts
+
+        private float GetFitZoom()
+        {
+            if (imageSize.Width == 0 || imageSize.Height == 0)
+                return zoom;
+            float fit = Math.Min((float)ClientRectangle.Width / imageSize.Width, (float)ClientRectangle.Height / imageSize.Height);
+            return (float)Math.Floor(fit / zoomSteps) * zoomSteps;
+        }
+
+        private void CalculateMinMaxZoom()
+        {
+            float fit = GetFitZoom();
+            if (image != null && fit > 0f && fit < minimumZoom)
+                minimumZoom = fit;
+        }
+
+        private void PrepareImage(Bitmap value)
+        {
+            CheckAlphaSupport(value);
+            SetImageTracker();
+            SetZoomBox();
+        }
+
+        private void UpdateSelectionBounds()
+        {
+            using (Matrix identity = new Matrix())
+                VWJOrrWFHk = vlBOMiN1pb.GetRegionScans(identity);
+            using (Graphics graphics = CreateGraphics())
+                YEdiemxAtJ = V6qOo6RLAy ? RectangleF.Empty : vlBOMiN1pb.GetBounds(graphics);
+            RebuildSelectionArea();
+        }
+
+        private void UpdateSelectionRectangles() { UpdateSelectionBounds(); }
+
+        private void ResetInvRegionCache()
+        {
+            RebuildSelectionArea();
+            Invalidate();
+        }
+
+        private void CreateTransformGrips() { InitializeSelectionGrips(); }
+
+        private void UpdateTransformGrips() { DrawSelectionHandles(); }
+
+        private void GenerateImageTracker() { SetImageTracker(); }
+
+        private void GenerateCheckerImage() { BuildBackgroundGradient(); }
+
+        private void UpdateCombStripe()
+        {
+            qmKOjScBN2 = new Pen(hLsOTL86oK);
+        }
+
+        private void UpdateScrollbarsCentered() { FitScrollBars(); }
+
+        private void ApplyFitOnResize(object sender, EventArgs e) { Fit(fitOnResize); }
+
+        private void RefreshControl(Control control) { control.Invalidate(); }
+
+        private float RoundValue(float value) { return (float)Math.Round(value); }
+
+        private static Rectangle GetClientArea(Control control) { return control.ClientRectangle; }
+
+        private int GetHorizontalScrollBarHeight() { return SystemInformation.HorizontalScrollBarHeight; }
+
+        private static void SetScrollBarVisible(ScrollBar scrollBar, bool visible) { scrollBar.Visible = visible; }
+
+        private static void SetScrollBarRange(ScrollBar scrollBar, int range) { scrollBar.Minimum = range; }
+
+        private Bitmap GetImageTrackerTopImage() { return Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_T; }
+        private Bitmap GetImageTrackerLeftImage() { return Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_L; }
+        private Bitmap GetImageTrackerBottomImage() { return Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_B; }
+        private static int GetImageHeight(Image value) { return value.Height; }
+
+        private bool CanScrollImage() { return IsScrollbarVisible; }
+        private bool aA8OtlO7fV() { return IsHScrollbarVisible; }
+        private bool qxaOl790ge() { return IsVScrollbarVisible; }
+        private Size v80OyiXPF9() { return ZoomedImageSize; }
+
+        private void PerformImageTrackerMove(MouseEventArgs e) { MoveImageTracker(e); }
+        private void PerformZoomBoxMove(MouseEventArgs e) { MoveImageFromTracker(e); }
+        private void PerformImageMove(MouseEventArgs e) { MoveImage(e); }
+        private void PerformSelectionTransformation(MouseEventArgs e) { ResizeSelection(e); }
+        private void PerformSelection(MouseEventArgs e) { CalculateSelection(e); }
+        private void cBiyGF9M4() { UpdateSelectionBounds(); }
+
+        private void dn(AdvancedPictureBox box, object sender, EventArgs e) { if (box.zoomBoxMovedHandler != null) box.zoomBoxMovedHandler(sender, e); }
+        private void dp(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyDown(e); }
+        private void dI4065423m(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyUp(e); }
+        private static void UYJho7ckk(Control control) { control.Invalidate(); }
+        private static void dd(object value) { Memory.DisposeObject(value); }
+        private static void dm(GraphicsPath path) { path.Reset(); }
+        private static void fnC0Yj5IKE(GraphicsPath path, Rectangle rectangle) { path.AddEllipse(rectangle); }
+        private static void QOM0RPrPHP(Matrix matrix, float x, float y) { matrix.Scale(x, y); }
+        private static void tdJIPA9V8(Region region, Matrix matrix) { region.Transform(matrix); }
+        private static Point P4y0JpPL2Q(MouseEventArgs e) { return e.Location; }
+        private static int ITH04w6noL(int value) { return Math.Abs(value); }
+        private static double ldR88cs3v(double value) { return Math.Round(value); }
+        private static int SfVqxewoP(Bitmap bitmap) { return bitmap.Width; }
+        private static int mRrVLJFrL(Bitmap bitmap) { return bitmap.Height; }
+        private static bool HEP9K04qU(Point a, Point b) { return a != b; }
+
+        #endregion
+    }
+}
