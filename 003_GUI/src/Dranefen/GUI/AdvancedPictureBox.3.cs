@@ -381,13 +381,29 @@ namespace Dranefen.GUI
             SetZoomBox();
         }
 
+        /// <summary>
+        /// Keeps the selection as the rectangles of its scans (regions made of paths combine wrongly in Mono's GDI+
+        /// off multiples of 8 pixels) and updates its rectangles, bounds and outline.
+        /// </summary>
         private void UpdateSelectionBounds()
         {
             using (Matrix identity = new Matrix())
                 VWJOrrWFHk = vlBOMiN1pb.GetRegionScans(identity);
-            using (Graphics graphics = CreateGraphics())
-                YEdiemxAtJ = V6qOo6RLAy ? RectangleF.Empty : vlBOMiN1pb.GetBounds(graphics);
+            vlBOMiN1pb.MakeEmpty();
+            foreach (RectangleF scan in VWJOrrWFHk)
+                vlBOMiN1pb.Union(scan);
+            YEdiemxAtJ = GetScansBounds(vlBOMiN1pb);
             RebuildSelectionArea();
+        }
+
+        /// <summary>The bounds of the region from its scans; they are exact where GetBounds may round.</summary>
+        private static RectangleF GetScansBounds(Region region)
+        {
+            RectangleF bounds = RectangleF.Empty;
+            using (Matrix identity = new Matrix())
+                foreach (RectangleF scan in region.GetRegionScans(identity))
+                    bounds = bounds.IsEmpty ? scan : RectangleF.Union(bounds, scan);
+            return bounds;
         }
 
         private void UpdateSelectionRectangles() { UpdateSelectionBounds(); }

@@ -137,10 +137,10 @@ namespace Dranefen.GUI
             }
 
             matrix = new System.Drawing.Drawing2D.Matrix();
-            leftScale = (SU9ObWQ2wV.X - e.Location.X) / QP9ilhOQVm.Width + 1f;
-            topScale = (SU9ObWQ2wV.Y - P4y0JpPL2Q(e).Y) / QP9ilhOQVm.Height + 1f;
-            rightScale = (e.Location.X - SU9ObWQ2wV.X) / QP9ilhOQVm.Width + 1f;
-            bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / QP9ilhOQVm.Height + 1f;
+            leftScale = (SU9ObWQ2wV.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
+            topScale = (SU9ObWQ2wV.Y - P4y0JpPL2Q(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            rightScale = (e.Location.X - SU9ObWQ2wV.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
+            bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
 
             if (RelativeSelectionTransform)
             {

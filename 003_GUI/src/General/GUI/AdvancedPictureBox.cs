@@ -132,7 +132,7 @@ namespace Dranefen.GUI
             var graphics = CreateGraphics();
             try
             {
-                G1hi72hU3U = cl.GetBounds(graphics);
+                G1hi72hU3U = GetScansBounds(cl);
 
                 var l = hKHitMwY6Y/2;
             

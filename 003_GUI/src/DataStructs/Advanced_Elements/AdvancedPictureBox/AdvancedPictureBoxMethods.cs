@@ -244,7 +244,7 @@ namespace Dranefen.GUI {
 					if (Zoom >= 1) {
 						e.Graphics.FillRectangle(this.bMKOdkYJBt, imageDisplayTarget);
 					} else {
-						e.Graphics.FillRectangle(this.bMKOdkYJBt, new RectangleF(translation, ResampledImage.Size));
+						e.Graphics.FillRectangle(this.bMKOdkYJBt, new RectangleF(translation, size));
 					}
 				}
 				if (Zoom >= 1) {

@@ -1,0 +1,136 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Dranefen.GUI;
+using Xunit;
+
+namespace Visions.Tests
+{
+    public class PictureBoxTests
+    {
+        /// <summary>A picture box whose mouse and coordinate methods the tests can reach.</summary>
+        class TestPictureBox : AdvancedPictureBox
+        {
+            public TestPictureBox(int imageWidth, int imageHeight, float zoom)
+            {
+                ShowImageTracker = false;
+                Size = new Size(400, 300);
+                CreateControl();
+                Image = new Bitmap(imageWidth, imageHeight);
+                Zoom = zoom;
+            }
+
+            public Point ToScreen(Point p) { return ImageToScreen(p); }
+            public Rectangle ToScreen(Rectangle r) { return ImageToScreen(r); }
+            public Point ToImage(Point p) { return ScreenToImage(p); }
+
+            public void Drag(Point from, Point to)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            }
+        }
+
+        [Fact]
+        public void ImageAndScreenPointsMapAtAZoom()
+        {
+            // 100x50 at zoom 2 is 200x100, centred in 400x300.
+            TestPictureBox box = new TestPictureBox(100, 50, 2f);
+            Assert.Equal(new Point(100, 100), box.ScrollOffset);
+            Assert.Equal(new Rectangle(100, 100, 200, 100), box.CurrentImageBounds);
+            Assert.Equal(new Rectangle(119, 119, 40, 40), box.ToScreen(new Rectangle(10, 10, 20, 20)));
+            Assert.Equal(new Point(10, 20), box.ToImage(new Point(120, 140)));
+            Assert.Equal(new Point(37, 11), box.ToImage(box.ToScreen(new Point(37, 11)) + new Size(1, 1)));
+        }
+
+        [Fact]
+        public void ZoomFollowsItsStepsAndLimits()
+        {
+            TestPictureBox box = new TestPictureBox(100, 50, 1f);
+            int changes = 0;
+            box.ZoomChanged += delegate { changes++; };
+            box.Zoom = 1.335f;
+            Assert.Equal(1.34f, box.Zoom, 3);
+            box.Zoom = 100f;
+            Assert.Equal(box.MaximumZoom, box.Zoom);
+            Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void FitZoomsTheImageIntoTheBox()
+        {
+            TestPictureBox box = new TestPictureBox(800, 400, 1f);
+            box.Fit(AdvancedPictureBox.FitTypes.Full);
+            Assert.Equal(0.5f, box.Zoom, 3);
+            Assert.Equal(new Point(0, 50), box.ScrollOffset);
+            box.Fit(AdvancedPictureBox.FitTypes.FitToOriginalSize);
+            Assert.Equal(1f, box.Zoom);
+
+            TestPictureBox small = new TestPictureBox(100, 50, 1f);
+            small.Fit(AdvancedPictureBox.FitTypes.BestFit);
+            Assert.Equal(1f, small.Zoom);
+            small.Fit(AdvancedPictureBox.FitTypes.Magnify);
+            Assert.Equal(4f, small.Zoom, 3);
+        }
+
+        [Fact]
+        public void DraggingSelectsMovesAndResizesTheSelection()
+        {
+            TestPictureBox box = new TestPictureBox(100, 50, 2f);
+            box.AllowSelectionTransform = true;
+            int changes = 0;
+            box.SelectionChanged += delegate { changes++; };
+
+            // Image points (10, 15) to (40, 35).
+            box.Drag(new Point(120, 130), new Point(180, 170));
+            Assert.False(box.IsSelectionEmpty);
+            Assert.Equal(new Rectangle(10, 15, 30, 20), box.SelectionBounds);
+            Assert.Equal(1, changes);
+
+            // Grab inside, move 20,10 screen pixels: 10,5 image pixels.
+            box.Drag(new Point(140, 140), new Point(160, 150));
+            Assert.Equal(new Rectangle(20, 20, 30, 20), box.SelectionBounds);
+
+            // The bottom right grip, 30,20 screen pixels further: the left top corner stays.
+            Point corner = box.ToScreen(new Point(50, 40)) + new Size(1, 1);
+            box.Drag(corner, corner + new Size(30, 20));
+            Assert.Equal(new Rectangle(20, 20, 45, 30), box.SelectionBounds);
+            Assert.Equal(3, changes);
+
+            // The selection scaled onto a picture twice as large: the part to crop there.
+            Assert.Equal(new RectangleF(40, 40, 90, 60), box.GetScaledSelection(2f, 2f).GetBounds(box.CreateGraphics()));
+        }
+
+        [Fact]
+        public void EllipseAndCombinedSelections()
+        {
+            TestPictureBox box = new TestPictureBox(100, 50, 1f);
+            box.SelectionShape = AdvancedPictureBox.SelectionShapes.Ellipse;
+            Point origin = box.ScrollOffset;
+            box.Drag(origin + new Size(10, 10), origin + new Size(50, 30));
+            Rectangle bounds = box.SelectionBounds;
+            Assert.InRange(bounds.X, 9, 11);
+            Assert.InRange(bounds.Right, 49, 51);
+            Assert.False(box.Selection.IsVisible(new Point(11, 11)));
+            Assert.True(box.Selection.IsVisible(new Point(30, 20)));
+
+            box.SelectAll();
+            Assert.Equal(new Rectangle(0, 0, 100, 50), box.SelectionBounds);
+            box.InvertSelection();
+            Assert.True(box.IsSelectionEmpty);
+            box.SelectAll();
+            box.Deselect();
+            Assert.True(box.IsSelectionEmpty);
+            Assert.Equal(Rectangle.Empty, box.SelectionBounds);
+        }
+
+        [Fact]
+        public void AClickWithoutDraggingClearsTheSelection()
+        {
+            TestPictureBox box = new TestPictureBox(100, 50, 2f);
+            box.Drag(new Point(120, 130), new Point(180, 170));
+            box.Drag(new Point(250, 180), new Point(250, 180));
+            Assert.True(box.IsSelectionEmpty);
+        }
+    }
+}
