@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Dranefen.GUI;
 using Xunit;
@@ -131,6 +133,26 @@ namespace Visions.Tests
             box.Drag(new Point(120, 130), new Point(180, 170));
             box.Drag(new Point(250, 180), new Point(250, 180));
             Assert.True(box.IsSelectionEmpty);
+        }
+            [Fact]
+        public void ProgressBarReadsItsImagesAndEasesToTheValue()
+        {
+            Form form = new Form();
+            Dranefen.GUI.ProgressBar bar = new Dranefen.GUI.ProgressBar();
+            bar.EffectsEnabled = ExpandedBoolean.True;
+            bar.EffectTime = 200;
+            form.Controls.Add(bar);
+            form.Show();
+            bar.Value = 60;
+            FieldInfo shown = typeof(Dranefen.GUI.ProgressBar).GetField("previousValue", BindingFlags.NonPublic | BindingFlags.Instance);
+            Stopwatch watch = Stopwatch.StartNew();
+            while ((float)shown.GetValue(bar) != 60f && watch.ElapsedMilliseconds < 3000)
+                Application.DoEvents();
+            Assert.Equal(60f, (float)shown.GetValue(bar));
+            Assert.Equal("60%", bar.Text);
+            using (Bitmap bitmap = new Bitmap(bar.Width, bar.Height))
+                bar.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bar.Size));
+            form.Close();
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Dranefen.GUI
     [DefaultEvent("ValueChanged")]
     public sealed partial class ProgressBar : BaseControl
     {
-        string buttonPath = Definitions.DefaultButtonPath;
+        string buttonPath = "Skin_Data_ProgressBar";
 
         protected override string DefaultSkinPath
         {
@@ -76,6 +76,12 @@ namespace Dranefen.GUI
         int tickCount = 0;
 
         System.Timers.Timer effectTimer = new System.Timers.Timer();
+
+        public ProgressBar()
+        {
+            effectTimer.SynchronizingObject = this;
+            effectTimer.Elapsed += effectTimer_Elapsed;
+        }
 
         public int Value
         {
@@ -288,10 +294,10 @@ namespace Dranefen.GUI
             {
                 string nodeName = currentXmlNode.Name;
 
-                if (nodeName == CodeParser2.Decode(""))
+                if (nodeName == CodeParser2.Decode("dQBzAGUAbQBhAHIAawBlAHIAYgBhAHMAZQBjAG8AbABvAHIA"))
                     useMarkerBaseColor = currentXmlNode.InnerText == CodeParser2.Decode("dAByAHUAZQA=");
 
-                else if (nodeName == CodeParser2.Decode(""))
+                else if (nodeName == CodeParser2.Decode("cwB0AGEAdABpAGMAaQBtAGEAZwBlAA=="))
                 {
                     foreach (XmlAttribute currentAttribute in currentXmlNode.Attributes)
                     {
