@@ -154,5 +154,41 @@ namespace Visions.Tests
                 bar.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bar.Size));
             form.Close();
         }
+            [Fact]
+        public void ZoomControlBoxZoomsItsControl()
+        {
+            TestPictureBox box = new TestPictureBox(100, 50, 1f);
+            ZoomControlBox zoomBox = new ZoomControlBox();
+            zoomBox.ZoomableControl = box;
+            Assert.Equal("100%", zoomBox.Controls[1].Text);
+            ((System.Windows.Forms.Button)zoomBox.Controls[2]).PerformClick();
+            Assert.Equal(2f, box.Zoom);
+            Assert.Equal("200%", zoomBox.Controls[1].Text);
+            ((System.Windows.Forms.Button)zoomBox.Controls[3]).PerformClick();
+            Assert.Equal(4f, box.Zoom, 3);
+        }
+
+        [Fact]
+        public void AngleSelectorSnapsToItsSteps()
+        {
+            AngleSelector selector = new AngleSelector();
+            selector.AngleSteps = 90;
+            Assert.Equal(90, selector.GetAngleAt(new Point(31, 2)));
+            Assert.Equal(180, selector.GetAngleAt(new Point(3, 25)));
+            selector.Angle = -90;
+            Assert.Equal(270, selector.Angle);
+        }
+
+        [Fact]
+        public void UnitsUpDownConvertsItsValue()
+        {
+            Assert.Equal(2.54, UnitsUpDown.GetConvertionRate(Units.Pixels, Units.cm), 6);
+            Assert.Equal(72.0, UnitsUpDown.GetConvertionRate(Units.inches, Units.points), 6);
+            UnitsUpDown upDown = new UnitsUpDown();
+            upDown.DecimalPlaces = 2;
+            upDown.Value = 2;
+            upDown.Units = Units.cm;
+            Assert.Equal(5.08m, upDown.Value);
+        }
     }
 }

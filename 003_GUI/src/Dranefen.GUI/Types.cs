@@ -87,6 +87,7 @@ namespace Dranefen.GUI
         cm,
         mm,
         points,
-        picas
+        picas,
+        Pixels
     }
 }

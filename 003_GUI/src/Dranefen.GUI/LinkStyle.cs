@@ -1,0 +1,11 @@
+namespace Dranefen.GUI
+{
+    /// <summary>
+    /// How a link label lays out its text.
+    /// </summary>
+    public enum LinkStyle
+    {
+        SingleLine,
+        MultiLine
+    }
+}
