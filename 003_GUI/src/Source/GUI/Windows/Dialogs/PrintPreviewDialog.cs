@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Dranefen.GUI.Windows.Controls;
 
 namespace Dranefen.GUI.Dialogs
 {
@@ -18,6 +17,15 @@ namespace Dranefen.GUI.Dialogs
         public class ImageRequestEventArgs : EventArgs
         {
             private bool disposeOnFinish;
+
+            public ImageRequestEventArgs(object imageKey, int frame, int imageIndex, bool isPreview)
+            {
+                ImageKey = imageKey;
+                Frame = frame;
+                ImageIndex = imageIndex;
+                IsPreview = isPreview;
+            }
+
             public object ImageKey { get; private set; }
             public int Frame { get; private set; }
             public int ImageIndex { get; private set; }
@@ -51,6 +59,13 @@ namespace Dranefen.GUI.Dialogs
             private float originalHeight;
             private float horizontalResolution;
             private float verticalResolution;
+
+            public PreviewImage(Image image, int index, string caption)
+            {
+                this.image = image;
+                this.index = index;
+                this.caption = caption;
+            }
 
             public Image Image
             {
