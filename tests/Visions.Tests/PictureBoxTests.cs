@@ -190,5 +190,48 @@ namespace Visions.Tests
             upDown.Units = Units.cm;
             Assert.Equal(5.08m, upDown.Value);
         }
+            static Bitmap PrintPage(Dranefen.GUI.Dialogs.PrintPreviewDialog dialog, out bool morePages)
+        {
+            Bitmap page = new Bitmap(850, 1100);
+            using (Graphics graphics = Graphics.FromImage(page))
+            {
+                graphics.Clear(Color.White);
+                System.Drawing.Printing.PrintPageEventArgs e = new System.Drawing.Printing.PrintPageEventArgs(graphics,
+                    new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new System.Drawing.Printing.PageSettings());
+                typeof(Dranefen.GUI.Dialogs.PrintPreviewDialog).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, e });
+                morePages = e.HasMorePages;
+            }
+            return page;
+        }
+
+        [Fact]
+        public void PrintPreviewAsksForEachPageAndFitsItIntoTheMargins()
+        {
+            Bitmap red = new Bitmap(400, 300);
+            red.SetResolution(96, 96);
+            using (Graphics graphics = Graphics.FromImage(red))
+                graphics.Clear(Color.Red);
+            var asked = new System.Collections.Generic.List<string>();
+            Dranefen.GUI.Dialogs.PrintPreviewDialog dialog = new Dranefen.GUI.Dialogs.PrintPreviewDialog();
+            dialog.SetImage(new System.Collections.Generic.List<object> { "first", "second" }, (sender, e) => { asked.Add(e.ImageKey + " " + e.ImageIndex); e.Image = red; });
+            dialog.ApplySettings(true);
+            bool morePages;
+
+            // 4.17 x 3.13 inches fitted into 6.5 x 9: 650 x 488 hundredths, centred.
+            Bitmap page = PrintPage(dialog, out morePages);
+            Assert.True(morePages);
+            Assert.Equal(new[] { "first 0" }, asked.ToArray());
+            Assert.Equal(Color.Red.ToArgb(), page.GetPixel(105, 550).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(425, 300).ToArgb());
+
+            // At its own size: 417 x 312 hundredths, centred in the margins.
+            dialog.ApplySettings(false);
+            page = PrintPage(dialog, out morePages);
+            Assert.False(morePages);
+            Assert.Equal("second 1", asked[1]);
+            Assert.Equal(Color.Red.ToArgb(), page.GetPixel(425, 550).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(200, 550).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), page.GetPixel(220, 550).ToArgb());
+        }
     }
 }
