@@ -7,75 +7,85 @@ using System.Windows.Forms;
 namespace Dranefen.GUI
 {
     /// <summary>
-    /// A dial on which an angle is picked by clicking or dragging, in steps of <see cref="AngleSteps"/> degrees;
-    /// 0 points up and the angle grows clockwise.
+    /// A dial whose hand the mouse turns to an angle in degrees, counter-clockwise from the right, in steps.
     /// </summary>
     [ToolboxItem(true)]
+    [DefaultEvent("AngleChanged")]
     public class AngleSelector : Control
     {
-        private int m_Angle;
-        private int m_AngleSteps = 1;
-
-        /// <summary>Raised when <see cref="Angle"/> changes.</summary>
-        public event EventHandler AngleChanged;
+        private int angle;
+        private int angleSteps = 1;
 
         public AngleSelector()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            Size = new Size(58, 58);
         }
 
+        public event EventHandler AngleChanged;
+
         /// <summary>The angle in degrees, 0 to 359.</summary>
+        [DefaultValue(0)]
         public int Angle
         {
-            get { return m_Angle; }
+            get { return angle; }
             set
             {
-                int angle = ((value % 360) + 360) % 360;
-                if (angle == m_Angle) return;
-                m_Angle = angle;
+                int normalized = ((value % 360) + 360) % 360;
+                if (normalized == angle)
+                    return;
+                angle = normalized;
                 Invalidate();
-                if (AngleChanged != null) AngleChanged(this, EventArgs.Empty);
+                if (AngleChanged != null)
+                    AngleChanged(this, EventArgs.Empty);
             }
         }
 
-        /// <summary>The steps in degrees the angle is picked in.</summary>
+        /// <summary>The step in degrees that the mouse sets the angle by.</summary>
+        [DefaultValue(1)]
         public int AngleSteps
         {
-            get { return m_AngleSteps; }
-            set { m_AngleSteps = Math.Max(1, value); }
+            get { return angleSteps; }
+            set { angleSteps = Math.Max(1, value); }
+        }
+
+        /// <summary>The angle of a point of the dial, rounded to the steps.</summary>
+        public int GetAngleAt(Point location)
+        {
+            double degrees = Math.Atan2(Height / 2.0 - location.Y, location.X - Width / 2.0) * 180.0 / Math.PI;
+            return (int)(Math.Round(degrees / angleSteps) * angleSteps);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+                Angle = GetAngleAt(e.Location);
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left) PickAngle(e.Location);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+                Angle = GetAngleAt(e.Location);
             base.OnMouseMove(e);
-            if (e.Button == MouseButtons.Left) PickAngle(e.Location);
-        }
-
-        private void PickAngle(Point location)
-        {
-            double degrees = Math.Atan2(location.X - Width / 2.0, Height / 2.0 - location.Y) * 180.0 / Math.PI;
-            Angle = (int)Math.Round(degrees / m_AngleSteps) * m_AngleSteps;
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaint(e);
+            Rectangle dial = new Rectangle(1, 1, Width - 3, Height - 3);
+            PointF center = new PointF(Width / 2f, Height / 2f);
+            double radians = angle * Math.PI / 180.0;
+            PointF hand = new PointF(center.X + (float)Math.Cos(radians) * dial.Width / 2f, center.Y - (float)Math.Sin(radians) * dial.Height / 2f);
+
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            Rectangle dial = new Rectangle(2, 2, Math.Max(1, Width - 5), Math.Max(1, Height - 5));
-            PointF center = new PointF(dial.Left + dial.Width / 2f, dial.Top + dial.Height / 2f);
-            double radians = m_Angle * Math.PI / 180.0;
-            PointF hand = new PointF(center.X + (float)(Math.Sin(radians) * dial.Width / 2), center.Y - (float)(Math.Cos(radians) * dial.Height / 2));
-            using (Pen pen = new Pen(Enabled ? ForeColor : SystemColors.GrayText, 2f))
+            using (SolidBrush back = new SolidBrush(BackColor))
+                e.Graphics.FillEllipse(back, dial);
+            using (Pen pen = new Pen(ForeColor))
             {
                 e.Graphics.DrawEllipse(pen, dial);
                 e.Graphics.DrawLine(pen, center, hand);
             }
+            base.OnPaint(e);
         }
     }
 }
