@@ -18,6 +18,7 @@ internal static class Program
         bool continueStartup = true;
         for (int i = 0; i < args.Length && continueStartup; i++)
         {
+            if (Dranefen.Update.UpdateUtils.HandleCmdLineArgument(args, ref i, ref continueStartup)) continue;
         }
 
         MainApplication.SaveConfiguration();

@@ -103,9 +103,9 @@ namespace Visions.Tests
             using (UpdateWizard wizard = new UpdateWizard(locations, Details(server), "Visions", new SerializableVersion("1.0.0.0"), ReleaseStage.Final, false))
             {
                 wizard.Show();
-                var buttons = wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>();
-                Button install = buttons.Single(b => b.Text == "Install");
-                Button close = buttons.Single(b => b.Text == "Close");
+                var buttons = wizard.ContainerPanel.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Dranefen.GUI.Button>();
+                Dranefen.GUI.Button install = buttons.Single(b => b.Text == "Install");
+                Dranefen.GUI.Button close = buttons.Single(b => b.Text == "Close");
                 Assert.True(install.Enabled);
 
                 install.PerformClick();

@@ -83,7 +83,7 @@ namespace Dranefen.Update
             else if (!owner.IsDisposed && MainApplication.Configuration.ShowUpdateCheckErrors)
             {
                 DialogResultType resultType = MsgBox.Show(string.Format(LanguageData.Update_UpdateServerConnectingFailureMessage, e.Message), LanguageData.Update_UpdateServerConnectingFailureTitle, MessageBoxButtons.OK, LanguageData.Update_UpdateServerConnectingFailureCB, false, true, null, MessageBoxIcon.Exclamation, owner);
-                if (resultType == DialogResultType.OK)
+                if (resultType == DialogResultType.OKAll)
                 {
                     MainApplication.Configuration.ShowUpdateCheckErrors = false;
                 }

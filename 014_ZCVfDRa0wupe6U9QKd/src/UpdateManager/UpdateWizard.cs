@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
+using Dranefen.GUI;
 using UpdateManager.Planning;
 using UpdateManager.VersionComparison;
 
@@ -13,7 +14,7 @@ namespace Dranefen.Update
   /// <summary>
   /// Shows what a new version of the product changes and installs it, with progress.
   /// </summary>
-  public class UpdateWizard : Form
+  public class UpdateWizard : SkinnedForm
   {
     private readonly ApplicationLocations locations;
     private readonly UpdateServerDetails serverDetails;
@@ -27,10 +28,10 @@ namespace Dranefen.Update
 
     private Label titleLabel;
     private TextBox changesBox;
-    private ProgressBar progressBar;
+    private System.Windows.Forms.ProgressBar progressBar;
     private Label statusLabel;
-    private Button installButton;
-    private Button closeButton;
+    private Dranefen.GUI.Button installButton;
+    private Dranefen.GUI.Button closeButton;
 
     public UpdateWizard(ApplicationLocations locations, UpdateServerDetails serverDetails, string productName, SerializableVersion version, ReleaseStage stage, bool restartWhenDone)
       : this(locations, serverDetails, restartWhenDone)
@@ -60,21 +61,22 @@ namespace Dranefen.Update
     private void InitializeComponent()
     {
       this.titleLabel = new Label { Dock = DockStyle.Top, Height = 40, Font = new Font(Font.FontFamily, 10f, FontStyle.Bold), Padding = new Padding(8) };
-      this.changesBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
-      this.progressBar = new ProgressBar { Dock = DockStyle.Bottom, Height = 18 };
+      this.changesBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, TabStop = false };
+      this.progressBar = new System.Windows.Forms.ProgressBar { Dock = DockStyle.Bottom, Height = 18 };
       this.statusLabel = new Label { Dock = DockStyle.Bottom, Height = 22, Padding = new Padding(4) };
-      this.installButton = new Button { Text = "Install", Enabled = false, Width = 90 };
-      this.closeButton = new Button { Text = "Close", Width = 90, DialogResult = DialogResult.Cancel };
+      this.installButton = new Dranefen.GUI.Button { Text = "Install", Enabled = false, Size = new Size(80, 22) };
+      this.closeButton = new Dranefen.GUI.Button { Text = "Close", Size = new Size(80, 22), DialogResult = DialogResult.Cancel };
       FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
       buttons.Controls.Add(this.closeButton);
       buttons.Controls.Add(this.installButton);
       this.installButton.Click += OnInstallButtonClick;
+      this.closeButton.Click += delegate { Close(); };
 
-      this.Controls.Add(this.changesBox);
-      this.Controls.Add(this.titleLabel);
-      this.Controls.Add(this.statusLabel);
-      this.Controls.Add(this.progressBar);
-      this.Controls.Add(buttons);
+      this.ContainerPanel.Controls.Add(this.changesBox);
+      this.ContainerPanel.Controls.Add(this.titleLabel);
+      this.ContainerPanel.Controls.Add(this.statusLabel);
+      this.ContainerPanel.Controls.Add(this.progressBar);
+      this.ContainerPanel.Controls.Add(buttons);
       this.CancelButton = this.closeButton;
       this.ClientSize = new Size(480, 360);
       this.StartPosition = FormStartPosition.CenterParent;

@@ -119,6 +119,7 @@ namespace Dranefen.Update
         {
           byte[] data = Download(file);
           Directory.CreateDirectory(file.LocalPath);
+          File.Delete(file.FullName); // a new file, so that a running program keeps the one it was started from
           File.WriteAllBytes(file.FullName, data);
         }
       }
