@@ -3,7 +3,7 @@ using System.Globalization;
 namespace Dranefen.BoxNetServices
 {
 	/// <summary>
-	/// The settings of the backup to Box.NET: the account's auth token, the folder that backups go into and the
+	/// The settings of the backup to Box.NET: the api key, the account's auth token, the folder that backups go into and the
 	/// addresses of the Box.NET api (the REST address and the upload server). Kept in BoxNet.config.xml.
 	/// </summary>
 	public sealed class BoxNetConfiguration : Dranefen.General.Configuration
@@ -27,10 +27,24 @@ namespace Dranefen.BoxNetServices
 
 		public override void LoadDefaults()
 		{
+			Parameters.SetDefaultParameter("ApiKey", "");
 			Parameters.SetDefaultParameter("AuthToken", "");
 			Parameters.SetDefaultParameter("BackupFolderId", "0");
 			Parameters.SetDefaultParameter("RestUrl", "http://www.box.net/api/1.0/rest");
 			Parameters.SetDefaultParameter("UploadServerUrl", "http://upload.box.net/");
+		}
+
+		/// <summary>The "Box.net" page of the preferences.</summary>
+		public override Dranefen.General.ConfigurationPanel ConfigurationPanel
+		{
+			get { return new BoxNetConfigurationPanel(this); }
+		}
+
+		/// <summary>The api key the program signs its requests with.</summary>
+		public string ApiKey
+		{
+			get { return Parameters.GetParameter("ApiKey"); }
+			set { Parameters.SetParameter("ApiKey", value); }
 		}
 
 		/// <summary>The auth token of the signed-in account.</summary>
