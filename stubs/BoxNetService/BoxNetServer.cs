@@ -98,10 +98,17 @@ namespace BoxNetService
                     answer = Status(e.Message);
                 }
                 byte[] data = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + answer);
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.ContentLength64 = data.Length;
-                context.Response.OutputStream.Write(data, 0, data.Length);
-                context.Response.Close();
+                try
+                {
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.ContentLength64 = data.Length;
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // the client went away (an aborted upload)
+                }
             }
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using BoxNetService;
 using Dranefen.BoxNetServices;
+using Dranefen.Global;
 using FolderSync;
 using Xunit;
 
@@ -42,6 +44,84 @@ namespace Visions.Tests
             Assert.Equal("The auth_token is invalid.", new BoxNetException("invalid_auth_token").Message);
             Assert.True(new BoxNetException("filesize_limit_exceeded").PossibleProAccountException);
             Assert.Equal("unknown_code", new BoxNetException("unknown_code").Message);
+        }
+
+        [Fact]
+        public void BackupDialogUploadsTheFilesIntoTheirFolders()
+        {
+            string[] files = { Photo("Holidays", "beach.jpg", 30000), Photo("Family", "garden.png", 50000) };
+            using (BoxNetServer server = StartServer())
+            {
+                MainApplication.ShowBackupDialog(null, files);
+
+                foreach (string file in files)
+                {
+                    BoxNetServer.Folder remote = server.Folders.Single(f => f.Description == Path.GetDirectoryName(file));
+                    Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(remote.Path, Path.GetFileName(file))));
+                }
+            }
+        }
+
+        [Fact]
+        public void AbortedBackupUploadsNoMoreFiles()
+        {
+            string[] files = { Photo("Holidays", "big.bmp", 40000000), Photo("Family", "garden.png", 50000) };
+            using (BoxNetServer server = StartServer())
+            using (Timer timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (BackupDialog dialog in Application.OpenForms.OfType<BackupDialog>())
+                        dialog.ContainerPanel.Controls.OfType<Dranefen.GUI.Button>().Single().PerformClick();
+                };
+                timer.Start();
+                MainApplication.ShowBackupDialog(null, files);
+
+                Assert.False(File.Exists(Path.Combine(server.DataFolder, "Family", "garden.png")));
+            }
+        }
+
+        [Fact]
+        public void BackupWithoutTheServiceTellsTheReason()
+        {
+            StartServer().Dispose();
+            string message = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Dranefen.GUI.MessageBox box = Application.OpenForms.OfType<Dranefen.GUI.MessageBox>().FirstOrDefault();
+                    if (box == null || !box.Visible)
+                        return;
+                    message = box.Message;
+                    box.Buttons.First(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                MainApplication.ShowBackupDialog(null, new[] { Photo("Holidays", "beach.jpg", 30000) });
+            }
+
+            Assert.StartsWith("The files could not be backed up to Box.net.", message);
+        }
+
+        string Photo(string folder, string name, int size)
+        {
+            string file = Path.Combine(root, "local", folder, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, Enumerable.Range(0, size).Select(i => (byte)(i * 7)).ToArray());
+            return file;
+        }
+
+        // The service, and the program's Box.net settings pointing at it.
+        BoxNetServer StartServer()
+        {
+            BoxNetServer server = new BoxNetServer(UpdatePlanTests.FreePort(), Path.Combine(root, "box"));
+            server.Start();
+            BoxNetConnector.RestUrl = null;
+            BoxNetConnector.UploadServerUrl = null;
+            BoxNetConfiguration.Instance.RestUrl = server.BaseUrl + "api/1.0/rest";
+            BoxNetConfiguration.Instance.UploadServerUrl = server.BaseUrl;
+            BoxNetConfiguration.Instance.AuthToken = BoxNetServer.AuthToken;
+            return server;
         }
 
         [Fact]

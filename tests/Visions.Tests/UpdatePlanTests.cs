@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Dranefen.General;
+using Dranefen.Global;
 using Dranefen.Update;
 using UpdateManager.Planning;
 using UpdateService;
@@ -27,6 +28,7 @@ namespace Visions.Tests
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Directory.Delete(root, true);
         }
 
@@ -118,6 +120,112 @@ namespace Visions.Tests
                 Assert.Equal("readme 1.1", File.ReadAllText(Path.Combine(application, "ReadMe.txt")));
                 Assert.False(File.Exists(Path.Combine(application, "Old.txt")));
             }
+        }
+
+        [Fact]
+        public void UpdateSwitchInstallsTheNewVersion()
+        {
+            using (UpdateServer server = StartServer())
+            {
+                AppDomain program = StartProgram(server);
+                program.DoCallBack(RunUpdateSwitch);
+
+                Assert.Equal(false, program.GetData("continueStartup"));
+                AppDomain.Unload(program);
+                Assert.Equal("readme 1.1", File.ReadAllText(Path.Combine(application, "ReadMe.txt")));
+                Assert.Equal("calendar", File.ReadAllText(Path.Combine(application, "Templates", "Calendar.xml")));
+                Assert.False(File.Exists(Path.Combine(application, "Old.txt")));
+            }
+        }
+
+        [Fact]
+        public void CheckAtStartShowsTheWizardWhenOnAndDue()
+        {
+            using (UpdateServer server = StartServer())
+            {
+                AppDomain program = StartProgram(server);
+                program.DoCallBack(RunStartupChecks);
+
+                Assert.Equal("on:True off:False checked-yesterday:False checked-8-days-ago:True", program.GetData("shown"));
+                AppDomain.Unload(program);
+            }
+        }
+
+        // The program started as itself (-update reads the product's name and version from the program that runs),
+        // in a domain of its own, from a copy of its folder that is the application folder, with its settings pointing
+        // at the update service.
+        AppDomain StartProgram(UpdateServer server)
+        {
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(UpdatePlanTests).Assembly.Location)))
+                File.Copy(file, Path.Combine(application, Path.GetFileName(file)), true);
+            Write(Path.Combine(root, "home", "Vallevel"), "Visions.config.xml",
+                "<configuration name=\"Visions\"><parameter name=\"ServicesBaseUrl\"><value>" + server.BaseUrl + "</value></parameter></configuration>");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "home"));
+            AppDomain program = AppDomain.CreateDomain("Visions", null, new AppDomainSetup { ApplicationBase = application });
+            program.ExecuteAssembly(Path.Combine(application, "Visions.exe"), new string[0]);
+            return program;
+        }
+
+        static void RunUpdateSwitch()
+        {
+            bool installing = false;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                UpdateWizard wizard = Application.OpenForms.OfType<UpdateWizard>().Single();
+                var buttons = wizard.ContainerPanel.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Dranefen.GUI.Button>();
+                Dranefen.GUI.Button install = buttons.Single(b => b.Text == "Install"), close = buttons.Single(b => b.Text == "Close");
+                if (install.Enabled)
+                {
+                    installing = true;
+                    install.PerformClick();
+                }
+                else if (installing && close.Enabled)
+                {
+                    timer.Stop();
+                    close.PerformClick();
+                }
+            };
+            timer.Start();
+            int i = 0;
+            bool continueStartup = true;
+            UpdateUtils.HandleCmdLineArgument(new[] { "-update" }, ref i, ref continueStartup);
+            AppDomain.CurrentDomain.SetData("continueStartup", continueStartup);
+        }
+
+        static void RunStartupChecks()
+        {
+            AppDomain.CurrentDomain.SetData("shown", string.Format("on:{0} off:{1} checked-yesterday:{2} checked-8-days-ago:{3}",
+                StartupCheckShowsWizard(true, DateTime.MinValue), StartupCheckShowsWizard(false, DateTime.MinValue),
+                StartupCheckShowsWizard(true, DateTime.Now.AddDays(-1)), StartupCheckShowsWizard(true, DateTime.Now.AddDays(-8))));
+        }
+
+        static bool StartupCheckShowsWizard(bool checkForUpdates, DateTime lastCheck)
+        {
+            MainApplication.Configuration.CheckForUpdates = checkForUpdates;
+            MainApplication.Configuration.LastUpdateCheck = lastCheck;
+            bool shown = false;
+            using (Form owner = new Form())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (UpdateWizard wizard in Application.OpenForms.OfType<UpdateWizard>().ToList())
+                    {
+                        shown = true;
+                        wizard.Close();
+                    }
+                };
+                timer.Start();
+                owner.Show();
+                UpdateUtils.CheckForUpdates(owner);
+                for (int i = 0; i < 30 && !shown; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }
+            return shown;
         }
 
         UpdateServer StartServer()
