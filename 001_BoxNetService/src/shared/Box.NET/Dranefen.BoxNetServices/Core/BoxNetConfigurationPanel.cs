@@ -20,7 +20,8 @@ namespace Dranefen.BoxNetServices
 			this.configuration = configuration;
 			backupFolderBox.Maximum = int.MaxValue;
 			TableLayoutPanel table = new TableLayoutPanel();
-			table.Dock = DockStyle.Fill;
+			table.Dock = DockStyle.Top;
+			table.AutoSize = true;
 			table.ColumnCount = 2;
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
