@@ -1,6 +1,5 @@
 // Stand-in for SlimDX's Direct3D 9 device (Direct3D 9 is a renderer not available here). Creating it succeeds; it draws
-// nothing and keeps what it is handed: present parameters, viewport, transforms, render and sampler states, textures,
-// material and lights.
+// nothing and keeps its present parameters, viewport, transforms, render states and material.
 using System;
 using System.Collections.Generic;
 
@@ -12,9 +11,6 @@ namespace SlimDX.Direct3D9
 
         private readonly Dictionary<TransformState, Matrix> transforms = new Dictionary<TransformState, Matrix>();
         private readonly Dictionary<RenderState, int> renderStates = new Dictionary<RenderState, int>();
-        private readonly Dictionary<KeyValuePair<int, SamplerState>, TextureFilter> samplerStates = new Dictionary<KeyValuePair<int, SamplerState>, TextureFilter>();
-        private readonly Dictionary<int, Texture> textures = new Dictionary<int, Texture>();
-        private readonly Dictionary<int, Light> lights = new Dictionary<int, Light>();
         private PresentParameters presentParameters;
 
         public Device(Direct3D direct3D, int adapter, DeviceType deviceType, IntPtr controlHandle, CreateFlags createFlags, PresentParameters presentParameters)
@@ -73,19 +69,16 @@ namespace SlimDX.Direct3D9
 
         public Result SetSamplerState(int sampler, SamplerState type, TextureFilter value)
         {
-            samplerStates[new KeyValuePair<int, SamplerState>(sampler, type)] = value;
             return Ok;
         }
 
         public Result SetTexture(int sampler, Texture texture)
         {
-            textures[sampler] = texture;
             return Ok;
         }
 
         public Result SetLight(int index, Light light)
         {
-            lights[index] = light;
             return Ok;
         }
 
