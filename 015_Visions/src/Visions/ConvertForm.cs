@@ -33,6 +33,11 @@ public sealed class ConversionProgressForm : SkinnedForm
     private System.Windows.Forms.Label labelFile;
 	#endregion
 
+    public ConversionProgressForm(String[] files, IPhotoSource[] tasks)
+        : this(files, tasks, true)
+    {
+    }
+
     public ConversionProgressForm(String[] files,IPhotoSource[] tasks, bool showWarnings)
 	{
 		InitializeComponent();
@@ -92,7 +97,7 @@ public sealed class ConversionProgressForm : SkinnedForm
         this.overallProgress.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
         this.overallProgress.Location = new System.Drawing.Point(49, 54);
         this.overallProgress.Name = "overallProgress";
-        this.overallProgress.ProgressWrap = Dranefen.GUI.TextureWrapMode.Clamp;
+        this.overallProgress.ProgressWrap = Dranefen.GUI.TextureWrapMode.Stretch;
         this.overallProgress.Pushed = false;
         this.overallProgress.Size = new System.Drawing.Size(334, 14);
         this.overallProgress.TabIndex = 1;

@@ -33,6 +33,18 @@ namespace Dranefen.GUI.Dialogs
          : this(originalSize, false)
       {
       }
+
+      /// <summary>Shows <paramref name="originalSize"/>, in pixels or else in percent.</summary>
+      public ResizeDialog(System.Drawing.Size originalSize, bool pixelMode)
+      {
+         this.InitializeComponent();
+         this.originalSize = this.newSize = originalSize;
+         this.aspectRatio = (float)originalSize.Width / (float)originalSize.Height;
+         this.maxPercentSize = new System.Drawing.Size(1000, 1000);
+         this.maxPixelSize = new System.Drawing.Size(10000, 10000);
+         this.percentMode = true;
+         this.widthUnitSelect.SelectedIndex = pixelMode ? 1 : 0;
+      }
       #endregion Constructor, Destructor
 
       #region EventHandlers
@@ -226,14 +238,14 @@ namespace Dranefen.GUI.Dialogs
          this.heightLabel.Name = "heightLabel";
          this.heightLabel.Size = new System.Drawing.Size(42, 13);
          this.heightLabel.TabIndex = 25;
-         this.heightLabel.Text = "";
+         this.heightLabel.Text = "Height:";
 
          this.widthLabel.AutoSize = true;
          this.widthLabel.Location = new System.Drawing.Point(8, 15);
          this.widthLabel.Name = "";
          this.widthLabel.Size = new System.Drawing.Size(39, 13);
          this.widthLabel.TabIndex = 26;
-         this.widthLabel.Text = "";
+         this.widthLabel.Text = "Width:";
 
          this.heightSelect.Location = new System.Drawing.Point(50, 35);
          this.heightSelect.Minimum = 1;
@@ -277,13 +289,13 @@ namespace Dranefen.GUI.Dialogs
          this.cancelButton1.Size = new System.Drawing.Size(70, 24);
          this.cancelButton1.SkinPath = c.v("UwBrAGkAbgBfAEQAYQB0AGEAXwBCAHUAdAB0AG8AbgA=");
          this.cancelButton1.TabIndex = 6;
-         this.cancelButton1.Text = "";
+         this.cancelButton1.Text = "Cancel";
          this.cancelButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
          this.cancelButton1.Click += new System.EventHandler(cancelButton_Click);
 
          this.widthUnitSelect.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
          this.widthUnitSelect.FormattingEnabled = true;
-         this.widthUnitSelect.Items.AddRange(new object[] { "", "" });
+         this.widthUnitSelect.Items.AddRange(new object[] { "percent", "pixels" });
          this.widthUnitSelect.Location = new System.Drawing.Point(135, 11);
          this.widthUnitSelect.MaxDropDownItems = 2;
          this.widthUnitSelect.Name = "widthSelectWidth";
@@ -293,7 +305,7 @@ namespace Dranefen.GUI.Dialogs
 
          this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
          this.comboBox1.FormattingEnabled = true;
-         this.comboBox1.Items.AddRange(new object[] { "", "" });
+         this.comboBox1.Items.AddRange(new object[] { "percent", "pixels" });
          this.comboBox1.Location = new System.Drawing.Point(135, 35);
          this.comboBox1.MaxDropDownItems = 2;
          this.comboBox1.Name = "comboBox";

@@ -31,6 +31,12 @@ public sealed class ImageExportForm : SkinnedForm
     private System.Windows.Forms.Label lblFolder;
     private Dranefen.GUI.CheckBox chkOpenWith;
 
+    public ImageExportForm()
+    {
+        InitializeComponent();
+        InitializeImageFormats();
+    }
+
     private void InitializeImageFormats()
     {
         string[] formats = Extensions.GetSupportedImageFilesTitles();
