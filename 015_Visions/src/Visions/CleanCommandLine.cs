@@ -5,6 +5,7 @@ using System.IO;
 using System.Drawing;
 using Dranefen.General;
 using Dranefen.Global;
+using Dranefen.Visions;
 
 using Dranefen.GUI;
 

@@ -1,7 +1,9 @@
-// Namespaces that the export form imports but that hold no types of their own.
+// Namespaces that the export form and the command line import but that hold no types of their own.
 
 namespace Dranefen.GUI.CustomPanels { }
 
 namespace Dranefen.GUI.Generic { }
 
 namespace Dranefen.GUI.CircularBar { }
+
+namespace Dranefen.Thumbnails.FilterSystem { }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Dranefen.General;
 using Dranefen.GUI;
+using Dranefen.Visions;
 
 public static class StartupLauncher
 {
