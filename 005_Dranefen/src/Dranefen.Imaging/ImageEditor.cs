@@ -62,33 +62,33 @@ namespace Dranefen.Imaging
         /// <param name="parameters">Parameters of the encoder, or <see langword="null"/>.</param>
         public void SaveImage(string path, ImageCodecInfo codec, bool discardMetadata, EncoderParameters parameters)
         {
-            SaveImage(path, new Bitmap[] { m_Bitmap }, codec, discardMetadata, parameters);
+            SaveImage(path, null, codec, discardMetadata, parameters);
         }
 
         /// <summary>
-        /// Saves the frames as one picture (several pages where the format allows, as TIFF does), with the EXIF tags of the bitmap.
+        /// Saves the bitmap and the frames after it as one picture (several pages where the format allows, as TIFF does), with the EXIF tags of the bitmap.
         /// </summary>
         /// <param name="path">The file to write.</param>
-        /// <param name="frames">The frames; the first is the main picture.</param>
+        /// <param name="frames">The frames after the bitmap, or <see langword="null"/>.</param>
         /// <param name="codec">The encoder.</param>
         /// <param name="discardMetadata">Whether the EXIF tags are left out.</param>
         /// <param name="parameters">Parameters of the encoder, or <see langword="null"/>.</param>
         public void SaveImage(string path, Bitmap[] frames, ImageCodecInfo codec, bool discardMetadata, EncoderParameters parameters)
         {
             MemoryStream stream = new MemoryStream();
-            if (frames.Length > 1 && codec.FormatID == ImageFormat.Tiff.Guid)
+            if (frames != null && frames.Length > 0 && codec.FormatID == ImageFormat.Tiff.Guid)
             {
                 EncoderParameters multiFrame = new EncoderParameters(1);
                 multiFrame.Param[0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
-                frames[0].Save(stream, codec, multiFrame);
+                m_Bitmap.Save(stream, codec, multiFrame);
                 multiFrame.Param[0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
-                for (int i = 1; i < frames.Length; i++) frames[0].SaveAdd(frames[i], multiFrame);
+                for (int i = 0; i < frames.Length; i++) m_Bitmap.SaveAdd(frames[i], multiFrame);
                 multiFrame.Param[0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.Flush);
-                frames[0].SaveAdd(multiFrame);
+                m_Bitmap.SaveAdd(multiFrame);
             }
             else
             {
-                frames[0].Save(stream, codec, parameters);
+                m_Bitmap.Save(stream, codec, parameters);
             }
 
             byte[] data = stream.ToArray();

@@ -60,6 +60,10 @@ public sealed class RotateFlipOperation : IPhotoSource
 
 	public bool TryGetThumbnail(string file, ref Bitmap image)
 	{
+		// libgdiplus does not flip a bitmap that a Graphics has drawn on: a copy is flipped
+		Bitmap copy = image.Clone(new Rectangle(0, 0, image.Width, image.Height), image.PixelFormat);
+		image.Dispose();
+		image = copy;
 		image.RotateFlip(rotation);
 		return true;
 	}

@@ -378,7 +378,7 @@ public sealed class ConversionProgressForm : SkinnedForm
                         {
                             foreach(System.Drawing.Imaging.PropertyItem pkvp in loadedBitmap.PropertyItems)
                             {
-                                loadedBitmapFrame0.SetPropertyItem(pkvp);
+                                try { loadedBitmapFrame0.SetPropertyItem(pkvp); } catch (NotSupportedException) { }
                             }
                         }
 

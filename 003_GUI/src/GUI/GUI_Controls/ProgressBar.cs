@@ -220,7 +220,9 @@ namespace Dranefen.GUI
             if (progressMarker != null)
                 drawRect.Width -= progressMarker.Width;
 
-            if (progressWrap == TextureWrapMode.Stretch)
+            if (baseMarker == null)
+                using (SolidBrush brush = new SolidBrush(BaseColor)) pevent.Graphics.FillRectangle(brush, drawRect);
+            else if (progressWrap == TextureWrapMode.Stretch)
             {
                 if (UseMarkerBaseColor)
                     pevent.Graphics.DrawImage((Image)StaticImages.Base, drawRect, 0, 0, StaticImages.Base.Width, StaticImages.Base.Height, GraphicsUnit.Pixel, attributes);
