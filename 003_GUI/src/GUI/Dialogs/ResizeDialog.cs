@@ -42,7 +42,6 @@ namespace Dranefen.GUI.Dialogs
          this.aspectRatio = (float)originalSize.Width / (float)originalSize.Height;
          this.maxPercentSize = new System.Drawing.Size(1000, 1000);
          this.maxPixelSize = new System.Drawing.Size(10000, 10000);
-         this.percentMode = true;
          this.widthUnitSelect.SelectedIndex = pixelMode ? 1 : 0;
       }
       #endregion Constructor, Destructor
