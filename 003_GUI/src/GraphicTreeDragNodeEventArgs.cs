@@ -13,6 +13,13 @@ namespace Dranefen.GUI
         MouseEventArgs theMouseEvent;
         GraphicTreeNodeSelectionCollection theCollection;
 
+        public GraphicTreeDragNodeEventArgs(MouseEventArgs mouseEvent, GraphicTreeNodeSelectionCollection collection, GraphicTreeNode node)
+        {
+            theMouseEvent = mouseEvent;
+            theCollection = collection;
+            theNode = node;
+        }
+
         /// <summary>
         /// Gets the <see cref="MouseEventArgs"/>.
         /// </summary>

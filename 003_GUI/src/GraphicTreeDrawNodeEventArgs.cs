@@ -15,6 +15,13 @@ namespace Dranefen.GUI
         Rectangle theBounds;
         Graphics theGraphics;
 
+        public GraphicTreeDrawNodeEventArgs(GraphicTreeNode node, Rectangle bounds, Graphics graphics)
+        {
+            theNode = node;
+            theBounds = bounds;
+            theGraphics = graphics;
+        }
+
         /// <summary>
         /// Gets the <see cref="GraphicTreeNode"/>.
         /// </summary>

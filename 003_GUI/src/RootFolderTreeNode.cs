@@ -58,7 +58,7 @@ namespace Dranefen.GUI
 
 			lock (this)
 			{
-				if (LoadingState == NodeLoadingState.NotLoaded || force)
+				if (LoadingState == NodeLoadingState.Unloaded || force)
 				{
 					LoadingState = NodeLoadingState.StartedLoadingChildren;
 					startLoading = true;
@@ -122,7 +122,7 @@ namespace Dranefen.GUI
 
 		private void OnLoadChildren(object e)
 		{
-			if (!stopWhileLoading)
+			if (!stopWhileLoading && RequestAndValidateFolderData(this))
 			{
 				CreateChildren(this, 0);
 			}

@@ -11,6 +11,12 @@ namespace Dranefen.GUI
 		private RootFolderTreeNode root;
 		private Exception error;
 
+		public RootNodeLoadingFailedEventArgs(RootFolderTreeNode root, Exception error)
+		{
+			this.root = root;
+			this.error = error;
+		}
+
 		/// <summary>
 		/// Gets the exception that caused the failure.
 		/// </summary>

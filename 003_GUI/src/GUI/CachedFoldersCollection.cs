@@ -15,6 +15,15 @@ namespace Dranefen.GUI
 		private Dictionary<FolderKey, FolderData> foldersData;
 		private Dictionary<int, FolderKey> hashKeys;
 
+		public CachedFoldersCollection(string folderDataDirectory)
+		{
+			this.serializer = new XmlSerializer(typeof(FolderData));
+			this.syncRoot = new object();
+			this.folderDataDirectory = folderDataDirectory;
+			this.foldersData = new Dictionary<FolderKey, FolderData>();
+			this.hashKeys = new Dictionary<int, FolderKey>();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private FolderData RefreshFolder(string path, string[] patterns, FolderKey key, string fileName, FolderData data)
 		{
@@ -27,7 +36,7 @@ namespace Dranefen.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RemoveFolder(FolderKey key)
 		{
-			this.RemoveFolder(key, Path.Combine(this.folderDataDirectory, key.Hash()));
+			this.RemoveFolder(key, Path.Combine(this.folderDataDirectory, key.Hash));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RemoveFolder(FolderKey key, string fileName)
@@ -60,7 +69,7 @@ namespace Dranefen.GUI
 			{
 				Monitor.Enter(this.syncRoot);
 				FolderKey key = this.GetKey(path, patterns);
-				string fileName = Path.Combine(this.folderDataDirectory, key.Hash());
+				string fileName = Path.Combine(this.folderDataDirectory, key.Hash);
 				DirectoryInfo directoryInfo = new DirectoryInfo(path);
 				if (!directoryInfo.Exists)
 				{
@@ -182,7 +191,7 @@ namespace Dranefen.GUI
 						{
 							if (pair.Value.Modified)
 							{
-								pair.Value.Serialize(Path.Combine(this.folderDataDirectory, pair.Key.Hash()));
+								pair.Value.Serialize(Path.Combine(this.folderDataDirectory, pair.Key.Hash));
 							}
 						}
 						finally

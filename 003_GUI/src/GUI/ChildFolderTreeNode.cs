@@ -5,14 +5,6 @@
 	using System.Threading;
 	using System.Windows.Forms;
 
-	using DaltaBex.Kernel32;
-
-	using DaltaBex.Kernel.Debug;
-	using DaltaBex.CoreBase;
-	using DaltaBex.CoreBase.Files;
-	using DaltaBex.Data;
-	using DaltaBex.GUI.CurrentSkin;
-
     public sealed class ChildFolderTreeNode : BaseFolderTreeNode
 	{
 		private RootFolderTreeNode m_rootNode;
@@ -23,6 +15,13 @@
 
 		public ChildFolderTreeNode() : base()
 		{
+		}
+
+		public ChildFolderTreeNode(RootFolderTreeNode parent, BaseFolderTreeNode parentNode, string path, string[] patterns)
+			: base(path, patterns)
+		{
+			m_rootNode = parent;
+			m_parentNode = parentNode;
 		}
 
 		#region get
@@ -39,6 +38,27 @@
 		internal BaseFolderTreeNode ParentNode
 		{
 			get { return m_parentNode; }
+		}
+
+		/// <summary>Returns the root Node.
+		/// </summary>
+		public RootFolderTreeNode ParentRoot
+		{
+			get { return m_rootNode; }
+		}
+
+		/// <summary>Loads the children of a node whose closest children only are loaded.
+		/// </summary>
+		public void Refresh()
+		{
+			assureChildrenAtDepthOne();
+		}
+
+		/// <summary>Stops the loading threads of the node and its children.
+		/// </summary>
+		public void Abort()
+		{
+			Finalize_All_Threads();
 		}
 
 

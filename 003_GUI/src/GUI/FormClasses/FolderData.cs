@@ -66,6 +66,18 @@ namespace Dranefen.GUI
 
         #endregion
 
+        public FolderData()
+        {
+        }
+
+        public FolderData(string path, string[] patterns)
+        {
+            m_Path = path;
+            m_Patterns = patterns;
+            m_Key = new FolderKey(path, patterns);
+            LoadDetails();
+        }
+
         #region Logic
         // Loads the external folder details, which require more execution time to fetch.
         protected virtual void LoadDetails()

@@ -18,6 +18,13 @@ namespace Dranefen.GUI
         {
         }
 
+        public FolderKey(string path, string[] patterns)
+        {
+            this._recommendedPath = path;
+            this._recommendedPatterns = patterns;
+            this._hash = this.HashNameFolder;
+        }
+
         internal string Hash
         {
             get

@@ -9,6 +9,18 @@ namespace Dranefen.GUI
 	// Serves as a base class for RootFolderTreeNode & ChildFolderTreeNode providing common properties between the two
 	public abstract class BaseFolderTreeNode
 	{
+		protected BaseFolderTreeNode(string path = null, string[] patterns = null)
+		{
+			this.path = path;
+			this.patterns = patterns;
+			this.childNodes = new List<ChildFolderTreeNode>();
+		}
+
+		// Reads the folder again and recreates the children when it changed
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void LoadFolderData() {
+			RefreshNode(this);
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void Remove(bool removedChildren) {

@@ -287,6 +287,14 @@ namespace Dranefen.GUI
 
 		#region Constructors
 
+		public FolderTreeView()
+		{
+			m_LoadingThreads = new List<RootFolderTreeNode>();
+			m_InterfaceThreadManager = new ThreadQueueManager(2);
+			m_NodesToDraw = new OnIdleUpdateList<FolderTreeNode>();
+			m_NodesToDraw.Update += m_NodesToDraw_OnIdle;
+		}
+
 		#endregion
 
 		#region Properties
@@ -320,6 +328,11 @@ namespace Dranefen.GUI
 		internal ExtendedCachedFoldersCollection FoldersCollection
 		{
 			get { return m_FoldersCollection; }            
+		}
+
+		internal ExtendedCachedFoldersCollection GetDranefenSyncRoot()
+		{
+			return m_FoldersCollection;
 		}
 
 		#region Helper methods
