@@ -31,6 +31,30 @@ namespace Dranefen.GUI
 
 		#endregion
 
+		#region Constructors
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private GraphicImage(ImagesFlowPanel parent)
+		{
+			this.parent = parent;
+			this.syncRoot = new object();
+			this.visible = true;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public GraphicImage(ImagesFlowPanel parent, Bitmap image) : this(parent)
+		{
+			this.UpdateImage(image);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public GraphicImage(ImagesFlowPanel parent, string path) : this(parent)
+		{
+			this.UpdateImage(path);
+		}
+
+		#endregion
+
 		#region Public properties
 
 		public Object Tag;

@@ -18,6 +18,17 @@ namespace Dranefen.GUI
 
         #endregion
 
+        /// <summary>
+        /// Creates an empty list of the images of <paramref name="parent"/>; a <paramref name="selection"/> list
+        /// (the parent's selection) does not tell the parent of its changes.
+        /// </summary>
+        public GraphicImagesList(IGraphicImagesListHolder parent, bool selection = false)
+        {
+            theImages = new List<GraphicImage>();
+            theParent = parent;
+            theAdd = selection;
+        }
+
         #region Methods
 
         /// <summary>
