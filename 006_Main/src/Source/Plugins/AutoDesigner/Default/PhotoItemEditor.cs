@@ -393,7 +393,7 @@ namespace Dranefen.Plugins.AutoDesigner
 		private void SetPreview()
 		{
 			Dranefen.General.Memory.DisposeObject(pictureBoxPreview.Image);
-			pictureBoxPreview.Image = ThumbnailCreator.FromFile( textBoxSource.Text, 
+			pictureBoxPreview.Image = string.IsNullOrEmpty(textBoxSource.Text) ? null : ThumbnailCreator.FromFile( textBoxSource.Text, 
 				new ThumbnailAttributes(pictureBoxPreview.Size,ThumbnailFitTypes.Overflow));
 		}
 		#endregion
