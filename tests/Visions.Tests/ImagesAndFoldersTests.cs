@@ -282,5 +282,34 @@ namespace Visions.Tests
             editor.LoadItem(layer);
             Assert.True(string.IsNullOrEmpty(((PhotoItemConfig)editor.GenerateItem()).SourceFile));
         }
+        [Fact]
+        public void TheFolderSuggestBoxFindsTheFoldersWhoseNameHoldsTheText()
+        {
+            string root = NewTempFolder();
+            MakeFolder(MakeFolder(root, "Summer 2010", 1), "summer beach", 1);
+            MakeFolder(root, "Winter", 1);
+            using (Form form = new Form())
+            {
+                Dranefen.GUI.Controls.FolderSuggestControl box = new Dranefen.GUI.Controls.FolderSuggestControl();
+                box.SearchFolders = new[] { root };
+                form.Controls.Add(box);
+                form.Show();
+                List<string> found = new List<string>();
+                int total = -1;
+                box.FolderFound += (sender, e) => { lock (found) found.Add(Path.GetFileName(e.Folder)); };
+                box.SearchFinished += (sender, e) => total = e.TotalFound;
+
+                box.Text = "SUMMER";
+                Assert.True(WaitFor(() => total >= 0));
+                Assert.Equal(2, total);
+                Assert.Equal(new[] { "Summer 2010", "summer beach" }, found.OrderBy(f => f));
+                Assert.NotNull(box.ResultsList);
+                Assert.True(WaitFor(() => box.ResultsList.Visible));
+
+                box.Text = "";
+                Assert.False(box.ResultsList.Visible);
+            }
+            Directory.Delete(root, true);
+        }
     }
 }
