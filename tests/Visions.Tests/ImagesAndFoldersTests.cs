@@ -282,6 +282,7 @@ namespace Visions.Tests
             editor.LoadItem(layer);
             Assert.True(string.IsNullOrEmpty(((PhotoItemConfig)editor.GenerateItem()).SourceFile));
         }
+
         [Fact]
         public void TheFolderSuggestBoxFindsTheFoldersWhoseNameHoldsTheText()
         {
