@@ -468,7 +468,7 @@ namespace Dranefen.Showroom
 					{
 						float Elapsed	= GetTickCount() - frameCount;
 
-						Data.version	= (int)(Elapsed * framesPerSecond / 1000f);
+						Data.version	= (int)(Elapsed * fps / 1000f);
 
 						if (Data.version > Data.selectedIndex)
 						{
@@ -511,8 +511,8 @@ namespace Dranefen.Showroom
 				}
 				else
 				{
-					renderSignal.Reset();
-					renderSignal.WaitOne();
+					renderEvent.Reset();
+					renderEvent.WaitOne();
 				}
 			}
 		}
@@ -523,7 +523,7 @@ namespace Dranefen.Showroom
 		public void UpdateScene()
 		{
 			updateRequested	= true;
-			SignalWaitHandle(renderSignal);
+			SignalWaitHandle(renderEvent);
 		}
 		
 		

@@ -10,6 +10,11 @@ namespace Dranefen.Showroom
 		private Vector3 cameraOffset;
 		private BoardCollection boards;
 
+		public CarouselLayoutEngine(BoardCollection boards)
+		{
+			this.boards = boards;
+		}
+
 		public Vector3 CameraOffset
 		{
 			get
@@ -65,7 +70,7 @@ namespace Dranefen.Showroom
 			}
 
 			this.cameraY = 0f;
-			this.cameraZ = (float)(this.Boards.BoardWidth / Math.Tan(this.Boards.Scene().Cameras.CurrentCamera.Fov / 2f));
+			this.cameraZ = (float)(this.Boards.BoardWidth / Math.Tan(this.Boards.Scene.Cameras.CurrentCamera.Fov / 2f));
 		}
 
 		public void BeforeCurrentBoard()

@@ -17,6 +17,11 @@ namespace Dranefen.Showroom
 		private float cameraZ;
 		private Vector3 cameraOffset;
 		private BoardCollection boards;
+
+		public ColosseumLayoutEngine(BoardCollection boards)
+		{
+			this.boards = boards;
+		}
 		public int InitialBoardCount;
 		public float HeightSpacingInterval;
 
@@ -24,8 +29,8 @@ namespace Dranefen.Showroom
 		{
 			this.boardSpacing = (float)((10f + this.Boards.HorizontalSpacing) / (Math.Sin(Math.PI / (this.currentFloorRadius * 2f)) * 2));
 			this.cameraY = this.currentStackAngle * (this.Boards.BoardHeight + this.Boards.VerticalSpacing) / 2f;
-			this.boardSpacingAngle = this.boardSpacing / (float)Math.Tan(this.Boards.Scene().Cameras.CurrentCamera.Fov / 2f);
-			this.stackDistance = (this.currentStackAngle + 1f) * (this.Boards.BoardHeight + this.Boards.VerticalSpacing) / 2f / (float)Math.Tan(this.Boards.Scene().Cameras.CurrentCamera.Fov / 2f);
+			this.boardSpacingAngle = this.boardSpacing / (float)Math.Tan(this.Boards.Scene.Cameras.CurrentCamera.Fov / 2f);
+			this.stackDistance = (this.currentStackAngle + 1f) * (this.Boards.BoardHeight + this.Boards.VerticalSpacing) / 2f / (float)Math.Tan(this.Boards.Scene.Cameras.CurrentCamera.Fov / 2f);
 			if (this.Boards.Showroom.CurrentCamera.AspectRatio < 1f)
 			{
 				this.cameraZ = this.boardSpacingAngle < this.stackDistance ? this.boardSpacingAngle : this.stackDistance;

@@ -329,7 +329,7 @@ namespace Dranefen.Showroom
             {
                 if (Direct3D.CheckDeviceMultisampleType(this.AdapterOrdinal, DeviceType.Hardware, Format.D16, true, (MultisampleType)i))
                 {
-                    this.lWaiouRNCw.Add((MultisampleType)i);
+                    this.multisampleCapabilities.Add((MultisampleType)i);
                 }
             }
 

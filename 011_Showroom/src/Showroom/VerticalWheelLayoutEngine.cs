@@ -7,6 +7,10 @@ namespace Dranefen.Showroom {
     /// </summary>
     public sealed class VerticalWheelLayoutEngine : IBoardsLayoutEngine {
         private BoardCollection boards;
+
+        public VerticalWheelLayoutEngine(BoardCollection boards) {
+            this.boards = boards;
+        }
         private float angle;
         private float wheelRadius;
         private float boardRadius;
@@ -82,11 +86,11 @@ namespace Dranefen.Showroom {
                 if (Boards.Count < 5) {
                     boardRadius = (Boards.BoardHeight + Boards.VerticalSpacing) * 0.5f;
                     circleRadius = boardRadius / (float)Math.Cos(angle / 2);
-                    cameraDist = (float)(boardRadius / Math.Tan(Boards.Scene().Cameras.CurrentCamera.Fov * 0.5f)) + circleRadius;
+                    cameraDist = (float)(boardRadius / Math.Tan(Boards.Scene.Cameras.CurrentCamera.Fov * 0.5f)) + circleRadius;
                 }
                 else {
                     boardRadius = (Boards.BoardHeight + Boards.VerticalSpacing * 2) / (2 * (float)Math.Sin(angle * 0.5));
-                    cameraDist = (float)(boardRadius / Math.Tan(Boards.Scene().Cameras.CurrentCamera.Fov * 0.5f));
+                    cameraDist = (float)(boardRadius / Math.Tan(Boards.Scene.Cameras.CurrentCamera.Fov * 0.5f));
                 }
             }
         }

@@ -12,6 +12,10 @@ namespace Dranefen.Showroom {
         private Vector3 cameraOffset;
         private BoardCollection boards;
 
+        public WallLayoutEngine(BoardCollection boards) {
+            this.boards = boards;
+        }
+
         /// <summary>
         /// Gets or sets the camera offset.
         /// </summary>
@@ -75,7 +79,7 @@ namespace Dranefen.Showroom {
                 cameraOffsetX = Boards.BoardWidth * (Boards.Count / 2f);
                 cameraOffsetX += Boards.HorizontalSpacing * ((Boards.Count - 1) / 2f);
                 cameraOffsetY = 0f;
-                cameraDist = (float)(cameraOffsetX / Math.Tan(Boards.Scene().Cameras.CurrentCamera.Fov / 2f));
+                cameraDist = (float)(cameraOffsetX / Math.Tan(Boards.Scene.Cameras.CurrentCamera.Fov / 2f));
             }
         }
 

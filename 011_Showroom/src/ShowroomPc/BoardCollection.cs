@@ -16,6 +16,7 @@ namespace Dranefen.Showroom
         {
             CameraToBoard,
             BoardToCamera,
+            FollowsMouse,
         }
 
         public enum FormationTypes
@@ -27,6 +28,8 @@ namespace Dranefen.Showroom
             VerticalWheel,
             Discs,
             Carousel,
+            Grid,
+            Shape,
         }
 
         internal const string EndOfParametersMarker = "endofparameters";
@@ -958,6 +961,8 @@ namespace Dranefen.Showroom
                         {
                             savedBoardStates.Add(state);
                         }
+
+                        savedBoardStates.Add(EndOfParametersMarker);
                     }
                 }
             }
@@ -975,6 +980,8 @@ namespace Dranefen.Showroom
                             savedBoardStates.Add(state);
                         }
                     }
+
+                    savedBoardStates.Add(EndOfParametersMarker);
                 }
             }
 

@@ -126,12 +126,12 @@ namespace SlimDX.Direct3D9
         Anisotropic = 3,
     }
 
-    public enum TransformState { World = 256 }
+    public enum TransformState { View = 2, Projection = 3, World = 256 }
 
     public enum PrimitiveType { TriangleList = 4 }
 
     [Flags]
-    public enum ClearFlags { Target = 1 }
+    public enum ClearFlags { Target = 1, ZBuffer = 2 }
 
     [Flags]
     public enum TangentOptions { CalculateNormals = 0x200 }

@@ -22,6 +22,14 @@ namespace Dranefen.Showroom
 
 		private bool _SwingEnabled;
 
+		public Camera()
+		{
+			this.PositionItem = new CameraItem();
+			this.TargetItem = new CameraItem();
+			this.UpItem = new CameraItem();
+			this._SwingBaseDefinition.Attach(this);
+		}
+
 		public float Fov { get { return this.fov; } set { this.fov = value; this.projectionMatrix = this.UpdateProjectionMatrix(); } }
 		public float AspectRatio { get { return this.aspectRatio; } set { this.aspectRatio = value; this.projectionMatrix = this.UpdateProjectionMatrix(); } }
 		public float NearPlaneZ { get { return this.nearPlaneZ; } set { this.nearPlaneZ = value; this.projectionMatrix = this.UpdateProjectionMatrix(); } }
@@ -148,6 +156,18 @@ namespace Dranefen.Showroom
 			public SwingItem Target;
 			public SwingItem Up;
 
+			public SwingBaseDefinitionStructure()
+			{
+				this.Position = new SwingItem();
+				this.Target = new SwingItem();
+				this.Up = new SwingItem();
+			}
+
+			internal void Attach(Camera camera)
+			{
+				this._Camera = camera;
+			}
+
 			public Camera Camera
 			{
 				get { return this._Camera; }
@@ -178,6 +198,13 @@ namespace Dranefen.Showroom
 			public SwingParameter X;
 			public SwingParameter Y;
 			public SwingParameter Z;
+
+			public SwingItem()
+			{
+				this.X = new SwingParameter();
+				this.Y = new SwingParameter();
+				this.Z = new SwingParameter();
+			}
 
 			public bool IsSwinging
 			{

@@ -226,7 +226,7 @@ namespace Dranefen.Showroom
             {
             if (isInitialized)
             {
-                Camera cCamera = Scene.lr8ed5dFX().kmIGNwZyX.CurrentCamera;
+                Camera cCamera = Scene.LastItem().Cameras.CurrentCamera;
 
                 // Used to determine what was clicked on (closest intersection point)
                 float closestIntersection = 10000000;

@@ -402,6 +402,13 @@ namespace Dranefen.Showroom
 			private SizeF size;
 			internal int index;
 
+			public LoadedAsset(Texture texture, int index, SizeF size)
+			{
+				this.texture = texture;
+				this.index = index;
+				this.size = size;
+			}
+
 			public Texture Texture
 			{
 				get { return texture; }
@@ -419,7 +426,8 @@ namespace Dranefen.Showroom
 		{
 			Small = 128,
 			Normal = 256,
-			Large = 512
+			Large = 512,
+			Size512 = 512
 		}
 		#endregion
 	}

@@ -7,6 +7,10 @@ namespace Dranefen.Showroom {
 
         //---------------------------------------------------------------------------------------
         private BoardCollection m_Boards;
+
+        public HorizontalWheelLayoutEngine(BoardCollection boards) {
+            this.m_Boards = boards;
+        }
         private float m_Aphi;
         private float m_Radius;
         private float m_Offset;
@@ -72,7 +76,7 @@ namespace Dranefen.Showroom {
 
             this.m_Offset = this.m_Boards.BoardHeight / 2;
 
-            Camera camera = this.m_Boards.Scene().Cameras.CurrentCamera;
+            Camera camera = this.m_Boards.Scene.Cameras.CurrentCamera;
 
             if(this.m_Boards.Count < 5) {
                 this.m_LRadius = (float)((10 + this.m_Boards.HorizontalSpacing) / (2.0 * Math.Sin(this.m_Aphi * 0.5f)));

@@ -503,7 +503,7 @@ namespace Dranefen.Showroom
       [MethodImpl(MethodImplOptions.NoInlining)]
       public bool InScreenRectangle(Rectangle screenRectangle)
       {
-         Camera camera = this.BoardCollection.Scene().Cameras.CurrentCamera;
+         Camera camera = this.BoardCollection.Scene.Cameras.CurrentCamera;
 
          Vector3 projectedThumbPos =
             Vector3.Project(this.Position,

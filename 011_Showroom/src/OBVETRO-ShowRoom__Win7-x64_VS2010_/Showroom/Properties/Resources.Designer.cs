@@ -130,5 +130,41 @@ namespace Dranefen.Showroom.Properties
             object obj2 = ResourceManager.GetObject(StringDecoder.DecodeBase64("UwBoAGEAZABvAHcAZQBkAFMAYwBlAG4AZQA="), resourceCulture);
             return (byte[])obj2;
         }
+        /// <summary>The effect (shader) of the scene.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static byte[] GetShader()
+        {
+            return SchadowedScene();
+        }
+        /// <summary>The room's model.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static byte[] GetModel()
+        {
+            return EnviromentBox();
+        }
+        /// <summary>The sky box's picture.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Bitmap GetGlow()
+        {
+            return EnviromentThumbs_Horizontal();
+        }
+        /// <summary>The room's side picture.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Bitmap GetRight()
+        {
+            return EnviromentThumbs_Vertical();
+        }
+        /// <summary>The frame drawn over a selected thumbnail.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Bitmap GetOverlay()
+        {
+            return SelectedThumbnail();
+        }
+        /// <summary>The background of a selected board.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Bitmap GetLogo()
+        {
+            return ResourceImage3();
+        }
     }
 }

@@ -15,6 +15,17 @@ namespace Dranefen.Showroom
 		RemoveAllBoards,
 		StartSlideshow,
 		AddAllToBasket,
-		SelectAll
+		SelectAll,
+		NextBoard,
+		PreviousBoard,
+		NextLevel,
+		PreviousLevel,
+		ZoomIn,
+		ZoomOut,
+		ZoomReset,
+		Refresh,
+		FitToWindow,
+		FullScreen,
+		CloseBoard
 	}
 }

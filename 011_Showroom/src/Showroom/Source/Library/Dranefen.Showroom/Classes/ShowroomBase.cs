@@ -87,7 +87,7 @@ namespace Dranefen.Showroom {
 				this.device.DrawPrimitives(PrimitiveType.TriangleList, 0, 2);
 			}
 
-			if (thumbnail.TextureLoadingState == Thumbnail.TextureLoadingStates.NotStarted
+			if (thumbnail.TextureLoadingState == Thumbnail.TextureLoadingStates.Unloaded
 				&& thumbnail.TextureLoadingState != Thumbnail.TextureLoadingStates.Error) {
 				this.BeginTextureLoad(thumbnail);
 			}
@@ -141,7 +141,7 @@ namespace Dranefen.Showroom {
 
 			DataRectangle textureRectangle = this.depthTexture.LockRectangle(0, LockFlags.None);
 
-			Bitmap textureBitmap = new Bitmap(this.Width, this.Height, this.Width * 4, Imaging.PixelFormat.Format32bppArgb, textureRectangle.Data.DataPointer);
+			Bitmap textureBitmap = new Bitmap(this.Width, this.Height, this.Width * 4, System.Drawing.Imaging.PixelFormat.Format32bppArgb, textureRectangle.Data.DataPointer);
 
 			using (Graphics graphicsHandle = Graphics.FromImage(textureBitmap)) {
 				graphicsHandle.Clear(Color.Transparent);
@@ -182,7 +182,7 @@ namespace Dranefen.Showroom {
 
 			DataRectangle textureRectangle = this.emptyTexture.LockRectangle(0, LockFlags.None);
 
-			Bitmap textureBitmap = new Bitmap(this.Width, this.Height, this.Width * 4, Imaging.PixelFormat.Format32bppArgb, textureRectangle.Data.DataPointer);
+			Bitmap textureBitmap = new Bitmap(this.Width, this.Height, this.Width * 4, System.Drawing.Imaging.PixelFormat.Format32bppArgb, textureRectangle.Data.DataPointer);
 
 			using (Graphics graphicsHandle = Graphics.FromImage(textureBitmap)) {
 				graphicsHandle.Clear(Color.Transparent);
@@ -208,11 +208,11 @@ namespace Dranefen.Showroom {
 
 		#region Public Methods
 
-		public SlimDX.Direct3D9.Texture LoadTextureFromImage(Bitmap image, Imaging.ImageFormat format) {
+		public SlimDX.Direct3D9.Texture LoadTextureFromImage(Bitmap image, System.Drawing.Imaging.ImageFormat format) {
 			return this.LoadTextureFromImage(image, format, 1, Format.R8G8B8);
 		}
 
-		public SlimDX.Direct3D9.Texture LoadTextureFromImage(Bitmap image, Imaging.ImageFormat format, int mipLevels, Format textureFormat) {
+		public SlimDX.Direct3D9.Texture LoadTextureFromImage(Bitmap image, System.Drawing.Imaging.ImageFormat format, int mipLevels, Format textureFormat) {
 			SlimDX.Direct3D9.Texture texture = null;
 
 			MemoryStream imageStream = new MemoryStream();
@@ -260,7 +260,7 @@ namespace Dranefen.Showroom {
 		#region Event Handlers
 
 		private void threadQueueManager_CreateLoadTextureComplete(object sender, EventArgs e) {
-			if (this.IsThreadQueueRunning(this.initQueue)) {
+			if (IsThreadQueueRunning(this.initQueue)) {
 				return;
 			}
 
@@ -274,7 +274,7 @@ namespace Dranefen.Showroom {
 
 			try {
 				if (this.Boards.Contains(thumbnailToLoad.Board)) {
-					if (this.IsThumbnailInScene(thumbnailToLoad) || thumbnailToLoad.Dragged) {
+					if (IsThumbnailInScene(thumbnailToLoad) || thumbnailToLoad.Dragged) {
 						thumbnailToLoad.LoadTexture();
 
 						if (this.OnLoadingTexturesProgressChanged != null) {
