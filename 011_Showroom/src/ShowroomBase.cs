@@ -186,6 +186,11 @@ namespace Dranefen.Showroom
 		{
 			deviceLost	= false;
 
+			if (device == null)
+			{
+				return;
+			}
+
 			Result Result = device.TestCooperativeLevel();
 
 			// Check to see if the device is okay

@@ -211,13 +211,25 @@ namespace Dranefen.Showroom
 
 			for (int i = 0; i < waiting.Count; i++)
 			{
-				loaderQueue.EnqueueThread(new QueuedThreadStart(LoadThumbnailTexture), ThreadPriority.Lowest, new object[] { waiting[i] });
+				loaderQueue.EnqueueThread(new QueuedThreadStart(LoadThumbnailTextureInTurn), ThreadPriority.Lowest, new object[] { waiting[i] });
 			}
 
 			loaderQueue.WaitUntilAllThreadsCompleted();
 
 			RaiseCompletingLoadingTexture(this, this, EventArgs.Empty);
 			UpdateScene();
+		}
+
+		/// <summary>
+		/// Loads a thumbnail's texture while no frame is drawn and no other texture is kept or released (the texture
+		/// cache is shared).
+		/// </summary>
+		private void LoadThumbnailTextureInTurn(QueuedThreadState state)
+		{
+			lock (drawState)
+			{
+				LoadThumbnailTexture(state);
+			}
 		}
 
 		/// <summary>
