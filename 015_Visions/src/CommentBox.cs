@@ -149,7 +149,7 @@ internal sealed class CommentEditor : System.Windows.Forms.UserControl {
 		mCanEdit = true;
 		
 		mPhotoID = photo_id;
-		SetAuthorName(PhotoBrowserPanel.Session.GetFlickrUser().Caller.UserName);
+		SetAuthorName(PhotoBrowserPanel.Session.GetConnector().Caller.UserName);
 		SetDate(System.DateTime.Now);
 		SetText(mDefComment = StringDecryptor.DecryptString(-949620341));
 		UpdateControlProps();
@@ -166,7 +166,7 @@ internal sealed class CommentEditor : System.Windows.Forms.UserControl {
 		SetAuthorName(commentDetails.AuthorName);
 		SetDate(commentDetails.DateCreate);
 		SetText(mDefComment = commentDetails.Comment);
-		mCanEdit = PhotoBrowserPanel.Session.GetFlickrUser().CanEditMeta(user, commentDetails.Author);
+		mCanEdit = PhotoBrowserPanel.Session.GetConnector().CanEditMeta(user, commentDetails.Author);
 		UpdateControlProps();
 	}
 
@@ -179,10 +179,10 @@ internal sealed class CommentEditor : System.Windows.Forms.UserControl {
 			if (!string.IsNullOrEmpty(textBox.Text)) {
 				if (!mAdded) {
 					/// Editing comment
-					PhotoBrowserPanel.Session.GetFlickrUser().Photos_Comments_EditComment(mPhotoID, mID, textBox.Text);
+					PhotoBrowserPanel.Session.GetConnector().Photos_Comments_EditComment(mPhotoID, mID, textBox.Text);
 				} else {
 					/// New comment
-					mID = PhotoBrowserPanel.Session.GetFlickrUser().Photos_Comments_AddComment(mPhotoID, textBox.Text);
+					mID = PhotoBrowserPanel.Session.GetConnector().Photos_Comments_AddComment(mPhotoID, textBox.Text);
 					SetDate(System.DateTime.Now);
 				}
 
@@ -255,7 +255,7 @@ internal sealed class CommentEditor : System.Windows.Forms.UserControl {
 			this.Cursor = Cursors.WaitCursor;
 			
 			if (!mAdded) {
-				PhotoBrowserPanel.Session.GetFlickrUser().Photos_Comments_DeleteComment(mPhotoID, mID);
+				PhotoBrowserPanel.Session.GetConnector().Photos_Comments_DeleteComment(mPhotoID, mID);
 			}
 			
 			success = true;

@@ -44,6 +44,10 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949617737), StringDecryptor.DecryptString(-949617775));
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949617762), StringDecryptor.DecryptString(-949646847));
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618566), StringDecryptor.DecryptString(-949618596));
+		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618620), string.Empty);
+		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618643), string.Empty);
+		Parameters.SetDefaultParameter("ServiceBaseUrl", FlickrConnector.ServiceBaseUrl);
+		Parameters.SetDefaultParameter("PhotoSourceBaseUrl", FlickrConnector.PhotoSourceBaseUrl);
 
 		FlickrConnector.CacheManager.SetCacheBufferSize(GetCacheBufferSize());
 		FlickrConnector.CacheManager.SetCacheFolderSize(GetCacheFolderSize());
@@ -63,6 +67,8 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 	protected override void OnConfigurationLoaded(object sender, EventArgs e)
 	{
 		base.OnConfigurationLoaded(sender, e);
+		FlickrConnector.ServiceBaseUrl = Parameters.GetParameter("ServiceBaseUrl");
+		FlickrConnector.PhotoSourceBaseUrl = Parameters.GetParameter("PhotoSourceBaseUrl");
 
 		string[] writersList = Parameters.GetParameterValues(StringDecryptor.DecryptString(-949617920));
 		string[] writersUsernameList = Parameters.GetParameterValues(StringDecryptor.DecryptString(-949617695));
@@ -221,7 +227,7 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 
 	public FlickrConnector CreateConnector(TargetProvider type)
 	{
-		FlickrConnector fc = new FlickrConnector(type, StringDecryptor.DecryptString(-949618620), StringDecryptor.DecryptString(-949618643), string.Empty);
+		FlickrConnector fc = new FlickrConnector(type, Parameters.GetParameter(StringDecryptor.DecryptString(-949618620)), Parameters.GetParameter(StringDecryptor.DecryptString(-949618643)), string.Empty);
 
 		return fc;
 	}
@@ -229,7 +235,7 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 	public FlickrConnector CreateDefaultConnector()
 	{
 		string cProfile = GetToken();
-		FlickrConnector fc = new FlickrConnector(connectorTockenProfile.GetProvider(cProfile), StringDecryptor.DecryptString(-949618620), StringDecryptor.DecryptString(-949618643), cProfile);
+		FlickrConnector fc = new FlickrConnector(connectorTockenProfile.GetProvider(cProfile), Parameters.GetParameter(StringDecryptor.DecryptString(-949618620)), Parameters.GetParameter(StringDecryptor.DecryptString(-949618643)), cProfile);
 
 		connectors.Add(fc);
 
@@ -283,10 +289,10 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 
 		for (i = 0; i < connectorTockenProfile.Count; i++)
 		{
-			writersList[i] = connectorTockenProfile[i].adminUsername;
-			writersUsernameList[i] = connectorTockenProfile[i].adminPassword;
-			writersApiKeyList[i] = connectorTockenProfile[i].profile;
-			typesList[i] = connectorTockenProfile[i].type.ToString();
+			writersList[i] = connectorTockenProfile[i].PhotoId;
+			writersUsernameList[i] = connectorTockenProfile[i].Title;
+			writersApiKeyList[i] = connectorTockenProfile[i].Description;
+			typesList[i] = connectorTockenProfile[i].Provider.ToString();
 		}
 
 		string[] oldWritersList = Parameters.GetParameterValues(StringDecryptor.DecryptString(-949617920));

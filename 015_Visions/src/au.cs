@@ -23,8 +23,8 @@ internal sealed class NoteEditor : UserControl
     private IconButton m_button_save;
     private IconButton m_button_discard;
     private IconButton m_button_delete;
-    private Panel m_panel_control;
-    private Panel m_panel_bottom;
+    private System.Windows.Forms.Panel m_panel_control;
+    private System.Windows.Forms.Panel m_panel_bottom;
     private Dranefen.GUI.Components.ToolTip m_tooltip;
 
     private SavedHandler m_event_Saved;
@@ -75,8 +75,8 @@ internal sealed class NoteEditor : UserControl
         m_button_delete = new IconButton();
         m_button_save = new IconButton();
         m_label = new Label();
-        m_panel_control = new Panel();
-        m_panel_bottom = new Panel();
+        m_panel_control = new System.Windows.Forms.Panel();
+        m_panel_bottom = new System.Windows.Forms.Panel();
         m_tooltip = new Dranefen.GUI.Components.ToolTip();
         m_panel_control.SuspendLayout();
         SuspendLayout();
@@ -331,7 +331,7 @@ internal sealed class NoteEditor : UserControl
     {
         Enabled = true;
         m_proto_state = true;
-        m_can_edit = ((Int32)PhotoBrowserPanel.Session.GetConfiguration().ApplicationPermissoions >= 2);
+        m_can_edit = ((Int32)PhotoBrowserPanel.Session.GetConnector().ApplicationPermissoions >= 2);
 
         m_photo_id = pPhotoId;
         m_size = new Size(1, 1);
@@ -350,7 +350,7 @@ internal sealed class NoteEditor : UserControl
 
         m_photo_id = pPhotoId;
 
-        m_can_edit = PhotoBrowserPanel.Session.GetConfiguration().CanEditMeta(pNoteAssignUser, pNote.Author);
+        m_can_edit = PhotoBrowserPanel.Session.GetConnector().CanEditMeta(pNoteAssignUser, pNote.Author);
 
         m_note_id = pNote.ID;
         m_size = new Size(pNote.w, pNote.h);
@@ -376,9 +376,9 @@ internal sealed class NoteEditor : UserControl
             Cursor = Cursors.WaitCursor;
 
             if (m_proto_state)
-                m_note_id = PhotoBrowserPanel.Session.GetConfiguration().Photos_Notes_Add(m_photo_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, GetNoteText());
+                m_note_id = PhotoBrowserPanel.Session.GetConnector().Photos_Notes_Add(m_photo_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, GetNoteText());
             else
-                PhotoBrowserPanel.Session.GetConfiguration().Photos_Notes_Edit(m_photo_id, m_note_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, m_textbox.Text);
+                PhotoBrowserPanel.Session.GetConnector().Photos_Notes_Edit(m_photo_id, m_note_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, m_textbox.Text);
 
             RebuildLocalText();
             flag = true;
@@ -444,7 +444,7 @@ internal sealed class NoteEditor : UserControl
             Cursor = Cursors.WaitCursor;
 
             if (!m_proto_state)
-                PhotoBrowserPanel.Session.GetConfiguration().Photos_Notes_Delete(m_photo_id, m_note_id);
+                PhotoBrowserPanel.Session.GetConnector().Photos_Notes_Delete(m_photo_id, m_note_id);
 
             flag = true;
         }
@@ -505,7 +505,7 @@ internal sealed class NoteEditor : UserControl
     {
         float ratio = 1f;
 
-        if (PhotoBrowserPanel.Session.GetConfiguration().Provider == TargetProvider.Flickr)
+        if (PhotoBrowserPanel.Session.GetConnector().Provider == TargetProvider.Flickr)
             ratio = Math.Max(pParentSize.Width, pParentSize.Height)/500f;
 
         return new Rectangle((int)(m_location.X * ratio), (int)(m_location.Y * ratio), (int)(m_size.Width * ratio), (int)(m_size.Height * ratio));
@@ -514,7 +514,7 @@ internal sealed class NoteEditor : UserControl
     {
         float ratio = 1f;
 
-        if (PhotoBrowserPanel.Session.GetConfiguration().Provider == TargetProvider.Flickr)
+        if (PhotoBrowserPanel.Session.GetConnector().Provider == TargetProvider.Flickr)
             ratio = 500f/Math.Max(pParentSize.Width, pParentSize.Height);
 
         return new Rectangle((int)(m_location.X * ratio), (int)(m_location.Y * ratio), (int)(m_size.Width * ratio), (int)(m_size.Height * ratio));

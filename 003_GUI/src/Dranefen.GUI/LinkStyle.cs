@@ -6,6 +6,7 @@ namespace Dranefen.GUI
     public enum LinkStyle
     {
         SingleLine,
-        MultiLine
+        MultiLine,
+        Ellipsis
     }
 }

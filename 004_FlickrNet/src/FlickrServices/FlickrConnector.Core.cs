@@ -75,9 +75,12 @@ namespace Dranefen.FlickrServices
 			get { return instance; }
 		}
 
+		/// <summary>
+		/// The service; free and pro accounts are both Flickr's (the pro flag is the service's, in AccountDetails)
+		/// </summary>
 		public TargetProvider Provider
 		{
-			get { return uCUosw29Gq; }
+			get { return uCUosw29Gq == TargetProvider.FreeFlickr || uCUosw29Gq == TargetProvider.ProFlickr ? TargetProvider.Flickr : uCUosw29Gq; }
 		}
 
 		public string FriendlyProviderName

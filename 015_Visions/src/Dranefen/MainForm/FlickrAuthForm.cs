@@ -48,6 +48,10 @@ public sealed class FlickrAuthForm:SkinnedForm {
 	private string authenticateUrl;
 	private Auth authCredentials;
 
+	public FlickrAuthForm() {
+		InitializeComponent();
+	}
+
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FlickrAuthForm));
@@ -104,7 +108,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 		// 
 		this.copyTokenToClipboardToolStripMenuItem.Name = "copyTokenToClipboardToolStripMenuItem";
 		this.copyTokenToClipboardToolStripMenuItem.Size = new System.Drawing.Size(253, 22);
-		this.copyTokenToClipboardToolStripMenuItem.Text = "Copy URL to clipboard";
+		this.copyTokenToClipboardToolStripMenuItem.Text = "Open URL in web browser";
 		this.copyTokenToClipboardToolStripMenuItem.Click += new System.EventHandler(delegate(object sender, EventArgs e) {
 			try {
 				System.Diagnostics.Process.Start(this.authenticateUrl);
@@ -120,7 +124,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 		// 
 		this.openTokenUrlToolStripMenuItem.Name = "openTokenUrlToolStripMenuItem";
 		this.openTokenUrlToolStripMenuItem.Size = new System.Drawing.Size(253, 22);
-		this.openTokenUrlToolStripMenuItem.Text = "Open URL in web browser";
+		this.openTokenUrlToolStripMenuItem.Text = "Copy URL to clipboard";
 		this.openTokenUrlToolStripMenuItem.Click += new System.EventHandler(delegate(object sender, EventArgs e) {
 		    OpenTokenUrl();
 		});
@@ -419,7 +423,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
 		try {
-			this.flickr = PhotoBrowserPanel.Session.Connect( GetTargetProvider() );
+			this.flickr = PhotoBrowserPanel.Session.CreateConnector( GetTargetProvider() );
 
 			this.frob   = flickr.Auth_GetFrob();
 			if( String.IsNullOrEmpty(this.frob) ) {

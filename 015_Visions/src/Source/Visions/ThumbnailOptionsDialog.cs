@@ -13,6 +13,12 @@ namespace Dranefen.Visions
         private FlickrProfileView profileView;
         private Button closeButton;
 
+        public ThumbnailOptionsDialog(string userId)
+        {
+            InitializeComponent();
+            profileView.LoadProfile(userId);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if(disposing)

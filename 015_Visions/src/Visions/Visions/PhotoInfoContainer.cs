@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 using Dranefen.General.Threading;
 using Dranefen.FlickrServices;
+using LinkStyle = Dranefen.GUI.LinkStyle;
+using Dranefen.Visions;
 
 [ToolboxItem(false)]
 internal sealed class PhotoViewerPanel : UserControl

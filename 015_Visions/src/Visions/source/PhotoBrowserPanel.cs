@@ -10,6 +10,7 @@ using Dranefen.GUI;
 using Dranefen.Global;
 using Dranefen.FlickrServices;
 using Dranefen.Thumbnails;
+using Dranefen.Visions;
 
 public sealed class PhotoBrowserPanel : BaseApplicationPanel
 {
@@ -382,7 +383,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         HostedPanel w = new HostedPanel();
         w.Tag = id;
 
-        PhotoViewerPanel k = new PhotoViewerPanel(this);
+        PhotoViewerPanel k = new PhotoViewerPanel(this, Session.GetConnector());
         k.ShowPhoto(id);
         k.Dock = DockStyle.Fill;
         w.Controls.Add(k);
@@ -878,16 +879,16 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
     private void OnPhotoEditRequested(object sender, PhotoDetailsEventArgs e)
     {
         FullPhotoDetails[] imagesDetails = new FullPhotoDetails[1] { e.GetPhotoDetails() };
-        PhotoDownloadForm win = new PhotoDownloadForm(Session.GetConnector(), imagesDetails, Session.GetDownloadFolder());
+        PhotoDownloadForm win = new PhotoDownloadForm(Session.GetConnector(), imagesDetails, Session.GetDownloadFolder(), 0);
         win.StartPosition = FormStartPosition.CenterParent;
         win.ShowDialog(this);
 
         if (win.DialogResult == DialogResult.OK)
         {
             base.OnEditRequest(sender,
-                new UploadEventArgs(win.GetCache()[e.GetPhotoId()].GetPath(),
-                    win.GetCache()[e.GetPhotoId()].GetName(),
-                    win.GetCache()[e.GetPhotoId()].GetDescription()));
+                new UploadEventArgs(win.GetCache()[e.GetPhotoId()].GetOutputPath(),
+                    e.GetPhotoDetails().Title,
+                    e.GetPhotoDetails().Description));
         }
 
         win.Dispose();
@@ -1143,14 +1144,14 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
                         {
                             items[i] = new FileItem(files[i], Path.GetFileNameWithoutExtension(files[i]), string.Empty);
                         }
-                        PhotoUploadForm form = new PhotoUploadForm(items, 3);
+                        PhotoUploadForm form = new PhotoUploadForm(Session.GetConnector(), items, 3);
                         form.StartPosition = FormStartPosition.CenterParent;
                         form.ShowDialog(this);
                         this.myProfileBrowser.RefreshSearch();
                     }
                 }
             }
-            catch (UploadException)
+            catch (Exception)
             {
                 MsgBox.Show(string.Format(StringDecryptor.DecryptString(-949627558), Session.GetConnector().FriendlyProviderName));
             }
@@ -1269,7 +1270,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
                 return null;
             }
 
-            PhotoUploadForm form = new PhotoUploadForm(files, 3);
+            PhotoUploadForm form = new PhotoUploadForm(Session.GetConnector(), files, 3);
             form.StartPosition = FormStartPosition.CenterParent;
             return form;
         }
@@ -2024,7 +2025,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         // 
         this.myGalleryMenu.Controls.Add(this.myGalleryMenuItem);
         this.myGalleryMenu.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.myGalleryMenu.ItemsLayoutStyle = Dranefen.GUI.Menu.LayoutStyles.Vertical;
+        this.myGalleryMenu.ItemsLayoutStyle = Dranefen.GUI.Menu.LayoutStyles.Left;
         this.myGalleryMenu.Location = new System.Drawing.Point(0, 300);
         this.myGalleryMenu.Name = StringDecryptor.DecryptString(-949624965);
         this.myGalleryMenu.Size = new System.Drawing.Size(120, 28);

@@ -12,6 +12,33 @@ namespace Dranefen.Flickr
 
 		private string description;
 
+		private string privacySetting;
+
+		public PhotoUploadDetails(string sourceImage, string title, string description, string privacySetting = null)
+		{
+			this.sourceImage = sourceImage;
+			this.title = title;
+			this.description = description;
+			this.privacySetting = privacySetting;
+		}
+
+		public PhotoUploadDetails(string sourceImage, string replacePhotoID)
+		{
+			this.sourceImage = sourceImage;
+			this.replacePhotoID = replacePhotoID;
+		}
+
+		public string GetFilePath() { return sourceImage; }
+
+		public string GetPhotoId() { return replacePhotoID; }
+
+		public string GetTitle() { return title; }
+
+		public string GetDescription() { return description; }
+
+		/// <summary>Who may see the photo when it is not public; null for a public photo</summary>
+		public string GetPrivacySetting() { return privacySetting; }
+
 		public string Description
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

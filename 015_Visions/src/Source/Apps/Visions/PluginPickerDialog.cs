@@ -21,6 +21,11 @@ public sealed class PluginPickerDialog : SkinnedForm
 
     #region * Construction *
 
+    public PluginPickerDialog()
+    {
+        InitializeComponent();
+    }
+
     private void InitializeComponent()
     {
         this.designersBrowser = new AuthPanel();

@@ -776,7 +776,7 @@ public sealed class CacheConfigurationPanel : ConfigurationPanel
 			SetDefaultAccount(null,null);
 		}
 		else {
-			SetDefaultAccount(_settings.GetRegistry().GetItemByUserId(_settings.GetToken()),_settings.GetRegistry().GetItemProviderByUserId(_settings.GetToken()));
+			SetDefaultAccount(_settings.GetRegistry().GetLabel(_settings.GetToken()),_settings.GetRegistry().GetId(_settings.GetToken()));
 		}
 
 		// cache info
@@ -832,7 +832,7 @@ public sealed class CacheConfigurationPanel : ConfigurationPanel
 		AccountListItem item;
 		for (int iIndex = 0; iIndex < lstAccounts.Items.Count; iIndex++) {
 			item = lstAccounts.Items[iIndex] as AccountListItem;
-			_settings.GetRegistry().Add(item.provider,item.token,item.userName,item.userNsid);
+			_settings.GetRegistry().AddProvider(item.provider,item.token,item.userName,item.userNsid);
 		}
 		_settings.SaveConnectors();
 

@@ -73,7 +73,7 @@ internal sealed class PhotoUploadControl : System.Windows.Forms.UserControl
 		this.m_PictureBox.PictureWrap = Dranefen.GUI.PictureBox.ImageFitTypes.KeepAspectRatio;
 		this.m_PictureBox.Pushed = false;
 		this.m_PictureBox.SeparatorHeight = 5;
-		this.m_PictureBox.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.Enabled;
+		this.m_PictureBox.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.True;
 		this.m_PictureBox.Size = new System.Drawing.Size(80, 98);
 		this.m_PictureBox.TabIndex = 1;
 		this.m_PictureBox.Text = "Ready";
@@ -367,7 +367,7 @@ internal sealed class PhotoUploadControl : System.Windows.Forms.UserControl
 						}
 						else
 						{
-							throw new NotProAccountException( );
+							throw new Dranefen.Flickr.NotAProAccountException( );
 						}
 					}
 					else

@@ -81,7 +81,7 @@ sealed partial class TagEditor : UserControl {
       }
       Cursor = Cursors.WaitCursor;
       if (!String.IsNullOrEmpty(photoTagId)) {
-        PhotoBrowserPanel.Session2.Instance().Photos_RemoveTag(photoId, photoTagId);
+        PhotoBrowserPanel.Session.GetConnector().Photos_RemoveTag(photoId, photoTagId);
       }
       deleted = true;
     } catch ( Exception ex ) {
@@ -119,7 +119,7 @@ sealed partial class TagEditor : UserControl {
     SetLabelText(tag.Tag);
     this.photoId = photoId;
     this.photoTagId = tag.ID;
-    drawClose = PhotoBrowserPanel.Session2.Instance().CanEditMeta(userId, tag.Author);
+    drawClose = PhotoBrowserPanel.Session.GetConnector().CanEditMeta(userId, tag.Author);
     SetTagVisible();
   }
 
@@ -127,7 +127,7 @@ sealed partial class TagEditor : UserControl {
     SetLabelText(value);
     this.photoId = photoId;
     this.photoTagId = id;
-    drawClose = PhotoBrowserPanel.Session2.Instance().CanEditMeta(userId, tagAuthor);
+    drawClose = PhotoBrowserPanel.Session.GetConnector().CanEditMeta(userId, tagAuthor);
     SetTagVisible();
   }
 

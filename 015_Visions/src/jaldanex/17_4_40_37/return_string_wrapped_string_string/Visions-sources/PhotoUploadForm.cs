@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using Dranefen.GUI;
 
 public sealed class PhotoUploadForm : Dranefen.GUI.SkinnedForm
 {
@@ -301,7 +302,7 @@ public sealed class PhotoUploadForm : Dranefen.GUI.SkinnedForm
                                                                    (20)))));
         this.progressBar.Location = new System.Drawing.Point(4, 8);
         this.progressBar.Name = StringDecryptor.DecryptString(-949680485);
-        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.Wrap;
+        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.Tile;
         this.progressBar.Pushed = false;
         this.progressBar.Size = new System.Drawing.Size(274, 14);
         this.progressBar.TabIndex = 1;

@@ -34,7 +34,7 @@ internal sealed class PhotoMetaPanel: UserControl
     private Label tagsLabel;
     private Label titleLabel;
     private TextBox titleTextBox;
-    private Panel panelControls;
+    private System.Windows.Forms.Panel panelControls;
     private IconButton btnCancel;
     private IconButton btnApply;
     private Dranefen.GUI.Components.ToolTip toolTip;
@@ -135,7 +135,7 @@ internal sealed class PhotoMetaPanel: UserControl
         {
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-            if (id != null) PhotoBrowserPanel.Session2.qn().Photos_SetMeta(id, titleTextBox.Text, tagsTextBox.Text);
+            if (id != null) PhotoBrowserPanel.Session.GetConnector().Photos_SetMeta(id, titleTextBox.Text, tagsTextBox.Text);
 
             String new_title = null;
             String new_description = null;
@@ -199,13 +199,13 @@ internal sealed class PhotoMetaPanel: UserControl
     {
         id = ID;
 
-        tagsTextBox.Enabled = PhotoBrowserPanel.Session2.qn().Provider == TargetProvider.Flickr;
+        tagsTextBox.Enabled = PhotoBrowserPanel.Session.GetConnector().Provider == TargetProvider.Flickr;
 
         titleTextBox.Text = origin_title = title;
 
         tagsTextBox.Text = origin_description = description;
 
-        owner = ownerID == PhotoBrowserPanel.Session2.qn().Caller.ID;
+        owner = ownerID == PhotoBrowserPanel.Session.GetConnector().Caller.ID;
 
         readOnlyMode();
     }
@@ -316,7 +316,7 @@ internal sealed class PhotoMetaPanel: UserControl
         this.btnCancel.Image = (System.Drawing.Image)ImageResources3.GetBitmap33();
         this.btnCancel.Location = new System.Drawing.Point(250, 2);
         this.btnCancel.Name = "btnCancel";
-        this.btnCancel.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.TernaryOff;
+        this.btnCancel.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.False;
         this.btnCancel.Size = new System.Drawing.Size(32, 32);
         this.btnCancel.SkinPath = "alphaDetailsTextButton";
         this.btnCancel.TabIndex = 1;
@@ -331,7 +331,7 @@ internal sealed class PhotoMetaPanel: UserControl
         this.btnApply.Image = (System.Drawing.Image)ImageResources3.GetBitmap35();
         this.btnApply.Location = new System.Drawing.Point(283, 2);
         this.btnApply.Name = "btnApply";
-        this.btnApply.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.TernaryOff;
+        this.btnApply.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.False;
         this.btnApply.Size = new System.Drawing.Size(32, 32);
         this.btnApply.SkinPath = "alphaDetailsTextButton";
         this.btnApply.TabIndex = 0;

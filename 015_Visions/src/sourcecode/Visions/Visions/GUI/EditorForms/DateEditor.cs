@@ -126,7 +126,7 @@ internal sealed class DateRangePicker : UserControl
 			DateTime dateTo = dtpTo.Value;
 			dateTo = new DateTime (dateTo.Year, dateTo.Month, dateTo.Day, dtpTimeTo.Value.Hour, dtpTimeTo.Value.Minute, dtpTimeTo.Value.Second, DateTimeKind.Local);
 
-			PhotoBrowserPanel.Session2.GetCurrentInstance ().Photos_SetDates (this.photoId, dateTo, dateFrom, this.granularityFrom);
+			PhotoBrowserPanel.Session.GetConnector().Photos_SetDates (this.photoId, dateTo, dateFrom, this.granularityFrom);
 
 			successfull = true;
 		}
@@ -187,7 +187,7 @@ internal sealed class DateRangePicker : UserControl
 		this.pnlFrom.Checked = (taken_granularity == Granularity.Minute);
 
 		// Only the owner of the photo with write permission may change the dates.
-		bool canEdit = (owner == PhotoBrowserPanel.Session2.GetCurrentInstance ().Caller.ID && PhotoBrowserPanel.Session2.GetCurrentInstance ().ApplicationPermissoions >= AppPermissions.Write);
+		bool canEdit = (owner == PhotoBrowserPanel.Session.GetConnector().Caller.ID && PhotoBrowserPanel.Session.GetConnector().ApplicationPermissoions >= PermissionLevels.Write);
 		this.panelBack.Enabled = this.tcMain.Enabled = this.pnlFrom.Enabled = this.btnOK.Enabled = this.lnkReadTakenDate.Visible = canEdit;
 	}
 
@@ -240,7 +240,7 @@ internal sealed class DateRangePicker : UserControl
 	{
 		this.Cursor = Cursors.WaitCursor;
 
-		ExifProperties exif = PhotoBrowserPanel.Session2.GetCurrentInstance ().Photos_GetExif (this.photoId);
+		ExifProperties exif = PhotoBrowserPanel.Session.GetConnector().Photos_GetExif (this.photoId);
 		bool found = false;
 
 		if (exif != null)

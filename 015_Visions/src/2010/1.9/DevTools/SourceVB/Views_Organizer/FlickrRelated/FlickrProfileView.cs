@@ -17,7 +17,7 @@ internal sealed class FlickrProfileView : UserControl {
     private bool isOwnAccount;
 
     public FlickrProfileView() {
-        this.connector = PhotoBrowserPanel.Session.CreateFlickrConnector();
+        this.connector = PhotoBrowserPanel.Session.CreateDefaultConnector();
 
         this.InitializeComponent();
     }
