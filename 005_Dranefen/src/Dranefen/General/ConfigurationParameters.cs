@@ -54,7 +54,7 @@ namespace Dranefen.General
         {
             string[] values;
             if (m_Values.TryGetValue(name, out values) || m_Defaults.TryGetValue(name, out values))
-                return (string[])values.Clone();
+                return values == null ? null : (string[])values.Clone();
             return null;
         }
 
