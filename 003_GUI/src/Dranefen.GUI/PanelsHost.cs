@@ -10,8 +10,18 @@ namespace Dranefen.GUI
     /// Holds several <see cref="HostedPanel"/>s and shows one of them, the <see cref="SelectedPanel"/>.
     /// </summary>
     [ToolboxItem(true)]
-    public class PanelsHost : System.Windows.Forms.Panel
+    public class PanelsHost : System.Windows.Forms.Panel, ISupportInitialize
     {
+        /// <summary>Nothing to do before the designer sets the properties.</summary>
+        public void BeginInit()
+        {
+        }
+
+        /// <summary>Nothing to do after the designer has set the properties.</summary>
+        public void EndInit()
+        {
+        }
+
         /// <summary>
         /// Data of the selection events: the panel that is (being) selected.
         /// </summary>

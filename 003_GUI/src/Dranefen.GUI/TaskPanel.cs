@@ -9,8 +9,18 @@ namespace Dranefen.GUI
     /// Panel with a caption that folds it (collapsed, it keeps the height of its caption).
     /// </summary>
     [ToolboxItem(true)]
-    public class TaskPanel : HostedPanel
+    public class TaskPanel : HostedPanel, ISupportInitialize
     {
+        /// <summary>Nothing to do before the designer sets the properties.</summary>
+        public void BeginInit()
+        {
+        }
+
+        /// <summary>Nothing to do after the designer has set the properties.</summary>
+        public void EndInit()
+        {
+        }
+
         /// <summary>
         /// Folding state of a task panel.
         /// </summary>
