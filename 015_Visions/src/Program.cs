@@ -19,6 +19,7 @@ internal static class Program
         for (int i = 0; i < args.Length && continueStartup; i++)
         {
             if (Dranefen.Update.UpdateUtils.HandleCmdLineArgument(args, ref i, ref continueStartup)) continue;
+            if (StartupLauncher.TryParseArguments(args, ref i, ref continueStartup)) continue;
         }
 
         MainApplication.SaveConfiguration();

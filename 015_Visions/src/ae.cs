@@ -31,7 +31,7 @@ public sealed class DisplayConfiguration : Dranefen.General.Configuration
 	/// <summary>Returns the configuration panel for this plugin</summary>
 	public override ConfigurationPanel ConfigurationPanel
 	{
-		get { return new OptionsPanel(this); }
+		get { return base.ConfigurationPanel; }
 	}
 
 	public bool GetUseSelectionBorder()

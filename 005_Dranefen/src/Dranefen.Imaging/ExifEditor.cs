@@ -130,6 +130,45 @@ namespace Dranefen.Imaging
             SetProperty(id, value.ToString("yyyy:MM:dd HH:mm:ss", CultureInfo.InvariantCulture), encodeAs);
         }
 
+        /// <summary>Sets a tag of one number, stored as the given EXIF type.</summary>
+        private void SetNumber(int id, EXIFPropertyTypes type, byte[] value)
+        {
+            SetProperty((short)type, id, value);
+        }
+
+        /// <summary>Sets a SHORT tag.</summary>
+        public void SetProperty(int id, ushort value) { SetNumber(id, EXIFPropertyTypes.UShort, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a LONG tag.</summary>
+        public void SetProperty(int id, uint value) { SetNumber(id, EXIFPropertyTypes.ULong, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a SSHORT tag.</summary>
+        public void SetProperty(int id, short value) { SetNumber(id, EXIFPropertyTypes.Short, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a SLONG tag.</summary>
+        public void SetProperty(int id, int value) { SetNumber(id, EXIFPropertyTypes.SLong, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a BYTE tag.</summary>
+        public void SetProperty(int id, byte value) { SetNumber(id, EXIFPropertyTypes.Byte, new byte[] { value }); }
+
+        /// <summary>Sets a SBYTE tag.</summary>
+        public void SetProperty(int id, sbyte value) { SetNumber(id, EXIFPropertyTypes.SByte, new byte[] { (byte)value }); }
+
+        /// <summary>Sets a FLOAT tag.</summary>
+        public void SetProperty(int id, float value) { SetNumber(id, EXIFPropertyTypes.Float, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a DOUBLE tag.</summary>
+        public void SetProperty(int id, double value) { SetNumber(id, EXIFPropertyTypes.Double, BitConverter.GetBytes(value)); }
+
+        /// <summary>Sets a RATIONAL tag, or a SRATIONAL one when <paramref name="signed"/>.</summary>
+        public void SetProperty(int id, long numerator, long denominator, bool signed)
+        {
+            byte[] value = new byte[8];
+            BitConverter.GetBytes((int)numerator).CopyTo(value, 0);
+            BitConverter.GetBytes((int)denominator).CopyTo(value, 4);
+            SetNumber(id, signed ? EXIFPropertyTypes.SRational : EXIFPropertyTypes.Rational, value);
+        }
+
         /// <summary>Adds a known tag with an empty value.</summary>
         public void SetProperty(ExifTag tag)
         {
@@ -229,6 +268,35 @@ namespace Dranefen.Imaging
         {
             ExifTag tag = Array.Find(m_AvailableTags, delegate(ExifTag t) { return t.ID == (int)id; });
             return tag == null ? string.Empty : tag.Description;
+        }
+
+        /// <summary>
+        /// Returns the named value of a list tag (or of one section of it) for a raw value, or the raw value when the
+        /// application has no name for it.
+        /// </summary>
+        public static string GetSingleTagValue(EXIFIDCodes id, string sectionName, string rawValue)
+        {
+            ExifTag tag = Array.Find(m_AvailableTags, delegate(ExifTag t) { return t.ID == (int)id; });
+            if (tag == null || tag.Sections == null) return rawValue;
+            foreach (ExifTagSection section in tag.Sections)
+            {
+                if (sectionName != null && section.Name != sectionName) continue;
+                long raw = long.Parse(rawValue, CultureInfo.InvariantCulture);
+                if (sectionName != null) raw = (raw & section.Mask) >> section.MaskStart;
+                if (section.Values != null)
+                    foreach (ExifTagValue value in section.Values)
+                        if (value.Raw == raw.ToString(CultureInfo.InvariantCulture)) return value.Value;
+                return raw.ToString(CultureInfo.InvariantCulture);
+            }
+            return rawValue;
+        }
+
+        /// <summary>Returns a bitmap of one pixel that carries the EXIF tags of a picture.</summary>
+        public static Bitmap CreateExifContainer(Bitmap source)
+        {
+            Bitmap container = new Bitmap(1, 1);
+            MergeExifWithImage(container, source);
+            return container;
         }
 
         /// <summary>Reads an EXIF date ("yyyy:MM:dd HH:mm:ss").</summary>

@@ -33,6 +33,25 @@ namespace Dranefen.Imaging
     }
 
     /// <summary>
+    /// The types an EXIF tag's value is stored as, by their EXIF numbers.
+    /// </summary>
+    public enum EXIFPropertyTypes : short
+    {
+        Byte = 1,
+        ASCII = 2,
+        UShort = 3,
+        ULong = 4,
+        Rational = 5,
+        SByte = 6,
+        Undefined = 7,
+        Short = 8,
+        SLong = 9,
+        SRational = 10,
+        Float = 11,
+        Double = 12
+    }
+
+    /// <summary>
     /// How the value of an EXIF tag is edited.
     /// </summary>
     public enum ExifEditModes
@@ -81,6 +100,12 @@ namespace Dranefen.Imaging
             Denominator = denominator;
         }
 
+        /// <summary>Returns the value of the fraction.</summary>
+        public double GetResult()
+        {
+            return Denominator == 0 ? 0 : (double)Numerator / Denominator;
+        }
+
         public override string ToString()
         {
             return Denominator == 1 ? Numerator.ToString() : string.Format("{0}/{1}", Numerator, Denominator);
@@ -103,7 +128,7 @@ namespace Dranefen.Imaging
         /// <summary>The EXIF type a new value is written as (2 ASCII, 3 SHORT, 4 LONG, 5 RATIONAL, 10 SRATIONAL).</summary>
         public short EncodeAs;
         /// <summary>The type of the tag, as <see cref="EncodeAs"/>.</summary>
-        public short Type;
+        public EXIFPropertyTypes Type;
         /// <summary>The units the value is in, shown after it.</summary>
         public string Units;
         /// <summary>The named values of a <see cref="ExifEditModes.RestrictedList"/> tag.</summary>
@@ -115,7 +140,8 @@ namespace Dranefen.Imaging
             Title = title;
             Description = description;
             EditMode = editMode;
-            EncodeAs = Type = type;
+            EncodeAs = type;
+            Type = (EXIFPropertyTypes)type;
             Units = units;
         }
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace Dranefen.Thumbnails
 {
@@ -11,6 +12,7 @@ namespace Dranefen.Thumbnails
         private ThumbnailFitTypes m_FitType = ThumbnailFitTypes.Fit;
         private Brush m_BackgroundBrush;
         private bool m_LeaveEmptyRegions = true;
+        private InterpolationMode m_InterpolationMode = InterpolationMode.Invalid;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ThumbnailAttributes"/> class.
@@ -65,6 +67,16 @@ namespace Dranefen.Thumbnails
         {
             get { return m_LeaveEmptyRegions; }
             set { m_LeaveEmptyRegions = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets how the picture is resampled; <see cref="System.Drawing.Drawing2D.InterpolationMode.Invalid"/>
+        /// takes the quality of <see cref="ThumbnailsManager.ThumbnailsQuality"/>.
+        /// </summary>
+        public InterpolationMode InterpolationMode
+        {
+            get { return m_InterpolationMode; }
+            set { m_InterpolationMode = value; }
         }
     }
 }

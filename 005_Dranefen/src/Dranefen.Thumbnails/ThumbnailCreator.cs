@@ -52,7 +52,7 @@ namespace Dranefen.Thumbnails
             {
                 if (attributes.BackgroundBrush != null)
                     graphics.FillRectangle(attributes.BackgroundBrush, 0, 0, canvas.Width, canvas.Height);
-                graphics.InterpolationMode = ThumbnailsManager.ThumbnailsQuality;
+                graphics.InterpolationMode = attributes.InterpolationMode != InterpolationMode.Invalid ? attributes.InterpolationMode : ThumbnailsManager.ThumbnailsQuality;
                 graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
                 using (ImageAttributes wrap = new ImageAttributes())
                 {

@@ -84,7 +84,7 @@ public sealed class FilterProgressForm : SkinnedForm {
         this.progressBar.BaseColor = System.Drawing.Color.FromArgb(((int) (((byte) (20)))), ((int) (((byte) (20)))), ((int) (((byte) (20)))));
         this.progressBar.Location = new System.Drawing.Point(3, 11);
         this.progressBar.Name = "progressBar";
-        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.TileHorizontally;
+        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.Tile;
         this.progressBar.Pushed = false;
         this.progressBar.Size = new System.Drawing.Size(294, 14);
         this.progressBar.TabIndex = 1;

@@ -88,6 +88,15 @@ namespace Dranefen.General.Imaging
             return result;
         }
 
+        /// <summary>The title of the format of a picture file ("JPEG"), found by its extension; empty when the format is not one of the program's.</summary>
+        public static string GetSupportedImagesFormatTitle(this string path)
+        {
+            string extension = System.IO.Path.GetExtension(path).ToLowerInvariant();
+            for (int i = 0; i < m_Extensions.Length; i++)
+                if (Array.IndexOf(m_Extensions[i], extension) >= 0) return m_Titles[i];
+            return string.Empty;
+        }
+
         /// <summary>The usual extension (".jpg") of the files an encoder writes.</summary>
         public static string GetDefaultExtension(ImageCodecInfo codec)
         {

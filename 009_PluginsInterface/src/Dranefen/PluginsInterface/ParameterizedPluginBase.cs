@@ -15,5 +15,13 @@ namespace Dranefen.PluginsInterface
         /// Gets the parameters the plugin uses when none are given.
         /// </summary>
         public abstract PluginParameters DefaultParameters { get; }
+
+        /// <summary>
+        /// Creates the editor of the plugin's parameters; this one has no controls and gives the default parameters.
+        /// </summary>
+        public virtual PluginSettingsEditor CreateSettingsDialog()
+        {
+            return new PluginSettingsEditor();
+        }
     }
 }

@@ -400,7 +400,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
                 {
                     this.CancelPreview();
                     this.imageBox.Deselect();
-                    this.Settings.SetAllowDrag(!this.Settings.GetAllowDrag());
+                    Settings.SetAllowDrag(!Settings.GetAllowDrag());
                     this.CreateThumbnail(this.currentBitmap);
                     this.ShowCurrentImage();
                     ((Dranefen.GUI.ZoomableControl)this.imageBox).Fit(Dranefen.GUI.AdvancedPictureBox.FitTypes.Resize);
@@ -440,7 +440,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         ((System.Windows.Forms.Control)this.logoBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.logoBox.Image = null;
-        this.logoBox.ImageBackground = Dranefen.GUI.PictureBox.ImageBackgroundOptions.Border;
+        ((Dranefen.GUI.BaseControl)this.logoBox).TransparentBackground = false;
         ((System.Windows.Forms.Control)this.logoBox).Location = new System.Drawing.Point(0, 20);
         ((System.Windows.Forms.Control)this.logoBox).Margin = new System.Windows.Forms.Padding(0);
         ((System.Windows.Forms.Control)this.logoBox).Name = StringDecryptor.DecryptString(-949643516);
@@ -460,7 +460,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         ((System.Windows.Forms.Control)this.previewBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.previewBox.Image = null;
-        this.previewBox.ImageBackground = Dranefen.GUI.PictureBox.ImageBackgroundOptions.Border;
+        ((Dranefen.GUI.BaseControl)this.previewBox).TransparentBackground = false;
         ((System.Windows.Forms.Control)this.previewBox).Location = new System.Drawing.Point(0, 0);
         ((System.Windows.Forms.Control)this.previewBox).Margin = new System.Windows.Forms.Padding(0);
         ((System.Windows.Forms.Control)this.previewBox).Name = StringDecryptor.DecryptString(-949643293);
@@ -542,7 +542,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.Windows.Forms.Control)this.progressBar).Dock = System.Windows.Forms.DockStyle.Bottom;
         ((System.Windows.Forms.Control)this.progressBar).Location = new System.Drawing.Point(0, 442);
         ((System.Windows.Forms.Control)this.progressBar).Name = StringDecryptor.DecryptString(-949646256);
-        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.Clamp;
+        this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.None;
         ((Dranefen.GUI.BaseControl)this.progressBar).Pushed = false;
         ((System.Windows.Forms.Control)this.progressBar).Size = new System.Drawing.Size(622, 14);
         ((System.Windows.Forms.Control)this.progressBar).TabIndex = 15;
@@ -578,7 +578,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         ((System.Windows.Forms.Control)this.okButton).Anchor = System.Windows.Forms.AnchorStyles.Right;
         ((Dranefen.GUI.BaseControl)this.okButton).BaseColor = System.Drawing.Color.Red;
-        ((Dranefen.GUI.BaseControl)this.okButton).BaseColorType = Dranefen.GUI.SkinType.TintableMask;
+        ((Dranefen.GUI.BaseControl)this.okButton).BaseColorType = Dranefen.GUI.SkinType.Custom;
         ((System.Windows.Forms.Control)this.okButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         ((System.Windows.Forms.Control)this.okButton).ForeColor = System.Drawing.Color.Maroon;
         this.okButton.Image = null;
@@ -602,7 +602,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         ((System.Windows.Forms.Control)this.cancelDialogButton).Anchor = System.Windows.Forms.AnchorStyles.Right;
         ((Dranefen.GUI.BaseControl)this.cancelDialogButton).BaseColor = System.Drawing.Color.Lime;
-        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).BaseColorType = Dranefen.GUI.SkinType.TintableMask;
+        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).BaseColorType = Dranefen.GUI.SkinType.Custom;
         ((System.Windows.Forms.Control)this.cancelDialogButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         ((System.Windows.Forms.Control)this.cancelDialogButton).ForeColor = System.Drawing.Color.DarkGreen;
         this.cancelDialogButton.Image = null;
@@ -648,7 +648,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
                 {
                     bool _allowTransform = this.imageBox.AllowSelectionTransform;
                     this.saveAsMenuItem.Checked = _allowTransform;
-                    this.Settings.SetShowScrollbars(_allowTransform);
+                    Settings.SetShowScrollbars(_allowTransform);
                 }
             )
         ;
@@ -658,7 +658,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.Windows.Forms.Control)this.imageBox).Paint += new System.Windows.Forms.PaintEventHandler(
                 delegate(System.Object h, System.Windows.Forms.PaintEventArgs w)
                 {
-                    if(this.Settings.GetAllowDrag() && this.processedBitmap != null && this.captionText != null)
+                    if(Settings.GetAllowDrag() && this.processedBitmap != null && this.captionText != null)
                     {
                         Bitmap _overlay = ImageResources2.GetBitmap36();
                         Point _overlayLocation = new Point(((System.Windows.Forms.Control)this.imageBox).Width - _overlay.Width - 5 - SystemInformation.VerticalScrollBarWidth, 0);
@@ -1719,7 +1719,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.Windows.Forms.Control)this.controlHider).TabIndex = 2;
         ((System.Windows.Forms.Control)this.controlHider).Text = string.Empty;
         ((Dranefen.GUI.BaseControl)this.controlHider).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        ((Dranefen.GUI.BaseControl)this.controlHider).TextTrimming = System.Drawing.StringTrimming.None;
+        ((Dranefen.GUI.Button)this.controlHider).TextTrimming = System.Drawing.StringTrimming.None;
         this.toolTip.SetToolTip(this.controlHider, string.Empty);
         // 
         // histogramContainerPanel
@@ -1934,7 +1934,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         ((System.Windows.Forms.Control)this.thumbnailBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.thumbnailBox.Image = null;
-        this.thumbnailBox.ImageBackground = Dranefen.GUI.PictureBox.ImageBackgroundOptions.Border;
+        ((Dranefen.GUI.BaseControl)this.thumbnailBox).TransparentBackground = false;
         ((System.Windows.Forms.Control)this.thumbnailBox).Location = new System.Drawing.Point(166, 0);
         ((System.Windows.Forms.Control)this.thumbnailBox).Margin = new System.Windows.Forms.Padding(0);
         ((System.Windows.Forms.Control)this.thumbnailBox).Name = StringDecryptor.DecryptString(-949641748);

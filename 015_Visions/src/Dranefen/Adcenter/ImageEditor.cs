@@ -8,7 +8,7 @@ using Dranefen.General;
 using Dranefen.General.Controls;
 using Dranefen.GUI;
 using Dranefen.GUI.Dialogs;
-using Dranefen.GUI.PanelsHost;
+using static Dranefen.GUI.PanelsHost;
 using Dranefen.Global;
 using Dranefen.Imaging;
 using Dranefen.PluginServices;
@@ -589,29 +589,31 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 		if (!ConfirmDiscardChanges(StringDecryptor.DecryptString(-949622921)))
 			return;
 
+#if FLICKR
 		FileItem item = !string.IsNullOrEmpty(fileTitle)
 			? new FileItem(filePath, fileTitle)
 			: new FileItem(filePath, Path.GetFileNameWithoutExtension(filePath), (string)null);
 		FileItem[] items = new FileItem[] { item };
 		PhotoBrowserPanel.TryUploadPhotos(items, this);
+#endif
 	}
 
 	private void ShowSettingsDialog()
 	{
-		using (ImageSizeDialog dlg = new ImageSizeDialog())
+		using (ImageResizeDialogs.ImageResizeDialog dlg = new ImageResizeDialogs.ImageResizeDialog())
 		{
 			dlg.SetSelectionType(Settings.GetSelectionType());
-			dlg.SetAspectSize(new Size(Settings.GetMinZoom(), Settings.GetMaxZoom()));
+			dlg.SetCustomSize(new Size(Settings.GetMinZoom(), Settings.GetMaxZoom()));
 			dlg.SetFixedSize(new Size(Settings.GetBorderWidth(), Settings.GetZoomStep()));
 			if (dlg.ShowDialog(this) == DialogResult.OK)
 			{
 				Settings.SetSelectionType(dlg.GetSelectionType());
-				Settings.SetMinZoom(dlg.GetAspectSize().Width);
-				Settings.SetMaxZoom(dlg.GetAspectSize().Height);
+				Settings.SetMinZoom(dlg.GetCustomSize().Width);
+				Settings.SetMaxZoom(dlg.GetCustomSize().Height);
 				Settings.SetBorderWidth(dlg.GetFixedSize().Width);
 				Settings.SetZoomStep(dlg.GetFixedSize().Height);
 				selectionType = imageBox.SelectionType = dlg.GetSelectionType();
-				selectionAspectRatio = imageBox.SelectionAspectRatio = (float)dlg.GetAspectSize().Width / (float)dlg.GetAspectSize().Height;
+				selectionAspectRatio = imageBox.SelectionAspectRatio = (float)dlg.GetCustomSize().Width / (float)dlg.GetCustomSize().Height;
 				imageBox.SelectionFixedSize = dlg.GetFixedSize();
 			}
 		}

@@ -23,6 +23,11 @@ internal sealed class PluginPreviewPanel : UserControl
     private EventHandler<PluginEventArgs2> ImageDoubleClick;
     private static object criticalSection = new object();
 
+    public PluginPreviewPanel()
+    {
+        InitializeComponent();
+    }
+
     protected override void Dispose(Boolean disposing)
     {
         if (disposing)
@@ -204,11 +209,11 @@ internal sealed class PluginPreviewPanel : UserControl
         Bitmap bitmap = null;
         switch (plugin.PreviewImageType)
         {
-            case PreviewImageTypes.Custom:
+            case PreviewImageTypes.SourcePreviewImage:
                 if (plugin.PreviewImage != null)
                     bitmap = CreateThumbnail(plugin.PreviewImage);
                 break;
-            case PreviewImageTypes.Thumbnail:
+            case PreviewImageTypes.DynamicSingle:
                 bitmap = CreateThumbnail(originalBitmap);
                 Rectangle[] selectionRectangles = new Rectangle[] { new Rectangle(0, 0, bitmap.Width, bitmap.Height) };
                 if (plugin is FilteringPluginBase)
@@ -216,7 +221,7 @@ internal sealed class PluginPreviewPanel : UserControl
                 else if (plugin is ArtworkPluginBase)
                     ArtworkProcessor.Apply(bitmap, plugin as ArtworkPluginBase, plugin.PreviewParameters, selectionRectangles, 1d);
                 break;
-            case PreviewImageTypes.View:
+            case PreviewImageTypes.DynamicSquare:
                 bitmap = CreateThumbnail(originalBitmap);
                 Rectangle selectArea = Rectangle.FromLTRB((Int32)(0.25F * bitmap.Width), (Int32)(0.25F * bitmap.Height), (Int32)(0.75F * bitmap.Width), (Int32)(0.75F * bitmap.Height));
                 if (plugin is FilteringPluginBase)
@@ -228,7 +233,7 @@ internal sealed class PluginPreviewPanel : UserControl
                 graphics.Dispose();
                 graphics = null;
                 break;
-            case PreviewImageTypes.Split:
+            case PreviewImageTypes.DynamicBeforeAfter:
                 bitmap = CreateThumbnail(originalBitmap);
                 Rectangle[] selectionRectangles1 = new Rectangle[] { Rectangle.FromLTRB(bitmap.Width / 2, 0, bitmap.Width, bitmap.Height) };
                 if (plugin is FilteringPluginBase)
@@ -252,13 +257,13 @@ internal sealed class PluginPreviewPanel : UserControl
 
     private void imagesFlowPanel_ImageMouseClick(object sender, ImageMouseEventArgs e)
     {
-        if (e.MouseEventArgs.Button == MouseButtons.Left)
+        if (e.Button == MouseButtons.Left)
             OnImageMouseClick((Object)this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
     }
 
     private void imagesFlowPanel_ImageMouseDoubleClick(object sender, ImageMouseEventArgs e)
     {
-        if (e.MouseEventArgs.Button == MouseButtons.Left)
+        if (e.Button == MouseButtons.Left)
             OnImageMouseDoubleClick((Object)this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
     }
 

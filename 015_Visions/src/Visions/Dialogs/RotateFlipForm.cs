@@ -23,6 +23,12 @@ internal sealed class RotateFlipForm : SkinnedForm
 
 	//-----------------------------------------------------------
 
+	// Constructor
+	public RotateFlipForm()
+	{
+		InitializeComponent();
+	}
+
 	// Get the angle
 	public int GetAngle()
 	{

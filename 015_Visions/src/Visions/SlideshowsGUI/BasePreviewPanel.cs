@@ -8,8 +8,8 @@ using Dranefen.General;
 using Dranefen.General.Controls;
 using Dranefen.General.Imaging;
 using Dranefen.GUI;
-using Dranefen.GUI.Util;
-using Dranefen.Core;
+using Dranefen.GUI.Dialogs;
+using Dranefen.PluginServices;
 using Dranefen.PluginServices.Filtering;
 using Dranefen.PluginsInterface;
 using Dranefen.PluginsInterface.Filtering;
@@ -520,27 +520,27 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 
 		if (imageChanged) fileTimestamp = DateTime.Now;
 
-		if (progressPanelsHost.SelectedPanel == curvesHostedPanel && !curvesState.IsUpToDate(fileTimestamp))
+		if (progressPanelsHost.SelectedPanel == curvesHostedPanel && !curvesState.IsNewerThan(fileTimestamp))
 		{
-			curvesState.LoadBitmap(bitmap);
+			curvesState.RefreshThumbnails(bitmap);
 			return;
 		}
 
-		if (progressPanelsHost.SelectedPanel == alternatePanel && !levelsState.IsUpToDate(fileTimestamp))
+		if (progressPanelsHost.SelectedPanel == alternatePanel && !levelsState.IsNewerThan(fileTimestamp))
 		{
-			levelsState.LoadBitmap(bitmap);
+			levelsState.RefreshThumbnails(bitmap);
 			return;
 		}
 
-		if (progressPanelsHost.SelectedPanel == adjustHostedPanel && !adjustState.IsUpToDate(fileTimestamp))
+		if (progressPanelsHost.SelectedPanel == adjustHostedPanel && !adjustState.IsNewerThan(fileTimestamp))
 		{
-			adjustState.LoadBitmap(bitmap);
+			adjustState.RefreshThumbnails(bitmap);
 			return;
 		}
 
-		if (progressPanelsHost.SelectedPanel == detailsHostedPanel && !artworkPluginRunner.IsUpToDate(fileTimestamp))
+		if (progressPanelsHost.SelectedPanel == detailsHostedPanel && !artworkPluginRunner.IsNewerThan(fileTimestamp))
 		{
-			artworkPluginRunner.LoadBitmap(bitmap);
+			artworkPluginRunner.RefreshThumbnails(bitmap);
 		}
 	}
 
@@ -602,7 +602,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 				settingsDialog.LoadState(pluginConfig.DialogState);
 				settingsDialog.ResumeEvents();
 			}
-			settingsDialog.SettingsEventDelay = Settings.GetEventDelay();
+			settingsDialog.SettingsEventDelay = Settings.GetSelectionCount();
 
 			if (settingsDialog == null)
 			{

@@ -13,6 +13,9 @@ public sealed class MainForm2 : SkinnedForm {
   private BasePreviewPanel previewPanel;
   private string filePath;
 
+  public MainForm2() : this(null) {
+  }
+
   public MainForm2( string filePath ) {
     InitializeComponent();
     this.filePath = filePath;

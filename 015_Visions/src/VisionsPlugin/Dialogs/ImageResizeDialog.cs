@@ -27,6 +27,10 @@ namespace ImageResizeDialogs
         private System.Drawing.Size customSize;
         private System.Drawing.Size fixedSize;
 
+        public ImageResizeDialog() {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing) {
             if (disposing && components != null) {
                 components.Dispose();
@@ -67,50 +71,50 @@ namespace ImageResizeDialogs
             this.ContainerPanel.Size = new System.Drawing.Size(319, 112);
             this.defaultRadioButton.Checked = true;
             this.defaultRadioButton.Location = new System.Drawing.Point(7, 7);
-            this.defaultRadioButton.Name = StringDecoder.aj("");
+            this.defaultRadioButton.Name = "defaultRadioButton";
             this.defaultRadioButton.Pushed = false;
             this.defaultRadioButton.Size = new System.Drawing.Size(69, 16);
-            this.defaultRadioButton.SkinPath = StringDecoder.aj("");
+            this.defaultRadioButton.SkinPath = "Skin_Data_RadioButton";
             this.defaultRadioButton.TabIndex = 0;
-            this.defaultRadioButton.Text = StringDecoder.aj("");
+            this.defaultRadioButton.Text = "Free selection";
             this.defaultRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.defaultRadioButton.CheckedChanged += new Dranefen.GUI.RadioButton.CheckedChangedHandler(this.DefaultRadioButton_CheckedChanged);
             this.customSizeRadioButton.Checked = false;
             this.customSizeRadioButton.Location = new System.Drawing.Point(7, 29);
-            this.customSizeRadioButton.Name = StringDecoder.aj("");
+            this.customSizeRadioButton.Name = "customSizeRadioButton";
             this.customSizeRadioButton.Pushed = false;
             this.customSizeRadioButton.Size = new System.Drawing.Size(124, 16);
-            this.customSizeRadioButton.SkinPath = StringDecoder.aj("");
+            this.customSizeRadioButton.SkinPath = "Skin_Data_RadioButton";
             this.customSizeRadioButton.TabIndex = 0;
-            this.customSizeRadioButton.Text = StringDecoder.aj("");
+            this.customSizeRadioButton.Text = "Keep the aspect ratio";
             this.customSizeRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.customSizeRadioButton.CheckedChanged += new Dranefen.GUI.RadioButton.CheckedChangedHandler(this.CustomSizeRadioButton_CheckedChanged);
             this.fixedSizeRadioButton.Checked = false;
             this.fixedSizeRadioButton.Location = new System.Drawing.Point(7, 51);
-            this.fixedSizeRadioButton.Name = StringDecoder.aj("");
+            this.fixedSizeRadioButton.Name = "fixedSizeRadioButton";
             this.fixedSizeRadioButton.Pushed = false;
             this.fixedSizeRadioButton.Size = new System.Drawing.Size(100, 16);
-            this.fixedSizeRadioButton.SkinPath = StringDecoder.aj("");
+            this.fixedSizeRadioButton.SkinPath = "Skin_Data_RadioButton";
             this.fixedSizeRadioButton.TabIndex = 0;
-            this.fixedSizeRadioButton.Text = StringDecoder.aj("");
+            this.fixedSizeRadioButton.Text = "Fixed size";
             this.fixedSizeRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.fixedSizeRadioButton.CheckedChanged += new Dranefen.GUI.RadioButton.CheckedChangedHandler(this.FixedSizeRadioButton_CheckedChanged);
             this.customWidthLabel.AutoSize = true;
             this.customWidthLabel.Location = new System.Drawing.Point(3, 3);
-            this.customWidthLabel.Name = StringDecoder.aj("");
+            this.customWidthLabel.Name = "customWidthLabel";
             this.customWidthLabel.Size = new System.Drawing.Size(38, 13);
             this.customWidthLabel.TabIndex = 2;
-            this.customWidthLabel.Text = StringDecoder.aj("");
+            this.customWidthLabel.Text = "Width:";
             this.customHeightLabel.AutoSize = true;
             this.customHeightLabel.Location = new System.Drawing.Point(92, 3);
-            this.customHeightLabel.Name = StringDecoder.aj("");
+            this.customHeightLabel.Name = "customHeightLabel";
             this.customHeightLabel.Size = new System.Drawing.Size(41, 13);
             this.customHeightLabel.TabIndex = 2;
-            this.customHeightLabel.Text = StringDecoder.aj("");
+            this.customHeightLabel.Text = "Height:";
             this.customWidthUpDown.Location = new System.Drawing.Point(41, 1);
             this.customWidthUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.customWidthUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.customWidthUpDown.Name = StringDecoder.aj("");
+            this.customWidthUpDown.Name = "customWidthUpDown";
             this.customWidthUpDown.Size = new System.Drawing.Size(47, 20);
             this.customWidthUpDown.TabIndex = 3;
             this.customWidthUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
@@ -118,7 +122,7 @@ namespace ImageResizeDialogs
             this.customHeightUpDown.Location = new System.Drawing.Point(133, 1);
             this.customHeightUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.customHeightUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.customHeightUpDown.Name = StringDecoder.aj("");
+            this.customHeightUpDown.Name = "customHeightUpDown";
             this.customHeightUpDown.Size = new System.Drawing.Size(47, 20);
             this.customHeightUpDown.TabIndex = 3;
             this.customHeightUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
@@ -128,7 +132,7 @@ namespace ImageResizeDialogs
             this.customSizePanel.Controls.Add(this.customHeightLabel);
             this.customSizePanel.Controls.Add(this.customWidthUpDown);
             this.customSizePanel.Location = new System.Drawing.Point(131, 28);
-            this.customSizePanel.Name = StringDecoder.aj("");
+            this.customSizePanel.Name = "customSizePanel";
             this.customSizePanel.Size = new System.Drawing.Size(182, 23);
             this.customSizePanel.TabIndex = 4;
             this.fixedSizePanel.Controls.Add(this.fixedWidthLabel);
@@ -136,64 +140,64 @@ namespace ImageResizeDialogs
             this.fixedSizePanel.Controls.Add(this.fixedHeightLabel);
             this.fixedSizePanel.Controls.Add(this.fixedWidthUpDown);
             this.fixedSizePanel.Location = new System.Drawing.Point(131, 51);
-            this.fixedSizePanel.Name = StringDecoder.aj("");
+            this.fixedSizePanel.Name = "fixedSizePanel";
             this.fixedSizePanel.Size = new System.Drawing.Size(182, 23);
             this.fixedSizePanel.TabIndex = 4;
             this.fixedWidthLabel.AutoSize = true;
             this.fixedWidthLabel.Location = new System.Drawing.Point(3, 3);
-            this.fixedWidthLabel.Name = StringDecoder.aj("");
+            this.fixedWidthLabel.Name = "fixedWidthLabel";
             this.fixedWidthLabel.Size = new System.Drawing.Size(38, 13);
             this.fixedWidthLabel.TabIndex = 2;
-            this.fixedWidthLabel.Text = StringDecoder.aj("");
+            this.fixedWidthLabel.Text = "Width:";
             this.fixedHeightUpDown.Location = new System.Drawing.Point(133, 1);
             this.fixedHeightUpDown.Maximum = new decimal(new int[] { 5000, 0, 0, 0 });
             this.fixedHeightUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.fixedHeightUpDown.Name = StringDecoder.aj("");
+            this.fixedHeightUpDown.Name = "fixedHeightUpDown";
             this.fixedHeightUpDown.Size = new System.Drawing.Size(47, 20);
             this.fixedHeightUpDown.TabIndex = 3;
             this.fixedHeightUpDown.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fixedHeightUpDown.ValueChanged += new System.EventHandler(this.FixedHeightUpDown_ValueChanged);
             this.fixedHeightLabel.AutoSize = true;
             this.fixedHeightLabel.Location = new System.Drawing.Point(92, 3);
-            this.fixedHeightLabel.Name = StringDecoder.aj("");
+            this.fixedHeightLabel.Name = "fixedHeightLabel";
             this.fixedHeightLabel.Size = new System.Drawing.Size(41, 13);
             this.fixedHeightLabel.TabIndex = 2;
-            this.fixedHeightLabel.Text = StringDecoder.aj("");
+            this.fixedHeightLabel.Text = "Height:";
             this.fixedWidthUpDown.Location = new System.Drawing.Point(41, 1);
             this.fixedWidthUpDown.Maximum = new decimal(new int[] { 5000, 0, 0, 0 });
             this.fixedWidthUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.fixedWidthUpDown.Name = StringDecoder.aj("");
+            this.fixedWidthUpDown.Name = "fixedWidthUpDown";
             this.fixedWidthUpDown.Size = new System.Drawing.Size(47, 20);
             this.fixedWidthUpDown.TabIndex = 3;
             this.fixedWidthUpDown.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fixedWidthUpDown.ValueChanged += new System.EventHandler(this.FixedWidthUpDown_ValueChanged);
             this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.cancelButton.Image = (System.Drawing.Image)Dranefen.Editor.Properties.Resources.q0bwDe6a9();
+            this.cancelButton.Image = ImageResources2.GetBitmap08();
             this.cancelButton.Location = new System.Drawing.Point(151, 83);
-            this.cancelButton.Name = StringDecoder.aj("");
+            this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(80, 24);
-            this.cancelButton.SkinPath = StringDecoder.aj("");
+            this.cancelButton.SkinPath = "Skin_Data_Button";
             this.cancelButton.TabIndex = 5;
-            this.cancelButton.Text = StringDecoder.aj("");
+            this.cancelButton.Text = "Cancel";
             this.cancelButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.okButton.Image = (System.Drawing.Image)Dranefen.Editor.Properties.Resources.ved32U9tg();
+            this.okButton.Image = ImageResources2.GetBitmap02();
             this.okButton.Location = new System.Drawing.Point(234, 83);
-            this.okButton.Name = StringDecoder.aj("");
+            this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(80, 24);
-            this.okButton.SkinPath = StringDecoder.aj("");
+            this.okButton.SkinPath = "Skin_Data_Button";
             this.okButton.TabIndex = 5;
-            this.okButton.Text = StringDecoder.aj("");
+            this.okButton.Text = "OK";
             this.okButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.CanSize = false;
             this.ClientSize = new System.Drawing.Size(329, 144);
             this.MaximumSize = new System.Drawing.Size(1290, 1001);
-            this.Name = StringDecoder.aj("");
+            this.Name = "ImageSizeDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = StringDecoder.aj("");
+            this.Text = "Selection Settings";
             this.ContainerPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.customWidthUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.customHeightUpDown)).EndInit();
@@ -221,16 +225,16 @@ namespace ImageResizeDialogs
         }
         public void SetCustomSize(System.Drawing.Size size) {
             this.customSize = size;
-            this.customWidthUpDown.Value = (decimal) this.customSize.Width;
-            this.customHeightUpDown.Value = (decimal) this.customSize.Height;
+            this.customWidthUpDown.Value = (decimal) size.Width;
+            this.customHeightUpDown.Value = (decimal) size.Height;
         }
         public System.Drawing.Size GetFixedSize() {
             return this.fixedSize;
         }
         public void SetFixedSize(System.Drawing.Size size) {
             this.fixedSize = size;
-            this.fixedWidthUpDown.Value = (decimal) this.fixedSize.Width;
-            this.fixedHeightUpDown.Value = (decimal) this.fixedSize.Height;
+            this.fixedWidthUpDown.Value = (decimal) size.Width;
+            this.fixedHeightUpDown.Value = (decimal) size.Height;
         }
         private void DefaultRadioButton_CheckedChanged(object sender, System.EventArgs args) {
             this.selectionType = Dranefen.GUI.AdvancedPictureBox.SelectionTypes.Default;

@@ -9,6 +9,7 @@ namespace Dranefen.General.Controls
     public class SynchronizedSettingsControl : UserControl
     {
         private int m_Suspended;
+        private int m_SettingsEventDelay;
 
         /// <summary>Raised when a setting changed, unless events are suspended.</summary>
         public event EventHandler SettingChanged;
@@ -17,6 +18,19 @@ namespace Dranefen.General.Controls
         public virtual bool IsSettingsNeutral
         {
             get { return false; }
+        }
+
+        /// <summary>Milliseconds the owner lets pass after a change before it acts on the settings.</summary>
+        public int SettingsEventDelay
+        {
+            get { return m_SettingsEventDelay; }
+            set { m_SettingsEventDelay = value; }
+        }
+
+        /// <summary>Whether the settings can be set back to their first values.</summary>
+        public virtual bool CanResetSettings
+        {
+            get { return true; }
         }
 
         /// <summary>Tells the owner that a setting changed.</summary>

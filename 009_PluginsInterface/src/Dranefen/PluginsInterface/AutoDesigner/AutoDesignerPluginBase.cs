@@ -36,7 +36,7 @@ namespace Dranefen.PluginsInterface.AutoDesigner
         /// <summary>
         /// Creates the editor of the template's settings, or returns <see langword="null"/> when it has none.
         /// </summary>
-        public virtual PluginSettingsEditor CreateSettingsDialog()
+        public override PluginSettingsEditor CreateSettingsDialog()
         {
             return null;
         }

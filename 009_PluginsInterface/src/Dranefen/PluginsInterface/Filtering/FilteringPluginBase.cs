@@ -24,6 +24,11 @@ namespace Dranefen.PluginsInterface.Filtering
         public virtual bool MultiThreaded { get { return true; } }
 
         /// <summary>
+        /// Gets whether the filter only works on a selected region of the image.
+        /// </summary>
+        public virtual bool RequiresRegion { get { return false; } }
+
+        /// <summary>
         /// Gets whether the filter reads the original pixels from a copy of the source while it writes the destination.
         /// </summary>
         public virtual bool RequiresSourceCopy { get { return false; } }

@@ -213,7 +213,7 @@ internal sealed class CategoryBrowser : UserControl
 
         foreach (PluginPreviewPanel designerIcon in this.designersList.Controls)
         {
-            designerIcon.RefreshIconTip(defaultImage);
+            designerIcon.UpdatePreview(defaultImage);
         }
         this.lastLoadTime = DateTime.Now;
         this.Cursor = Cursors.Default;
@@ -233,10 +233,10 @@ internal sealed class CategoryBrowser : UserControl
         bool searchInSubcategories)
     {
         var designerIcon = new PluginPreviewPanel();
-        designerIcon.SetIconSize(imageSize);
-        designerIcon.AddDesignerClickHandler(this.ControllerClick);
-        designerIcon.AddDesignerDoubleClickHandler((s, e) => RaiseDesignerDoubleClick(this, e));
-        designerIcon.Build(
+        designerIcon.ImageSize = imageSize;
+        designerIcon.AddImageMouseClick(this.ControllerClick);
+        designerIcon.AddImageMouseDoubleClick((s, e) => RaiseDesignerDoubleClick(this, e));
+        designerIcon.SetImages(
             controller,
             category,
             subcategory,

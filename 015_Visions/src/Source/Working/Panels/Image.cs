@@ -731,7 +731,9 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
             };
 
 
+#if FLICKR
             PhotoBrowserPanel.Session.ParameterChanged += new EventHandler<ParameterChangedEventArgs>(OnGlobalParameterChanged);
+#endif
 
             selectionType = imageBox.SelectionType = Settings.GetSelectionType();
             selectionAspectRatio = imageBox.SelectionAspectRatio = (float)Settings.GetMinZoom() / Settings.GetMaxZoom();

@@ -738,7 +738,7 @@ internal sealed partial class ExifEditorControl : UserControl
             case ExifEditModes.ReadOnlyRational:
                 restrictedPanelsHost.SelectedPanel  = readOnlyHostedPanel;
 
-                RationalNumber rational         = exifEditor.GetRationalValue(exifEditor.GetPropertyByID(exifId));
+                RationalNumber rational         = exifEditor.GetRationalValue(exifEditor.GetPropertyByID((int)exifId));
 
                 valueBeforeEdit                 = rational.Numerator.ToString() + rational.Denominator.ToString();
 
