@@ -59,7 +59,7 @@ namespace Dranefen.Imaging
         public static Bitmap FastImageCopy(Bitmap source)
         {
             Bitmap copy = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-            copy.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            if (source.HorizontalResolution > 0 && source.VerticalResolution > 0) copy.SetResolution(source.HorizontalResolution, source.VerticalResolution);
             using (Graphics graphics = Graphics.FromImage(copy))
                 graphics.DrawImage(source, new Rectangle(0, 0, source.Width, source.Height), 0, 0, source.Width, source.Height, GraphicsUnit.Pixel);
             return copy;

@@ -167,7 +167,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.Windows.Forms.Control)this.adjustHostedPanel).SuspendLayout();
         ((System.Windows.Forms.Control)this.alternatePanel).SuspendLayout();
         ((System.Windows.Forms.Control)this.curvesHostedPanel).SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)this.taskPanel).BeginInit();
+        ((System.Windows.Forms.Control)this.taskPanel).SuspendLayout();
         ((System.Windows.Forms.Control)this.taskPanel).SuspendLayout();
         this.headerPanel.SuspendLayout();
         ((System.Windows.Forms.Control)this.mainPanelsHost).SuspendLayout();
@@ -2056,7 +2056,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.Windows.Forms.Control)this.adjustHostedPanel).ResumeLayout(false);
         ((System.Windows.Forms.Control)this.alternatePanel).ResumeLayout(false);
         ((System.Windows.Forms.Control)this.curvesHostedPanel).ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)this.taskPanel).EndInit();
+        ((System.Windows.Forms.Control)this.taskPanel).ResumeLayout(false);
         ((System.Windows.Forms.Control)this.taskPanel).ResumeLayout(false);
         this.headerPanel.ResumeLayout(false);
         this.headerPanel.PerformLayout();
