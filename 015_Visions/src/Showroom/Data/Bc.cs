@@ -92,7 +92,7 @@ internal sealed class PluginPreviewPanel : UserControl
         captionPanel.TopBorderColor = Color.FromArgb(0xcc, 0xcc, 0xcc);
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
-        AutoSize = true;
+        AutoSize = false;
         AutoSizeMode = AutoSizeMode.GrowAndShrink;
         Controls.Add(captionPanel);
         Controls.Add(imagesFlowPanel);
