@@ -121,7 +121,7 @@ partial class ExifEditorControl
         this.exifListViewContextMenuStrip.SuspendLayout();
         this.optionsPanel.SuspendLayout();
         this.descriptionPanel.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.editTaskPanel)).BeginInit();
+        ((System.Windows.Forms.Control)(this.editTaskPanel)).SuspendLayout();
         ((System.Windows.Forms.Control)(this.editTaskPanel)).SuspendLayout();
         ((System.Windows.Forms.Control)(this.restrictedPanelsHost)).SuspendLayout();
         ((System.Windows.Forms.Control)(this.asciiHostedPanel)).SuspendLayout();
@@ -654,7 +654,7 @@ partial class ExifEditorControl
         this.optionsPanel.PerformLayout();
         this.descriptionPanel.ResumeLayout(false);
         this.descriptionPanel.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.editTaskPanel)).EndInit();
+        ((System.Windows.Forms.Control)(this.editTaskPanel)).ResumeLayout(false);
         ((System.Windows.Forms.Control)(this.editTaskPanel)).ResumeLayout(false);
         ((System.Windows.Forms.Control)(this.editTaskPanel)).PerformLayout();
         ((System.Windows.Forms.Control)(this.restrictedPanelsHost)).ResumeLayout(false);
