@@ -10,8 +10,16 @@ namespace Dranefen.GUI
     /// <see cref="PanelsHost"/> with a row of <see cref="TabButton"/>s, one for each panel whose tab is visible.
     /// </summary>
     [ToolboxItem(true)]
-    public class TabbedPanelsHost : PanelsHost
+    public class TabbedPanelsHost : PanelsHost, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+
         /// <summary>
         /// How the widths of the tabs are chosen.
         /// </summary>

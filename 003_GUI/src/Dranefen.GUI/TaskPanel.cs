@@ -9,8 +9,16 @@ namespace Dranefen.GUI
     /// Panel with a caption that folds it (collapsed, it keeps the height of its caption).
     /// </summary>
     [ToolboxItem(true)]
-    public class TaskPanel : HostedPanel
+    public class TaskPanel : HostedPanel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+
         /// <summary>
         /// Folding state of a task panel.
         /// </summary>

@@ -101,6 +101,19 @@ namespace Dranefen.Global
             ShowSaveAs = showSaveAs;
         }
 
+        /// <summary>Shows a control with more settings (which pages of a template and at what size) under the format; the buttons move below it.</summary>
+        public void SetExtendedConfiguration(Control configuration)
+        {
+            int top = showSaveAs ? 124 : 68;
+            int grow = top + configuration.Height + 8 - 128;
+            foreach (Control control in ContainerPanel.Controls)
+                if (control is Dranefen.GUI.Button && control != browseButton)
+                    control.Top += grow;
+            configuration.Location = new Point(8, top);
+            ContainerPanel.Controls.Add(configuration);
+            ClientSize = new Size(Math.Max(ClientSize.Width, configuration.Width + 16), ClientSize.Height + grow);
+        }
+
         /// <summary>Whether the file to save to is asked.</summary>
         public bool ShowSaveAs
         {

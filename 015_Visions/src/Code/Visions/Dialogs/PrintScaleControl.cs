@@ -2,15 +2,18 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dranefen.UpdateManager;
 using Dranefen.GUI;
-using Dranefen.Properties;
 using RadioButton = Dranefen.GUI.RadioButton;
 
 
 [ToolboxItem(true)]
 public sealed partial class PrintScaleControl:UserControl
 {
+    public PrintScaleControl()
+    {
+        InitializeComponent();
+    }
+
     public PrintScaleControl(Dranefen.PluginsInterface.AutoDesigner.TemplateGlobalParameters template, bool allowPrint, bool allowPrintWeb, DisplayOptions printMode)
         : this()
     {
@@ -101,7 +104,7 @@ public sealed partial class PrintScaleControl:UserControl
         iconButton1.Name="iconButton1";
         iconButton1.ShadowEnabled=ExpandedBoolean.True;
         iconButton1.Size=new Size(64, 67);
-        iconButton1.SkinPath=App.SkinsPath+"/Controls/pushbutton.xml";
+        iconButton1.SkinPath="Skin_Data_IconButton";
         iconButton1.TabIndex=2;
         iconButton1.Text="Multiple";
         iconButton1.TextAlign=ContentAlignment.BottomCenter;
@@ -119,7 +122,7 @@ public sealed partial class PrintScaleControl:UserControl
         iconButton3.Pushed=true;
         iconButton3.ShadowEnabled=ExpandedBoolean.True;
         iconButton3.Size=new Size(64, 67);
-        iconButton3.SkinPath=App.SkinsPath+"/Controls/pushbutton.xml";
+        iconButton3.SkinPath="Skin_Data_IconButton";
         iconButton3.TabIndex=0;
         iconButton3.Text="Cover";
         iconButton3.TextAlign=ContentAlignment.BottomCenter;
@@ -137,7 +140,7 @@ public sealed partial class PrintScaleControl:UserControl
         iconButton2.Pushed=true;
         iconButton2.ShadowEnabled=ExpandedBoolean.True;
         iconButton2.Size=new Size(64, 67);
-        iconButton2.SkinPath=App.SkinsPath+"/Controls/pushbutton.xml";
+        iconButton2.SkinPath="Skin_Data_IconButton";
         iconButton2.TabIndex=1;
         iconButton2.Text="Single";
         iconButton2.TextAlign=ContentAlignment.BottomCenter;
@@ -168,9 +171,9 @@ public sealed partial class PrintScaleControl:UserControl
         rbSizeFull.Name="rbSizeFull";
         rbSizeFull.Pushed=false;
         rbSizeFull.Size=new Size(59, 16);
-        rbSizeFull.SkinPath=App.SkinsPath+"/Controls/radiobutton.xml";
+        rbSizeFull.SkinPath="Skin_Data_RadioButton";
         rbSizeFull.TabIndex=0;
-        rbSizeFull.Text=Resources.Global_SizeSource;
+        rbSizeFull.Text="Original";
         rbSizeFull.TextAlign=ContentAlignment.MiddleLeft;
         rbSizeFull.CheckedChanged+=new RadioButton.CheckedChangedHandler(OnRadioButtonChecked);
         // 
@@ -207,7 +210,7 @@ public sealed partial class PrintScaleControl:UserControl
         rbSizeWeb.Name="rbSizeWeb";
         rbSizeWeb.Pushed=false;
         rbSizeWeb.Size=new Size(48, 16);
-        rbSizeWeb.SkinPath=App.SkinsPath+"/Controls/radiobutton.xml";
+        rbSizeWeb.SkinPath="Skin_Data_RadioButton";
         rbSizeWeb.TabIndex=2;
         rbSizeWeb.Text="Web";
         rbSizeWeb.TextAlign=ContentAlignment.MiddleLeft;
@@ -221,9 +224,9 @@ public sealed partial class PrintScaleControl:UserControl
         rbSizeCustom.Name="rbSizeCustom";
         rbSizeCustom.Pushed=false;
         rbSizeCustom.Size=new Size(60, 16);
-        rbSizeCustom.SkinPath=App.SkinsPath+"/Controls/radiobutton.xml";
+        rbSizeCustom.SkinPath="Skin_Data_RadioButton";
         rbSizeCustom.TabIndex=3;
-        rbSizeCustom.Text="Printer";
+        rbSizeCustom.Text="Custom";
         rbSizeCustom.TextAlign=ContentAlignment.MiddleLeft;
         rbSizeCustom.CheckedChanged+=new RadioButton.CheckedChangedHandler(
             delegate(object sender, EventArgs args)
@@ -239,7 +242,7 @@ public sealed partial class PrintScaleControl:UserControl
         rbSizePrinter.Name="rbSizePrinter";
         rbSizePrinter.Pushed=false;
         rbSizePrinter.Size=new Size(46, 16);
-        rbSizePrinter.SkinPath=App.SkinsPath+"/Controls/radiobutton.xml";
+        rbSizePrinter.SkinPath="Skin_Data_RadioButton";
         rbSizePrinter.TabIndex=1;
         rbSizePrinter.Text="Print";
         rbSizePrinter.TextAlign=ContentAlignment.MiddleLeft;

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Dranefen.GUI;
+using Dranefen.PluginServices;
 using Dranefen.PluginServices.AutoDesigner;
 using Dranefen.PluginsInterface.AutoDesigner;
 
@@ -25,6 +26,11 @@ public sealed class PluginImagePanel : UserControl
     #endregion
 
     #region * Construction *
+
+    public PluginImagePanel()
+    {
+        InitializeComponent();
+    }
 
     private void InitializeComponent()
     {
@@ -58,7 +64,7 @@ public sealed class PluginImagePanel : UserControl
         this.recentlyUsedDesigns.AutoHeight = true;
         this.recentlyUsedDesigns.AutoHorizontalSpacing = true;
         this.recentlyUsedDesigns.BaseColor = System.Drawing.Color.Gainsboro;
-        this.recentlyUsedDesigns.BaseColorType = Dranefen.GUI.SkinType.SkinsListItem;
+        this.recentlyUsedDesigns.BaseColorType = Dranefen.GUI.SkinType.Custom;
         this.recentlyUsedDesigns.DragStartDistance = new System.Drawing.Size(5, 5);
         this.recentlyUsedDesigns.HorizontalSpacing = 63;
         this.recentlyUsedDesigns.ImageBorderColor = System.Drawing.Color.Transparent;

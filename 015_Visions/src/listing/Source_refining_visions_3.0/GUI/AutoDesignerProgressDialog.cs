@@ -87,7 +87,7 @@ internal sealed class AutoDesignerProgressDialog : SkinnedForm
 		this.processedCount = 0;
 		this.totalCount = this.pendingPages.Count;
 		this.processor = new AutoDesignerProcessor();
-		this.processor.CachingThreshold = AutoDesignerPanel.Options.GetCachingThreshold();
+		this.processor.CachingThreshold = AutoDesignerPanel.Options.CachingTimeThreshold;
 		this.processor.ProcessStarted += new EventHandler(this.OnProcessStarted);
 		this.processor.LayerProcessStarted += new EventHandler<LayerProcessEventArgs>(this.OnLayerProcessStarted);
 		this.processor.LayerProcessFinished += new EventHandler<LayerProcessEventArgs>(this.OnLayerProcessFinished);

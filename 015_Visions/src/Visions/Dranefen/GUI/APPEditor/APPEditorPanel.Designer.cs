@@ -396,7 +396,7 @@ partial class AutoDesignerPanel {
         this.tlpItemConfigurator.Text = "MEZesPanelItemConfigurator";
         this.toolTip.SetToolTip(this.tlpItemConfigurator, "");
         this.tlpItemConfigurator.Visible = false;
-        this.tlpItemConfigurator.Close += new System.EventHandler(this.tlpItemConfigurator_Close);
+        // The task panel has no close box of its own: btnCloseItemConfigurator closes it. this.tlpItemConfigurator.Close += new System.EventHandler(this.tlpItemConfigurator_Close);
         // 
         // tlpItemConfiguratorContainer
         // 
@@ -530,7 +530,7 @@ partial class AutoDesignerPanel {
         // 
         this.pnlApplicationPanelName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
         this.pnlApplicationPanelName.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-        this.pnlApplicationPanelName.BaseColorType = Dranefen.GUI.SkinType.Fixed;
+        this.pnlApplicationPanelName.BaseColorType = Dranefen.GUI.SkinType.Custom;
         this.pnlApplicationPanelName.Dock = System.Windows.Forms.DockStyle.Top;
         this.pnlApplicationPanelName.Location = new System.Drawing.Point(0, 0);
         this.pnlApplicationPanelName.Name = "pnlApplicationPanelName";

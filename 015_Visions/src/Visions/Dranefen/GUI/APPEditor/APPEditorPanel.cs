@@ -75,7 +75,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     PluginSettingsEditor pluginSettingsEditor;
 
-    public static FlickrSettings Options = new FlickrSettings();
+    public static AutoDesignerConfiguration Options = new AutoDesignerConfiguration();
 
     # endregion
 
@@ -93,14 +93,14 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             if (processor != null)
                 processor.Abort();
 
-            busManager.SetMaxSize(Options.GetLongOption() * 1024L * 1024L);
-            processor.CachingThreshold = Options.GetIntOption();
+            busManager.SetMaxSize(Options.ProcessCacheSize * 1024L * 1024L);
+            processor.CachingThreshold = Options.CachingTimeThreshold;
             LayoutUpdate();
         };
 
         LayoutUpdate();
 
-        busManager = new LayerSurfaceCache(Options.GetLongOption() * 1024L * 1024L);
+        busManager = new LayerSurfaceCache(Options.ProcessCacheSize * 1024L * 1024L);
         zbRendering.ZoomableControl = layersLayout;
 
         LoadPluginPanels();
@@ -113,17 +113,17 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     void UpdateImageTracker() {
-        layersLayout.ShowImageTracker = Options.GetOptionOne();
+        layersLayout.ShowImageTracker = Options.ShowImageTracker;
     }
 
     void UpdateFitOnResize() {
-        layersLayout.FitOnResize = Options.GetOptionTwo()
+        layersLayout.FitOnResize = Options.FitPreviewToWindow
                 ? AdvancedPictureBox.FitTypes.FitToOriginalSize
                 : AdvancedPictureBox.FitTypes.None;
     }
 
     void UpdateLayerOption() {
-        layersLayout.SetOptionThree(Options.GetOptionThree());
+        layersLayout.SetOptionThree(Options.ShowLayersBounds);
     }
 
     void ReloadPages(PagesContainer pages) {
@@ -340,7 +340,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     void InitApplicationPanel() {
 
         processor = new AutoDesignerProcessor();
-        processor.CachingThreshold = Options.GetIntOption();
+        processor.CachingThreshold = Options.CachingTimeThreshold;
 
         processor.ProcessStarted += new EventHandler(ProcessingStartup);
         processor.ProcessFinished += new EventHandler<AutoDesignerProcessEventArgs>(ProcessingWorkDone);
@@ -596,7 +596,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     private void ShowPreviewDialog(List<Object> images, PrintPreviewDialog.ImageRequestHandler imageRequestHandler, String documentName, IWin32Window owner) {
 
-        if (!MainApplication.CheckAvailablePrinters(owner))
+        if (!MainApplication.CheckAvailablePrinters(owner as Control))
             return;
 
         if (previewer == null) {
@@ -1221,7 +1221,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     private double LoadDefaultScenePrintingMethod(Size surfaceSize) {
-        if (Options.GetOptionFour()) {
+        if (Options.UseScaledPreview) {
             return ImagingHelpers.CalculateScalingFactor(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Size, surfaceSize, false);
         }
         return 1;
@@ -1384,7 +1384,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         if (temp != null)
             temp.Dispose();
 
-        if (Options.GetOptionTwo())
+        if (Options.FitPreviewToWindow)
             layersLayout.Fit(AdvancedPictureBox.FitTypes.FitToOriginalSize, false);
 
     }
