@@ -444,7 +444,7 @@ partial class AutoDesignerPanel {
         this.btnResetItemConfiguration.Size = new System.Drawing.Size(80, 22);
         this.btnResetItemConfiguration.SkinPath = "Skins/Buttons/Generic";
         this.btnResetItemConfiguration.TabIndex = 1;
-        this.btnResetItemConfiguration.Text = "resetItemConfigurator";
+        this.btnResetItemConfiguration.Text = "Reset";
         this.btnResetItemConfiguration.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.btnResetItemConfiguration, "");
         this.btnResetItemConfiguration.Click += new System.EventHandler(this.btnResetItemConfiguration_Click);
@@ -680,7 +680,7 @@ partial class AutoDesignerPanel {
         this.btnPrint.Size = new System.Drawing.Size(50, 46);
         this.btnPrint.SkinPath = "Skins/Buttons/Generic";
         this.btnPrint.TabIndex = 8;
-        this.btnPrint.Text = "mezesLabelPrint";
+        this.btnPrint.Text = "Print";
         this.btnPrint.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.btnPrint, "Print");
         this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
@@ -763,12 +763,12 @@ partial class AutoDesignerPanel {
         // 
         // colPageNameChnageNo
         // 
-        this.colPageNameChnageNo.Text = "mezesColumnName";
+        this.colPageNameChnageNo.Text = "#";
         this.colPageNameChnageNo.Width = 25;
         // 
         // colPageName
         // 
-        this.colPageName.Text = "MEZesColumnHeader";
+        this.colPageName.Text = "Page";
         this.colPageName.Width = 191;
         // 
         // pnlTemplateExplorerListBar
@@ -1083,10 +1083,10 @@ partial class AutoDesignerPanel {
         this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.Size = new System.Drawing.Size(80, 22);
         this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.SkinPath = "Skins/Buttons/Generic";
         this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.TabIndex = 0;
-        this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.Text = "Main_Accept";
+        this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.Text = "OK";
         this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel, "");
-        this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.Click += new System.EventHandler(this.btnTemplateTemplatesOfNonExistedTemplateExplorerPanel_Click);
+        this.btnAcceptTemplateTemplatesOfNonExistedTemplateExplorerPanel.Click += new System.EventHandler(this.btnSelectTemplateExplorer_Click);
         // 
         // btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel
         // 
@@ -1097,10 +1097,10 @@ partial class AutoDesignerPanel {
         this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.Size = new System.Drawing.Size(80, 22);
         this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.SkinPath = "Skins/Buttons/Generic";
         this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.TabIndex = 1;
-        this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.Text = "Main_Cancel";
+        this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.Text = "Cancel";
         this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel, "");
-        this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.Click += new System.EventHandler(this.btnSelectTemplateExplorer_Click);
+        this.btnResetTemplateTemplatesOfNonExistedTemplateExplorerPanel.Click += new System.EventHandler(this.btnTemplateTemplatesOfNonExistedTemplateExplorerPanel_Click);
         // 
         // labTemplateExplorerTitle
         // 

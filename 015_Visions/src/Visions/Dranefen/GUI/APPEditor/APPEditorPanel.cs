@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using Dranefen.AutoDesigner;
@@ -496,7 +497,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
             this.Cursor = Cursors.WaitCursor;
 
-            TemplateUserState state = new TemplateUserState(currentPlugin.GetType().GUID, currentSettings, currentPages);
+            TemplateUserState state = new TemplateUserState(PluginsManager.AutoDesignerPlugins.OfType<AutoDesignerPluginController>().First(c => c.Instance == currentPlugin).PluginGuid, currentSettings, currentPages);
 
             state.Save(applicationPath);
             ApplicationFile = applicationPath;
@@ -996,7 +997,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     void RemovePages() {
 
-        DialogResultType result = MsgBox.Show("GUI_APPEditor_RemovePagesMessage", "GUI_APPEditor_RemovePagesTitle",
+        DialogResultType result = MsgBox.Show(Language.Items["GUI_APPEditor_RemovePagesMessage"], Language.Items["GUI_APPEditor_RemovePagesTitle"],
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, this);
 
         if (result != DialogResultType.Yes)
@@ -1020,8 +1021,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                 if (answerForAll)
                     answer = DialogResultType.Yes;
                 else
-                    answer = MsgBox.Show(String.Format("GUI_APPEditor_RemovePageWithCopiesMessage {0} {1}", currentPages.IndexOf(page) + 1, page.Title),
-                            "GUI_APPEditor_RemovePageWithCopiesTitle", MessageBoxButtons.YesNoCancel, "GUI_APPEditor_ApplyToAll",
+                    answer = MsgBox.Show(String.Format(Language.Items["GUI_APPEditor_RemovePageWithCopiesMessage"], currentPages.IndexOf(page) + 1, page.Title),
+                            Language.Items["GUI_APPEditor_RemovePageWithCopiesTitle"], MessageBoxButtons.YesNoCancel, Language.Items["GUI_APPEditor_ApplyToAll"],
                             false, true, null, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2, this);
 
                 if (answer == DialogResultType.YesToAll || answer == DialogResultType.NoToAll)
@@ -1051,7 +1052,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             pagesToRemove.Add(item);
         }
 
-        ChangesSaved = pagesToRemove.Count == 0;
+        ChangesSaved = ChangesSaved && pagesToRemove.Count == 0;
 
         foreach (PageListItem item in pagesToRemove) {
             lvwPages.Items.Remove(item);
@@ -1067,7 +1068,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         if (lvwPages.Items.Count == 0) {
             resultedPage = null;
             loadedPage = null;
-        }
+        } else if (currentPages.IndexOf(loadedPage) < 0)
+            RefreshPage(currentPages[0]);
 
         LayersUpdate();
         OrderThePagesCards();
@@ -1498,7 +1500,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         this.ResumeLayout(true);
 
         if (!this.DesignMode && ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Count == 0) {
-            MsgBox.Show("GUI_APPEditor_NoTemplatesInstalled", "GUI_APPEditor_NoTemplatesTitle",
+            MsgBox.Show(Language.Items["GUI_APPEditor_NoTemplatesInstalled"], Language.Items["GUI_APPEditor_NoTemplatesTitle"],
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, this);
         }
     }
@@ -1776,7 +1778,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             String[] FileList = (String[])e.Data.GetData(DataFormats.FileDrop);
             if (FileList.Length > 0) {
                 FileInfo FileReference = new FileInfo(FileList[0]);
-                if (FileReference.Extension == Language.Items["GUI_APPEditor_TemplateExtension"]) {
+                if (FileReference.Extension == "." + Language.Items["GUI_APPEditor_TemplateExtension"]) {
                     e.Effect = DragDropEffects.Link;
                     return;
                 }
