@@ -11,11 +11,13 @@ namespace Dranefen.GUI
     [ToolboxItem(true)]
     public class TaskPanel : HostedPanel, ISupportInitialize
     {
-        void ISupportInitialize.BeginInit()
+        /// <summary>Nothing to do before the designer sets the properties.</summary>
+        public void BeginInit()
         {
         }
 
-        void ISupportInitialize.EndInit()
+        /// <summary>Nothing to do after the designer has set the properties.</summary>
+        public void EndInit()
         {
         }
 
