@@ -53,6 +53,10 @@ namespace Dranefen.General
             {
                 return files;
             }
+            catch (IOException)
+            {
+                return files;
+            }
             foreach (string file in found)
             {
                 string name = Path.GetFileName(file);

@@ -358,7 +358,7 @@ public sealed partial class PrintScaleControl:UserControl
     public void SetMiddleButtonEnabled(bool value)
     {
         iconButton2.Enabled=value;
-        if (IsMiddleButtonEnabled()) iconButton2.Pushed=true; else iconButton3.Pushed=true;
+        iconButton2.Pushed=IsMiddleButtonEnabled(); iconButton3.Pushed=!iconButton2.Pushed;
     }
 
     public DisplayOptions GetScaleChoice()

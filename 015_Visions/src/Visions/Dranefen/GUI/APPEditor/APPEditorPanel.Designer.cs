@@ -400,10 +400,10 @@ partial class AutoDesignerPanel {
         // 
         // tlpItemConfiguratorContainer
         // 
-        this.tlpItemConfiguratorContainer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+        this.tlpItemConfiguratorContainer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
         this.tlpItemConfiguratorContainer.AutoSize = true;
         this.tlpItemConfiguratorContainer.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.tlpItemConfiguratorContainer.Location = new System.Drawing.Point(0, 0);
+        this.tlpItemConfiguratorContainer.Location = new System.Drawing.Point(3, 25);
         this.tlpItemConfiguratorContainer.MinimumSize = new System.Drawing.Size(168, 100);
         this.tlpItemConfiguratorContainer.Name = "tlpItemConfiguratorContainer";
         this.tlpItemConfiguratorContainer.Size = new System.Drawing.Size(168, 100);

@@ -794,8 +794,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             } finally {
                 if (imagesToSend != null) {
                     for (int index = 0; index < imagesToSend.Length; index++) {
-                        if (imagesToSend[index] != null && File.Exists(imagesToSend[index].GetFileName())) {
-                            File.Delete(imagesToSend[index].GetFileName());
+                        if (imagesToSend[index] != null && File.Exists(imagesToSend[index].GetFilePath())) {
+                            File.Delete(imagesToSend[index].GetFilePath());
                         }
                     }
                 }
