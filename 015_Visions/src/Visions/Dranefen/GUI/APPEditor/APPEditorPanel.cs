@@ -1095,6 +1095,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             Page current = (lvwPages.SelectedItems[index] as PageListItem).GetPage();
             Page next = currentPages[i - 1];
             currentPages.Swap(current, next);
+            ChangesSaved = false;
 
             (lvwPages.Items[i - 1] as PageListItem).SetPage(current);
             (lvwPages.Items[i - 1] as PageListItem).Selected = true;
@@ -1123,6 +1124,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             Page current = (lvwPages.SelectedItems[index] as PageListItem).GetPage();
             Page next = currentPages[i + 1];
             currentPages.Swap(current, next);
+            ChangesSaved = false;
 
             (lvwPages.Items[i + 1] as PageListItem).SetPage(current);
             (lvwPages.Items[i + 1] as PageListItem).Selected = true;
@@ -1599,6 +1601,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             ListViewItem newListedPage = new PageListItem(currentPages, copy);
             lvwPages.Items.Insert(Math.Min(index + 1, lvwPages.Items.Count), newListedPage);
             currentPages.InsertPageAfter(copy, index);
+            ChangesSaved = false;
         }
 
         LayersUpdate();
