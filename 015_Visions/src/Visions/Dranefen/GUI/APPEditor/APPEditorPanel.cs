@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using Dranefen.AutoDesigner;
@@ -75,7 +76,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     PluginSettingsEditor pluginSettingsEditor;
 
-    public static FlickrSettings Options = new FlickrSettings();
+    public static AutoDesignerConfiguration Options = new AutoDesignerConfiguration();
 
     # endregion
 
@@ -93,14 +94,14 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             if (processor != null)
                 processor.Abort();
 
-            busManager.SetMaxSize(Options.GetLongOption() * 1024L * 1024L);
-            processor.CachingThreshold = Options.GetIntOption();
+            busManager.SetMaxSize(Options.ProcessCacheSize * 1024L * 1024L);
+            processor.CachingThreshold = Options.CachingTimeThreshold;
             LayoutUpdate();
         };
 
         LayoutUpdate();
 
-        busManager = new LayerSurfaceCache(Options.GetLongOption() * 1024L * 1024L);
+        busManager = new LayerSurfaceCache(Options.ProcessCacheSize * 1024L * 1024L);
         zbRendering.ZoomableControl = layersLayout;
 
         LoadPluginPanels();
@@ -113,17 +114,17 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     void UpdateImageTracker() {
-        layersLayout.ShowImageTracker = Options.GetOptionOne();
+        layersLayout.ShowImageTracker = Options.ShowImageTracker;
     }
 
     void UpdateFitOnResize() {
-        layersLayout.FitOnResize = Options.GetOptionTwo()
+        layersLayout.FitOnResize = Options.FitPreviewToWindow
                 ? AdvancedPictureBox.FitTypes.FitToOriginalSize
                 : AdvancedPictureBox.FitTypes.None;
     }
 
     void UpdateLayerOption() {
-        layersLayout.SetOptionThree(Options.GetOptionThree());
+        layersLayout.SetOptionThree(Options.ShowLayersBounds);
     }
 
     void ReloadPages(PagesContainer pages) {
@@ -340,7 +341,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     void InitApplicationPanel() {
 
         processor = new AutoDesignerProcessor();
-        processor.CachingThreshold = Options.GetIntOption();
+        processor.CachingThreshold = Options.CachingTimeThreshold;
 
         processor.ProcessStarted += new EventHandler(ProcessingStartup);
         processor.ProcessFinished += new EventHandler<AutoDesignerProcessEventArgs>(ProcessingWorkDone);
@@ -496,7 +497,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
             this.Cursor = Cursors.WaitCursor;
 
-            TemplateUserState state = new TemplateUserState(currentPlugin.GetType().GUID, currentSettings, currentPages);
+            TemplateUserState state = new TemplateUserState(PluginsManager.AutoDesignerPlugins.OfType<AutoDesignerPluginController>().First(c => c.Instance == currentPlugin).PluginGuid, currentSettings, currentPages);
 
             state.Save(applicationPath);
             ApplicationFile = applicationPath;
@@ -596,7 +597,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     private void ShowPreviewDialog(List<Object> images, PrintPreviewDialog.ImageRequestHandler imageRequestHandler, String documentName, IWin32Window owner) {
 
-        if (!MainApplication.CheckAvailablePrinters(owner))
+        if (!MainApplication.CheckAvailablePrinters(owner as Control))
             return;
 
         if (previewer == null) {
@@ -793,8 +794,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             } finally {
                 if (imagesToSend != null) {
                     for (int index = 0; index < imagesToSend.Length; index++) {
-                        if (imagesToSend[index] != null && File.Exists(imagesToSend[index].GetFileName())) {
-                            File.Delete(imagesToSend[index].GetFileName());
+                        if (imagesToSend[index] != null && File.Exists(imagesToSend[index].GetFilePath())) {
+                            File.Delete(imagesToSend[index].GetFilePath());
                         }
                     }
                 }
@@ -996,7 +997,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
     void RemovePages() {
 
-        DialogResultType result = MsgBox.Show("GUI_APPEditor_RemovePagesMessage", "GUI_APPEditor_RemovePagesTitle",
+        DialogResultType result = MsgBox.Show(Language.Items["GUI_APPEditor_RemovePagesMessage"], Language.Items["GUI_APPEditor_RemovePagesTitle"],
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, this);
 
         if (result != DialogResultType.Yes)
@@ -1020,8 +1021,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                 if (answerForAll)
                     answer = DialogResultType.Yes;
                 else
-                    answer = MsgBox.Show(String.Format("GUI_APPEditor_RemovePageWithCopiesMessage {0} {1}", currentPages.IndexOf(page) + 1, page.Title),
-                            "GUI_APPEditor_RemovePageWithCopiesTitle", MessageBoxButtons.YesNoCancel, "GUI_APPEditor_ApplyToAll",
+                    answer = MsgBox.Show(String.Format(Language.Items["GUI_APPEditor_RemovePageWithCopiesMessage"], currentPages.IndexOf(page) + 1, page.Title),
+                            Language.Items["GUI_APPEditor_RemovePageWithCopiesTitle"], MessageBoxButtons.YesNoCancel, Language.Items["GUI_APPEditor_ApplyToAll"],
                             false, true, null, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2, this);
 
                 if (answer == DialogResultType.YesToAll || answer == DialogResultType.NoToAll)
@@ -1051,7 +1052,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             pagesToRemove.Add(item);
         }
 
-        ChangesSaved = pagesToRemove.Count == 0;
+        ChangesSaved = ChangesSaved && pagesToRemove.Count == 0;
 
         foreach (PageListItem item in pagesToRemove) {
             lvwPages.Items.Remove(item);
@@ -1067,7 +1068,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         if (lvwPages.Items.Count == 0) {
             resultedPage = null;
             loadedPage = null;
-        }
+        } else if (currentPages.IndexOf(loadedPage) < 0)
+            RefreshPage(currentPages[0]);
 
         LayersUpdate();
         OrderThePagesCards();
@@ -1093,6 +1095,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             Page current = (lvwPages.SelectedItems[index] as PageListItem).GetPage();
             Page next = currentPages[i - 1];
             currentPages.Swap(current, next);
+            ChangesSaved = false;
 
             (lvwPages.Items[i - 1] as PageListItem).SetPage(current);
             (lvwPages.Items[i - 1] as PageListItem).Selected = true;
@@ -1121,6 +1124,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             Page current = (lvwPages.SelectedItems[index] as PageListItem).GetPage();
             Page next = currentPages[i + 1];
             currentPages.Swap(current, next);
+            ChangesSaved = false;
 
             (lvwPages.Items[i + 1] as PageListItem).SetPage(current);
             (lvwPages.Items[i + 1] as PageListItem).Selected = true;
@@ -1221,7 +1225,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     private double LoadDefaultScenePrintingMethod(Size surfaceSize) {
-        if (Options.GetOptionFour()) {
+        if (Options.UseScaledPreview) {
             return ImagingHelpers.CalculateScalingFactor(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Size, surfaceSize, false);
         }
         return 1;
@@ -1384,7 +1388,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         if (temp != null)
             temp.Dispose();
 
-        if (Options.GetOptionTwo())
+        if (Options.FitPreviewToWindow)
             layersLayout.Fit(AdvancedPictureBox.FitTypes.FitToOriginalSize, false);
 
     }
@@ -1498,7 +1502,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         this.ResumeLayout(true);
 
         if (!this.DesignMode && ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Count == 0) {
-            MsgBox.Show("GUI_APPEditor_NoTemplatesInstalled", "GUI_APPEditor_NoTemplatesTitle",
+            MsgBox.Show(Language.Items["GUI_APPEditor_NoTemplatesInstalled"], Language.Items["GUI_APPEditor_NoTemplatesTitle"],
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, this);
         }
     }
@@ -1597,6 +1601,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             ListViewItem newListedPage = new PageListItem(currentPages, copy);
             lvwPages.Items.Insert(Math.Min(index + 1, lvwPages.Items.Count), newListedPage);
             currentPages.InsertPageAfter(copy, index);
+            ChangesSaved = false;
         }
 
         LayersUpdate();
@@ -1776,7 +1781,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             String[] FileList = (String[])e.Data.GetData(DataFormats.FileDrop);
             if (FileList.Length > 0) {
                 FileInfo FileReference = new FileInfo(FileList[0]);
-                if (FileReference.Extension == Language.Items["GUI_APPEditor_TemplateExtension"]) {
+                if (FileReference.Extension == "." + Language.Items["GUI_APPEditor_TemplateExtension"]) {
                     e.Effect = DragDropEffects.Link;
                     return;
                 }
