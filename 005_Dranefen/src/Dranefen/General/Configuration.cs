@@ -130,8 +130,7 @@ namespace Dranefen.General
         /// </summary>
         public virtual void UndoChanges()
         {
-            foreach (KeyValuePair<string, string[]> parameter in m_SavedState)
-                m_Parameters.SetParameter(parameter.Key, parameter.Value);
+            m_Parameters.Restore(m_SavedState);
         }
 
         /// <summary>Called after the saved values were loaded.</summary>

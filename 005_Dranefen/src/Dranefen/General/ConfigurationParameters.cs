@@ -113,6 +113,20 @@ namespace Dranefen.General
             m_Owner.RaiseParameterChanged(name);
         }
 
+        internal void Restore(Dictionary<string, string[]> values)
+        {
+            foreach (string name in new List<string>(m_Values.Keys))
+            {
+                if (!values.ContainsKey(name))
+                {
+                    m_Values.Remove(name);
+                    m_Owner.RaiseParameterChanged(name);
+                }
+            }
+            foreach (KeyValuePair<string, string[]> parameter in values)
+                SetParameter(parameter.Key, parameter.Value);
+        }
+
         internal Dictionary<string, string[]> GetValues()
         {
             return new Dictionary<string, string[]>(m_Values);
