@@ -20,6 +20,7 @@ internal static class Program
         {
             if (Dranefen.Update.UpdateUtils.HandleCmdLineArgument(args, ref i, ref continueStartup)) continue;
             if (StartupLauncher.TryParseArguments(args, ref i, ref continueStartup)) continue;
+            if (CommandLineHandler.ParseArgument(args, ref i, ref continueStartup)) continue;
             if (CommandLineHelper.TryParseArgument(args, ref i, ref continueStartup)) continue;
         }
 

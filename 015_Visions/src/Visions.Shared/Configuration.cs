@@ -180,7 +180,7 @@ public sealed class ViewerConfiguration : Dranefen.General.Configuration
 
     public override ConfigurationPanel ConfigurationPanel
     {
-        get { return new ViewerConfigurationPanel(this); }
+        get { return base.ConfigurationPanel; }
     }
 
     public int GetIntSetting01()
@@ -1077,6 +1077,36 @@ public sealed class ViewerConfiguration : Dranefen.General.Configuration
         if (Parameters.SetParameter(_setting71, value.ToString()))
         { }
     }
+
+    public static ViewerConfiguration Settings = new ViewerConfiguration();
+
+    public bool HookInsertRemove() { return GetBoolSetting71(); }
+    public void SetOptionHookInsertRemove(bool value) { SetBoolSetting71(value); }
+    public void SetFolderWatchEnabled(bool value) { SetBoolSetting70(value); }
+    public void LeaveFullscreen() { }
+
+    public void AddFolders(string[] folders)
+    {
+        List<string> directories = GetExistingDirectories();
+        foreach (string folder in folders)
+            if (!directories.Contains(folder))
+                directories.Add(folder);
+        SetWatchedDirectories(directories);
+    }
+
+    public EngineType GetSlideshowEngine() { return GetEngineTypeSetting50(); }
+    public TransitionType GetSlideshowPhotoTransition() { return GetTransitionTypeSetting48(); }
+    public TransitionType GetSlideshowTextTransition() { return GetTransitionTypeSetting49(); }
+    public ThumbnailFitTypes GetSlideshowImageFitType() { return GetThumbnailFitTypesSetting51(); }
+    public void SetSlideshowImageFitType(ThumbnailFitTypes value) { SetThumbnailFitTypesSetting51(value); }
+    public bool GetSlideshowShowFileNames() { return GetBoolSetting52(); }
+    public Color GetSlideshowBackColor() { return GetColorSetting53(); }
+    public int GetSlideshowWidth() { return GetIntSetting54(); }
+    public int GetSlideshowHeight() { return GetIntSetting55(); }
+    public int GetSlideshowSlideDuration() { return GetIntSetting45(); }
+    public int GetSlideshowTransitionDuration() { return GetIntSetting46(); }
+    public bool GetSlideshowFullScreen() { return GetBoolSetting58(); }
+    public void SetSlideshowFullScreen(bool value) { SetBoolSetting58(value); }
 
     #region custom utils
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Dranefen.Slideshow;
 using Dranefen.GUI;
+using ContextEventArgs = Dranefen.Slideshow.ContextEventArgs;
 
 partial class SlideshowForm
 {
@@ -171,7 +172,7 @@ partial class SlideshowForm
         this.uniformMenuItem.Name = StringDecryptor.DecryptString(-949705859);
         this.uniformMenuItem.Size = new System.Drawing.Size(155, 22);
         this.uniformMenuItem.Text = StringDecryptor.DecryptString(-949705874);
-        this.uniformMenuItem.Click += new System.EventHandler(delegate(object sender, EventArgs e) { ImageBrowserPanel.folderSettings.SetSlideshowImageFitType(global::Dranefen.Thumbnails.ThumbnailFitTypes.Uniform); this.ApplyImageFitType(); });
+        this.uniformMenuItem.Click += new System.EventHandler(delegate(object sender, EventArgs e) { ViewerConfiguration.Settings.SetSlideshowImageFitType(global::Dranefen.Thumbnails.ThumbnailFitTypes.Uniform); this.ApplyImageFitType(); });
 
         // zoomMenuItem
         this.zoomMenuItem.CheckOnClick = true;
@@ -385,7 +386,7 @@ partial class SlideshowForm
         this.slideshow.Stopped += new System.EventHandler(this.Slideshow_PlayingStateChanged);
         this.slideshow.CurrentSlideChanged += new System.EventHandler(this.Slideshow_CurrentSlideChanged);
         this.slideshow.ControlPanelShow += new System.EventHandler(this.Slideshow_ControlPanelShow);
-        this.slideshow.FullScreenModeChanged += new System.EventHandler(delegate(object sender, EventArgs e) { if (this.closing) return; ImageBrowserPanel.folderSettings.SetSlideshowFullScreen(this.slideshow.FullScreen); if (this.slideshow.FullScreen) { this.slideshow.StageSize = Screen.PrimaryScreen.Bounds.Size; this.fullScreenButton.Image = ButtonIcons.FullScreenExit(); this.toolTip.SetToolTip(this.fullScreenButton, StringDecryptor.DecryptString(-949658743)); } else { this.slideshow.StageSize = this.slideshow.Size; this.fullScreenButton.Image = ButtonIcons.FullScreenEnter(); this.toolTip.SetToolTip(this.fullScreenButton, StringDecryptor.DecryptString(-949658190)); } this.slideshow.ClearEngineResources(); });
+        this.slideshow.FullScreenModeChanged += new System.EventHandler(delegate(object sender, EventArgs e) { if (this.closing) return; ViewerConfiguration.Settings.SetSlideshowFullScreen(this.slideshow.FullScreen); if (this.slideshow.FullScreen) { this.slideshow.StageSize = Screen.PrimaryScreen.Bounds.Size; this.fullScreenButton.Image = ButtonIcons.FullScreenExit(); this.toolTip.SetToolTip(this.fullScreenButton, StringDecryptor.DecryptString(-949658743)); } else { this.slideshow.StageSize = this.slideshow.Size; this.fullScreenButton.Image = ButtonIcons.FullScreenEnter(); this.toolTip.SetToolTip(this.fullScreenButton, StringDecryptor.DecryptString(-949658190)); } this.slideshow.ClearEngineResources(); });
 
         // SlideshowForm
         this.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);

@@ -6,6 +6,8 @@ using Dranefen.Global;
 using Dranefen.Slideshow;
 using Dranefen.GUI;
 using Dranefen.Thumbnails;
+using ContextEventArgs = Dranefen.Slideshow.ContextEventArgs;
+using Panel = System.Windows.Forms.Panel;
 
 public sealed partial class SlideshowForm : SkinnedForm
 {
@@ -48,20 +50,25 @@ public sealed partial class SlideshowForm : SkinnedForm
     private ToolStripMenuItem fitMenuItem;
     private ToolStripSeparator imageFitSeparator;
 
+    private SlideshowForm()
+    {
+        InitializeComponent();
+    }
+
     public SlideshowForm(string[] slides, string skipToSlide, bool startPlayOnLoad)
         : this()
     {
-        Size = new Size(ImageBrowserPanel.folderSettings.GetSlideshowWidth(), ImageBrowserPanel.folderSettings.GetSlideshowHeight());
+        Size = new Size(ViewerConfiguration.Settings.GetSlideshowWidth(), ViewerConfiguration.Settings.GetSlideshowHeight());
 
         // Engine type
-        slideshow.EngineType = ImageBrowserPanel.folderSettings.GetSlideshowEngine();
-        slideshow.BackgroundBrush = new SolidBrush(ImageBrowserPanel.folderSettings.GetSlideshowBackColor());
+        slideshow.EngineType = ViewerConfiguration.Settings.GetSlideshowEngine();
+        slideshow.BackgroundBrush = new SolidBrush(ViewerConfiguration.Settings.GetSlideshowBackColor());
 
         // Image fit type
-        slideshow.ImageFitType = ImageBrowserPanel.folderSettings.GetSlideshowImageFitType();
+        slideshow.ImageFitType = ViewerConfiguration.Settings.GetSlideshowImageFitType();
 
         // Stage size
-        if (ImageBrowserPanel.folderSettings.GetSlideshowFullScreen())
+        if (ViewerConfiguration.Settings.GetSlideshowFullScreen())
             slideshow.StageSize = Screen.PrimaryScreen.Bounds.Size;
         else
             slideshow.StageSize = slideshow.Size;
@@ -77,9 +84,9 @@ public sealed partial class SlideshowForm : SkinnedForm
         }
 
         LoadSlides(slides,
-            ImageBrowserPanel.folderSettings.GetSlideshowShowFileNames(),
-            ImageBrowserPanel.folderSettings.GetSlideshowPhotoTransition(), ImageBrowserPanel.folderSettings.GetSlideshowTextTransition(),
-            ImageBrowserPanel.folderSettings.GetSlideshowSlideDuration(), ImageBrowserPanel.folderSettings.GetSlideshowTransitionDuration());
+            ViewerConfiguration.Settings.GetSlideshowShowFileNames(),
+            ViewerConfiguration.Settings.GetSlideshowPhotoTransition(), ViewerConfiguration.Settings.GetSlideshowTextTransition(),
+            ViewerConfiguration.Settings.GetSlideshowSlideDuration(), ViewerConfiguration.Settings.GetSlideshowTransitionDuration());
 
         if (!string.IsNullOrEmpty(skipToSlide))
             slideshow.SkipTo(skipToSlide);
@@ -217,7 +224,7 @@ public sealed partial class SlideshowForm : SkinnedForm
         if (playOnLoad)
         {
             slideshow.Play();
-            if (ImageBrowserPanel.folderSettings.GetSlideshowFullScreen())
+            if (ViewerConfiguration.Settings.GetSlideshowFullScreen())
                 ToggleFullScreen();
         }
 
@@ -227,7 +234,7 @@ public sealed partial class SlideshowForm : SkinnedForm
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
         base.OnClosing(e);
-        ImageBrowserPanel.folderSettings.SaveConfiguration();
+        ViewerConfiguration.Settings.SaveConfiguration();
     }
 
     internal void UpdateNavigationButtons()
@@ -301,34 +308,34 @@ public sealed partial class SlideshowForm : SkinnedForm
 
     private void ZoomMenuItem_Click(object sender, EventArgs e)
     {
-        ImageBrowserPanel.folderSettings.SetSlideshowImageFitType(ThumbnailFitTypes.Zoom);
+        ViewerConfiguration.Settings.SetSlideshowImageFitType(ThumbnailFitTypes.Zoom);
         ApplyImageFitType();
     }
 
     private void StretchMenuItem_Click(object sender, EventArgs e)
     {
-        ImageBrowserPanel.folderSettings.SetSlideshowImageFitType(ThumbnailFitTypes.Stretch);
+        ViewerConfiguration.Settings.SetSlideshowImageFitType(ThumbnailFitTypes.Stretch);
         ApplyImageFitType();
     }
 
     private void FitMenuItem_Click(object sender, EventArgs e)
     {
-        ImageBrowserPanel.folderSettings.SetSlideshowImageFitType(ThumbnailFitTypes.Fit);
+        ViewerConfiguration.Settings.SetSlideshowImageFitType(ThumbnailFitTypes.Fit);
         ApplyImageFitType();
     }
 
     private void ApplyImageFitType()
     {
         UpdateImageFitMenuItems();
-        slideshow.SetEngineImageFitType(ImageBrowserPanel.folderSettings.GetSlideshowImageFitType());
+        slideshow.SetEngineImageFitType(ViewerConfiguration.Settings.GetSlideshowImageFitType());
     }
 
     private void UpdateImageFitMenuItems()
     {
-        uniformMenuItem.Checked = ImageBrowserPanel.folderSettings.GetSlideshowImageFitType() == ThumbnailFitTypes.Uniform;
-        zoomMenuItem.Checked = ImageBrowserPanel.folderSettings.GetSlideshowImageFitType() == ThumbnailFitTypes.Zoom;
-        stretchMenuItem.Checked = ImageBrowserPanel.folderSettings.GetSlideshowImageFitType() == ThumbnailFitTypes.Stretch;
-        fitMenuItem.Checked = ImageBrowserPanel.folderSettings.GetSlideshowImageFitType() == ThumbnailFitTypes.Fit;
+        uniformMenuItem.Checked = ViewerConfiguration.Settings.GetSlideshowImageFitType() == ThumbnailFitTypes.Uniform;
+        zoomMenuItem.Checked = ViewerConfiguration.Settings.GetSlideshowImageFitType() == ThumbnailFitTypes.Zoom;
+        stretchMenuItem.Checked = ViewerConfiguration.Settings.GetSlideshowImageFitType() == ThumbnailFitTypes.Stretch;
+        fitMenuItem.Checked = ViewerConfiguration.Settings.GetSlideshowImageFitType() == ThumbnailFitTypes.Fit;
     }
 
     private void Slideshow_ControlPanelShow(object sender, System.EventArgs e)
