@@ -11,7 +11,7 @@ partial class SlideshowForm
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SlideshowForm));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm2));
 
         this.stageContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
         this.playMenuItem = new ToolStripMenuItem();
