@@ -33,7 +33,7 @@ internal static class ButtonIcons
         {
             StringFormat format = new StringFormat();
             format.Alignment = format.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text, font, Brushes.White, new RectangleF(0, 0, 16, 16), format);
+            graphics.DrawString(text, font, Brushes.Black, new RectangleF(0, 0, 16, 16), format);
         }
         return bitmap;
     }
