@@ -133,5 +133,123 @@ namespace Visions.Tests
                 File.Delete(file);
             }
         }
+            private static void Invoke(BasePreviewPanel panel, string handler, Action<Form> answer)
+        {
+            Run(delegate { typeof(BasePreviewPanel).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[0]); }, answer);
+        }
+
+        private static void AnswerResize(Form dialog, string width, string height)
+        {
+            if (dialog is Dranefen.GUI.Dialogs.ResizeDialog)
+            {
+                NumericUpDown widthSelect = (NumericUpDown)typeof(Dranefen.GUI.Dialogs.ResizeDialog).GetField("widthSelect", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                NumericUpDown heightSelect = (NumericUpDown)typeof(Dranefen.GUI.Dialogs.ResizeDialog).GetField("heightSelect", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                widthSelect.Text = width;
+                widthSelect.Validate();
+                heightSelect.Text = height;
+                heightSelect.Validate();
+            }
+            PressOk(dialog);
+        }
+
+        [Fact]
+        public void ResizedImageIsSavedAtTheNewSize()
+        {
+            string file = MakePicture(ImageFormat.Png, ".png");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                Press(panel, Keys.Control | Keys.R, delegate(Form dialog) { AnswerResize(dialog, "50", "50"); });
+                Assert.Equal(new Size(20, 10), panel.GetWorkingImage().Size);
+
+                Press(panel, Keys.Control | Keys.S, PressOk);
+                using (Image saved = Image.FromFile(file))
+                    Assert.Equal(new Size(20, 10), saved.Size);
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ABadSizeInTheResizeDialogLeavesTheImageWhole()
+        {
+            string file = MakePicture(ImageFormat.Png, ".png");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                Press(panel, Keys.Control | Keys.R, delegate(Form dialog) { AnswerResize(dialog, "abc", "100"); });
+                Assert.Equal(new Size(40, 20), panel.GetWorkingImage().Size);
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CroppedImageIsSavedAsTheSelection()
+        {
+            string file = MakePicture(ImageFormat.Png, ".png");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                Dranefen.GUI.AdvancedPictureBox imageBox = (Dranefen.GUI.AdvancedPictureBox)typeof(BasePreviewPanel).GetField("imageBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                imageBox.Selection = new Region(new Rectangle(0, 0, 10, 5));
+                Invoke(panel, "CropSelection", PressOk);
+                Assert.Equal(new Size(10, 5), panel.GetWorkingImage().Size);
+
+                Press(panel, Keys.Control | Keys.S, PressOk);
+                using (Bitmap saved = new Bitmap(file))
+                {
+                    Assert.Equal(new Size(10, 5), saved.Size);
+                    Assert.Equal(Color.Blue.ToArgb(), saved.GetPixel(0, 0).ToArgb());
+                }
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SavedAsPngGivesAPngFileBesideTheJpeg()
+        {
+            string file = MakePicture(ImageFormat.Jpeg, ".jpg");
+            string png = Path.ChangeExtension(file, ".png");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                Press(panel, Keys.Control | Keys.Shift | Keys.S, delegate(Form dialog)
+                {
+                    if (dialog is Dranefen.Global.SaveImageDialog)
+                    {
+                        ComboBox formats = (ComboBox)typeof(Dranefen.Global.SaveImageDialog).GetField("formatComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                        formats.SelectedItem = "PNG";
+                    }
+                    PressOk(dialog);
+                });
+                Assert.Equal(png, panel.GetImagePath());
+                using (Image saved = Image.FromFile(png))
+                {
+                    Assert.Equal(ImageFormat.Png.Guid, saved.RawFormat.Guid);
+                    Assert.Equal(new Size(40, 20), saved.Size);
+                }
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+                File.Delete(png);
+            }
+        }
     }
 }
