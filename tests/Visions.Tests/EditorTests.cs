@@ -251,5 +251,39 @@ namespace Visions.Tests
                 File.Delete(png);
             }
         }
+            [Fact]
+        public void NegativeFilterFromTheStripIsSaved()
+        {
+            string file = MakePicture(ImageFormat.Png, ".png");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                object plugin = (Dranefen.PluginServices.PluginsManager.FilteringPlugins["negative"] as Dranefen.PluginServices.FilteringPluginController).Instance;
+                object args = Activator.CreateInstance(typeof(BasePreviewPanel).Assembly.GetType("PluginEventArgs2"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { plugin }, null);
+                typeof(BasePreviewPanel).GetMethod("LoadPluginPanel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, args });
+                Control applyButton = (Control)typeof(BasePreviewPanel).GetField("cancelDialogButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                for (int i = 0; i < 100 && !applyButton.Enabled; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+                Run(delegate { typeof(BasePreviewPanel).GetMethod("OnPluginApplyClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty }); },
+                    delegate(Form dialog) { if (!(dialog is FilterProgressForm)) PressOk(dialog); });
+                Assert.Equal(Color.Cyan.ToArgb(), panel.GetWorkingImage().GetPixel(5, 5).ToArgb());
+
+                Press(panel, Keys.Control | Keys.S, PressOk);
+                using (Bitmap saved = new Bitmap(file))
+                {
+                    Assert.Equal(Color.Cyan.ToArgb(), saved.GetPixel(5, 5).ToArgb());
+                    Assert.Equal(Color.Yellow.ToArgb(), saved.GetPixel(0, 0).ToArgb());
+                }
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
     }
 }
