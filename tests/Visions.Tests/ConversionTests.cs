@@ -101,7 +101,7 @@ namespace Visions.Tests
             return result;
         }
 
-        static readonly Dictionary<string, string> ConfirmChange = new Dictionary<string, string> { { "WarnModifyFormatTitle", "Yes" } };
+        static readonly Dictionary<string, string> ConfirmChange = new Dictionary<string, string> { { "Change images", "Yes" } };
 
         [Fact]
         public void RotatingTurnsEveryPictureOfTheList()
@@ -178,7 +178,7 @@ namespace Visions.Tests
             string png = Picture("b.png", 300, 200, ImageFormat.Png);
 
             Run(new ConversionProgressForm(new[] { broken, png }, new IPhotoSource[] { new RotateFlipOperation(RotateFlipType.Rotate90FlipNone) }),
-                new Dictionary<string, string> { { "WarnModifyFormatTitle", "Yes" }, { "ConvertExceptionTitle", "Ignore" } });
+                new Dictionary<string, string> { { "Change images", "Yes" }, { "Conversion error", "Ignore" } });
 
             Assert.Equal(new Size(200, 300), SizeOf(png));
         }

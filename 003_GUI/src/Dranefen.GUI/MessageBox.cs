@@ -265,12 +265,12 @@ namespace Dranefen.GUI
 
         private void LayoutMessage()
         {
-            int left = m_IconBox.Visible ? 56 : 12;
+            int left = m_IconBox.Image != null ? 56 : 12;
             Size text = TextRenderer.MeasureText(Message ?? "", Font, new Size(400, 0), TextFormatFlags.WordBreak);
             m_MessageLabel.Location = new Point(left, 12);
             m_MessageLabel.Size = new Size(Math.Max(text.Width, 200) + 4, Math.Max(text.Height, 32));
             int bottom = m_MessageLabel.Bottom + 8;
-            if (m_PreviewBox.Visible)
+            if (m_PreviewBox.Image != null)
             {
                 m_PreviewBox.Bounds = new Rectangle(left, bottom, 160, 120);
                 bottom = m_PreviewBox.Bottom + 8;

@@ -206,7 +206,7 @@ public sealed class ConversionProgressForm : SkinnedForm
     {
         base.OnLoad(e);
 
-        Text= String.Format("ConvertFormTitle", Application.ProductName);
+        Text= String.Format("{0} - Converting images", Application.ProductName);
 
         if(files!=null && files.Length>0 && tasks!=null && tasks.Length>0)
         {
@@ -235,8 +235,8 @@ public sealed class ConversionProgressForm : SkinnedForm
             if(showWarnings)
             {
                 DialogResultType dr= MsgBox.Show(
-                    String.Format("WarnModifyFormat", filesString), 
-                    "WarnModifyFormatTitle", 
+                    String.Format("These images will be changed:\n{0}\nDo you want to go on?", filesString), 
+                    "Change images", 
                     MessageBoxButtons.YesNo, 
                     MessageBoxIcon.Warning, 
                     MessageBoxDefaultButton.Button2, 
@@ -469,10 +469,10 @@ public sealed class ConversionProgressForm : SkinnedForm
 								if(replaceAllValue)
 								{
 									DialogResultType dr= MsgBox.Show(
-										String.Format("DestinationExists", newName),
-										"DestinationExistsTitle",
+										String.Format("{0} already exists. Do you want to replace it?", newName),
+										"File exists",
 										MessageBoxButtons.YesNo,
-										"DestinationExistsYesToAll",
+										"Do the same for all files",
 										false,
 										true,
 										null,
@@ -532,8 +532,8 @@ public sealed class ConversionProgressForm : SkinnedForm
                     String act= tasks[j].GetTitle();
                     String fn= files[i];
                     DialogResultType dr= MsgBox.Show(
-                        String.Format("ConvertException", act, fn, x.Message), 
-                        "ConvertExceptionTitle", 
+                        String.Format("{0} failed on {1}:\n{2}", act, fn, x.Message), 
+                        "Conversion error", 
                         MessageBoxButtons.AbortRetryIgnore, 
                         MessageBoxIcon.Error,
                         MessageBoxDefaultButton.Button2,
