@@ -91,5 +91,50 @@ namespace Visions.Tests
             Assert.Equal(written, File.GetLastWriteTimeUtc(picture));
             File.Delete(picture);
         }
+
+        [Fact]
+        public void ViewSwitchListsThePicturesOfTheFilesFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "a.png", "b.png", "notes.txt" })
+                using (Bitmap bitmap = new Bitmap(8, 8))
+                    bitmap.Save(Path.Combine(folder, name), ImageFormat.Png);
+
+            string[] listed = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                FileListForm form = Application.OpenForms.OfType<FileListForm>().FirstOrDefault();
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                ListView list = FindList(form);
+                listed = list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+                form.Close();
+            };
+            timer.Start();
+            string[] args = { "-view", "-single", Path.Combine(folder, "a.png") };
+            int i = 0;
+            bool continueStartup = true;
+            bool handled = CommandLineHandler.ParseArgument(args, ref i, ref continueStartup);
+            timer.Dispose();
+            Directory.Delete(folder, true);
+
+            Assert.True(handled);
+            Assert.False(continueStartup);
+            Assert.Equal(new[] { "a.png", "b.png" }, listed);
+        }
+
+        static ListView FindList(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                ListView found = child as ListView ?? FindList(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
     }
 }
