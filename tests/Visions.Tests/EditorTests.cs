@@ -285,5 +285,32 @@ namespace Visions.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void ArtistEditedInTheExifPanelIsSavedInTheJpeg()
+        {
+            string file = MakePicture(ImageFormat.Jpeg, ".jpg");
+            MainForm2 form = Open(file);
+            try
+            {
+                BasePreviewPanel panel = PanelOf(form);
+                object exifPanel = typeof(BasePreviewPanel).GetMethod("GetExifWriter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[0]);
+                Type panelType = exifPanel.GetType();
+                BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+                Dranefen.Imaging.ExifEditor tags = (Dranefen.Imaging.ExifEditor)panelType.GetField("exifEditor", field).GetValue(exifPanel);
+                panelType.GetField("currentExifTag", field).SetValue(exifPanel, tags.GetTagDetailsByID(Dranefen.Imaging.EXIFIDCodes.Artist));
+                ((TextBox)panelType.GetField("asciiTextBox", field).GetValue(exifPanel)).Text = "Visions";
+                Run(delegate { panelType.GetMethod("okEditButton_Click", field).Invoke(exifPanel, new object[] { null, EventArgs.Empty }); }, PressOk);
+
+                Press(panel, Keys.Control | Keys.S, PressOk);
+                using (Dranefen.Imaging.ExifEditor saved = new Dranefen.Imaging.ExifEditor(file, false))
+                    Assert.Equal("Visions", saved.GetPropertyString(Dranefen.Imaging.EXIFIDCodes.Artist).TrimEnd('\0'));
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
     }
 }

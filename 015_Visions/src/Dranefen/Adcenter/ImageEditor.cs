@@ -244,16 +244,17 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 			if (!ConfirmExportFormat(ref outImages, imageFormat.Guid))
 				return false;
 
+			ImageEditor editor = null;
 			if (currentState != null)
 			{
-				GetExifWriter().WriteMetadata(outImage, true);
+				editor = GetExifWriter().WriteMetadata(outImage, true);
 			}
 			else
 			{
 				ExifEditor.MergeExifWithImage(outImage, exifContainer);
 			}
 
-			ImageEditor editor = new ImageEditor(outImage);
+			editor = editor ?? new ImageEditor(outImage);
 			ImageCodecInfo codec = GetEncoderForCurrentFormat();
 			if (codec == null)
 				throw new Exception(StringDecryptor.DecryptString(-949642962));
@@ -337,9 +338,10 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 				saveFileDialog.FilterIndex = 1;
 				saveFileDialog.FileName = sourceFileName;
 
+				ImageEditor editor = null;
 				if (currentState != null)
 				{
-					GetExifWriter().WriteMetadata(outImage, true);
+					editor = GetExifWriter().WriteMetadata(outImage, true);
 				}
 				else
 				{
@@ -348,7 +350,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 
 				sourceFileName = saveDialog.SaveAs;
 
-				ImageEditor editor = new ImageEditor(outImage);
+				editor = editor ?? new ImageEditor(outImage);
 				editor.SaveImage(tempName, checkImages, ImagingHelpers.GetCodecFromFormat(saveDialog.TargetFormat), false, saveDialog.Parameters);
 				editor.Dispose();
 				editor = null;

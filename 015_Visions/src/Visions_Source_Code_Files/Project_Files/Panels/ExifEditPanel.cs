@@ -492,13 +492,14 @@ internal sealed partial class ExifEditorControl : UserControl
         this.WriteMetadata(image, false);
     }
 
-    public void WriteMetadata(Bitmap image, Boolean forceSaveToInputImage)
+    public ExifEditor WriteMetadata(Bitmap image, Boolean forceSaveToInputImage)
     {
+        ExifEditor newExifEditor = null;
         if( exifEditor != null )
         {
             if( editStateChanged || forceSaveToInputImage)
             {
-                ExifEditor newExifEditor = new ExifEditor(image);
+                newExifEditor = new ExifEditor(image);
 
                 // Remove Any Current Exif Info From The Target Image
 
@@ -509,13 +510,14 @@ internal sealed partial class ExifEditorControl : UserControl
 
                 // Copy The Edited Exif Info Onto The Target Image
 
-                foreach(PropertyItem item in exifEditor.Bitmap.PropertyItems)
+                foreach(PropertyItem item in exifEditor.GetAllProperties())
                 {
                     newExifEditor.SetProperty(item.Type, item.Id, item.Value);
                 }
             }
         }
         editStateChanged            = false;
+        return newExifEditor;
     }
     #endregion
     #endregion
