@@ -11,8 +11,6 @@ namespace Dranefen.Global
         /// <summary>Shows the print preview of the pictures, each frame on its own page.</summary>
         public static void ShowPrintDialog(IList<Image> images, string title, Control owner)
         {
-            if (!CheckAvailablePrinters(owner))
-                return;
             using (PrintPreviewDialog dialog = new PrintPreviewDialog())
             {
                 dialog.SetImage(new List<Image>(images));
@@ -29,8 +27,6 @@ namespace Dranefen.Global
         /// <summary>Shows the print preview of the picture files; the current one names the print job.</summary>
         public static void ShowPrintDialog(IEnumerable<string> files, string current, Control owner)
         {
-            if (!CheckAvailablePrinters(owner))
-                return;
             using (PrintPreviewDialog dialog = new PrintPreviewDialog())
             {
                 dialog.SetImage(new List<string>(files));
