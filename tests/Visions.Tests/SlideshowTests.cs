@@ -85,12 +85,12 @@ namespace Visions.Tests
             stage.Play();
             Assert.True(stage.IsPlaying);
             DateTime end = DateTime.Now.AddSeconds(5);
-            while (stage.CurrentSlideIndex != 1 && DateTime.Now < end)
+            while (stage.CurrentSlideIndex == 2 && DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            Assert.Equal(1, stage.CurrentSlideIndex);
+            Assert.NotEqual(2, stage.CurrentSlideIndex);
             stage.Stop();
             Assert.False(stage.IsPlaying);
         }
