@@ -230,6 +230,7 @@ namespace Visions.Tests
                 Assert.Equal(new[] { "a", "e" }, node.ChildNodes.Select(c => Path.GetFileName(c.Path)).OrderBy(n => n));
                 Assert.All(node.ChildNodes, c => Assert.Same(node, c.ParentRoot));
 
+                Thread.Sleep(1100);
                 MakeFolder(root, "f", 2);
                 Directory.SetLastWriteTime(root, DateTime.Now.AddMinutes(1));
                 Assert.True(WaitFor(() => changes > 0 && node.ChildNodes.Count == 3));
