@@ -233,5 +233,30 @@ namespace Visions.Tests
             Assert.Equal(Color.White.ToArgb(), page.GetPixel(200, 550).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), page.GetPixel(220, 550).ToArgb());
         }
+
+        [Fact]
+        public void PictureReadWithoutAResolutionIsPrintedAt96Dpi()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".jpg");
+            using (Bitmap red = new Bitmap(400, 300))
+            {
+                using (Graphics graphics = Graphics.FromImage(red))
+                    graphics.Clear(Color.Red);
+                red.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            using (Bitmap loaded = new Bitmap(file))
+            {
+                Dranefen.GUI.Dialogs.PrintPreviewDialog dialog = new Dranefen.GUI.Dialogs.PrintPreviewDialog();
+                dialog.SetImage(new System.Collections.Generic.List<Image> { loaded });
+                dialog.ApplySettings(false);
+                bool morePages;
+
+                Bitmap page = PrintPage(dialog, out morePages);
+
+                Color middle = page.GetPixel(425, 550);
+                Assert.True(middle.R > 200 && middle.G < 60 && middle.B < 60);
+            }
+            System.IO.File.Delete(file);
+        }
     }
 }

@@ -195,7 +195,12 @@ namespace Dranefen.GUI.Dialogs
                 if (page.Index > 0)
                     image.SelectActiveFrame(new FrameDimension(image.FrameDimensionsList[0]), page.Index);
                 if (!page.IsSizeSet)
-                    page.SetSize(image.Width / image.HorizontalResolution, image.Height / image.VerticalResolution, image.HorizontalResolution, image.VerticalResolution);
+                {
+                    // Mono reads pictures without a resolution as 0 dpi; such pictures are taken as 96 dpi.
+                    float dpiX = image.HorizontalResolution > 0 ? image.HorizontalResolution : 96f;
+                    float dpiY = image.VerticalResolution > 0 ? image.VerticalResolution : 96f;
+                    page.SetSize(image.Width / dpiX, image.Height / dpiY, dpiX, dpiY);
+                }
                 e.Graphics.DrawImage(image, GetImageBounds(page, e.MarginBounds));
             }
 
