@@ -41,7 +41,10 @@ namespace Dranefen.General {
             return GetMD5Hash(Encoding.UTF8.GetBytes(value));
         }
 
-        private static string GetMD5Hash(byte[] data) {
+        /// <summary>
+        /// Gets the MD5 hash, as lower case hex digits, of the bytes.
+        /// </summary>
+        public static string GetMD5Hash(byte[] data) {
             using (MD5 md5 = MD5.Create()) {
                 byte[] hash = md5.ComputeHash(data);
                 StringBuilder sb = new StringBuilder(hash.Length * 2);

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 
 using UpdateManager.Planning;
@@ -154,7 +153,7 @@ namespace Dranefen.Update
           data = uncompressed.ToArray();
         }
       }
-      string md5 = GetMD5Hash(data);
+      string md5 = Dranefen.General.Cryptography.GetMD5Hash(data);
       if (!string.Equals(md5, file.MD5Hash, StringComparison.OrdinalIgnoreCase))
       {
         throw new InvalidDataException(string.Format("The downloaded file {0} is damaged: its MD5 is {1}, not {2}.", file.Name, md5, file.MD5Hash));
@@ -167,19 +166,6 @@ namespace Dranefen.Update
       using (Process process = Process.Start(new ProcessStartInfo(command.Filename) { UseShellExecute = false }))
       {
         process.WaitForExit();
-      }
-    }
-
-    internal static string GetMD5Hash(byte[] data)
-    {
-      using (MD5 md5 = MD5.Create())
-      {
-        StringBuilder text = new StringBuilder();
-        foreach (byte b in md5.ComputeHash(data))
-        {
-          text.Append(b.ToString("x2"));
-        }
-        return text.ToString();
       }
     }
 

@@ -41,9 +41,7 @@ namespace Dranefen.FlickrServices {
             _timeToLive = timeToLive;
             _data = data;
             _sourceType = sourceType;
-            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create()) {
-                _urlHash = BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(url))).Replace("-", string.Empty);
-            }
+            _urlHash = Dranefen.General.Cryptography.GetMD5HashFromString(url);
             _cacheFilename = _urlHash + ".xml";
             _creationDate = System.DateTime.Now;
         }
