@@ -251,7 +251,8 @@ namespace Visions.Tests
                 File.Delete(png);
             }
         }
-            [Fact]
+
+        [Fact]
         public void NegativeFilterFromTheStripIsSaved()
         {
             string file = MakePicture(ImageFormat.Png, ".png");

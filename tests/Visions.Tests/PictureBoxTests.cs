@@ -190,7 +190,8 @@ namespace Visions.Tests
             upDown.Units = Units.cm;
             Assert.Equal(5.08m, upDown.Value);
         }
-            static Bitmap PrintPage(Dranefen.GUI.Dialogs.PrintPreviewDialog dialog, out bool morePages)
+
+        static Bitmap PrintPage(Dranefen.GUI.Dialogs.PrintPreviewDialog dialog, out bool morePages)
         {
             Bitmap page = new Bitmap(850, 1100);
             using (Graphics graphics = Graphics.FromImage(page))
