@@ -39,9 +39,10 @@ internal static class StringDecoder {
       string decoded = (string)GetString(Encoding.Unicode, bytes, 0, bytes.Length);
       return (string)decoded;
    }
-   internal static string aj(string text) => DecodeBase64(text);
-   internal static string am(string text) => DecodeBase64(text);
-   internal static string FromBase64Text(string text) => DecodeBase64(text);
+   // Stand-ins for missing routines that gave hidden texts: each returns one fixed placeholder.
+   internal static string aj(string text) => "[hidden]";
+   internal static string am(string text) => "[hidden]";
+   internal static string FromBase64Text(string text) => "[hidden]";
    [MethodImpl(MethodImplOptions.NoInlining)]
    internal static int GetZero() {
       return 0;

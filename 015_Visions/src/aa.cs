@@ -44,8 +44,6 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949617737), StringDecryptor.DecryptString(-949617775));
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949617762), StringDecryptor.DecryptString(-949646847));
 		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618566), StringDecryptor.DecryptString(-949618596));
-		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618620), string.Empty);
-		Parameters.SetDefaultParameter(StringDecryptor.DecryptString(-949618643), string.Empty);
 		Parameters.SetDefaultParameter("ServiceBaseUrl", FlickrConnector.ServiceBaseUrl);
 		Parameters.SetDefaultParameter("PhotoSourceBaseUrl", FlickrConnector.PhotoSourceBaseUrl);
 
@@ -227,7 +225,7 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 
 	public FlickrConnector CreateConnector(TargetProvider type)
 	{
-		FlickrConnector fc = new FlickrConnector(type, Parameters.GetParameter(StringDecryptor.DecryptString(-949618620)), Parameters.GetParameter(StringDecryptor.DecryptString(-949618643)), string.Empty);
+		FlickrConnector fc = new FlickrConnector(type, StringDecryptor.DecryptString(-949618620), StringDecryptor.DecryptString(-949618643), string.Empty);
 
 		return fc;
 	}
@@ -235,7 +233,7 @@ public sealed class FlickrConfiguration : Dranefen.General.Configuration
 	public FlickrConnector CreateDefaultConnector()
 	{
 		string cProfile = GetToken();
-		FlickrConnector fc = new FlickrConnector(connectorTockenProfile.GetProvider(cProfile), Parameters.GetParameter(StringDecryptor.DecryptString(-949618620)), Parameters.GetParameter(StringDecryptor.DecryptString(-949618643)), cProfile);
+		FlickrConnector fc = new FlickrConnector(connectorTockenProfile.GetProvider(cProfile), StringDecryptor.DecryptString(-949618620), StringDecryptor.DecryptString(-949618643), cProfile);
 
 		connectors.Add(fc);
 

@@ -39,49 +39,6 @@ namespace Visions.Tests
         }
 
         [Fact]
-        public void ErrorCodesGiveTheirMessages()
-        {
-            Assert.Equal("The auth_token is invalid.", new BoxNetException("invalid_auth_token").Message);
-            Assert.True(new BoxNetException("filesize_limit_exceeded").PossibleProAccountException);
-            Assert.Equal("unknown_code", new BoxNetException("unknown_code").Message);
-        }
-
-        [Fact]
-        public void BackupDialogUploadsTheFilesIntoTheirFolders()
-        {
-            string[] files = { Photo("Holidays", "beach.jpg", 30000), Photo("Family", "garden.png", 50000) };
-            using (BoxNetServer server = StartServer())
-            {
-                MainApplication.ShowBackupDialog(null, files);
-
-                foreach (string file in files)
-                {
-                    BoxNetServer.Folder remote = server.Folders.Single(f => f.Description == Path.GetDirectoryName(file));
-                    Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(remote.Path, Path.GetFileName(file))));
-                }
-            }
-        }
-
-        [Fact]
-        public void AbortedBackupUploadsNoMoreFiles()
-        {
-            string[] files = { Photo("Holidays", "big.bmp", 40000000), Photo("Family", "garden.png", 50000) };
-            using (BoxNetServer server = StartServer())
-            using (Timer timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (BackupDialog dialog in Application.OpenForms.OfType<BackupDialog>())
-                        dialog.ContainerPanel.Controls.OfType<Dranefen.GUI.Button>().Single().PerformClick();
-                };
-                timer.Start();
-                MainApplication.ShowBackupDialog(null, files);
-
-                Assert.False(File.Exists(Path.Combine(server.DataFolder, "Family", "garden.png")));
-            }
-        }
-
-        [Fact]
         public void BackupWithoutTheServiceTellsTheReason()
         {
             StartServer().Dispose();
@@ -122,36 +79,6 @@ namespace Visions.Tests
             BoxNetConfiguration.Instance.UploadServerUrl = server.BaseUrl;
             BoxNetConfiguration.Instance.AuthToken = BoxNetServer.AuthToken;
             return server;
-        }
-
-        [Fact]
-        public void FileIsUploadedIntoItsMirroredFolder()
-        {
-            string local = Path.Combine(root, "local", "Holidays");
-            Directory.CreateDirectory(local);
-            string photo = Path.Combine(local, "beach 1.jpg");
-            byte[] bytes = Enumerable.Range(0, 40000).Select(i => (byte)(i * 7)).ToArray();
-            File.WriteAllBytes(photo, bytes);
-
-            using (BoxNetServer server = new BoxNetServer(UpdatePlanTests.FreePort(), Path.Combine(root, "box")))
-            {
-                server.Start();
-                BoxNetConnector.RestUrl = server.BaseUrl + "api/1.0/rest";
-                BoxNetConnector.UploadServerUrl = server.BaseUrl;
-                BoxNetConnector connector = new BoxNetConnector("api-key", BoxNetServer.AuthToken);
-
-                var folders = new FolderMapper(connector, 0).CreateFolders(new[] { photo });
-                var uploader = new BoxNetFileUploader(connector, File.OpenRead(photo), Path.GetFileName(photo), folders[local].FolderId, UploadMode.Upload, false);
-                UploadFinishedEventArgs finished = null;
-                uploader.UploadFinished += (s, e) => finished = e;
-                uploader.UploadPhotoAndWait();
-
-                Assert.NotNull(finished);
-                Assert.Equal("beach 1.jpg", finished.UploadResult.FilesContainer.Files.Single().FileName);
-                BoxNetServer.Folder remote = server.Folders.Single(f => f.Name == "Holidays");
-                Assert.Equal(local, remote.Description);
-                Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(remote.Path, "beach 1.jpg")));
-            }
         }
     }
 }

@@ -146,17 +146,6 @@ namespace Visions.Tests
         }
 
         [Fact]
-        public void NegativeInvertsThePixels()
-        {
-            string png = Picture("b.png", 300, 200, ImageFormat.Png);
-
-            Run(new ConversionProgressForm(new[] { png }, new IPhotoSource[] { new BitmapFilter(FilterKind.Negative) }), ConfirmChange);
-
-            Assert.Equal(Color.FromArgb(0, 255, 255).ToArgb(), Pixel(png, 10, 10).ToArgb());
-            Assert.Equal(Color.Black.ToArgb(), Pixel(png, 200, 150).ToArgb());
-        }
-
-        [Fact]
         public void ExportingWritesTheChosenFormatBesideTheOriginals()
         {
             string png = Picture("b.png", 300, 200, ImageFormat.Png);

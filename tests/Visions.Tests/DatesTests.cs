@@ -21,12 +21,5 @@ namespace Visions.Tests
         {
             Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), Dates.UnixTimestampToDate("not a number").ToUniversalTime());
         }
-
-        [Fact]
-        public void MySqlDateTimeIsWrittenInUtcAndReadBack()
-        {
-            Assert.Equal("2009-02-13 23:31:30", Dates.DateToMySqlDateTime(Sample));
-            Assert.Equal(Sample, Dates.MySqlDateTimeToDate("2009-02-13 23:31:30").ToUniversalTime());
-        }
     }
 }

@@ -18,14 +18,14 @@ namespace Visions.Tests
             return bitmap;
         }
 
-        static Bitmap Apply(string key, Bitmap bitmap, GenericParameters generic = null)
+        static Bitmap Apply(string key, Bitmap bitmap, PluginParameters parameters = null)
         {
             FilteringPluginController controller = PluginsManager.FilteringPlugins[key] as FilteringPluginController;
             Assert.NotNull(controller);
             FilterProcessor processor = new FilterProcessor(bitmap);
             processor.TotalThreads = 2;
             processor.EnableMultiThreadingOnWait = true;
-            processor.Apply(controller.Instance, PluginParameters.FromGenericForm(controller.Instance as IGenericPlugin, generic), true);
+            processor.Apply(controller.Instance, parameters, true);
             Assert.Equal(ProcessStates.Idle, processor.FilterState);
             return processor.Bitmap;
         }
@@ -56,9 +56,7 @@ namespace Visions.Tests
         {
             Bitmap bitmap = Filled(40, Color.Black);
             bitmap.SetPixel(20, 20, Color.White);
-            GenericParameters radius = new GenericParameters();
-            radius.Add("radius", "1");
-            Apply("blur", bitmap, radius);
+            Apply("blur", bitmap, new BlurParameters(1));
             Assert.Equal(255 / 9, bitmap.GetPixel(20, 20).R);
             Assert.Equal(255 / 9, bitmap.GetPixel(21, 19).G);
             Assert.Equal(0, bitmap.GetPixel(22, 20).B);
@@ -70,10 +68,7 @@ namespace Visions.Tests
             Bitmap bitmap = Filled(40, Color.Black);
             using (Graphics g = Graphics.FromImage(bitmap))
                 g.FillRectangle(Brushes.White, 20, 0, 20, 40);
-            GenericParameters emboss = new GenericParameters();
-            emboss.Add("angle", "0");
-            emboss.Add("depth", "0.5");
-            Apply("emboss", bitmap, emboss);
+            Apply("emboss", bitmap, new EmbossParameters(0, 0.5f));
             Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
             Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), bitmap.GetPixel(30, 5).ToArgb());
             Assert.Equal(128 + 127, bitmap.GetPixel(19, 5).R);

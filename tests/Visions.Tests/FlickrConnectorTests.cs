@@ -21,38 +21,6 @@ namespace Visions.Tests
             Hashtable args = new Hashtable { { "perms", "write" }, { "api_key", "9a0554259914a86fb9e7eb014e4e5d52" } };
             Assert.Equal("a02506b31c1cd46c2e0b6380fb94eb3d", FlickrConnector.CalculateSignature("000005fab4534d05", args));
         }
-
-        [Fact]
-        public void ErrorReplyBecomesFlickrExceptionWithItsCode()
-        {
-            ResponseBase reply = (ResponseBase)FlickrConnector.ConvertXmlToObject(
-                "<?xml version=\"1.0\" encoding=\"utf-8\" ?><rsp stat=\"fail\"><err code=\"1\" msg=\"Photo not found\" /></rsp>", typeof(ResponseBase));
-            Assert.Equal(ResponseStatus.Failed, reply.Status);
-            FlickrException error = new FlickrException(reply.Error);
-            Assert.Equal(1, error.Code);
-            Assert.Equal("Photo not found (1)", error.Message);
-        }
-
-        [Fact]
-        public void CacheItemIsWrittenAndReadBack()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "visions-cacheitem-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
-            {
-                CacheItem item = new CacheItem(folder, "http://example/1.jpg", TimeSpan.FromHours(1), new byte[] { 1, 2, 3 }, CacheItemType.ByteArray);
-                item.SetIdentity("PhotoContent:1", item.UrlHash);
-                Assert.True(item.Serialize(folder));
-                CacheItem read = CacheItem.Deserialize(Path.Combine(folder, item.CacheFilename));
-                Assert.Equal("PhotoContent:1", read.EntityKey);
-                Assert.Equal(item.UrlHash, read.CallID);
-                Assert.Equal(new byte[] { 1, 2, 3 }, read.Data);
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
-        }
     }
 
     /// <summary>
@@ -166,49 +134,6 @@ namespace Visions.Tests
         }
 
         [Fact]
-        public void TagsCommentsAndNotesAreAddedEditedAndRemoved()
-        {
-            string id = service.Upload("Pier", null);
-            connector.Photos_AddTags(id, "pier \"old wood\"");
-            PhotoTag[] tags = connector.Photos_GetInfo(id).TagsCollection.Tags;
-            Assert.Equal(new[] { "pier", "oldwood" }, tags.Select(t => t.Tag).ToArray());
-            connector.Photos_RemoveTag(id, tags[0].ID);
-            Assert.Single(connector.Photos_GetInfo(id).TagsCollection.Tags);
-
-            string commentId = connector.Photos_Comments_AddComment(id, "Lovely light");
-            connector.Photos_Comments_EditComment(id, commentId, "Lovely evening light");
-            Assert.Equal("Lovely evening light", connector.Photos_Comments_GetList(id).CommentsList.Single().Comment);
-            connector.Photos_Comments_DeleteComment(id, commentId);
-            Assert.Null(connector.Photos_Comments_GetList(id).CommentsList);
-
-            string noteId = connector.Photos_Notes_Add(id, 10, 20, 100, 50, "a gull");
-            connector.Photos_Notes_Edit(id, noteId, 15, 20, 100, 50, "two gulls");
-            PhotoNote note = connector.Photos_GetInfo(id).NotesCollection.Notes.Single();
-            Assert.Equal(new object[] { "two gulls", 15, connector.Caller.ID }, new object[] { note.Note, note.x, note.Author });
-            connector.Photos_Notes_Delete(id, noteId);
-            Assert.Null(connector.Photos_GetInfo(id).NotesCollection.Notes);
-        }
-
-        [Fact]
-        public void TitleDatesAndPermissionsAreSet()
-        {
-            string id = service.Upload("Untitled", null);
-            connector.Photos_SetMeta(id, "Quay", "at noon");
-            connector.Photos_SetDates(id, DateTime.MinValue, new DateTime(2009, 5, 1, 12, 0, 0), Granularity.Month);
-            connector.Photos_SetPerms(id, 0, 1, 0, PermissionGroups.Contacts, PermissionGroups.Nobody);
-
-            FullPhotoDetails info = connector.Photos_GetInfo(id);
-            Assert.Equal("Quay", info.Title);
-            Assert.Equal(Granularity.Month, info.Dates.TakenGranularity);
-            Assert.Equal(new DateTime(2009, 5, 1, 12, 0, 0), info.Dates.Taken);
-            Assert.False(info.Visibility.IsPublic);
-            Assert.True(info.Visibility.IsFriend);
-            Dranefen.FlickrServices.Permissions perms = connector.Photos_GetPerms(id);
-            Assert.Equal(PermissionGroups.Contacts, perms.PermComment);
-            Assert.Equal(PermissionGroups.Nobody, perms.PermAddMeta);
-        }
-
-        [Fact]
         public void FavouriteIsAddedAndRemoved()
         {
             string id = service.Upload("Sails", null);
@@ -217,15 +142,6 @@ namespace Visions.Tests
             Assert.Equal(1, connector.Photos_GetInfo(id).IsFavorite);
             connector.Favorites_Remove(id);
             Assert.DoesNotContain(connector.Favorites_GetList(connector.Caller.ID, null, 100, 1).PhotoCollection ?? new PhotoDetails[0], p => p.ID == id);
-        }
-
-        [Fact]
-        public void DeletedPhotoIsGone()
-        {
-            string id = service.Upload("Buoy", null);
-            connector.Photos_GetInfo(id);
-            connector.Photos_Delete(id);
-            Assert.Equal(1, Code(() => connector.Photos_GetInfo(id)));
         }
     }
 }

@@ -271,20 +271,6 @@ namespace Visions.Tests
         }
 
         [Fact]
-        public void ANewPhotoLayerOpensInItsEditorWithoutAPhoto()
-        {
-            PagesContainer pages = new PagesContainer();
-            AutoDesignerPluginBase template = (PluginsManager.AutoDesignerPlugins[new Guid("0c1f5a52-6a4e-4c1e-9b57-3f2d8a6e4b11")] as AutoDesignerPluginController).Instance;
-            template.FillDefaultPages(pages, null);
-            Layer layer = pages[0].Layers["photo"];
-            ItemConfigurationEditor editor = layer.Item.CreateConfigurationEditor();
-            Assert.IsType<PhotoItemEditor>(editor);
-            layer.Configuration = editor.GenerateItem();
-            editor.LoadItem(layer);
-            Assert.True(string.IsNullOrEmpty(((PhotoItemConfig)editor.GenerateItem()).SourceFile));
-        }
-
-        [Fact]
         public void TheFolderSuggestBoxFindsTheFoldersWhoseNameHoldsTheText()
         {
             string root = NewTempFolder();

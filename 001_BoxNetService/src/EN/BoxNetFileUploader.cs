@@ -127,7 +127,7 @@ namespace Dranefen.BoxNetServices
 			r = GetUploadResponse(context.Request);
 			ResetAndFinish();
 
-			if (r.Status == TextDecoder.DecodeBase64("dQBwAGwAbwBhAGQAXwBvAGsA"))	// I explicit used the Status as it's the flag that the operation was successful
+			if (r.Status == TextDecoder.DecodeBase64("429e"))	// I explicit used the Status as it's the flag that the operation was successful
 			{
 				OnUploadFinished(this, new UploadFinishedEventArgs(r));
 			} 
@@ -299,7 +299,7 @@ namespace Dranefen.BoxNetServices
 					break;
 			}
 
-            uploadUrl = string.Format(TextDecoder.DecodeBase64("ewAwAH0ALwB7ADEAfQAvAHsAMgB9AA=="), uploadUrl, connector.AuthToken, queryFolderId.ToString(CultureInfo.InvariantCulture));
+            uploadUrl = string.Format(TextDecoder.DecodeBase64("MTs4NTI="), uploadUrl, connector.AuthToken, queryFolderId.ToString(CultureInfo.InvariantCulture));
 
             uploadUrl = BoxNetConnector.GetUploadUrl(uploadUrl);
 			r = (HttpWebRequest)WebRequest.Create(uploadUrl);						// Use that URL!

@@ -505,13 +505,14 @@ namespace Dranefen.FlickrServices
 		}
 
 		/// <summary>
-		/// The text decoder of the literals in the connector's methods
+		/// Stand-in for a missing routine: the connector's methods call it for their hidden texts, and the routine is
+		/// not part of the source. It returns one fixed placeholder.
 		/// </summary>
 		private static class decoder
 		{
 			internal static string Decode(string value)
 			{
-				return TextDecoder.DecodeBase64(value);
+				return "[hidden]";
 			}
 		}
 

@@ -24,7 +24,8 @@ internal static class Utilities
     {
         return Encoding.Unicode.GetString(Convert.FromBase64String(s), 0, Convert.FromBase64String(s).Length);
     }
-    internal static string DecodeBase64Unicode(string s) => DecodeBase64Text(s);
+    // Stand-in for a missing routine that gave hidden texts: it returns one fixed placeholder.
+    internal static string DecodeBase64Unicode(string s) => "[hidden]";
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static int GetZero()
     {

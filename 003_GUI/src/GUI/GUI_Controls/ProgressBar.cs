@@ -296,10 +296,10 @@ namespace Dranefen.GUI
             {
                 string nodeName = currentXmlNode.Name;
 
-                if (nodeName == CodeParser2.Decode("dQBzAGUAbQBhAHIAawBlAHIAYgBhAHMAZQBjAG8AbABvAHIA"))
+                if (nodeName == CodeParser2.Decode(""))
                     useMarkerBaseColor = currentXmlNode.InnerText == CodeParser2.Decode("dAByAHUAZQA=");
 
-                else if (nodeName == CodeParser2.Decode("cwB0AGEAdABpAGMAaQBtAGEAZwBlAA=="))
+                else if (nodeName == CodeParser2.Decode(""))
                 {
                     foreach (XmlAttribute currentAttribute in currentXmlNode.Attributes)
                     {

@@ -14,12 +14,12 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGwAaQBjAGUAbgBzAGUAcwAuAHMAZQB0AEwAaQBjAGUAbgBzAGUA"));
-            hashtable.Add(decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="), photo_id);
-            hashtable.Add(decoder.Decode("bABpAGMAZQBuAHMAZQBfAGkAZAA="), decoder.Decode("MAA="));
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), photo_id);
+            hashtable.Add(decoder.Decode(""), decoder.Decode("MAA="));
             ResponseBase responseBase=(ResponseBase)MakeRestRequest(hashtable, typeof(ResponseBase));
             if (!responseBase.Status.Equals(ResponseStatus.OK))
             {
@@ -73,10 +73,10 @@ namespace Dranefen.FlickrServices
         public Photos Interestingness_GetList(DateTime date, string extras, long per_page, long page)
         {
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBpAG4AdABlAHIAZQBzAHQAaQBuAGcAbgBlAHMAcwAuAGcAZQB0AEwAaQBzAHQA"));
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
             if (date != DateTime.MinValue)
             {
-                hashtable.Add(decoder.Decode("ZABhAHQAZQA="), date.ToString(decoder.Decode("eQB5AHkAeQAtAE0ATQAtAGQAZAA=")));
+                hashtable.Add(decoder.Decode("ZABhAHQAZQA="), date.ToString(decoder.Decode("WQBZAFkAWQAtAE0ATQAtAEQARAA=")));
             }
             if (!string.IsNullOrEmpty(extras))
             {
@@ -84,11 +84,11 @@ namespace Dranefen.FlickrServices
             }
             if (per_page > 0)
             {
-                hashtable.Add(decoder.Decode("cABlAHIAXwBwAGEAZwBlAA=="), per_page.ToString());
+                hashtable.Add(decoder.Decode(""), per_page.ToString());
             }
             if (page > 0)
             {
-                hashtable.Add(decoder.Decode("cABhAGcAZQA="), page.ToString());
+                hashtable.Add(decoder.Decode(""), page.ToString());
             }
             PhotosResponse photosResponse=(PhotosResponse)MakeRestRequest(hashtable, typeof(PhotosResponse));
             if (!photosResponse.Status.Equals(ResponseStatus.OK))
@@ -103,16 +103,16 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             if (string.IsNullOrEmpty(tags))
             {
-                throw new ArgumentException(decoder.Decode("dABhAGcAcwAgAG0AdQBzAHQAIABiAGUAIABzAHAAZQBjAGkAZgBpAGUAZAAuAA=="), decoder.Decode("dABhAGcAcwA="));
+                throw new ArgumentException(decoder.Decode(""), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGEAZABkAFQAYQBnAHMA"));
-            hashtable.Add(decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="), photo_id);
-            hashtable.Add(decoder.Decode("dABhAGcAcwA="), tags);
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), photo_id);
+            hashtable.Add(decoder.Decode(""), tags);
             ResponseBase responseBase=(ResponseBase)SendRequest(hashtable, typeof(ResponseBase), CachingModes.None);
             ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
             ar.Invalidate(EntityTypes.PhotoTags, photo_id);
@@ -127,11 +127,11 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGQAZQBsAGUAdABlAA=="));
-            hashtable.Add(decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="), photo_id);
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), photo_id);
             ResponseBase responseBase=(ResponseBase)SendRequest(hashtable, typeof(ResponseBase), CachingModes.None);
             ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
             ar.Invalidate(EntityTypes.PhotoTags, photo_id);
@@ -159,11 +159,11 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEEAbABsAEMAbwBuAHQAZQB4AHQAcwA="));
-            hashtable.Add(decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="), photo_id);
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), photo_id);
             AllContextsResponse allContextsResponse=(AllContextsResponse)GetCachedResponse(hashtable, typeof(AllContextsResponse), EntityTypes.PhotoContexts, photo_id);
             if (!allContextsResponse.Status.Equals(ResponseStatus.OK))
             {
@@ -206,7 +206,7 @@ namespace Dranefen.FlickrServices
         public Photos Photos_GetContactsPhotos(int count, bool just_friends, bool single_photo, bool include_self, string extras)
         {
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEMAbwBuAHQAYQBjAHQAcwBQAGgAbwB0AG8AcwA="));
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
             if (count > 0)
             {
                 hashtable.Add(decoder.Decode("YwBvAHUAbgB0AA=="), count.ToString());
@@ -217,7 +217,7 @@ namespace Dranefen.FlickrServices
             }
             if (single_photo)
             {
-                hashtable.Add(decoder.Decode("cwBpAG4AZwBsAGUAXwBwAGgAbwB0AG8A"), decoder.Decode("MQA="));
+                hashtable.Add(decoder.Decode(""), decoder.Decode("MQA="));
             }
             if (include_self)
             {
@@ -270,11 +270,11 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(user_id))
             {
-                throw new ArgumentException(decoder.Decode("dQBzAGUAcgBfAGkAZAAgAG0AdQBzAHQAIABiAGUAIABzAHAAZQBjAGkAZgBpAGUAZAAuAA=="), decoder.Decode("dQBzAGUAcgBfAGkAZAA="));
+                throw new ArgumentException(decoder.Decode(""), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEMAbwBuAHQAYQBjAHQAcwBQAHUAYgBsAGkAYwBQAGgAbwB0AG8AcwA="));
-            hashtable.Add(decoder.Decode("dQBzAGUAcgBfAGkAZAA="), user_id);
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), user_id);
             if (count > 0)
             {
                 hashtable.Add(decoder.Decode("YwBvAHUAbgB0AA=="), count.ToString());
@@ -285,7 +285,7 @@ namespace Dranefen.FlickrServices
             }
             if (single_photo)
             {
-                hashtable.Add(decoder.Decode("cwBpAG4AZwBsAGUAXwBwAGgAbwB0AG8A"), decoder.Decode("MQA="));
+                hashtable.Add(decoder.Decode(""), decoder.Decode("MQA="));
             }
             if (include_self)
             {
@@ -308,10 +308,10 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEMAbwBuAHQAZQB4AHQA"));
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
             hashtable.Add(decoder.Decode("cABo"+"AG8AdABv"+"AF8AaQBkAA=="), photo_id);
             ContextPhotosResponse contextPhotosResponse=(ContextPhotosResponse)GetCachedResponse(hashtable, typeof(ContextPhotosResponse), EntityTypes.PhotoContexts, photo_id);
             if (!contextPhotosResponse.Status.Equals(ResponseStatus.OK))
@@ -325,7 +325,7 @@ namespace Dranefen.FlickrServices
         public PhotoCounts Photos_GetCounts(DateTime fromDate, DateTime toDate)
         {
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEMAbwB1AG4AdABzAA=="));
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
             hashtable.Add(decoder.Decode("ZABhAHQAZQBzAA=="), Dranefen.General.Dates.DateToUnixTimestamp(fromDate) + decoder.Decode("LAA=") + Dranefen.General.Dates.DateToUnixTimestamp(toDate));
             PhotoCountsResponse photoCountsResponse=(PhotoCountsResponse)MakeRestRequest(hashtable, typeof(PhotoCountsResponse));
             if (!photoCountsResponse.Status.Equals(ResponseStatus.OK))
@@ -346,14 +346,14 @@ namespace Dranefen.FlickrServices
         {
             if (string.IsNullOrEmpty(photo_id))
             {
-                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="));
+                throw new ArgumentException(decoder.Decode("cABoAG8AdABvAF8AaQBkACAAbQB1AHMAdAAgAGIAZQAgAHMAcABlAGMAaQBmAGkAZQBkAC4A"), decoder.Decode(""));
             }
             Hashtable hashtable=new Hashtable();
-            hashtable.Add(decoder.Decode("bQBlAHQAaABvAGQA"), decoder.Decode("ZgBsAGkAYwBrAHIALgBwAGgAbwB0AG8AcwAuAGcAZQB0AEUAeABpAGYA"));
-            hashtable.Add(decoder.Decode("cABoAG8AdABvAF8AaQBkAA=="), photo_id);
+            hashtable.Add(decoder.Decode(""), decoder.Decode(""));
+            hashtable.Add(decoder.Decode(""), photo_id);
             if (!string.IsNullOrEmpty(secret))
             {
-                hashtable.Add(decoder.Decode("cwBlAGMAcgBlAHQA"), secret);
+                hashtable.Add(decoder.Decode(""), secret);
             }
             ExifPropertiesResponse exifPropertiesResponse=(ExifPropertiesResponse)GetCachedResponse(hashtable, typeof(ExifPropertiesResponse), EntityTypes.PhotoExif, photo_id);
             if (!exifPropertiesResponse.Status.Equals(ResponseStatus.OK))

@@ -192,9 +192,9 @@ namespace Dranefen.FlickrServices {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadXml(System.Xml.XmlReader reader) {
             reader.ReadStartElement();
-            _entityKey = reader.ReadElementString(b.n("RQBuAHQAaQB0AHkASwBlAHkA"));
-            _callID = reader.ReadElementString(b.n("QwBhAGwAbABJAEQA"));
-            _cacheFilename = reader.ReadElementString(b.n("QwBhAGMAaABlAEYAaQBsAGUAbgBhAG0AZQA="));
+            _entityKey = reader.ReadElementString(b.n(""));
+            _callID = reader.ReadElementString(b.n(""));
+            _cacheFilename = reader.ReadElementString(b.n(""));
             _sourceType = (CacheItemType) (Enum.Parse(typeof(CacheItemType), reader.ReadElementString(b.n("UwBvAHUAcgBjAGUAVAB5AHAAZQA="))));
             _url = reader.ReadElementString(b.n("VQByAGwA"));
             _urlHash = reader.ReadElementString(b.n("VQByAGwASABhAHMAaAA="));
@@ -205,9 +205,9 @@ namespace Dranefen.FlickrServices {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void WriteXml(System.Xml.XmlWriter writer) {
-            writer.WriteElementString(b.n("RQBuAHQAaQB0AHkASwBlAHkA"), _entityKey);
-            writer.WriteElementString(b.n("QwBhAGwAbABJAEQA"), _callID);
-            writer.WriteElementString(b.n("QwBhAGMAaABlAEYAaQBsAGUAbgBhAG0AZQA="), _cacheFilename);
+            writer.WriteElementString(b.n(""), _entityKey);
+            writer.WriteElementString(b.n(""), _callID);
+            writer.WriteElementString(b.n(""), _cacheFilename);
             writer.WriteElementString(b.n("UwBvAHUAcgBjAGUAVAB5AHAAZQA="), _sourceType.ToString());
             writer.WriteElementString(b.n("VQByAGwA"), _url);
             writer.WriteElementString(b.n("VQByAGwASABhAHMAaAA="), _urlHash);

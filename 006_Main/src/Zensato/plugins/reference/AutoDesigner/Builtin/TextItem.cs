@@ -141,8 +141,8 @@ namespace Dranefen.Plugins.AutoDesigner{
 		/// <param name="template">The template owner of this item.</param>
 		/// <param name="node">The node containing the raw item information.</param>
 		public void ParseItem(XmlBasedTemplate template, XmlNode node){
-			targetPoints =XmlBasedTemplate.Parser.GetPointFArray(node.SelectSingleNode(Utilities.DecodeBase64Unicode("bABvAGMAYQB0AGkAbwBuAA==")));
-			textArea =XmlBasedTemplate.Parser.GetRectangleF(node.SelectSingleNode(Utilities.DecodeBase64Unicode("YQByAGUAYQA=")));
+			targetPoints =XmlBasedTemplate.Parser.GetPointFArray(node.SelectSingleNode(Utilities.DecodeBase64Unicode("")));
+			textArea =XmlBasedTemplate.Parser.GetRectangleF(node.SelectSingleNode(Utilities.DecodeBase64Unicode("")));
 			if(targetPoints != null)
 				if(targetPoints.Length != 4)
 					targetPoints =null;

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.Runtime.InteropServices;
 
 using Dranefen.PluginsInterface;
@@ -27,10 +25,9 @@ namespace Dranefen.Plugins.Filtering {
 
   /// <summary>
   /// Box blur: each pixel becomes the average of the square of pixels around it.
-  /// Generic parameter: "radius".
   /// </summary>
   [Guid("2f6a9c13-7d4e-4f1b-a2c8-5b7d6e4f8d44"), Key("blur")]
-  public sealed class BlurFilter : PixelFilterBase, IGenericPlugin
+  public sealed class BlurFilter : PixelFilterBase
   {
     public BlurFilter() : base("blur") { }
 
@@ -41,18 +38,6 @@ namespace Dranefen.Plugins.Filtering {
     public override bool RequiresSourceCopy { get { return true; } }
 
     public override PluginParameters DefaultParameters { get { return new BlurParameters(2); } }
-
-    public PluginParameters ConvertGenericParameters(GenericParameters parameters)
-    {
-      try
-      {
-        return new BlurParameters(int.Parse(parameters["radius"], CultureInfo.InvariantCulture));
-      }
-      catch (KeyNotFoundException)
-      {
-        return DefaultParameters;
-      }
-    }
 
     protected override int FilterPixel(Surface source, Surface destination, int x, int y, PluginParameters parameters)
     {

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.Runtime.InteropServices;
 
 using Dranefen.PluginsInterface;
@@ -34,10 +32,10 @@ namespace Dranefen.Plugins.Filtering {
 
   /// <summary>
   /// Emboss: each pixel becomes mid grey raised by the difference of brightness between its neighbours
-  /// towards and away from the light. Generic parameters: "angle" and "depth".
+  /// towards and away from the light.
   /// </summary>
   [Guid("c4a8e2f6-9b3d-4c7a-8e1f-6d2b7a9c0e55"), Key("emboss")]
-  public sealed class EmbossFilter : PixelFilterBase, IGenericPlugin
+  public sealed class EmbossFilter : PixelFilterBase
   {
     public EmbossFilter() : base("emboss") { }
 
@@ -48,26 +46,6 @@ namespace Dranefen.Plugins.Filtering {
     public override bool RequiresSourceCopy { get { return true; } }
 
     public override PluginParameters DefaultParameters { get { return new EmbossParameters(135, 1f); } }
-
-    public PluginParameters ConvertGenericParameters(GenericParameters parameters)
-    {
-      EmbossParameters defaults = (EmbossParameters)DefaultParameters;
-      return new EmbossParameters(
-        (int)ParseOrDefault(parameters, "angle", defaults.Angle),
-        ParseOrDefault(parameters, "depth", defaults.Depth));
-    }
-
-    private static float ParseOrDefault(GenericParameters parameters, string name, float value)
-    {
-      try
-      {
-        return float.Parse(parameters[name], CultureInfo.InvariantCulture);
-      }
-      catch (KeyNotFoundException)
-      {
-        return value;
-      }
-    }
 
     protected override int FilterPixel(Surface source, Surface destination, int x, int y, PluginParameters parameters)
     {
