@@ -6,11 +6,11 @@ using Dranefen.Showroom;
 
 namespace BoardItemIndexing
 {
-    internal sealed class BoardItemMultiMap : IEnumerable<KeyValuePair<Board, System.Collections.Generic.List<object>>>
+    internal sealed class BoardMultiMap : IEnumerable<KeyValuePair<Board, System.Collections.Generic.List<object>>>
     {
-        Dictionary<Board, List<object>> itemsByBoard;
+        Dictionary<Board, List<object>> itemsByBoard = new Dictionary<Board, List<object>>();
 
-        Dictionary<object, Board> boardByItem;
+        Dictionary<object, Board> boardByItem = new Dictionary<object, Board>();
 
         public class DuplicateItemException : Exception
         {
@@ -58,7 +58,7 @@ namespace BoardItemIndexing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Add2(Board board, object item)
+        public void AddItem(Board board, object item)
         {
             if (boardByItem.ContainsKey(item))
             {
@@ -109,7 +109,7 @@ namespace BoardItemIndexing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Clear2()
+        public void Clear()
         {
             ClearBoards(itemsByBoard);
             ClearItemIndex(boardByItem);

@@ -44,7 +44,7 @@ public static class CommandLineHandler
 		return handled;
 	}
 
-	private static void RegisterActions(FileListForm form)
+	internal static void RegisterActions(FileListForm form)
 	{
 		form.SetDeleteHandler(new FileListForm.ItemActionHandler(OnDelete));
 		form.SetOpenHandler(new FileListForm.ItemActionHandler(OnOpen));

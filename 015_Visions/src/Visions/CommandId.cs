@@ -26,5 +26,10 @@ public enum CommandId
     IncreaseSaturation,
     DecreaseSaturation,
     ResetCustomization,
-    BringToFront
+    BringToFront,
+    IncreaseBrightness,
+    DecreaseContrast,
+    IncreaseHue,
+    SendToBack,
+    RestoreLayer
 }

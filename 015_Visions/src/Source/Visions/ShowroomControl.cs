@@ -8,12 +8,13 @@ using Dranefen;
 using Dranefen.General;
 using Dranefen.General.Threading;
 using Dranefen.General.Imaging;
-using Dranefen.General.Files;
+using static Dranefen.General.Files;
 using Dranefen.GUI;
 using Dranefen.Showroom;
 using Dranefen.Showroom.Albums;
-using Dranefen.Showroom.BoardCollection;
+using static Dranefen.Showroom.BoardCollection;
 using Dranefen.PluginsInterface.Searching;
+using BoardItemIndexing;
 
 
 
@@ -558,7 +559,7 @@ internal sealed class ShowroomControl :
         }
     }
 
-    protected override void OnBoardRemoved(object sender, BoardEventArgs e) {
+    protected internal override void OnBoardRemoved(object sender, BoardEventArgs e) {
         ReleaseBoard(e.Board);
         e.Board.Dispose();
 
@@ -933,19 +934,19 @@ internal sealed class ShowroomControl :
         isDisposed = true; isDisposing = false;
     }
 
-    protected override void OnThumbnailsCountChanged(
+    protected internal override void OnThumbnailsCountChanged(
         object sender, BoardEventArgs e) {
         base.OnThumbnailsCountChanged(sender, e);
         updateList.Add(e.Board);
     }
 
-    protected override void OnThumbnailsLevelChanged(object sender,
+    protected internal override void OnThumbnailsLevelChanged(object sender,
         BoardEventArgs e) {
         base.OnThumbnailsLevelChanged(sender, e);
         RefreshOverlay(e.Board);
     }
 
-    protected override void OnThumbnailsInLevelCountChanged(
+    protected internal override void OnThumbnailsInLevelCountChanged(
         object sender, BoardEventArgs e) {
         base.OnThumbnailsInLevelCountChanged(sender, e);
         updateList.Add(e.Board);
@@ -1295,12 +1296,12 @@ internal sealed class ShowroomControl :
             StringDecryptor.DecryptString(-949651698), false,
             ImageBrowserPanel.folderSettings.GetBoolSetting62(), null,
             MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, this);
-        if (result == DialogResultType.YesAndDisable ||
-            result == DialogResultType.NoAlways) {
+        if (result == DialogResultType.YesToAll ||
+            result == DialogResultType.NoToAll) {
             ImageBrowserPanel.folderSettings.SetBoolSetting62(false);
         }
         return result == DialogResultType.Yes ||
-            result == DialogResultType.YesAndDisable;
+            result == DialogResultType.YesToAll;
     }
 
     private void AskOverwrite(FileInfo file, out bool overwrite, out bool rememberChoice) {
@@ -1317,14 +1318,14 @@ internal sealed class ShowroomControl :
             case DialogResultType.Yes:
                 overwrite = true;
                 break;
-            case DialogResultType.YesAndDisable:
+            case DialogResultType.YesToAll:
                 overwrite = true;
                 rememberChoice = true;
                 break;
             case DialogResultType.No:
                 overwrite = false;
                 break;
-            case DialogResultType.NoAlways:
+            case DialogResultType.NoToAll:
                 overwrite = false;
                 rememberChoice = true;
                 break;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Dranefen.Showroom.BoardCollection;
+using static Dranefen.Showroom.BoardCollection;
 
 /// <summary>
 /// ShowroomView is a control that combines Dranefen.Showroom.ShowroomBase with

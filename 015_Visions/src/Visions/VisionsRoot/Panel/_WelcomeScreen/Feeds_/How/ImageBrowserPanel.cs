@@ -11,6 +11,7 @@ using Dranefen.GUI;
 using Dranefen.Showroom;
 using Dranefen.Slideshow;
 using Dranefen.Global.UsageStatistics;
+using Imaging = Dranefen.General.Imaging;
 
 using File = System.IO.File;
 
@@ -85,7 +86,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 	#region ** Public Members **
 
-	public static ViewerConfiguration folderSettings = new ViewerConfiguration();
+	public static ViewerConfiguration folderSettings = ViewerConfiguration.Settings;
 
 	private void OnSettingsParameterChanged(object sender, ParameterChangedEventArgs e)
 	{
