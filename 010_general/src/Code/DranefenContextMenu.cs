@@ -47,6 +47,10 @@ namespace Dranefen.ShellExtensions
             FixLevels = 8388608,
             RemoveNoise = 16777216,
             Convert = 33554432,
+            Install = 67108864,
+            DeviceRestart = 134217728,
+            ExtendedProperties = 268435456,
+            Advanced = 536870912,
 
             QuickCommands = 67107840,
             ResizeCommands = 261120,
@@ -699,7 +703,7 @@ namespace Dranefen.ShellExtensions
             {
                 case SupportedCommands.BeginSlideshow:
                     string slideList = CreateTempListFile(Path.GetDirectoryName(m_fileNames[0]), SearchOption.TopDirectoryOnly);
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("\"{0}\" --list=\"{1}\" --autoplay", m_fileNames[0], slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("\"{0}\" --list \"{1}\" --autoplay", m_fileNames[0], slideList)));
                     break;
                 case SupportedCommands.Preview:
                     Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--preview \"{0}\"", m_fileNames[0])));
@@ -733,25 +737,25 @@ namespace Dranefen.ShellExtensions
             switch (command)
             {
                 case SupportedCommands.BeginSlideshow:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --autoplay", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --autoplay", slideList)));
                     break;
                 case SupportedCommands.Preview:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --preview", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --preview", slideList)));
                     break;
                 case SupportedCommands.Print:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --print", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --print", slideList)));
                     break;
                 case SupportedCommands.Share:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --share", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --share", slideList)));
                     break;
                 case SupportedCommands.Send:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --send", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --send", slideList)));
                     break;
                 case SupportedCommands.Merge:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --merge", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --merge", slideList)));
                     break;
                 case SupportedCommands.Backup:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --backup", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --backup", slideList)));
                     break;
                 default:
                     InvokeQuickCommand(info.verb, slideList, true);
@@ -767,25 +771,25 @@ namespace Dranefen.ShellExtensions
             switch (command)
             {
                 case SupportedCommands.BeginSlideshow:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --autoplay", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --autoplay", slideList)));
                     break;
                 case SupportedCommands.Preview:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --preview", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --preview", slideList)));
                     break;
                 case SupportedCommands.Print:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --print", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --print", slideList)));
                     break;
                 case SupportedCommands.Share:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --share", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --share", slideList)));
                     break;
                 case SupportedCommands.Send:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --send", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --send", slideList)));
                     break;
                 case SupportedCommands.Merge:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --merge", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --merge", slideList)));
                     break;
                 case SupportedCommands.Backup:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --backup", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --backup", slideList)));
                     break;
                 default:
                     InvokeQuickCommand(info.verb, slideList, true);
@@ -801,25 +805,25 @@ namespace Dranefen.ShellExtensions
             switch (command)
             {
                 case SupportedCommands.BeginSlideshow:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --autoplay", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --autoplay", slideList)));
                     break;
                 case SupportedCommands.Preview:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --preview", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --preview", slideList)));
                     break;
                 case SupportedCommands.Print:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --print", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --print", slideList)));
                     break;
                 case SupportedCommands.Share:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --share", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --share", slideList)));
                     break;
                 case SupportedCommands.Send:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --send", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --send", slideList)));
                     break;
                 case SupportedCommands.Merge:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --merge", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --merge", slideList)));
                     break;
                 case SupportedCommands.Backup:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --backup", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --backup", slideList)));
                     break;
                 default:
                     InvokeQuickCommand(info.verb, slideList, true);
@@ -837,25 +841,25 @@ namespace Dranefen.ShellExtensions
             switch (command)
             {
                 case SupportedCommands.BeginSlideshow:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --autoplay", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --autoplay", slideList)));
                     break;
                 case SupportedCommands.Preview:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --preview", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --preview", slideList)));
                     break;
                 case SupportedCommands.Print:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --print", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --print", slideList)));
                     break;
                 case SupportedCommands.Share:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --share", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --share", slideList)));
                     break;
                 case SupportedCommands.Send:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --send", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --send", slideList)));
                     break;
                 case SupportedCommands.Merge:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --merge", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --merge", slideList)));
                     break;
                 case SupportedCommands.Backup:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list=\"{0}\" --backup", slideList)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--list \"{0}\" --backup", slideList)));
                     break;
                 default:
                     InvokeQuickCommand(info.verb, slideList, true);
@@ -867,57 +871,57 @@ namespace Dranefen.ShellExtensions
         #region Quick commands
         private void InvokeQuickCommand(int idCmd, string path, bool listMode)
         {
-            string uriFlag = listMode ? "-list" : "";
+            string uriFlag = listMode ? "--list " : "";
 
             switch (m_CommandsMap[idCmd])
             {
                 case SupportedCommands.Fit800x600:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-800x600 --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-800x600 {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.Fit1024x768:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1024x768 --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1024x768 {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.Fit1280x960:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1280x960 --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1280x960 {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.Fit1600x1200:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1600x1200 --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1600x1200 {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.Fit1920x1440:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1920x1440 --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-1920x1440 {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.FitCustom:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-custom --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fit-custom {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.ReduceSize50:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--decrease-size  --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--decrease-size  {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.IncreaseSize100:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--increase-size --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--increase-size {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.RotateClockwise:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--rotate-cw --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--rotate-cw {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.RotateCounterclockwise:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--rotate-ccw --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--rotate-ccw {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.FlipHorizontaly:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--flip-h --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--flip-h {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.FlipVerticaly:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--flip-v --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--flip-v {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.FixBrightness:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fix-brightness --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fix-brightness {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.FixLevels:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fix-levels --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--fix-levels {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.RemoveNoise:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--remove-noise --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--remove-noise {0}\"{1}\"", uriFlag, path)));
                     break;
                 case SupportedCommands.Convert:
-                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--convert-images --{0}=\"{1}\"", uriFlag, path)));
+                    Process.Start(new ProcessStartInfo(Path.Combine(ApplicationLocation, MainExecutable), String.Format("--convert-images {0}\"{1}\"", uriFlag, path)));
                     break;
             }
         }
