@@ -10,6 +10,15 @@ namespace Dranefen.Flickr
 
 		private string photoID = null;
 
+		public PhotoDownloadEventArgs()
+		{
+		}
+
+		public PhotoDownloadEventArgs(FullPhotoDetails photoDetails)
+		{
+			this.photoDetails = photoDetails;
+		}
+
 		public string PhotoID
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
