@@ -5,7 +5,7 @@ namespace Dranefen.Showroom.Albums
     /// <summary>
     /// Album: a titled list of image files shown as a board
     /// </summary>
-    internal sealed class Album
+    public sealed class Album
     {
         /// <summary>
         /// Title of the album

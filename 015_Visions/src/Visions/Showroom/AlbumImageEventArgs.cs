@@ -5,7 +5,7 @@ namespace Dranefen.Showroom.Albums
     /// <summary>
     /// Image event arguments
     /// </summary>
-    internal sealed class AlbumImageEventArgs : EventArgs
+    public sealed class AlbumImageEventArgs : EventArgs
     {
         /// <summary>
         /// URL of the image

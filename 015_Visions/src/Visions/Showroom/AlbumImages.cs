@@ -6,7 +6,7 @@ namespace Dranefen.Showroom.Albums
     /// <summary>
     /// Image files of an album; every change is told to the album's handlers
     /// </summary>
-    internal sealed class AlbumImages : IEnumerable<string>
+    public sealed class AlbumImages : IEnumerable<string>
     {
         /// <summary>
         /// Album the images belong to

@@ -3,7 +3,7 @@ namespace Dranefen.Showroom.Albums
     /// <summary>
     /// Holds the albums of the program
     /// </summary>
-    internal sealed class AlbumsManager
+    public sealed class AlbumsManager
     {
         /// <summary>
         /// Albums
