@@ -163,4 +163,10 @@ public sealed class DisplayConfiguration : Dranefen.General.Configuration
 	{
 		Parameters.SetParameter(StringDecryptor.DecryptString(-949640051), value.ToString());
 	}
+
+	/// <summary>Whether the image editor watches its open file for changes (set by the main window's minimal experience).</summary>
+	public void SetFileWatchEnabled(bool value)
+	{
+		Parameters.SetParameter("FileWatchEnabled", value.ToString());
+	}
 }

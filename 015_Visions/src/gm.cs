@@ -30,6 +30,12 @@ public sealed class FolderScanWizard : Dranefen.General.Forms.WizardBase
     private Label fileTypesHintLabel;
     private string[] selectedFolders;
 
+    public FolderScanWizard()
+    {
+        InitializeComponent();
+        LoadDrives();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)
@@ -172,7 +178,7 @@ public sealed class FolderScanWizard : Dranefen.General.Forms.WizardBase
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 bool exists = false;
-                foreach (PhotoMetaData account in PhotoBrowserPanel.Session.GetAccounts())
+                foreach (PhotoMetaData account in PhotoBrowserPanel.Session.GetRegistry())
                 {
                     if (authForm.GetAuth().User.NSID == account.Description)
                     {
@@ -182,10 +188,10 @@ public sealed class FolderScanWizard : Dranefen.General.Forms.WizardBase
                 }
                 if (exists)
                 {
-                    PhotoBrowserPanel.Session.GetAccounts().RemoveAccount(authForm.GetAuth().User.NSID);
+                    PhotoBrowserPanel.Session.GetRegistry().RemoveById(authForm.GetAuth().User.NSID);
                 }
-                PhotoBrowserPanel.Session.GetAccounts().AddAccount(authForm.GetTargetProvider(), authForm.GetAuth().Token, authForm.GetAuth().User.UserName, authForm.GetAuth().User.NSID);
-                PhotoBrowserPanel.Session.SaveAccounts();
+                PhotoBrowserPanel.Session.GetRegistry().AddProvider(authForm.GetTargetProvider(), authForm.GetAuth().Token, authForm.GetAuth().User.UserName, authForm.GetAuth().User.NSID);
+                PhotoBrowserPanel.Session.SaveConnectors();
                 base.OnNextFinishClicked();
             }
         });

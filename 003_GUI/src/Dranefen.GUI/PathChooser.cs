@@ -9,13 +9,23 @@ namespace Dranefen.GUI
     /// Tree of folders with check boxes: the checked folders are the <see cref="SelectedPaths"/>.
     /// </summary>
     [ToolboxItem(true)]
-    public class PathChooser : TreeView
+    public class PathChooser : TreeView, ISupportInitialize
     {
         private string[] m_InitialDirectories;
 
         public PathChooser()
         {
             CheckBoxes = true;
+        }
+
+        /// <summary>Nothing to do before the designer sets the properties.</summary>
+        public void BeginInit()
+        {
+        }
+
+        /// <summary>Nothing to do after the designer has set the properties.</summary>
+        public void EndInit()
+        {
         }
 
         /// <summary>

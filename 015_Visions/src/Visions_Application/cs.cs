@@ -89,7 +89,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
         return string.Format(
             "{0}{1}",
             Application.ProductVersion.ToString(),
-            releaseStage != ReleaseStage.Stable ? " " + releaseStage.ToString().ToLower() : string.Empty
+            releaseStage != ReleaseStage.Final ? " " + releaseStage.ToString().ToLower() : string.Empty
         );
     }
 
@@ -100,7 +100,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
             "{0}.{1}{2}",
             productVersion.Major,
             productVersion.Minor,
-            releaseStage != ReleaseStage.Stable ? " " + releaseStage.ToString().ToLower() : string.Empty
+            releaseStage != ReleaseStage.Final ? " " + releaseStage.ToString().ToLower() : string.Empty
         );
     }
 
@@ -196,16 +196,16 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
                     this
                 );
                 switch(result) {
-                    case DialogResultType.NoChecked_Button:
+                    case DialogResultType.NoToAll:
                         MainApplication.Configuration.ApproveExitApplication = false;
                         e.Cancel = true;
                         break;
 
-                    case DialogResultType.No_Button:
+                    case DialogResultType.No:
                         e.Cancel = true;
                         break;
 
-                    case DialogResultType.YesChecked_Button:
+                    case DialogResultType.YesToAll:
                         MainApplication.Configuration.ApproveExitApplication = false;
                         break;
                 }
@@ -320,7 +320,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
                 this
             );
 
-            if(result == DialogResultType.Yes_Button) {
+            if(result == DialogResultType.No) {
                 SaveEditorAndPreferencesFormConfig();
             }
         }
@@ -784,13 +784,13 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
                     this
                 );
                 if(driveInfo.IsReady) {
-                    if(result == DialogResultType.Yes_Button) {
+                    if(result == DialogResultType.Yes) {
                         e.HookQueryRemove = true;
                         this.GetLocalPanel().AddFolder(e.Drive);
-                    } else if(result == DialogResultType.YesChecked_Button) {
+                    } else if(result == DialogResultType.YesToAll) {
                         e.HookQueryRemove = true;
                         this.GetLocalPanel().AddFolder(e.Drive);
-                    } else if(result == DialogResultType.NoChecked_Button) {
+                    } else if(result == DialogResultType.NoToAll) {
                         e.HookQueryRemove = false;
                         ImageBrowserPanel.folderSettings.SetOptionHookInsertRemove(false);
                     } else {
@@ -852,7 +852,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
     private void OnHelpCenterClick(object sender, EventArgs e) {
         Dranefen.GUI.General.OpenControlContextMenu(
             m_AddToolPanelButton,
-            m_ContextMenuHelpCenterButton,
+            m_ContextMenuAddToolPanelButton,
             1.0f, 0.0f
         );
     }
@@ -860,7 +860,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
     private void OnHelpCenterButtonClick(object sender, EventArgs e) {
         Dranefen.GUI.General.OpenControlContextMenu(
             m_HelpCenterButton,
-            m_ContextMenuAddToolPanelButton,
+            m_ContextMenuHelpCenterButton,
             1.0f, 0.0f
         );
     }
@@ -1066,7 +1066,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
         this.m_menuOptionAbout.Name = "m_menuOptionAbout";
         this.m_menuOptionAbout.Size = new System.Drawing.Size(180, 22);
         this.m_menuOptionAbout.Text = "About &Visions...";
-        this.m_menuOptionAbout.Click += new System.EventHandler(this.OnHelpTutorialsClick);
+        this.m_menuOptionAbout.Click += new System.EventHandler(this.OnAboutClick);
         // 
         // m_ContextMenuHelpCenterButton
         // 
@@ -1118,7 +1118,7 @@ internal sealed class MainForm : SkinnedForm, IApplicationHost {
         this.m_menuOptionHelpTutorials.Name = "m_menuOptionHelpTutorials";
         this.m_menuOptionHelpTutorials.Size = new System.Drawing.Size(228, 22);
         this.m_menuOptionHelpTutorials.Text = "Video &Tutorials";
-        this.m_menuOptionHelpTutorials.Click += new System.EventHandler(this.OnAboutClick);
+        this.m_menuOptionHelpTutorials.Click += new System.EventHandler(this.OnHelpTutorialsClick);
         // 
         // m_LabelUpgradeLabel
         // 
