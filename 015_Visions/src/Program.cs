@@ -1,10 +1,14 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Dranefen.General;
+using Dranefen.General.Imaging;
 using Dranefen.Global;
 
 /// <summary>
 /// The program's start: reads the command-line switches through the handlers that run the program's
-/// command-line jobs, and saves the settings on exit.
+/// command-line jobs; when none of them runs, opens the main window, on the panel of a file given as argument.
+/// The settings are saved on exit.
 /// </summary>
 internal static class Program
 {
@@ -15,6 +19,8 @@ internal static class Program
         Application.SetCompatibleTextRenderingDefault(false);
         MainApplication.Configuration.InitializeConfiguration();
 
+        ApplicationPanels startupPanel = ApplicationPanels.Editor;
+        string startupParameter = null;
         bool continueStartup = true;
         for (int i = 0; i < args.Length && continueStartup; i++)
         {
@@ -22,7 +28,22 @@ internal static class Program
             if (StartupLauncher.TryParseArguments(args, ref i, ref continueStartup)) continue;
             if (CommandLineHandler.ParseArgument(args, ref i, ref continueStartup)) continue;
             if (CommandLineHelper.TryParseArgument(args, ref i, ref continueStartup)) continue;
+
+            string extension = Path.GetExtension(args[i]).ToLowerInvariant();
+            if (Array.IndexOf(Extensions.GetSupportedImageFilesExtensions(string.Empty, string.Empty), extension) >= 0)
+            {
+                startupPanel = ApplicationPanels.UploadPhotos;
+                startupParameter = args[i];
+            }
+            else if (extension == "." + Language.Items["GUI_APPEditor_TemplateExtension"])
+            {
+                startupPanel = ApplicationPanels.Tools;
+                startupParameter = args[i];
+            }
         }
+
+        if (continueStartup)
+            Application.Run(new MainForm(true, startupPanel, startupParameter));
 
         MainApplication.SaveConfiguration();
     }

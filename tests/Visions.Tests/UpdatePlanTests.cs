@@ -153,17 +153,49 @@ namespace Visions.Tests
 
         // The program started as itself (-update reads the product's name and version from the program that runs),
         // in a domain of its own, from a copy of its folder that is the application folder, with its settings pointing
-        // at the update service.
+        // at the update service. Its main window, not the first run and without tips, exit question or update check,
+        // is closed as soon as it is shown.
         AppDomain StartProgram(UpdateServer server)
         {
             foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(UpdatePlanTests).Assembly.Location)))
                 File.Copy(file, Path.Combine(application, Path.GetFileName(file)), true);
             Write(Path.Combine(root, "home", "Vallevel"), "Visions.config.xml",
-                "<configuration name=\"Visions\"><parameter name=\"ServicesBaseUrl\"><value>" + server.BaseUrl + "</value></parameter></configuration>");
+                "<configuration name=\"Visions\"><parameter name=\"ServicesBaseUrl\"><value>" + server.BaseUrl + "</value></parameter>" +
+                "<parameter name=\"FirstTime\"><value>False</value></parameter><parameter name=\"DontShowTipsOnStartup\"><value>True</value></parameter>" +
+                "<parameter name=\"ApproveExitApplication\"><value>False</value></parameter><parameter name=\"CheckForUpdates\"><value>False</value></parameter></configuration>");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "home"));
             AppDomain program = AppDomain.CreateDomain("Visions", null, new AppDomainSetup { ApplicationBase = application });
+            program.DoCallBack(CloseWindowsAsShown);
             program.ExecuteAssembly(Path.Combine(application, "Visions.exe"), new string[0]);
             return program;
+        }
+
+        // Closes the main window at the first tick of the message loop (after the tick, so that the timer goes on during
+        // the dialogs its closing shows), and then those dialogs.
+        static void CloseWindowsAsShown()
+        {
+            Form mainForm = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+                if (mainForm == null)
+                {
+                    mainForm = forms.OfType<MainForm>().FirstOrDefault();
+                    if (mainForm != null)
+                    {
+                        mainForm.FormClosed += delegate { timer.Stop(); };
+                        mainForm.BeginInvoke(new MethodInvoker(mainForm.Close));
+                    }
+                }
+                else
+                {
+                    foreach (Form form in forms)
+                        if (form != mainForm)
+                            form.Close();
+                }
+            };
+            timer.Start();
         }
 
         static void RunUpdateSwitch()

@@ -118,7 +118,7 @@ namespace Dranefen.GUI
         {
             TabButton tab;
             bool hosted = HostedPanels.Contains(panel);
-            m_ActiveHostedPanels.Clear();
+            m_ActiveHostedPanels = new List<HostedPanel>();
             foreach (HostedPanel hostedPanel in HostedPanels)
             {
                 if (hostedPanel.TabVisible)
