@@ -73,6 +73,7 @@ namespace Dranefen.GUI
         Default,
         Inherit,
         Custom,
+        Link,
     }
     public enum TextureWrapMode
     {

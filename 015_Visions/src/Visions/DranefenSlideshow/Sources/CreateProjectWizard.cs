@@ -43,7 +43,7 @@ public sealed class PluginSetupWizard : Dranefen.General.Forms.WizardBase
 	private HostedPanel hpInheritedTemplates;
 	private Dranefen.GUI.GroupBox groupboxCategories;
 	private Dranefen.GUI.GroupBox groupboxTemplates;
-	private Panel panel1;
+	private System.Windows.Forms.Panel panel1;
 	private LinkLabel lnkGetMoreAddons;
 
 	/// <summary>
@@ -361,7 +361,7 @@ public sealed class PluginSetupWizard : Dranefen.General.Forms.WizardBase
 
 	private void OnAutoDesignerPluginSelected( object sender, PluginEventArgs e )
 	{
-		AutoDesignerPluginLoader plDesigner = PluginsManager.AutoDesignerPlugins[ e.GetPlugin().GetType().GUID ];
+		AutoDesignerPluginController plDesigner = PluginsManager.AutoDesignerPlugins[ e.GetPlugin().GetType().GUID ] as AutoDesignerPluginController;
 		autoDesignerPlugin = e.GetPlugin();
 		if( InitSettingsForm() == true )
 		{
