@@ -472,7 +472,7 @@ public sealed class ConversionProgressForm : SkinnedForm
 										String.Format("{0} already exists. Do you want to replace it?", newName),
 										"File exists",
 										MessageBoxButtons.YesNo,
-										"Do the same for all files",
+										"DestinationExistsYesToAll",
 										false,
 										true,
 										null,

@@ -27,7 +27,7 @@ public static partial class Language {
         { "GUI_APPEditor_ConfigurationTitle", "{0}: {1}" },
         { "GUI_APPEditor_ProcessError1", "Page {0} ({1}) could not be drawn, its layer \"{2}\" failed:\n{3}" },
         { "GUI_APPEditor_ProcessError2", "The page could not be drawn:\n{0}" },
-        { "GUI_APPEditor_ProcessError3", "Error - Rendering" },
+        { "GUI_APPEditor_ProcessError3", "Error" },
         { "GUI_APPEditor_BatchPrintDialog_NoImagesSelectedForPrinting", "Select the pages to print first." },
         { "GUI_APPEditor_BatchSaveDialog_NoImagesSelectedForPrinting", "Select the pages to save first." },
         { "GUI_APPEditor_BatchSaveDialog_NoImagesSelectedForSending", "Select the pages to send first." },
