@@ -109,6 +109,11 @@ namespace Dranefen.GUI
 		/// </summary>
 		private bool checkOnClick = false;
 
+		/// <summary>
+		/// Indicates whether the child items are being moved into the items panel.
+		/// </summary>
+		private bool arrangingItems = false;
+
 		#endregion
 
 		#region Internal
@@ -665,6 +670,14 @@ namespace Dranefen.GUI
 		/// <param name="e">A ControlEventArgs that contains the event data.</param>
 		protected override void OnControlRemoved(ControlEventArgs e)
 		{
+			if(!arrangingItems)
+			{
+				ControlHandles = Array.FindAll<IntPtr>(ControlHandles, delegate(IntPtr ptr)
+				{
+					Control c = Control.FromHandle(ptr);
+					return c != null && c != e.Control;
+				});
+			}
 			this.Invalidate();
 			base.OnControlRemoved(e);
 		}
@@ -931,6 +944,7 @@ namespace Dranefen.GUI
 			}
 
 			//line the items in a row, considering each item's dimensions
+			arrangingItems = true;
 			foreach(IntPtr itemHandle in ControlHandles)
 			{
 				MenuItem item = (MenuItem)MenuItem.FromHandle(itemHandle);
@@ -943,6 +957,7 @@ namespace Dranefen.GUI
 				//lastly, make the items visible
 				item.Visible = true;
 			}
+			arrangingItems = false;
 
 			itemsPanel.SetClientSize(new Size(ItemsWidth, Math.Abs(top - itemBorderTop)));
 
