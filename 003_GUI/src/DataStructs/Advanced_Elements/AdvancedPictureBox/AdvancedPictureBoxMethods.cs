@@ -69,7 +69,7 @@ namespace Dranefen.GUI {
 		protected void SetZoomBox() {
             if (Image != null) {
                 if (this.ahQOwBBu3T != null) {
-                    SizeF relation = new SizeF(ImageSize.Width, ImageSize.Height);
+                    SizeF relation = new SizeF(ImageSize.Width * Zoom, ImageSize.Height * Zoom);
                     this.Au3OWOp8kh = new Rectangle((int)(-ScrollOffset.X / relation.Width * this.ahQOwBBu3T.Width) + bkFO92ElOW.X, (int)(-ScrollOffset.Y / relation.Height * this.ahQOwBBu3T.Height) + bkFO92ElOW.Y, (int)((float)this.ClientRectangle.Width / relation.Width * this.ahQOwBBu3T.Width), (int)((float)this.ClientRectangle.Height / relation.Height * this.ahQOwBBu3T.Height));
                 } else {
                     this.Au3OWOp8kh = Rectangle.Empty;
