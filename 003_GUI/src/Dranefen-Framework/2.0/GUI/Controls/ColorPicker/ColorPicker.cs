@@ -500,7 +500,8 @@ namespace Dranefen.GUI
         {
             get
             {
-                return this.PaletteBitmap.Size;
+                Bitmap bmp = this.PaletteBitmap;
+                return bmp != null ? bmp.Size : base.DefaultSize;
             }
         }
 
@@ -781,8 +782,8 @@ namespace Dranefen.GUI
         /// </summary>
         public void EndInit()
         {
-            this.PickColor(this.pickedLocation);
             this.isInitialized = false;
+            this.PickColor(this.pickedLocation);
         }
     }
 }
