@@ -101,9 +101,9 @@ namespace Dranefen.GUI
 
             if (IsImageDropDataPresents(dragArgs, imageDropDataType))
             {
-                if (dragArgs.Data.GetDataPresent(typeof(string))) { paths.Add((string)dragArgs.Data.GetData(typeof(string))); } else
-                if (dragArgs.Data.GetDataPresent(typeof(List<string>))) { paths.AddRange((List<string>)dragArgs.Data.GetData(typeof(List<string>))); } else
-                if (dragArgs.Data.GetDataPresent(typeof(string[]))) { paths.AddRange((string[])dragArgs.Data.GetData(typeof(string[]))); } else
+                if (HasDropDataType(ImageDropDataTypes.Path, imageDropDataType) && dragArgs.Data.GetDataPresent(typeof(string))) { paths.Add((string)dragArgs.Data.GetData(typeof(string))); } else
+                if (HasDropDataType(ImageDropDataTypes.PathsList, imageDropDataType) && dragArgs.Data.GetDataPresent(typeof(List<string>))) { paths.AddRange((List<string>)dragArgs.Data.GetData(typeof(List<string>))); } else
+                if (HasDropDataType(ImageDropDataTypes.PathsList, imageDropDataType) && dragArgs.Data.GetDataPresent(typeof(string[]))) { paths.AddRange((string[])dragArgs.Data.GetData(typeof(string[]))); } else
                 {
                     if (dragArgs.Data.GetDataPresent(DataFormats.FileDrop))
                     {
