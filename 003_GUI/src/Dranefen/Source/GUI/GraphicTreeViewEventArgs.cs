@@ -10,6 +10,17 @@ namespace Dranefen.GUI
         private GraphicTreeViewAction action;
         private GraphicTreeNode node;
 
+        public GraphicTreeViewCancelEventArgs()
+        {
+        }
+
+        public GraphicTreeViewCancelEventArgs(GraphicTreeNode node, bool cancel, GraphicTreeViewAction action)
+        : base(cancel)
+        {
+            this.node = node;
+            this.action = action;
+        }
+
         public GraphicTreeViewAction Action
         {
             get
