@@ -82,6 +82,15 @@ namespace Dranefen.GUI
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			e.Control.Resize += new EventHandler(OnControlResize);
+			Control added = e.Control;
+			IntPtr lastHandle = added.Handle;
+			added.HandleCreated += delegate(object s, EventArgs a)
+			{
+				int index = Array.IndexOf(controls, lastHandle);
+				if (index >= 0)
+					controls[index] = added.Handle;
+				lastHandle = added.Handle;
+			};
 			Array.Resize(ref controls, controls.Length + 1);
 			controls[controls.Length - 1] = e.Control.Handle;
 			base.OnControlAdded(e);
