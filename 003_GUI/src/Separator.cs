@@ -62,6 +62,8 @@ namespace Dranefen.GUI
 		/// <param name="e">A System.Windows.Forms.PaintEventArgs that contains the event data.</param>
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			if (this.ClientRectangle.Width <= 0 || this.ClientRectangle.Height <= 0)
+				return;
 			e.Graphics.FillRectangle(new LinearGradientBrush(this.ClientRectangle, nearColor, farColor, angle), this.ClientRectangle);
 		}
 	}
