@@ -293,6 +293,10 @@ namespace Dranefen.GUI
         {
             // Retrieve internal reference
             System.Windows.Forms.ListViewItem.ListViewSubItem subItem = _FindSubItemFromControl(control);
+            if (subItem == null)
+            {
+                return;
+            }
 
             // Check for changes.
             bool changed = subItem.Text != text;
