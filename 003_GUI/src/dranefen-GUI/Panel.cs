@@ -193,7 +193,7 @@ namespace Dranefen.GUI
 		
 		protected override void OnWMNonClientHitTest(ref Message m)
 		{
-			Point pt = new Point(((Int32)m.LParam));
+			Point pt = new Point(unchecked((Int32)m.LParam.ToInt64()));
 			Rectangle verticalScrollBarRect, horizontalScrollBarRect;
 
 			verticalScrollBarRect = new Rectangle(new Point(Width - CurrentStructure.Normal.Right.Width - SystemInformation.VerticalScrollBarWidth,
