@@ -44,7 +44,7 @@ namespace Dranefen.General
 
             var span = time.Subtract(unixDate);
 
-            return span.TotalSeconds.ToString();
+            return ((long)Math.Floor(span.TotalSeconds)).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
