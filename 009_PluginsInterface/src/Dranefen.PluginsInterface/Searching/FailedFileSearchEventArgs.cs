@@ -19,12 +19,12 @@ namespace Dranefen.PluginsInterface.Searching
 		/// <summary>
 		/// Gets the source plugin that failed
 		/// </summary>
-		public SearchingPluginBase SourcePlugin { get { return sourcePlugin; } }
+		public SearchingPluginBase SourcePlugin { get { return sourcePlugin; } set { sourcePlugin = value; } }
 		
 		/// <summary>
 		/// Gets the failure exception that was thrown in the the source plugin
 		/// </summary>
-		public Exception FailureException { get { return failureException; } }
+		public Exception FailureException { get { return failureException; } set { failureException = value; } }
 		
 		#endregion Public methods definitions
 		
