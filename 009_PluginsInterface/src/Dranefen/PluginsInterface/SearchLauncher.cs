@@ -237,6 +237,8 @@ namespace Dranefen.PluginsInterface.Searching {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearAll() {
             lock(this) {
+                this.CancelSearch(true);
+
                 if(this.sourceFiles != null) {
                     this.sourceFiles.Clear();
                     this.sourceFiles = null;
@@ -284,13 +286,14 @@ namespace Dranefen.PluginsInterface.Searching {
                         flag = result;
                     }
 
+                    k--;
                     if(flag) {
-                        this.matchedFiles.Add(x);
+                        lock(this.matchedFiles) this.matchedFiles.Add(x);
                         this.OnFoundMatch(new SearchResultEventArgs(x));
                     }
                 } catch(System.Threading.ThreadAbortException) {
                 } catch(System.Exception ex) {
-                    this.failedFiles.Add(new FailedToAnalyzeItem(x, this.providerInstances[k].Plugin, ex));
+                    lock(this.failedFiles) this.failedFiles.Add(new FailedToAnalyzeItem(x, this.providerInstances[k].Plugin, ex));
                     this.OnFailedToAnalyze(new FailedSearchEventArgs(this.providerInstances[k].Plugin, x, ex));
                 } finally {
                     if(!this.abortingSilently) {
@@ -310,7 +313,11 @@ namespace Dranefen.PluginsInterface.Searching {
         private void EndSearch() {
             bool flag = true;
 
-            lock(this) {
+            while(!Monitor.TryEnter(this, 10))
+                if(this.abortingSilently)
+                    return;
+
+            try {
                 if(this.workerThreads != null) {
                     foreach(WorkerThreadInfo i in this.workerThreads)
                         flag = flag && i.Finished;
@@ -321,6 +328,8 @@ namespace Dranefen.PluginsInterface.Searching {
                         this.running = false;
                     }
                 }
+            } finally {
+                Monitor.Exit(this);
             }
         }
 
