@@ -323,7 +323,7 @@ namespace Dranefen.ShellExtensions
                 case GCS.HELPTEXTA:
                 case GCS.HELPTEXTW:
 
-                    bool unicode = ((flags & GCS.HELPTEXTW) != 0);
+                    bool unicode = (flags == GCS.HELPTEXTW);
 
                     switch (m_menuMode)
                     {
@@ -1019,11 +1019,11 @@ namespace Dranefen.ShellExtensions
         private static void CopyString(string returnValue, bool unicode, IntPtr name, int cchMax)
         {
             // copy to bytes array of right size
-            byte[] strInArrayForm = new byte[cchMax];
+            byte[] strInArrayForm = new byte[unicode ? cchMax * 2 : cchMax];
            
             if (unicode)
             {
-                Encoding.Unicode.GetBytes(returnValue).CopyTo(strInArrayForm, 0);
+                Encoding.Unicode.GetBytes(returnValue.Substring(0, Math.Min(returnValue.Length, Math.Max(cchMax - 1, 0)))).CopyTo(strInArrayForm, 0);
             }
             else
             {
