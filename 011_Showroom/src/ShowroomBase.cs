@@ -230,13 +230,11 @@ namespace Dranefen.Showroom
 			{
 				if (effect != null)
 				{
-					effect.OnResetDevice();
 					effect.OnLostDevice();
 				}
 				
 				if (sprite != null)
 				{
-					sprite.OnResetDevice();
 					sprite.OnLostDevice();
 				}
 
@@ -245,6 +243,16 @@ namespace Dranefen.Showroom
 				{
 					// Reset the device
 					device.Reset(presentParameters);
+
+					if (effect != null)
+					{
+						effect.OnResetDevice();
+					}
+
+					if (sprite != null)
+					{
+						sprite.OnResetDevice();
+					}
 
 					ConfigureDeviceState();
 				}
@@ -445,8 +453,8 @@ namespace Dranefen.Showroom
 											       (Rate * (Scale - Step.Location.Scale)));
 									}
 
-									Step.ShowroomItem.Alpha	= (short)(Step.ShowroomItem.Alpha +
-													  ((Alpha - Step.ShowroomItem.Alpha) * Rate));
+									Step.ShowroomItem.Alpha	= (short)(Step.Location.Alpha +
+													  ((Alpha - Step.Location.Alpha) * Rate));
 								}
 							}
 							else
