@@ -112,12 +112,14 @@ namespace Dranefen.Slideshow.Engines
         {
             if (sprite != null)
             {
-                sprite.OnResetDevice();
                 sprite.OnLostDevice();
             }
 
             ReprocessResources();
             engine.Reset(BuildParameters());
+
+            if (sprite != null)
+                sprite.OnResetDevice();
         }
 
 
@@ -150,7 +152,7 @@ namespace Dranefen.Slideshow.Engines
             Graphics gfx;
             ImageLargeCache imageCache;
 
-            fontDescriptor = BuildFontDescriptor(fontStyle, text);
+            fontDescriptor = BuildFontDescriptor(fontStyle, text) + "|" + fontColor.ToArgb().ToString() + "|" + shadowed.ToString() + "|" + shadowColor.ToArgb().ToString();
 
             if (largeImageCache.ContainsKey(fontDescriptor))
                 return fontDescriptor;
