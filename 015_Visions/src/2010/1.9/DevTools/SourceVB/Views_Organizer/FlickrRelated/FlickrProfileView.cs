@@ -510,6 +510,9 @@ internal sealed class FlickrProfileView : UserControl {
     }
 
     private void mnuSendRequest_Click(object sender, System.EventArgs e) {
+        if(this.person == null) {
+            return;
+        }
         string UserName = string.IsNullOrEmpty(this.person.RealName) ? this.person.UserName : this.person.RealName;
         string AccountUserName = this.connector.Caller.UserName;
         string Subject = this.isOwnAccount ? "Vision: Request Delete Flickr Account" : string.Format("Vision: Request Flickr Account Relation '{0}'", UserName);
@@ -566,7 +569,7 @@ internal sealed class FlickrProfileView : UserControl {
 							  " 69.999 pro Woche entspricht, 4.876 pro Tageszeitraum und so ca. 210 Aufrufe pro Stunde fourtlaufend (bei s√§mtliche Verweise auf flickr.com bei der Verbraucherquelle, jedoch hat man hier ein Urheberschaftsproblematik.</FONT></DIV>",
 							  Opt1, this.lnkPhotos.Text, Opt2);
 		}
-        MainApplication.OpenLink(Uri.EscapeUriString(string.Format("mailto:contact@mail.example?subject={0}&body={1}", Subject, Body)), this);
+        MainApplication.OpenLink(string.Format("mailto:contact@mail.example?subject={0}&body={1}", Uri.EscapeDataString(Subject), Uri.EscapeDataString(Body)), this);
     }
 
     private void mnuOpenPhotos_Click(object sender, System.EventArgs e) {
