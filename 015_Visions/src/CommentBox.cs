@@ -183,6 +183,7 @@ internal sealed class CommentEditor : System.Windows.Forms.UserControl {
 				} else {
 					/// New comment
 					mID = PhotoBrowserPanel.Session.GetConnector().Photos_Comments_AddComment(mPhotoID, textBox.Text);
+					mAdded = false;
 					SetDate(System.DateTime.Now);
 				}
 
