@@ -473,7 +473,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 				}
 				catch( FlickrException fe ) {
 					if( fe.Code == 108 ) {
-						this._ShowPanel( authorized, "Authorized !", "Close", true );
+						this._ShowPanel( authorizingError, "Authorization error", "Close", true );
 						success = false;
 					}
 				}
