@@ -65,7 +65,7 @@ partial class FolderScanDialog
         // 
         this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
         this.cancelButton.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
-        this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+        this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         this.cancelButton.Image = null;
         this.cancelButton.Location = new System.Drawing.Point(362, 29);
         this.cancelButton.Name = "c0191";
