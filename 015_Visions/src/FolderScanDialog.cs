@@ -263,7 +263,8 @@ public sealed partial class FolderScanDialog : SkinnedForm
 		{
 			long xx = x.fileCount*x.totalSizeKb;
 			long yy = y.fileCount*y.totalSizeKb;
-			return -xx.CompareTo(yy);
+			int result = -xx.CompareTo(yy);
+			return result != 0 ? result : string.CompareOrdinal(x.path, y.path);
 		}
 	}
 

@@ -271,6 +271,32 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void TheFolderScanFindsEveryFolderWithPicturesAlsoWhenTheyWeighTheSame()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string[] folders = { Path.Combine(root, "a"), Path.Combine(root, "b") };
+            try
+            {
+                foreach (string folder in folders)
+                {
+                    Directory.CreateDirectory(folder);
+                    for (int i = 0; i < 2; i++)
+                        using (Bitmap photo = new Bitmap(4, 4))
+                            photo.Save(Path.Combine(folder, i + ".png"), ImageFormat.Png);
+                }
+                using (FolderScanDialog scan = new FolderScanDialog(1, new[] { root }, 10))
+                {
+                    Assert.Equal(DialogResult.OK, scan.ShowDialog());
+                    Assert.Equal(folders, scan.GetResultPaths().OrderBy(p => p));
+                }
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void TheFolderSuggestBoxFindsTheFoldersWhoseNameHoldsTheText()
         {
             string root = NewTempFolder();
