@@ -320,7 +320,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 					Bitmap tempBitmap = thumbnailBitmap = FlickrPhotoDownloader.DownloadPhoto ( connector , photoInfo.ID ,
 											FlickrConnector.GetPhotoSourceUrl ( connector.Provider , photoInfo , "Thumbnail" ) );
 					
-					if ( tempBitmap != null ) picturePicture.Image = tempBitmap;
+					if ( tempBitmap != null ) this.BeginInvoke ( new MethodInvoker ( delegate { picturePicture.Image = tempBitmap; } ) );
 					
 					string targetPathUrl = !string.IsNullOrEmpty ( thumbnailSource    ) ? thumbnailSource    :
 										   !string.IsNullOrEmpty ( smallSquareSource  ) ? smallSquareSource  :
