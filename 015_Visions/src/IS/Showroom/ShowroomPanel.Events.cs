@@ -72,11 +72,19 @@ namespace Dranefen.Showroom
 			List<String> photos = new List<String>();
 			foreach(GraphicTreeNode node in axa.SelectedNodes)
 			{
-				photos.AddRange(
-					Directory.GetFiles(
+				foreach(String pattern in ("*.jpg;*.jpe;*.jpeg;*.png;*.bmp;*.gif").Split(';'))
+				{
+					foreach(String file in Directory.GetFiles(
 					((FolderTreeNode) node).Path,
-					("*.jpg;*.jpe;*.jpeg;*.png;*.bmp;*.gif"),
-					SearchOption.TopDirectoryOnly));
+					pattern,
+					SearchOption.TopDirectoryOnly))
+					{
+						if(!photos.Contains(file))
+						{
+							photos.Add(file);
+						}
+					}
+				}
 			}
 			Global.MainApplication.ShowOrderPrintsDialog(this, photos);
 		}
