@@ -21,9 +21,14 @@ internal sealed class WaitForm : Dranefen.GUI.SkinnedForm
 
 		System.Windows.Forms.Application.DoEvents( );
 
-		this.m_BlockedMethodOnThread.Invoke(new Dranefen.General.Threading.QueuedThreadState(this.m_BlockedMethodArgs));
-
-		this.Close( );
+		try
+		{
+			this.m_BlockedMethodOnThread.Invoke(new Dranefen.General.Threading.QueuedThreadState(this.m_BlockedMethodArgs));
+		}
+		finally
+		{
+			this.Close( );
+		}
 	}
 
 	protected override void
