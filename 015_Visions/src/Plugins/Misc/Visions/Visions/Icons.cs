@@ -328,7 +328,7 @@ namespace Visions.Rendering
 		{
 			foreach (global::System.Collections.Generic.KeyValuePair<global::g.oPJ7j6w9Rhh1H2D85G, global::Dranefen.PluginsInterface.AutoDesigner.TargetSurface> pair in surfaces)
 			{
-				if (pair.Value != null)
+				if (pair.Value != null && GetSurface(pair.Value) != null)
 				{
 					((global::System.Drawing.Image)GetSurface(pair.Value)).Dispose();
 				}
@@ -495,7 +495,7 @@ namespace Visions.Rendering
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DisposeImage(object image)
 		{
-			((global::System.Drawing.Image)image).Dispose();
+			if (image != null) ((global::System.Drawing.Image)image).Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
