@@ -169,6 +169,7 @@ internal sealed class AlbumDetailsPanel : System.Windows.Forms.UserControl
 
 	private void btnImages_Click(object sender, EventArgs e)
 	{
+		if (current == null) return;
 		mnuRemoveAllImages.Enabled = current.Images.Count() > 0;
 		Dranefen.GUI.General.OpenControlContextMenu(btnImages, contextMenuImages, 0f, 0f, 0f, -1f);
 	}
