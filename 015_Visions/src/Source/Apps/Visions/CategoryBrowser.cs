@@ -179,7 +179,13 @@ internal sealed class CategoryBrowser : UserControl
     {
         this.Cursor = Cursors.WaitCursor;
 
+        var oldIcons = new Control[this.designersList.Controls.Count];
+        this.designersList.Controls.CopyTo(oldIcons, 0);
         this.designersList.Controls.Clear();
+        foreach (var oldIcon in oldIcons)
+        {
+            oldIcon.Dispose();
+        }
 
         var categories = controller.GetCategories(category);
         if (categories != null)
