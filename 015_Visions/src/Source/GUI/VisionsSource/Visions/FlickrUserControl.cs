@@ -73,7 +73,7 @@ namespace Dranefen.Visions.Flickr {
                 Dranefen.Flickr.OrdersToolBox2.AddOrder(this.SelectedPhoto.ThumbnailUrl, this.GetCurrentPhotoSourceUrl(), this.selection.Width,
                     this.selection.Height, this.PreserveRatio, false, new OrderCompletedDelegate(this.BuySelectionCompleted));
             }
-            else if (this.SelectedPhoto.PhotoID == null) {
+            else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                         MessageBoxIcon.Warning, this);
             }
@@ -93,7 +93,7 @@ namespace Dranefen.Visions.Flickr {
                 OrdersToolBox.OpenArticleItemsToolBox(this.SelectedPhoto.ThumbnailUrl, this.GetCurrentPhotoSourceUrl(), this.selection.Width,
                     this.selection.Height, this.PreserveRatio, this.SelectedPhoto.Orientation);
             }
-            else if (this.SelectedPhoto.PhotoID == null) {
+            else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, this);
             }
@@ -107,7 +107,7 @@ namespace Dranefen.Visions.Flickr {
 
                 DarkRoom.AddPhotosToQueue(false, photos);
             }
-            else if (this.SelectedPhoto.PhotoID == null) {
+            else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, this);
             }
@@ -196,7 +196,7 @@ namespace Dranefen.Visions.Flickr {
                         writer.Close();
                     }
                 });
-            } else if (this.SelectedPhoto.PhotoID == null) {
+            } else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, this);
             }
@@ -210,7 +210,7 @@ namespace Dranefen.Visions.Flickr {
                     MailToolBox.AddImageFromCopyOrCut(sourceUrl, selectionUID, this.imageViewer.Image.Width, this.imageViewer.Image.Height,
                         this.SelectedPhoto.PhotoID, this.selection.Width, this.selection.Height, false, Dranefen.Memo.ImageSizingMode.FitOnMem);
                 });
-            } else if (this.SelectedPhoto.PhotoID == null) {
+            } else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, this);
             }
@@ -227,7 +227,7 @@ namespace Dranefen.Visions.Flickr {
 
                 downloader.DownloadProgress += new TransferProgressHandler(this.FlickrPhoto_DownloadProgress);
                 downloader.BeginPhotoDownload();
-            } else if (this.SelectedPhoto.PhotoID == null) {
+            } else if (this.SelectedPhoto != null && this.SelectedPhoto.PhotoID == null) {
                 MsgBox.Show("TargetImageDetailedInfoNotAvailable", "ErrorMessageCaption", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, this);
             }
