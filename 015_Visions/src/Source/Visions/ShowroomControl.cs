@@ -390,7 +390,7 @@ internal sealed class ShowroomControl :
 
     public void RemoveBoard(Board board) {
         if (IsSearchBoard(board)) {
-            SearchSession search = GetSearch(currentBoard);
+            SearchSession search = GetSearch(board);
             search.cbw(false);
             search.cby(false);
         }
@@ -462,6 +462,16 @@ internal sealed class ShowroomControl :
 
     private void OnQueueAborted(object sender, EventArgs e) {
         DisposeLoadedBoards();
+        List<Board> unloaded = new List<Board>();
+        foreach (KeyValuePair<Board, List<object>> entry in boardMap) {
+            if (!Boards.Contains(entry.Key)) {
+                unloaded.Add(entry.Key);
+            }
+        }
+        foreach (Board board in unloaded) {
+            ReleaseBoard(board);
+            Memory.DisposeObject(board);
+        }
         ResetLoadState();
         if (!loadingCancelled) {
             OnWorkCompleted(this, EventArgs.Empty);
@@ -1029,26 +1039,29 @@ internal sealed class ShowroomControl :
     private void PerformDrop(DragOperation operation) {
         ImageBrowserPanel.isWatcherSuspended = true;
         syncSuppressed = true;
-        if (progressFormCreated == false) {
-            CreateProgressForm();
-        }
-        if (operation.GetDestinationBoard() == null) {
-            return;
-        }
-        Board sourceBoard = GetCommonBoard(operation.GetDraggedItems());
-        if (operation.IsCopy() == false &&
-            sourceBoard != null &&
-            sourceBoard == operation.GetDestinationBoard()) {
-            ReorderOnBoard(operation);
-        } else {
-            if (IsFolderBoard(operation.GetDestinationBoard())) {
-                TransferToFolder(operation);
-            } else if (IsAlbumBoard(operation.GetDestinationBoard())) {
-                TransferToAlbum(operation);
+        try {
+            if (progressFormCreated == false) {
+                CreateProgressForm();
             }
+            if (operation.GetDestinationBoard() == null) {
+                return;
+            }
+            Board sourceBoard = GetCommonBoard(operation.GetDraggedItems());
+            if (operation.IsCopy() == false &&
+                sourceBoard != null &&
+                sourceBoard == operation.GetDestinationBoard()) {
+                ReorderOnBoard(operation);
+            } else {
+                if (IsFolderBoard(operation.GetDestinationBoard())) {
+                    TransferToFolder(operation);
+                } else if (IsAlbumBoard(operation.GetDestinationBoard())) {
+                    TransferToAlbum(operation);
+                }
+            }
+        } finally {
+            ImageBrowserPanel.isWatcherSuspended = false;
+            syncSuppressed = false;
         }
-        ImageBrowserPanel.isWatcherSuspended = false;
-        syncSuppressed = false;
     }
 
     private void ReorderOnBoard(DragOperation operation) {
