@@ -1313,7 +1313,7 @@ public sealed partial class ShowroomView: System.Windows.Forms.UserControl
 		this.thumbnailFullScreenMenuItem.ShortcutKeyDisplayString = "F10";
 		this.thumbnailFullScreenMenuItem.Size = new System.Drawing.Size(175, 22);
 		this.thumbnailFullScreenMenuItem.Text = "Full screen mode";
-		this.thumbnailFullScreenMenuItem.Click += new System.EventHandler((sender, e) => this.showroom.StoreSelection(true));
+		this.thumbnailFullScreenMenuItem.Click += new System.EventHandler((sender, e) => this.ToggleFullScreen());
 		// 
 		// thumbnailZoomMenuItem
 		// 
