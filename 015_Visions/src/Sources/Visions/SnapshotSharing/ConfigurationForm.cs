@@ -817,7 +817,7 @@ public sealed class CacheConfigurationPanel : ConfigurationPanel
 
 	void OnSavingConfiguration(object sender,EventArgs args)
 	{
-		_settings.SetCacheImagesTimeout(GetTimeSpan(nudSetCookieTTLViewers,cmbSetCookieTTLSuffix));
+		_settings.SetCacheTextTimeout(GetTimeSpan(nudSetCookieTTLViewers,cmbSetCookieTTLSuffix));
 		_settings.SetCacheImagesTimeout(GetTimeSpan(nudSnapshotCookieTTLViewers,cmbSnapshotCookieTTLSuffix));
 
 		_settings.SetCacheImages(chkUsePixelization.Checked);
