@@ -64,9 +64,9 @@ namespace Visions.Tests
 
         /// <summary>
         /// Shows the form modally and answers its questions: message boxes by their title, the JPEG quality
-        /// with OK, the export form with the format given.
+        /// with OK, the export form with the format given; asking is told each title before the answer.
         /// </summary>
-        static DialogResult Run(Form form, Dictionary<string, string> answers, string exportFormat = null)
+        static DialogResult Run(Form form, Dictionary<string, string> answers, string exportFormat = null, Action<string> asking = null)
         {
             List<string> asked = new List<string>();
             Timer timer = new Timer();
@@ -81,6 +81,8 @@ namespace Visions.Tests
                     if (box != null)
                     {
                         asked.Add(box.Title);
+                        if (asking != null)
+                            asking(box.Title);
                         box.Buttons.First(b => b.Text == answers[box.Title]).PerformClick();
                     }
                     else if (open.Text == "Save")
@@ -170,6 +172,24 @@ namespace Visions.Tests
                 new Dictionary<string, string> { { "Change images", "Yes" }, { "Conversion error", "Ignore" } });
 
             Assert.Equal(new Size(200, 300), SizeOf(png));
+        }
+
+        [Fact]
+        public void RetryRunsTheFailedTaskAgainOnTheSameFile()
+        {
+            string png = Picture("a.png", 400, 300, ImageFormat.Png);
+            string broken = Path.Combine(folder, "broken.png");
+            File.WriteAllText(broken, "not a picture yet");
+
+            Run(new ConversionProgressForm(new[] { png, broken }, new IPhotoSource[] { new RotateFlipOperation(RotateFlipType.Rotate90FlipNone), new RotateFlipOperation(RotateFlipType.RotateNoneFlipX) }),
+                new Dictionary<string, string> { { "Change images", "Yes" }, { "Conversion error", "Retry" } }, null,
+                title => { if (title == "Conversion error") Picture("broken.png", 300, 200, ImageFormat.Png); });
+
+            // turned and mirrored once each: the red corner is back on the left
+            Assert.Equal(new Size(300, 400), SizeOf(png));
+            Assert.True(IsRed(Pixel(png, 10, 10)));
+            Assert.Equal(new Size(200, 300), SizeOf(broken));
+            Assert.True(IsRed(Pixel(broken, 10, 10)));
         }
 
         [Fact]

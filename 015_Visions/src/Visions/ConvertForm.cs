@@ -545,7 +545,7 @@ public sealed class ConversionProgressForm : SkinnedForm
                             cancel = true;
                             break;
                         case DialogResultType.Retry:
-                            i--;
+                            j--;
                             break;
                         case DialogResultType.Ignore:
                             break;
