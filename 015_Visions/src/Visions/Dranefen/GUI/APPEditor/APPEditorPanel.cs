@@ -138,7 +138,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             lvwPages.Items.Add(page);
         }
 
-        ResetPageSelection((lvwPages.Items[0] as PageListItem).GetPage());
+        if (lvwPages.Items.Count > 0)
+            ResetPageSelection((lvwPages.Items[0] as PageListItem).GetPage());
     }
 
     PagesContainer GetDefaultPagesContainer(AutoDesignerPluginBase plugin, PluginParameters defaultTemplateParameters) {
@@ -880,7 +881,8 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             } finally {
                 if (imagesToSend != null) {
                     for (int index = 0; index < imagesToSend.Length; index++) {
-                        File.Delete(imagesToSend[index]);
+                        if (imagesToSend[index] != null)
+                            File.Delete(imagesToSend[index]);
                     }
                 }
             }
@@ -1006,6 +1008,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         this.SuspendLayout();
 
         bool answerForAll = false;
+        DialogResultType allAnswer = DialogResultType.Yes;
         List<PageListItem> pagesToRemove = new List<PageListItem>(lvwPages.SelectedItems.Count);
 
         foreach (PageListItem item in lvwPages.SelectedItems) {
@@ -1019,14 +1022,16 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                 DialogResultType answer;
 
                 if (answerForAll)
-                    answer = DialogResultType.Yes;
+                    answer = allAnswer;
                 else
                     answer = MsgBox.Show(String.Format(Language.Items["GUI_APPEditor_RemovePageWithCopiesMessage"], currentPages.IndexOf(page) + 1, page.Title),
                             Language.Items["GUI_APPEditor_RemovePageWithCopiesTitle"], MessageBoxButtons.YesNoCancel, Language.Items["GUI_APPEditor_ApplyToAll"],
                             false, true, null, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2, this);
 
-                if (answer == DialogResultType.YesToAll || answer == DialogResultType.NoToAll)
+                if (answer == DialogResultType.YesToAll || answer == DialogResultType.NoToAll) {
                     answerForAll = true;
+                    allAnswer = answer;
+                }
 
                 switch (answer) {
                     case DialogResultType.Yes:
