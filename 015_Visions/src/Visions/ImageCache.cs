@@ -36,6 +36,8 @@ internal sealed class LayerSurfaceCache
 
 	public void Clear()
 	{
+		lock (locker)
+		{
 		foreach (KeyValuePair<LayerSnapshot, TargetSurface> pair in imageSurfaceDic)
 		{
 			if (pair.Value == null)
@@ -46,6 +48,7 @@ internal sealed class LayerSurfaceCache
 		imageSizeInMemory = 0;
 		imageSizeDic.Clear();
 		imageSurfaceDic.Clear();
+		}
 	}
 
 	public bool Contains(Layer weakLayer, double zoom)
