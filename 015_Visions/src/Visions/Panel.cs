@@ -73,9 +73,9 @@ public sealed partial class BasePreviewPanel : Dranefen.General.BaseApplicationP
             if (isAnimated)
             {
                 filters = new EditHistory[frameCount];
-                activeFilter = filters[0];
                 frameBitmaps = new Bitmap[frameCount];
                 frameBitmaps[0] = DecodeFrame(image, 0);
+                activeFilter = filters[0];
             }
         }
         if (isAnimated)
@@ -213,7 +213,11 @@ public sealed partial class BasePreviewPanel : Dranefen.General.BaseApplicationP
 
     private void OnPrintCurrent(object sender, System.EventArgs e)
     {
-        PrintImages();            
+        bool mustDispose = false;
+        List<Image> images = new List<Image>();
+        images.Add(GetSourceBitmap(currentBitmap, out mustDispose));
+        MainApplication.ShowPrintDialog(images, displayName, this);
+        DisposeImages(images, mustDispose);
     }
 
     private void PrintImages()
