@@ -596,13 +596,13 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 			// create control if it does not already exist
 			PluginSettingsEditor settingsDialog = plugin.CreateSettingsDialog();
 			StateEnabledPluginConfiguration pluginConfig = plugin.Configuration as StateEnabledPluginConfiguration;
-			if (pluginConfig != null && pluginConfig.DialogState != null)
+			if (settingsDialog != null && pluginConfig != null && pluginConfig.DialogState != null)
 			{
 				settingsDialog.SuspendEvents();
 				settingsDialog.LoadState(pluginConfig.DialogState);
 				settingsDialog.ResumeEvents();
 			}
-			settingsDialog.SettingsEventDelay = Settings.GetSelectionCount();
+			if (settingsDialog != null) settingsDialog.SettingsEventDelay = Settings.GetSelectionCount();
 
 			if (settingsDialog == null)
 			{
