@@ -752,7 +752,7 @@ internal sealed class PhotoViewerPanel : UserControl
 
     private void SetTagsText(PhotoTag[] tags)
     {
-        if (tags != null)
+        if (tags != null && tags.Length > 0)
         {
             string text = null;
             foreach (PhotoTag tag in tags)
@@ -995,6 +995,11 @@ internal sealed class PhotoViewerPanel : UserControl
             commentContactsRadio.Enabled = false;
             commentFriendsFamilyRadio.Enabled = false;
             addMetaFriendsFamilyRadio.Enabled = addMetaContactsRadio.Enabled = addMetaEveryoneRadio.Enabled = false;
+        }
+        else
+        {
+            commentEveryoneRadio.Enabled = commentContactsRadio.Enabled = commentFriendsFamilyRadio.Enabled = true;
+            addMetaFriendsFamilyRadio.Enabled = addMetaContactsRadio.Enabled = addMetaEveryoneRadio.Enabled = true;
         }
     }
 
@@ -2283,6 +2288,7 @@ internal sealed class PhotoViewerPanel : UserControl
         this.publicRadio.Text = StringDecryptor.DecryptString(-949671429);
         this.publicRadio.TextAlign = ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.publicRadio, string.Empty);
+        this.publicRadio.Click += new EventHandler(this.OnPrivateClicked);
         // 
         // friendsFamilyRadio
         // 
@@ -2297,6 +2303,7 @@ internal sealed class PhotoViewerPanel : UserControl
         this.friendsFamilyRadio.Text = StringDecryptor.DecryptString(-949671483);
         this.friendsFamilyRadio.TextAlign = ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.friendsFamilyRadio, string.Empty);
+        this.friendsFamilyRadio.Click += new EventHandler(this.OnPrivateClicked);
         // 
         // friendsRadio
         // 
@@ -2311,6 +2318,7 @@ internal sealed class PhotoViewerPanel : UserControl
         this.friendsRadio.Text = StringDecryptor.DecryptString(-949671523);
         this.friendsRadio.TextAlign = ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.friendsRadio, string.Empty);
+        this.friendsRadio.Click += new EventHandler(this.OnPrivateClicked);
         // 
         // familyRadio
         // 
@@ -2325,6 +2333,7 @@ internal sealed class PhotoViewerPanel : UserControl
         this.familyRadio.Text = StringDecryptor.DecryptString(-949668247);
         this.familyRadio.TextAlign = ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.familyRadio, string.Empty);
+        this.familyRadio.Click += new EventHandler(this.OnPrivateClicked);
         // 
         // privateRadio
         // 
