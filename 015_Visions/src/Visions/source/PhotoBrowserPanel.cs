@@ -446,6 +446,22 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         this.myPicturesContextMenu.Enabled = true;
         this.myStopLoadingButton.Visible = false;
         this.myStopLoadingButton.Enabled = true;
+
+        lock (this.myLockObj)
+        {
+            List<string> pending = new List<string>();
+            foreach (KeyValuePair<string, PhotoPageState> entry in this.myLoadedPhotos)
+            {
+                if (entry.Value == null)
+                {
+                    pending.Add(entry.Key);
+                }
+            }
+            foreach (string id in pending)
+            {
+                this.myLoadedPhotos.Remove(id);
+            }
+        }
     }
 
     void OnAllLoadPicThreadsCompleted(object sender, EventArgs e)
@@ -469,6 +485,11 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
 
         Bitmap d = ((object[])e.Thread.State.Parameters)[1] as Bitmap;
         FullPhotoDetails f = ((object[])e.Thread.State.Parameters)[2] as FullPhotoDetails;
+
+        if (f == null)
+        {
+            return;
+        }
 
         GraphicImage p = this.InsertPic(d, f);
 
@@ -767,7 +788,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
                     string tags = a.TagsCollection.ToString();
                     TagModes tagMode = TagModes.AnyTag;
                     string text = string.Empty;
-                    if (tags == null)
+                    if (string.IsNullOrEmpty(tags))
                     {
                         text = a.Title;
                         tagMode = TagModes.MatchAllTags;
