@@ -349,7 +349,7 @@ internal sealed partial class ExifEditorControl : UserControl
     {
         PropertyItem[] items = exifEditor.GetAllProperties();
 
-        if (items == null && items.Length == 0)
+        if (items == null)
         {
             return;
         }
@@ -709,6 +709,7 @@ internal sealed partial class ExifEditorControl : UserControl
             {
                 readOnlyCheckBox.Checked = true;
                 editStateChanged         = true;
+                RefreshTags();
             }
         }
     }
