@@ -97,5 +97,19 @@ namespace Visions.Tests
             Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(400, 400).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(401, 400).ToArgb());
         }
+
+        [Fact]
+        public void AnEditAfterAnUndoPastTheSavedPictureIsNotSaved()
+        {
+            Bitmap bitmap = Filled(4, Color.Black);
+            EditHistory history = new EditHistory(10);
+            history.PushBitmap(bitmap, null, "first");
+            history.MarkSaved();
+            history.Undo(ref bitmap);
+            Assert.False(history.IsSaved());
+
+            history.PushBitmap(bitmap, null, "other");
+            Assert.False(history.IsSaved());
+        }
     }
 }

@@ -28,6 +28,10 @@ internal sealed class EditHistory
 
 	public void PushBitmap(Bitmap value, Rectangle[] areas, string name)
 	{
+		if (savedVersion > version)
+		{
+			savedVersion = -1;
+		}
 		version++;
 		if (position == capacity)
 		{
@@ -46,6 +50,10 @@ internal sealed class EditHistory
 
 	public void PushExif(ExifTag[] tags, PropertyItem[] items, ApplyMode contentType, string name)
 	{
+		if (savedVersion > version)
+		{
+			savedVersion = -1;
+		}
 		version++;
 		if (position == capacity)
 		{
