@@ -96,7 +96,7 @@ internal struct EditSnapshot
 	public unsafe static void RestorePixels(Bitmap value, Bitmap subValue, Rectangle[] subAreas, Rectangle subBounds)
 	{
 		BitmapData bitmapData = value.LockBits(new Rectangle(Point.Empty, value.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-		BitmapData bitmapData2 = subValue.LockBits(new Rectangle(Point.Empty, subValue.Size), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+		BitmapData bitmapData2 = subValue.LockBits(new Rectangle(Point.Empty, subValue.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 		byte* ptr = (byte*)(void*)bitmapData.Scan0;
 		byte* ptr2 = (byte*)(void*)bitmapData2.Scan0;
 		for (int i = 0; i < subAreas.Length; i++)
