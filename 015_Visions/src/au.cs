@@ -376,7 +376,10 @@ internal sealed class NoteEditor : UserControl
             Cursor = Cursors.WaitCursor;
 
             if (m_proto_state)
+            {
                 m_note_id = PhotoBrowserPanel.Session.GetConnector().Photos_Notes_Add(m_photo_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, GetNoteText());
+                m_proto_state = false;
+            }
             else
                 PhotoBrowserPanel.Session.GetConnector().Photos_Notes_Edit(m_photo_id, m_note_id, m_location.X, m_location.Y, m_size.Width, m_size.Height, m_textbox.Text);
 
