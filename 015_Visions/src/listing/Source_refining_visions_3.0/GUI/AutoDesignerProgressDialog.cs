@@ -232,7 +232,7 @@ internal sealed class AutoDesignerProgressDialog : SkinnedForm
 		}
 		else
 		{
-			this.layerProgressBar.Value = (int)((float)e.Index / (float)(e.Page.Layers.Count - 1) * 100f);
+			this.layerProgressBar.Value = (e.Page.Layers.Count > 1) ? (int)((float)e.Index / (float)(e.Page.Layers.Count - 1) * 100f) : 100;
 		}
 	}
 
