@@ -240,7 +240,15 @@ internal sealed class DateRangePicker : UserControl
 	{
 		this.Cursor = Cursors.WaitCursor;
 
-		ExifProperties exif = PhotoBrowserPanel.Session.GetConnector().Photos_GetExif (this.photoId);
+		ExifProperties exif = null;
+		try
+		{
+			exif = PhotoBrowserPanel.Session.GetConnector().Photos_GetExif (this.photoId);
+		}
+		catch (Exception)
+		{
+			exif = null;
+		}
 		bool found = false;
 
 		if (exif != null)
