@@ -28,6 +28,15 @@ namespace Dranefen.GUI
         protected override void OnControlAdded(ControlEventArgs e)
         {
             e.Control.Resize += new EventHandler(TaskPanel_Resize);
+            Control added = e.Control;
+            IntPtr lastHandle = added.Handle;
+            added.HandleCreated += delegate(object s, EventArgs a)
+            {
+                int index = Array.IndexOf<IntPtr>(hwndCollection, lastHandle);
+                if (index >= 0)
+                    hwndCollection[index] = added.Handle;
+                lastHandle = added.Handle;
+            };
             Array.Resize<IntPtr>(ref hwndCollection, hwndCollection.Length + 1);
             hwndCollection[hwndCollection.Length - 1] = ((Control)e.Control).Handle;
 
