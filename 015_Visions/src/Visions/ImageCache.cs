@@ -40,7 +40,7 @@ internal sealed class LayerSurfaceCache
 		{
 		foreach (KeyValuePair<LayerSnapshot, TargetSurface> pair in imageSurfaceDic)
 		{
-			if (pair.Value == null)
+			if (pair.Value == null || pair.Value.Surface == null)
 				continue;
 
 			pair.Value.Surface.Dispose();
@@ -92,7 +92,8 @@ internal sealed class LayerSurfaceCache
 			LayerSnapshot layer = new LayerSnapshot(weakLayer, zoom);
 			if (imageSurfaceDic.ContainsKey(layer))
 			{
-				imageSurfaceDic[layer].Surface.Dispose();
+				if (imageSurfaceDic[layer].Surface != null)
+					imageSurfaceDic[layer].Surface.Dispose();
 				imageSurfaceDic.Remove(layer);
 				imageSizeInMemory -= imageSizeDic[layer];
 				imageSizeDic.Remove(layer);
