@@ -222,7 +222,7 @@ namespace Dranefen.Showroom
             ReleaseDisposable(this.FrontTexture);
             Dranefen.General.Memory.DisposeObject(this.BackTexture);
             ReleaseDisposable(this.FloorTexture);
-            Dranefen.General.Memory.DisposeObject(this.waM6qqCYNY);
+            Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.LogoTexture);
             Dranefen.General.Memory.DisposeObject(this.Boards);
             if (this.previewCache != null)

@@ -31,7 +31,7 @@ namespace Dranefen.Showroom
 
 		private bool updateRequested;
 		/// <summary>The frame drawn over a selected thumbnail.</summary>
-		private Texture waM6qqCYNY;
+		private Texture selectionFrameTexture;
 		private ProgressEventHandler loadingTexturesProgressChangedHandler2;
 		private EventHandler startingLoadingTexturesHandler;
 		private BoardEventEventHandler boardRemovedHandler;

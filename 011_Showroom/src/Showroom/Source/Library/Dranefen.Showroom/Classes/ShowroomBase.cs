@@ -119,11 +119,11 @@ namespace Dranefen.Showroom {
 			if (this.IsItemSelected(thumbnail) && !thumbnail.Dragged) {
 				if (this.MeshLoaded) {
 					this.effect.SetValue(Effects_Handles.PrimaryTextureEnabled, true);
-					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.waM6qqCYNY);
+					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.selectionFrameTexture);
 					this.effect.CommitChanges();
 				}
 				else {
-					this.device.SetTexture(0, this.waM6qqCYNY);
+					this.device.SetTexture(0, this.selectionFrameTexture);
 				}
 
 				this.device.DrawPrimitives(PrimitiveType.TriangleList, 0, 2);
