@@ -133,9 +133,9 @@ namespace Dranefen.Showroom
 					RightTexture.Dispose();
 				}
 			
-				if (FloorTexture != null)
+				if (hoverFrameTexture != null)
 				{
-					FloorTexture.Dispose();
+					hoverFrameTexture.Dispose();
 				}
 			
 				if (LeftTexture != null)

@@ -221,7 +221,7 @@ namespace Dranefen.Showroom
             Dranefen.General.Memory.DisposeObject(this.RightTexture);
             ReleaseDisposable(this.FrontTexture);
             Dranefen.General.Memory.DisposeObject(this.BackTexture);
-            ReleaseDisposable(this.FloorTexture);
+            ReleaseDisposable(this.hoverFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.LogoTexture);
             Dranefen.General.Memory.DisposeObject(this.Boards);

@@ -76,7 +76,7 @@ namespace Dranefen.Showroom
 		private Texture BackTexture;
 		private Texture glowTexture;
 		private Texture RightTexture;
-		private Texture FloorTexture;
+		private Texture hoverFrameTexture;
 		private Texture LeftTexture;
 		private Texture LogoTexture;
 		private ThreadQueueManager loadQueue;

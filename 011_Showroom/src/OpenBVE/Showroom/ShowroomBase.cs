@@ -125,7 +125,7 @@ namespace Dranefen.Showroom {
 			BackTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			glowTexture = LoadTextureFromImage(Properties.Resources.GetGlow(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
-			FloorTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
+			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			selectionFrameTexture = LoadTextureFromImage(Properties.Resources.GetOverlay(), (System.Drawing.Imaging.ImageFormat)GetPngFormat(), 1, Format.A8R8G8B8);
 			LogoTexture = LoadTextureFromImage(Properties.Resources.GetLogo(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			this.sprite = new Sprite(device);

@@ -106,11 +106,11 @@ namespace Dranefen.Showroom {
 			if (thumbnail == this.HoverThumbnail) {
 				if (this.MeshLoaded) {
 					this.effect.SetValue(Effects_Handles.PrimaryTextureEnabled, true);
-					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.FloorTexture);
+					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.hoverFrameTexture);
 					this.effect.CommitChanges();
 				}
 				else {
-					this.device.SetTexture(0, this.FloorTexture);
+					this.device.SetTexture(0, this.hoverFrameTexture);
 				}
 
 				this.device.DrawPrimitives(PrimitiveType.TriangleList, 0, 2);
