@@ -113,9 +113,9 @@ namespace Dranefen.Showroom
 					mesh.Dispose();
 				}
 
-				if (FrontTexture != null)
+				if (placeholderThumbnailTexture != null)
 				{
-					FrontTexture.Dispose();
+					placeholderThumbnailTexture.Dispose();
 				}
 
 				if (BackTexture != null)

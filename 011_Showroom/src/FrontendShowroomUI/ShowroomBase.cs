@@ -219,7 +219,7 @@ namespace Dranefen.Showroom
             Dranefen.General.Memory.DisposeObject(this.floorMesh);
             Dranefen.General.Memory.DisposeObject(this.glowTexture);
             Dranefen.General.Memory.DisposeObject(this.RightTexture);
-            ReleaseDisposable(this.FrontTexture);
+            ReleaseDisposable(this.placeholderThumbnailTexture);
             Dranefen.General.Memory.DisposeObject(this.BackTexture);
             ReleaseDisposable(this.hoverFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);

@@ -72,7 +72,7 @@ namespace Dranefen.Showroom
 		private Effect effect;
 		private VertexDeclaration vertexDeclaration;
 		private bool showSkyBox;
-		private Texture FrontTexture;
+		private Texture placeholderThumbnailTexture;
 		private Texture BackTexture;
 		private Texture glowTexture;
 		private Texture RightTexture;

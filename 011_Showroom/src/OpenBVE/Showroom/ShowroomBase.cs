@@ -121,7 +121,7 @@ namespace Dranefen.Showroom {
 			elements[2] = new VertexElement(0, 24, DeclarationType.Float2, DeclarationMethod.Default, DeclarationUsage.TextureCoordinate, 0);
 			elements[3] = VertexElement.VertexDeclarationEnd;
 			vertexDeclaration = new VertexDeclaration(device, elements);
-			FrontTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
+			placeholderThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			BackTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			glowTexture = LoadTextureFromImage(Properties.Resources.GetGlow(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);

@@ -59,7 +59,7 @@ namespace Dranefen.Showroom {
 			}
 
 			if (primaryTexture == null || primaryTexture.Disposed) {
-				Texture tempTexture = this.FrontTexture;
+				Texture tempTexture = this.placeholderThumbnailTexture;
 
 				if (thumbnail.TextureLoadingState == Thumbnail.TextureLoadingStates.Error) {
 					tempTexture = this.BackTexture;
