@@ -118,9 +118,9 @@ namespace Dranefen.Showroom
 					placeholderThumbnailTexture.Dispose();
 				}
 
-				if (BackTexture != null)
+				if (errorThumbnailTexture != null)
 				{
-					BackTexture.Dispose();
+					errorThumbnailTexture.Dispose();
 				}
 
 				if (glowTexture != null)

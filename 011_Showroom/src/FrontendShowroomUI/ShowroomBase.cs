@@ -220,7 +220,7 @@ namespace Dranefen.Showroom
             Dranefen.General.Memory.DisposeObject(this.glowTexture);
             Dranefen.General.Memory.DisposeObject(this.RightTexture);
             ReleaseDisposable(this.placeholderThumbnailTexture);
-            Dranefen.General.Memory.DisposeObject(this.BackTexture);
+            Dranefen.General.Memory.DisposeObject(this.errorThumbnailTexture);
             ReleaseDisposable(this.hoverFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.LogoTexture);

@@ -73,7 +73,7 @@ namespace Dranefen.Showroom
 		private VertexDeclaration vertexDeclaration;
 		private bool showSkyBox;
 		private Texture placeholderThumbnailTexture;
-		private Texture BackTexture;
+		private Texture errorThumbnailTexture;
 		private Texture glowTexture;
 		private Texture RightTexture;
 		private Texture hoverFrameTexture;

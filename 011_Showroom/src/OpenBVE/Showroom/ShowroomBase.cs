@@ -122,7 +122,7 @@ namespace Dranefen.Showroom {
 			elements[3] = VertexElement.VertexDeclarationEnd;
 			vertexDeclaration = new VertexDeclaration(device, elements);
 			placeholderThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
-			BackTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
+			errorThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			glowTexture = LoadTextureFromImage(Properties.Resources.GetGlow(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);

@@ -62,7 +62,7 @@ namespace Dranefen.Showroom {
 				Texture tempTexture = this.placeholderThumbnailTexture;
 
 				if (thumbnail.TextureLoadingState == Thumbnail.TextureLoadingStates.Error) {
-					tempTexture = this.BackTexture;
+					tempTexture = this.errorThumbnailTexture;
 				}
 
 				if (this.MeshLoaded) {
