@@ -123,9 +123,9 @@ namespace Dranefen.Showroom
 					errorThumbnailTexture.Dispose();
 				}
 
-				if (glowTexture != null)
+				if (skyBoxTexture != null)
 				{
-					glowTexture.Dispose();
+					skyBoxTexture.Dispose();
 				}
 			
 				if (RightTexture != null)

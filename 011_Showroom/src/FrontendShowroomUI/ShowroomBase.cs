@@ -217,7 +217,7 @@ namespace Dranefen.Showroom
             ReleaseDisposable(this.emptyTexture);
             ReleaseDisposable(this.depthTexture);
             Dranefen.General.Memory.DisposeObject(this.floorMesh);
-            Dranefen.General.Memory.DisposeObject(this.glowTexture);
+            Dranefen.General.Memory.DisposeObject(this.skyBoxTexture);
             Dranefen.General.Memory.DisposeObject(this.RightTexture);
             ReleaseDisposable(this.placeholderThumbnailTexture);
             Dranefen.General.Memory.DisposeObject(this.errorThumbnailTexture);

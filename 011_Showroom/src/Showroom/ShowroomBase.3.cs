@@ -105,7 +105,7 @@ namespace Dranefen.Showroom
 				if (showSkyBox)
 				{
 					device.SetTransform(TransformState.World, Matrix.Scaling(new Vector3(1000f, 1000f, 1000f)));
-					device.SetTexture(0, glowTexture);
+					device.SetTexture(0, skyBoxTexture);
 					device.DrawPrimitives(PrimitiveType.TriangleList, 0, 12);
 				}
 

@@ -74,7 +74,7 @@ namespace Dranefen.Showroom
 		private bool showSkyBox;
 		private Texture placeholderThumbnailTexture;
 		private Texture errorThumbnailTexture;
-		private Texture glowTexture;
+		private Texture skyBoxTexture;
 		private Texture RightTexture;
 		private Texture hoverFrameTexture;
 		private Texture LeftTexture;

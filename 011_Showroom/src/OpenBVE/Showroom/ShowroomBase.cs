@@ -123,7 +123,7 @@ namespace Dranefen.Showroom {
 			vertexDeclaration = new VertexDeclaration(device, elements);
 			placeholderThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			errorThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
-			glowTexture = LoadTextureFromImage(Properties.Resources.GetGlow(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
+			skyBoxTexture = LoadTextureFromImage(Properties.Resources.GetSkyBox(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			selectionFrameTexture = LoadTextureFromImage(Properties.Resources.GetOverlay(), (System.Drawing.Imaging.ImageFormat)GetPngFormat(), 1, Format.A8R8G8B8);

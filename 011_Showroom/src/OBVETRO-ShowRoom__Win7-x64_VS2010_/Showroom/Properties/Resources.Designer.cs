@@ -144,7 +144,7 @@ namespace Dranefen.Showroom.Properties
         }
         /// <summary>The sky box's picture.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Bitmap GetGlow()
+        internal static Bitmap GetSkyBox()
         {
             return EnviromentThumbs_Horizontal();
         }
