@@ -143,9 +143,9 @@ namespace Dranefen.Showroom
 					LeftTexture.Dispose();
 				}
 			
-				if (LogoTexture != null)
+				if (selectedBoardTexture != null)
 				{
-					LogoTexture.Dispose();
+					selectedBoardTexture.Dispose();
 				}
 			
 				if (floorMesh != null)

@@ -223,7 +223,7 @@ namespace Dranefen.Showroom
             Dranefen.General.Memory.DisposeObject(this.errorThumbnailTexture);
             ReleaseDisposable(this.hoverFrameTexture);
             Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);
-            Dranefen.General.Memory.DisposeObject(this.LogoTexture);
+            Dranefen.General.Memory.DisposeObject(this.selectedBoardTexture);
             Dranefen.General.Memory.DisposeObject(this.Boards);
             if (this.previewCache != null)
             {

@@ -161,7 +161,7 @@ namespace Dranefen.Showroom
 			material.Ambient = material.Diffuse;
 			device.Material = material;
 			device.SetTransform(TransformState.World, Matrix.Scaling(new Vector3(Boards.BoardWidth, Boards.BoardHeight, Boards.BoardDepth)) * board.WorldMatrix);
-			device.SetTexture(0, board.Selected ? LogoTexture : null);
+			device.SetTexture(0, board.Selected ? selectedBoardTexture : null);
 			device.DrawPrimitives(PrimitiveType.TriangleList, 0, 12);
 
 			if ((board.TextTexture != null) && !board.TextTexture.Disposed)

@@ -78,7 +78,7 @@ namespace Dranefen.Showroom
 		private Texture RightTexture;
 		private Texture hoverFrameTexture;
 		private Texture LeftTexture;
-		private Texture LogoTexture;
+		private Texture selectedBoardTexture;
 		private ThreadQueueManager loadQueue;
 		private OnIdleCommand idleCommand2;
 		private bool idleTouchPending;

@@ -127,7 +127,7 @@ namespace Dranefen.Showroom {
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			selectionFrameTexture = LoadTextureFromImage(Properties.Resources.GetOverlay(), (System.Drawing.Imaging.ImageFormat)GetPngFormat(), 1, Format.A8R8G8B8);
-			LogoTexture = LoadTextureFromImage(Properties.Resources.GetLogo(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
+			selectedBoardTexture = LoadTextureFromImage(Properties.Resources.GetSelectedBoardBackground(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			this.sprite = new Sprite(device);
 			this.floorMesh = Mesh.CreateBox(device, 1.0f, 1.0f, 0.1f);
 			this.RebuildBoardsMesh();

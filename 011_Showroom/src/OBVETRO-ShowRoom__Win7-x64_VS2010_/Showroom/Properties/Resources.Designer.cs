@@ -162,7 +162,7 @@ namespace Dranefen.Showroom.Properties
         }
         /// <summary>The background of a selected board.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Bitmap GetLogo()
+        internal static Bitmap GetSelectedBoardBackground()
         {
             return ResourceImage3();
         }
