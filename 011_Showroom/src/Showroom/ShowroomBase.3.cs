@@ -817,19 +817,19 @@ namespace Dranefen.Showroom
 		}
 
 		/// <summary>The picture of a thumbnail whose image is not loaded yet.</summary>
-		internal static object GetResourceBlob()
+		internal static object GetPlaceholderThumbnailImage()
 		{
 			return Properties.Resources.HoverThumnailPattern();
 		}
 
 		/// <summary>The picture of a thumbnail whose image could not be read.</summary>
-		internal static object GetBackResourceBlob()
+		internal static object GetErrorThumbnailImage()
 		{
 			return Properties.Resources.ErrThumbnail();
 		}
 
 		/// <summary>The frame drawn over the thumbnail under the mouse.</summary>
-		internal static object GetResourceObject()
+		internal static object GetHoverFrameImage()
 		{
 			return Properties.Resources.HoverThumbnial();
 		}

@@ -121,11 +121,11 @@ namespace Dranefen.Showroom {
 			elements[2] = new VertexElement(0, 24, DeclarationType.Float2, DeclarationMethod.Default, DeclarationUsage.TextureCoordinate, 0);
 			elements[3] = VertexElement.VertexDeclarationEnd;
 			vertexDeclaration = new VertexDeclaration(device, elements);
-			placeholderThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
-			errorThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetBackResourceBlob(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
+			placeholderThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetPlaceholderThumbnailImage(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
+			errorThumbnailTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetErrorThumbnailImage(), (System.Drawing.Imaging.ImageFormat)GetJpegFormat(), 0, Format.R8G8B8);
 			skyBoxTexture = LoadTextureFromImage(Properties.Resources.GetSkyBox(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
 			RightTexture = LoadTextureFromImage(Properties.Resources.GetRight(), System.Drawing.Imaging.ImageFormat.Jpeg, 0, Format.R8G8B8);
-			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetResourceObject(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
+			hoverFrameTexture = LoadTextureFromImage((System.Drawing.Bitmap)GetHoverFrameImage(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			selectionFrameTexture = LoadTextureFromImage(Properties.Resources.GetOverlay(), (System.Drawing.Imaging.ImageFormat)GetPngFormat(), 1, Format.A8R8G8B8);
 			selectedBoardTexture = LoadTextureFromImage(Properties.Resources.GetSelectedBoardBackground(), System.Drawing.Imaging.ImageFormat.Png, 1, Format.A8R8G8B8);
 			this.sprite = new Sprite(device);
