@@ -437,8 +437,8 @@ namespace Dranefen.Showroom
 
 		public event BoardEventEventHandler ThumbnailsCountChanged
 		{
-			add { boardAddedHandler2 += value; }
-			remove { boardAddedHandler2 -= value; }
+			add { thumbnailsCountChangedHandler += value; }
+			remove { thumbnailsCountChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler ThumbnailsInLevelCountChanged
@@ -530,9 +530,9 @@ namespace Dranefen.Showroom
 
 		protected internal virtual void OnThumbnailsCountChanged(object sender, BoardEventArgs e)
 		{
-			if (boardAddedHandler2 != null)
+			if (thumbnailsCountChangedHandler != null)
 			{
-				boardAddedHandler2(sender, e);
+				thumbnailsCountChangedHandler(sender, e);
 			}
 		}
 

@@ -139,7 +139,7 @@ namespace Dranefen.Showroom
 		private EventHandler closeHandler;
 		private EventHandler completingLoadingTexturesHandler;
 		private ProgressEventHandler loadingTexturesProgressChangedHandler;
-		private BoardEventEventHandler boardAddedHandler2;
+		private BoardEventEventHandler thumbnailsCountChangedHandler;
 		private BoardEventEventHandler boardAddedHandler;
 		private BoardEventEventHandler boardChangedHandler;
 		private EventHandler formationChangedHandler;
