@@ -443,8 +443,8 @@ namespace Dranefen.Showroom
 
 		public event BoardEventEventHandler ThumbnailsInLevelCountChanged
 		{
-			add { boardDraggedHandler += value; }
-			remove { boardDraggedHandler -= value; }
+			add { thumbnailsInLevelCountChangedHandler += value; }
+			remove { thumbnailsInLevelCountChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler ThumbnailsLevelChanged

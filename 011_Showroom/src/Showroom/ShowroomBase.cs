@@ -149,7 +149,7 @@ namespace Dranefen.Showroom
 		private BoardStateEventHandler boardStateCleaningHandler;
 		private EventHandler enterHandler;
 		private BoardEventEventHandler boardSelectedHandler;
-		private BoardEventEventHandler boardDraggedHandler;
+		private BoardEventEventHandler thumbnailsInLevelCountChangedHandler;
 		private BoardEventEventHandler boardDroppedHandler;
 		private int dragStartIndex;
 		private bool isDropPending;

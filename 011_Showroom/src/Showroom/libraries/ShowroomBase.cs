@@ -20,8 +20,8 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void OnThumbnailsInLevelCountChanged(object sender, BoardEventArgs e)
         {
-            if (boardDraggedHandler != null)
-                boardDraggedHandler(sender, e);
+            if (thumbnailsInLevelCountChangedHandler != null)
+                thumbnailsInLevelCountChangedHandler(sender, e);
         }
 
         #endregion
