@@ -419,8 +419,8 @@ namespace Dranefen.Showroom
 
 		public event BoardEventEventHandler FocusChanged
 		{
-			add { boardChangedHandler += value; }
-			remove { boardChangedHandler -= value; }
+			add { focusChangedHandler += value; }
+			remove { focusChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler BoardAdded
@@ -506,9 +506,9 @@ namespace Dranefen.Showroom
 
 		protected internal virtual void OnFocusChanged(object sender, BoardEventArgs e)
 		{
-			if (boardChangedHandler != null)
+			if (focusChangedHandler != null)
 			{
-				boardChangedHandler(sender, e);
+				focusChangedHandler(sender, e);
 			}
 		}
 

@@ -141,7 +141,7 @@ namespace Dranefen.Showroom
 		private ProgressEventHandler loadingTexturesProgressChangedHandler;
 		private BoardEventEventHandler thumbnailsCountChangedHandler;
 		private BoardEventEventHandler boardAddedHandler;
-		private BoardEventEventHandler boardChangedHandler;
+		private BoardEventEventHandler focusChangedHandler;
 		private EventHandler formationChangedHandler;
 		private EventHandler formationRepositionedHandler;
 		private EventHandler formationRotatedHandler;
