@@ -272,11 +272,11 @@ namespace Dranefen.Showroom
 
 			if (null != activeThumbnail && true == idleTouchPending)
 			{
-				idleCommand2.Touch();
+				previewIdleCommand.Touch();
 			}
 			else
 			{
-				StopOnIdleCommand(idleCommand2);
+				StopOnIdleCommand(previewIdleCommand);
 			}
 
 			UpdateScene();

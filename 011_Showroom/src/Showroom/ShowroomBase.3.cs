@@ -60,7 +60,7 @@ namespace Dranefen.Showroom
 			renderEvent = new ManualResetEvent(false);
 			previewTimer = new System.Windows.Forms.Timer();
 			tickTimer = new System.Windows.Forms.Timer();
-			idleCommand2 = new OnIdleCommand(500);
+			previewIdleCommand = new OnIdleCommand(500);
 			initQueue = new ThreadQueueManager(1);
 			Vertices = new PositionNormalVertex[36];
 

@@ -80,7 +80,7 @@ namespace Dranefen.Showroom
 		private Texture LeftTexture;
 		private Texture selectedBoardTexture;
 		private ThreadQueueManager loadQueue;
-		private OnIdleCommand idleCommand2;
+		private OnIdleCommand previewIdleCommand;
 		private bool idleTouchPending;
 		private int fadeAlpha;
 		private int thumbnailsPreviewInitTime;
@@ -491,7 +491,7 @@ namespace Dranefen.Showroom
 			set
 			{
 				thumbnailsPreviewInitTime = value;
-				idleCommand2.Interval = value;
+				previewIdleCommand.Interval = value;
 			}
 		}
 
@@ -673,7 +673,7 @@ namespace Dranefen.Showroom
 			tickTimer.Tick += new EventHandler(HandleTick);
 			tickTimer.Interval = 300;
 			tickTimer.Start();
-			AddIdleHandler(idleCommand2, new EventHandler(ResetPreviewFade));
+			AddIdleHandler(previewIdleCommand, new EventHandler(ResetPreviewFade));
 		}
 	}
 }
