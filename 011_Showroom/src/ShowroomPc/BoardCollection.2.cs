@@ -12,7 +12,7 @@ namespace Dranefen.Showroom
         public BoardCollection(ShowroomBase showroom)
         {
             this.showroom = showroom;
-            this.aucleanableStates = new Dictionary<string, List<string>>();
+            this.uncleanBoardStates = new Dictionary<string, List<string>>();
             this.boardWidth = 10f;
             this.boardHeight = 10f;
             this.boardDepth = 0.2f;

@@ -56,7 +56,7 @@ namespace Dranefen.Showroom
         public float HorizontalSpacing;
         public float VerticalSpacing;
         public int AnimationDuration;
-        private Dictionary<string, List<string>> aucleanableStates;
+        private Dictionary<string, List<string>> uncleanBoardStates;
         
         public Board this[int index]
         {
@@ -262,9 +262,9 @@ namespace Dranefen.Showroom
             {
                 String identifier = board.Identifier.ToString();
 
-                if (aucleanableStates.ContainsKey(identifier))
+                if (uncleanBoardStates.ContainsKey(identifier))
                 {
-                    board.SetState(aucleanableStates[identifier]);
+                    board.SetState(uncleanBoardStates[identifier]);
                 }
             }
 			
@@ -907,7 +907,7 @@ namespace Dranefen.Showroom
 
             if (state != null)
             {
-                aucleanableStates.Clear();
+                uncleanBoardStates.Clear();
                 
                 boardIdentifier = string.Empty;
                 expectingIdentifier = true;
@@ -922,9 +922,9 @@ namespace Dranefen.Showroom
                     }
                     else if (stateItem == StringDecoder.DecodeBase64("ZQBuAGQAbwBmAHAAYQByAGEAbQBlAHQAZQByAHMA"))
                     {
-                        if (!aucleanableStates.ContainsKey(boardIdentifier))
+                        if (!uncleanBoardStates.ContainsKey(boardIdentifier))
                         {
-                            aucleanableStates.Add(boardIdentifier, boardState);
+                            uncleanBoardStates.Add(boardIdentifier, boardState);
                         }
 
                         boardState = new List<string>();
@@ -967,7 +967,7 @@ namespace Dranefen.Showroom
                 }
             }
 
-            foreach (KeyValuePair<string, List<string>> uncleanBoardState in aucleanableStates)
+            foreach (KeyValuePair<string, List<string>> uncleanBoardState in uncleanBoardStates)
             {
                 if (!uncleanBoardIdentifiers.Contains(uncleanBoardState.Key))
                 {
@@ -999,9 +999,9 @@ namespace Dranefen.Showroom
             string[] toCLean;
             int index;
 
-            boardIdentifiers = new String[this.aucleanableStates.Keys.Count];
+            boardIdentifiers = new String[this.uncleanBoardStates.Keys.Count];
 
-            this.aucleanableStates.Keys.CopyTo(boardIdentifiers, 0);
+            this.uncleanBoardStates.Keys.CopyTo(boardIdentifiers, 0);
 
             toCLean = boardIdentifiers;
             index = 0;
@@ -1016,7 +1016,7 @@ namespace Dranefen.Showroom
 
                 if (boardStateEventArgs.Remove)
                 {
-                    aucleanableStates.Remove(boardStateEventArgs.Identifier);
+                    uncleanBoardStates.Remove(boardStateEventArgs.Identifier);
                 }
 
                 index++;
@@ -1033,9 +1033,9 @@ namespace Dranefen.Showroom
                 {
                     identifier = board.Identifier.ToString();
 
-                    if (aucleanableStates.ContainsKey(identifier))
+                    if (uncleanBoardStates.ContainsKey(identifier))
                     {
-                        aucleanableStates.Remove(identifier);
+                        uncleanBoardStates.Remove(identifier);
                     }
                 }
             }
