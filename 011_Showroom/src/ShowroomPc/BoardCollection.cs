@@ -996,19 +996,17 @@ namespace Dranefen.Showroom
         {
             String[] boardIdentifiers;
             string boardIdentifier;
-            string[] toCLean;
             int index;
 
             boardIdentifiers = new String[this.uncleanBoardStates.Keys.Count];
 
             this.uncleanBoardStates.Keys.CopyTo(boardIdentifiers, 0);
 
-            toCLean = boardIdentifiers;
             index = 0;
 
-            while (index < toCLean.Length)
+            while (index < boardIdentifiers.Length)
             {
-                boardIdentifier = toCLean[index];
+                boardIdentifier = boardIdentifiers[index];
 
                 BoardStateEventArgs boardStateEventArgs = new BoardStateEventArgs(boardIdentifier);
                 
