@@ -22,7 +22,7 @@ namespace Dranefen.Showroom
 			ItemRegistry Data = new ItemRegistry();
 			Data.activeTween	= Tween.TweenType.Quartic;
 			Data.counter		= 4;
-			ForwardCommand(sceneHost, Data);
+			AddSceneToShelves(sceneHost, Data);
 
 			// Creating the main camera
 			Camera MainCamera;
@@ -71,11 +71,11 @@ namespace Dranefen.Showroom
 							   new TweenStep.Keyframe(Vector3.Zero, Vector3.Zero));
 
 			OpenFrame.Time	= 0;
-			DispatchRequest(OpenFrame.Items, MainOpen);
+			AddStepToFrame(OpenFrame.Items, MainOpen);
 			OpenFrame.Items.AddStep(MainTarget);
 
 			CloseFrame.Time	= 25;
-			DispatchRequest(CloseFrame.Items, MainClose);
+			AddStepToFrame(CloseFrame.Items, MainClose);
 
 			Data.Layout.AddFrame(OpenFrame);
 			Data.Layout.AddFrame(CloseFrame);
@@ -305,7 +305,7 @@ namespace Dranefen.Showroom
 					// Calculate new movements
 					for (int i = 0; i < Data.Layout.Count; i++)
 					{
-						Notifications.Frame Frame = (Notifications.Frame)FetchIndexedItem(Data.Layout, i);
+						Notifications.Frame Frame = (Notifications.Frame)GetLayoutFrame(Data.Layout, i);
 
 						if ((Frame == null) || (Frame.Time > Time))
 						{
@@ -314,11 +314,11 @@ namespace Dranefen.Showroom
 
 						for (int j = 0; j < Frame.Items.Count; j++)
 						{
-							TweenStep Step = (TweenStep)FetchIndexedEntry(Frame.Items, j);
+							TweenStep Step = (TweenStep)GetFrameStep(Frame.Items, j);
 
 							if ((Step.Next != null) && (Step.ShowroomItem.Dragged == false))
 							{
-								if (((Notifications.Frame)GetPayloadObject(Step.Next)).Time >= Time)
+								if (((Notifications.Frame)GetStepFrame(Step.Next)).Time >= Time)
 								{
 									Vector3 Position	= Step.Next.Location.Position;
 									Vector3 Rotation	= Step.Next.Location.Offset;

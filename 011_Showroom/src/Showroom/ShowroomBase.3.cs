@@ -727,27 +727,27 @@ namespace Dranefen.Showroom
 			return definition.IsSwinging;
 		}
 
-		internal static void ForwardCommand(ShelfCollection shelves, ItemRegistry scene)
+		internal static void AddSceneToShelves(ShelfCollection shelves, ItemRegistry scene)
 		{
 			shelves.Add(scene);
 		}
 
-		internal static void DispatchRequest(Notifications.Frame.StepCollection steps, TweenStep step)
+		internal static void AddStepToFrame(Notifications.Frame.StepCollection steps, TweenStep step)
 		{
 			steps.Add2(step);
 		}
 
-		internal static object FetchIndexedItem(ItemRegistry.FrameCollection layout, int index)
+		internal static object GetLayoutFrame(ItemRegistry.FrameCollection layout, int index)
 		{
 			return layout[index];
 		}
 
-		internal static object FetchIndexedEntry(Notifications.Frame.StepCollection steps, int index)
+		internal static object GetFrameStep(Notifications.Frame.StepCollection steps, int index)
 		{
 			return steps[index];
 		}
 
-		internal static object GetPayloadObject(TweenStep step)
+		internal static object GetStepFrame(TweenStep step)
 		{
 			return step.GetFrame();
 		}
