@@ -229,7 +229,7 @@ namespace Dranefen.Showroom
             {
                 foreach (KeyValuePair<int, LoadedAsset> entry in this.previewCache)
                 {
-                    ReleaseDisposable(GetNestedValue(entry.Value));
+                    ReleaseDisposable(GetAssetTexture(entry.Value));
                 }
                 this.previewCache.Clear();
                 this.previewCache = null;

@@ -657,7 +657,7 @@ namespace Dranefen.Showroom
 			Memory.DisposeObject(value);
 		}
 
-		private static Texture GetNestedValue(LoadedAsset asset)
+		private static Texture GetAssetTexture(LoadedAsset asset)
 		{
 			return asset.Texture;
 		}
