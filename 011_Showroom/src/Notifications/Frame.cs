@@ -59,7 +59,7 @@ namespace Notifications
 				get { return (TweenStep)List[index]; }
 			}
 
-			public void Add2(TweenStep step)
+			public void Add(TweenStep step)
 			{
 				step.frame = frame;
 				List.Add(step);
@@ -67,7 +67,7 @@ namespace Notifications
 
 			public void AddStep(TweenStep step)
 			{
-				Add2(step);
+				Add(step);
 			}
 		}
 	}

@@ -734,7 +734,7 @@ namespace Dranefen.Showroom
 
 		internal static void AddStepToFrame(Notifications.Frame.StepCollection steps, TweenStep step)
 		{
-			steps.Add2(step);
+			steps.Add(step);
 		}
 
 		internal static object GetLayoutFrame(ItemRegistry.FrameCollection layout, int index)

@@ -723,13 +723,13 @@ namespace Dranefen.Showroom
             TweenStep cameraPositionStep = new TweenStep(camera.PositionItem, new TweenStep.Keyframe(position, default(Vector3), 0));
             TweenStep cameraTargetStep = new TweenStep(camera.TargetItem, new TweenStep.Keyframe(target, default(Vector3), 0));
 
-            firstFrame.Items.Add2(new TweenStep(FocusedBoard, new TweenStep.Keyframe(FocusedBoard.Position, FocusedBoard.Rotation, FocusedBoard.Alpha), boardStep));
-            firstFrame.Items.Add2(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
-            firstFrame.Items.Add2(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
+            firstFrame.Items.Add(new TweenStep(FocusedBoard, new TweenStep.Keyframe(FocusedBoard.Position, FocusedBoard.Rotation, FocusedBoard.Alpha), boardStep));
+            firstFrame.Items.Add(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
+            firstFrame.Items.Add(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
 
-            secondFrame.Items.Add2(boardStep);
-            secondFrame.Items.Add2(cameraPositionStep);
-            secondFrame.Items.Add2(cameraTargetStep);
+            secondFrame.Items.Add(boardStep);
+            secondFrame.Items.Add(cameraPositionStep);
+            secondFrame.Items.Add(cameraTargetStep);
         }
 
         private void AddCameraSteps(ref Frame firstFrame, ref Frame secondFrame)
@@ -749,13 +749,13 @@ namespace Dranefen.Showroom
             TweenStep cameraTargetStep = new TweenStep(camera.TargetItem, new TweenStep.Keyframe(target, default(Vector3)));
             TweenStep cameraUpStep = new TweenStep(camera.UpItem, new TweenStep.Keyframe(upVector, default(Vector3)));
 
-            firstFrame.Items.Add2(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
-            firstFrame.Items.Add2(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
-            firstFrame.Items.Add2(new TweenStep(camera.UpItem, new TweenStep.Keyframe(camera.UpItem.Position, camera.UpItem.Rotation), cameraUpStep));
+            firstFrame.Items.Add(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
+            firstFrame.Items.Add(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
+            firstFrame.Items.Add(new TweenStep(camera.UpItem, new TweenStep.Keyframe(camera.UpItem.Position, camera.UpItem.Rotation), cameraUpStep));
 
-            secondFrame.Items.Add2(cameraPositionStep);
-            secondFrame.Items.Add2(cameraTargetStep);
-            secondFrame.Items.Add2(cameraUpStep);
+            secondFrame.Items.Add(cameraPositionStep);
+            secondFrame.Items.Add(cameraTargetStep);
+            secondFrame.Items.Add(cameraUpStep);
         }
 
         private void LayoutBoards(IBoardsLayoutEngine layoutEngine)
@@ -818,8 +818,8 @@ namespace Dranefen.Showroom
                 {
                     TweenStep boardStep = new TweenStep(this[index], new TweenStep.Keyframe(position, rotation, scale, alpha));
 
-                    firstFrame.Items.Add2(new TweenStep(board, new TweenStep.Keyframe(board.Position, board.Rotation, board.Scale, board.Alpha), boardStep));
-                    secondFrame.Items.Add2(boardStep);
+                    firstFrame.Items.Add(new TweenStep(board, new TweenStep.Keyframe(board.Position, board.Rotation, board.Scale, board.Alpha), boardStep));
+                    secondFrame.Items.Add(boardStep);
                 }
             }
 

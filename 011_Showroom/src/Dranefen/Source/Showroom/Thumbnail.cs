@@ -967,8 +967,8 @@ namespace Dranefen.Showroom
 
          if (fadeFrame == null)
          {
-            startFrame.Items.Add2(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), endStep));
-            endFrame.Items.Add2(endStep);
+            startFrame.Items.Add(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), endStep));
+            endFrame.Items.Add(endStep);
             return;
          }
 
@@ -980,9 +980,9 @@ namespace Dranefen.Showroom
 
          TweenStep fadeStep = new TweenStep(this, new TweenStep.Keyframe(fadePos, fadeRot, fadeScale, (short)0), endStep);
 
-         fadeFrame.Items.Add2(fadeStep);
-         startFrame.Items.Add2(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), fadeStep));
-         endFrame.Items.Add2(endStep);
+         fadeFrame.Items.Add(fadeStep);
+         startFrame.Items.Add(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), fadeStep));
+         endFrame.Items.Add(endStep);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
