@@ -232,15 +232,15 @@ namespace Dranefen.Showroom
             base_size *= (this.Showroom.Width / max_showroom_size);
 
          if (base_size < 64)
-            this.loadedThumbnailSize = (ThumbnailSize)64;
+            this.loadedThumbnailSize = ThumbnailSize.Size64;
          else if (base_size < 128)
-            this.loadedThumbnailSize = (ThumbnailSize)128;
+            this.loadedThumbnailSize = ThumbnailSize.Size128;
          else if (base_size < 256)
-            this.loadedThumbnailSize = (ThumbnailSize)256;
+            this.loadedThumbnailSize = ThumbnailSize.Size256;
          else if (base_size < 512)
-            this.loadedThumbnailSize = (ThumbnailSize)512;
+            this.loadedThumbnailSize = ThumbnailSize.Size512;
          else
-            this.loadedThumbnailSize = (ThumbnailSize)1024;
+            this.loadedThumbnailSize = ThumbnailSize.Size1024;
 
          this.thumbnailTextureKey = CalculateKey(this.loadedThumbnailSize);
       }
@@ -594,12 +594,12 @@ namespace Dranefen.Showroom
 
                   switch (ts)
                   {
-                     case (ThumbnailSize)512:
+                     case ThumbnailSize.Size512:
                         stringAreaHeight *= (int)(2 * thumbnailMultiplier);
                         textOffset *= (int)(2 * thumbnailMultiplier);
                         fnt = fontThumbnailTitle2;
                         break;
-                     case (ThumbnailSize)1024:
+                     case ThumbnailSize.Size1024:
                         stringAreaHeight *= (int)(4 * thumbnailMultiplier);
                         textOffset *= (int)(4 * thumbnailMultiplier);
                         fnt = fontThumbnailTitle3;
@@ -686,11 +686,11 @@ namespace Dranefen.Showroom
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void RemoveTexture()
       {
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)64));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)128));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)256));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)512));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)1024));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size64));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size128));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size256));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size512));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size1024));
          CleanTextureParams();
 
          this.ApplyScale();
