@@ -41,9 +41,9 @@ namespace Dranefen.Showroom
 
       #region Fonts
 
-      private static GDI.Font fontThumbnailTitle;
-      private static GDI.Font fontThumbnailTitle2;
-      private static GDI.Font fontThumbnailTitle3;
+      private static GDI.Font smallTitleFont;
+      private static GDI.Font mediumTitleFont;
+      private static GDI.Font largeTitleFont;
 
       private static StringFormat stringFormatThumbnailTitle;
 
@@ -131,18 +131,18 @@ namespace Dranefen.Showroom
       {
          AllThumbnails = new ThumbnailsDictionary();
 
-         fontThumbnailTitle = CreateSmallTitleFont(1F);
-         fontThumbnailTitle2 = CreateMediumTitleFont(1F);
-         fontThumbnailTitle3 = CreateLargeTitleFont(1F);
+         smallTitleFont = CreateSmallTitleFont(1F);
+         mediumTitleFont = CreateMediumTitleFont(1F);
+         largeTitleFont = CreateLargeTitleFont(1F);
          stringFormatThumbnailTitle = CreateTitleStringFormat();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       internal static void InitializeFonts(float size)
       {
-         fontThumbnailTitle = CreateSmallTitleFont(size);
-         fontThumbnailTitle2 = CreateMediumTitleFont(size);
-         fontThumbnailTitle3 = CreateLargeTitleFont(size);
+         smallTitleFont = CreateSmallTitleFont(size);
+         mediumTitleFont = CreateMediumTitleFont(size);
+         largeTitleFont = CreateLargeTitleFont(size);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -590,19 +590,19 @@ namespace Dranefen.Showroom
                {
                   int stringAreaHeight = (int)(14 * thumbnailMultiplier);
                   int textOffset = 1;
-                  GDI.Font fnt = fontThumbnailTitle;
+                  GDI.Font fnt = smallTitleFont;
 
                   switch (ts)
                   {
                      case ThumbnailSize.Size512:
                         stringAreaHeight *= (int)(2 * thumbnailMultiplier);
                         textOffset *= (int)(2 * thumbnailMultiplier);
-                        fnt = fontThumbnailTitle2;
+                        fnt = mediumTitleFont;
                         break;
                      case ThumbnailSize.Size1024:
                         stringAreaHeight *= (int)(4 * thumbnailMultiplier);
                         textOffset *= (int)(4 * thumbnailMultiplier);
-                        fnt = fontThumbnailTitle3;
+                        fnt = largeTitleFont;
                         break;
                   }
 
