@@ -19,7 +19,7 @@ namespace Dranefen.Slideshow.Engines
     {
         private Device engine;
         private Sprite sprite;
-        private bool resourceError;
+        private bool deviceLost;
         private Rectangle imageLargeBounds;
         private Dictionary<string, Texture> resourcePool;
         private Dictionary<string, ImageLargeCache> largeImageCache;
@@ -84,13 +84,13 @@ namespace Dranefen.Slideshow.Engines
 
             if (result.IsFailure == false)
             {
-                resourceError = false;
+                deviceLost = false;
                 return;
             }
 
             if (result == ResultCode.DeviceLost)
             {
-                resourceError = true;
+                deviceLost = true;
                 return;
             }
 
@@ -100,7 +100,7 @@ namespace Dranefen.Slideshow.Engines
             try
             {
                 DestroyReferences();
-                resourceError = false;
+                deviceLost = false;
             }
             catch (Exception ex)
             {
@@ -254,10 +254,10 @@ namespace Dranefen.Slideshow.Engines
 
         public void PrePaint(PaintEventArgs e)
         {
-            if (resourceError)
+            if (deviceLost)
                 HandleDeviceLost();
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             engine.BeginScene();
@@ -268,7 +268,7 @@ namespace Dranefen.Slideshow.Engines
         {
             Color backColor;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             backColor = Color.Black;
@@ -289,7 +289,7 @@ namespace Dranefen.Slideshow.Engines
                      textureCenter,
                      textureSize;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             if (string.IsNullOrEmpty(text))
@@ -311,7 +311,7 @@ namespace Dranefen.Slideshow.Engines
         {
             Vector2 windowCenter;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             PreProcessImage(imagePath);
@@ -331,7 +331,7 @@ namespace Dranefen.Slideshow.Engines
 
         public void PostPaint(PaintEventArgs e)
         {
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             sprite.End();
