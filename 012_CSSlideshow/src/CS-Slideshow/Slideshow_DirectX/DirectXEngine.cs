@@ -99,7 +99,7 @@ namespace Dranefen.Slideshow.Engines
 
             try
             {
-                DestroyReferences();
+                ResetDevice();
                 deviceLost = false;
             }
             catch (Exception ex)
@@ -108,7 +108,7 @@ namespace Dranefen.Slideshow.Engines
             }
         }
 
-        private void DestroyReferences()
+        private void ResetDevice()
         {
             if (sprite != null)
             {
