@@ -17,7 +17,7 @@ namespace Dranefen.Slideshow.Engines
     /// </summary>
     public sealed class DirectXEngine : ISlideshowEngine
     {
-        private Device engine;
+        private Device device;
         private Sprite sprite;
         private bool deviceLost;
         private Rectangle imageLargeBounds;
@@ -65,7 +65,7 @@ namespace Dranefen.Slideshow.Engines
                 pictureStream = new MemoryStream();
                 image.Save(pictureStream, ImageFormat.Png);
                 pictureStream.Position = 0;
-                return Texture.FromStream(engine, pictureStream, image.Width, image.Height, 1, Usage.None, Format.A8R8G8B8, Pool.Managed, Filter.None, Filter.None, 0);
+                return Texture.FromStream(device, pictureStream, image.Width, image.Height, 1, Usage.None, Format.A8R8G8B8, Pool.Managed, Filter.None, Filter.None, 0);
             }
             catch
             {
@@ -80,7 +80,7 @@ namespace Dranefen.Slideshow.Engines
 
         private void HandleDeviceLost()
         {
-            Result result = engine.TestCooperativeLevel();
+            Result result = device.TestCooperativeLevel();
 
             if (result.IsFailure == false)
             {
@@ -116,7 +116,7 @@ namespace Dranefen.Slideshow.Engines
             }
 
             ReprocessResources();
-            engine.Reset(BuildParameters());
+            device.Reset(BuildParameters());
 
             if (sprite != null)
                 sprite.OnResetDevice();
@@ -124,7 +124,7 @@ namespace Dranefen.Slideshow.Engines
 
 
 
-        private CreateFlags getConstructionFlags(ref Device engine)
+        private CreateFlags getConstructionFlags(ref Device device)
         {
             Capabilities engCaps = Direct3D.GetDeviceCaps(0, DeviceType.Hardware);
             CreateFlags result = CreateFlags.SoftwareVertexProcessing;
@@ -200,28 +200,28 @@ namespace Dranefen.Slideshow.Engines
 
         private void AdjustSamplerFilters()
         {
-            Capabilities deviceCaps = engine.Capabilities;
+            Capabilities deviceCaps = device.Capabilities;
 
             if ((deviceCaps.TextureFilterCaps & FilterCaps.MinAnisotropic) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Anisotropic);
-                engine.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Anisotropic);
             }
             else if ((deviceCaps.TextureFilterCaps & FilterCaps.MinLinear) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Linear);
-                engine.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Linear);
+                device.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Linear);
+                device.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Linear);
             }
 
             if ((deviceCaps.TextureFilterCaps & FilterCaps.MagAnisotropic) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Anisotropic);
-                engine.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Anisotropic);
             }
             else if ((deviceCaps.TextureFilterCaps & FilterCaps.MagLinear) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Linear);
-                engine.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Linear);
+                device.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Linear);
+                device.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Linear);
             }
         }
 
@@ -243,13 +243,13 @@ namespace Dranefen.Slideshow.Engines
             largeImageCache = new Dictionary<string, ImageLargeCache>();
             cacheHistory = new Queue<string>();
 
-            engine = new Device(0, DeviceType.Hardware, PaintSurface.Handle, getConstructionFlags(ref engine), BuildParameters());
+            device = new Device(0, DeviceType.Hardware, PaintSurface.Handle, getConstructionFlags(ref device), BuildParameters());
 
             AdjustSamplerFilters();
-            engine.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
-            engine.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
-            engine.SetRenderState(RenderState.AlphaBlendEnable, true);
-            sprite = new Sprite(engine);
+            device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
+            device.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
+            device.SetRenderState(RenderState.AlphaBlendEnable, true);
+            sprite = new Sprite(device);
         }
 
         public void PrePaint(PaintEventArgs e)
@@ -260,7 +260,7 @@ namespace Dranefen.Slideshow.Engines
             if (deviceLost)
                 return;
 
-            engine.BeginScene();
+            device.BeginScene();
             sprite.Begin(SpriteFlags.AlphaBlend);
         }
 
@@ -279,7 +279,7 @@ namespace Dranefen.Slideshow.Engines
                 backColor = solidBrush.Color;
             }
 
-            engine.Clear(ClearFlags.Target, (Color4)backColor, 1.0f, 0);
+            device.Clear(ClearFlags.Target, (Color4)backColor, 1.0f, 0);
         }
 
         public void PaintText(PaintEventArgs e, string text, Font font, Color color, PointF position, bool shadowed, Color shadowColor, Point shadowOffset, float zoom, float angle)
@@ -335,11 +335,11 @@ namespace Dranefen.Slideshow.Engines
                 return;
 
             sprite.End();
-            engine.EndScene();
+            device.EndScene();
 
             try
             {
-                engine.Present();
+                device.Present();
             }
             catch
             {
@@ -357,8 +357,8 @@ namespace Dranefen.Slideshow.Engines
             sprite.Dispose();
             sprite = null;
 
-            engine.Dispose();
-            engine = null;
+            device.Dispose();
+            device = null;
         }
 
         public void PreProcessImage(string imagePath)
