@@ -26,7 +26,7 @@ namespace Dranefen.Slideshow.Engines
         private Queue<string> cacheHistory;
         private SlideshowStage paintSurface;
         private Dranefen.Thumbnails.ThumbnailFitTypes imageFitType;
-        private short cache;
+        private short maximalImageCaching;
         private AdapterInformation adapterInformation;
 
 
@@ -229,7 +229,7 @@ namespace Dranefen.Slideshow.Engines
 
         public Dranefen.Thumbnails.ThumbnailFitTypes ImageFitType { get { return imageFitType; } set { imageFitType = value; } }
 
-        public short MaximalImageCaching { get { return cache; } set { cache = value; } }
+        public short MaximalImageCaching { get { return maximalImageCaching; } set { maximalImageCaching = value; } }
 
         /// <summary>
         /// Initializes the engine.
@@ -383,7 +383,7 @@ namespace Dranefen.Slideshow.Engines
 
             cacheHistory.Enqueue(imagePath);
 
-            if (resourcePool.Count > cache)
+            if (resourcePool.Count > maximalImageCaching)
             {
                 string lastCached = cacheHistory.Dequeue();
 
