@@ -124,7 +124,7 @@ namespace Dranefen.Slideshow.Engines
 
 
 
-        private CreateFlags getConstructionFlags(ref Device device)
+        private CreateFlags GetCreateFlags(ref Device device)
         {
             Capabilities engCaps = Direct3D.GetDeviceCaps(0, DeviceType.Hardware);
             CreateFlags result = CreateFlags.SoftwareVertexProcessing;
@@ -243,7 +243,7 @@ namespace Dranefen.Slideshow.Engines
             largeImageCache = new Dictionary<string, ImageLargeCache>();
             cacheHistory = new Queue<string>();
 
-            device = new Device(0, DeviceType.Hardware, PaintSurface.Handle, getConstructionFlags(ref device), BuildParameters());
+            device = new Device(0, DeviceType.Hardware, PaintSurface.Handle, GetCreateFlags(ref device), BuildParameters());
 
             AdjustSamplerFilters();
             device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
