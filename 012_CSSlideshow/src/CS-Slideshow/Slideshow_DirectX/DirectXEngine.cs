@@ -51,7 +51,7 @@ namespace Dranefen.Slideshow.Engines
             return parameters;
         }
 
-        private Texture GetImageFromBitmap(Bitmap image)
+        private Texture CreateTextureFromBitmap(Bitmap image)
         {
             MemoryStream pictureStream;
 
@@ -188,7 +188,7 @@ namespace Dranefen.Slideshow.Engines
             }
 
             imageCache = new ImageLargeCache();
-            imageCache.imageReference = GetImageFromBitmap(fontImage);
+            imageCache.imageReference = CreateTextureFromBitmap(fontImage);
             imageCache.imageBounds = fontSize.ToSize();
             largeImageCache.Add(fontDescriptor, imageCache);
 
@@ -374,7 +374,7 @@ namespace Dranefen.Slideshow.Engines
 
             try
             {
-                resourcePool.Add(imagePath, GetImageFromBitmap(imageSource));
+                resourcePool.Add(imagePath, CreateTextureFromBitmap(imageSource));
             }
             finally
             {
