@@ -368,9 +368,9 @@ namespace Dranefen.Slideshow.Engines
             if (resourcePool.ContainsKey(imagePath))
                 return;
 
-            Dranefen.Thumbnails.ThumbnailAttributes images = new Dranefen.Thumbnails.ThumbnailAttributes(PaintSurface.StageSize, imageFitType);
-            images.BackgroundBrush = new SolidBrush(Color.Transparent);
-            imageSource = Dranefen.Thumbnails.ThumbnailCreator.FromFile(imagePath, images);
+            Dranefen.Thumbnails.ThumbnailAttributes attributes = new Dranefen.Thumbnails.ThumbnailAttributes(PaintSurface.StageSize, imageFitType);
+            attributes.BackgroundBrush = new SolidBrush(Color.Transparent);
+            imageSource = Dranefen.Thumbnails.ThumbnailCreator.FromFile(imagePath, attributes);
 
             try
             {
