@@ -184,7 +184,7 @@ namespace Dranefen.Slideshow.Engines
             finally
             {
                 if (gfx != null)
-                    ((System.IDisposable)(gfx)).Dispose();
+                    gfx.Dispose();
             }
 
             imageCache = new ImageLargeCache();
