@@ -18,7 +18,7 @@ namespace Dranefen.Slideshow.Engines
 	{
 		private SlideshowStage paintSurface;
 		private ThumbnailFitTypes imageFitType = ThumbnailFitTypes.Uniform;
-		private short cache = 4;
+		private short maximalImageCaching = 4;
 		private Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
 		private Queue<string> cacheHistory = new Queue<string>();
 
@@ -26,7 +26,7 @@ namespace Dranefen.Slideshow.Engines
 
 		public ThumbnailFitTypes ImageFitType { get { return imageFitType; } set { imageFitType = value; } }
 
-		public short MaximalImageCaching { get { return cache; } set { cache = value; } }
+		public short MaximalImageCaching { get { return maximalImageCaching; } set { maximalImageCaching = value; } }
 
 		public void InitializeEngine()
 		{
@@ -154,7 +154,7 @@ namespace Dranefen.Slideshow.Engines
 			images.Add(imagePath, image);
 			cacheHistory.Enqueue(imagePath);
 
-			while (cacheHistory.Count > Math.Max((short)2, cache))
+			while (cacheHistory.Count > Math.Max((short)2, maximalImageCaching))
 			{
 				string oldest = cacheHistory.Dequeue();
 				if (images[oldest] != null)
