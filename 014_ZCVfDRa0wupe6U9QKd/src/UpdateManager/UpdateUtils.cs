@@ -90,15 +90,15 @@ namespace Dranefen.Update
             }
         }
 
-        private static void ShowUpdateWizard(Control owner, ProductVersion actualVersion, ProductVersion currentVersion)
+        private static void ShowUpdateWizard(Control owner, ProductVersion latestVersion, ProductVersion currentVersion)
         {
             if (owner.InvokeRequired)
             {
-                owner.BeginInvoke(new ShowUpdateWizardDelegate(ShowUpdateWizard), new object[] { owner, actualVersion, currentVersion });
+                owner.BeginInvoke(new ShowUpdateWizardDelegate(ShowUpdateWizard), new object[] { owner, latestVersion, currentVersion });
             }
             else
             {
-                UpdateWizard wizard = GetUpdateWizardInstance(currentVersion, actualVersion, true);
+                UpdateWizard wizard = GetUpdateWizardInstance(currentVersion, latestVersion, true);
                 wizard.ShowDialog(owner);
             }
         }
@@ -132,6 +132,6 @@ namespace Dranefen.Update
 
         private delegate void ShowErrorDelegate(Control owner, Exception e);
 
-        private delegate void ShowUpdateWizardDelegate(Control owner, ProductVersion actualVersion, ProductVersion currentVersion);
+        private delegate void ShowUpdateWizardDelegate(Control owner, ProductVersion latestVersion, ProductVersion currentVersion);
     }
 }
