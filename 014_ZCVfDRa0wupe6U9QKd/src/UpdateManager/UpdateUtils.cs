@@ -113,10 +113,9 @@ namespace Dranefen.Update
 
         public static bool HandleCmdLineArgument(string[] args, ref int i, ref bool continueLoading)
         {
-            string key;
             bool handled = true;
             string value = args[i].Trim();
-            switch ((key = value) != null ? key : "")
+            switch (value)
             {
                 case "-update":
                     continueLoading = false;
