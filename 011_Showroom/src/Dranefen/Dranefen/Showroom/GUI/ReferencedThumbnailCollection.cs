@@ -50,9 +50,7 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetThumbnailIndex(ref Thumbnail thumbnail)
         {
-            int num;
-            num = List.IndexOf(thumbnail);
-            return num;
+            return List.IndexOf(thumbnail);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,17 +131,13 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Contains(ref Thumbnail thumbnail)
         {
-            bool doesContain;
-            doesContain = List.Contains(thumbnail);
-            return doesContain;
+            return List.Contains(thumbnail);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IndexOf(ref Thumbnail thumbnail)
         {
-            int retVal;
-            retVal = List.IndexOf(thumbnail);
-            return retVal;
+            return List.IndexOf(thumbnail);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
