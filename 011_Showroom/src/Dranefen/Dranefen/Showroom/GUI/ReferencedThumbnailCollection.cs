@@ -78,7 +78,7 @@ namespace Dranefen.Showroom
             counter = 0;
             while (counter < source.Count)
             {
-                t = ((Thumbnail)(source[counter]));
+                t = source[counter];
                 Add(ref t);
                 counter = counter + 1;
             }
