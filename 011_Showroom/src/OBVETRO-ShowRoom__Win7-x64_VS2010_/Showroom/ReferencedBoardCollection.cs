@@ -15,12 +15,12 @@ namespace Dranefen.Showroom
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return (Board)((IList)List)[index];
+                return (Board)List[index];
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                ((IList)List)[index] = value;
+                List[index] = value;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,17 +31,17 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove(ref Board board)
         {
-            ((IList)List).Remove(board);
+            List.Remove(board);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetBoardIndex(ref Board board)
         {
-            return ((IList)List).IndexOf(board);
+            return List.IndexOf(board);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsBoardInList(ref Board board)
         {
-            if (((IList)List).IndexOf(board) == -1)
+            if (List.IndexOf(board) == -1)
             {
                 return false;
             }
