@@ -22,7 +22,7 @@ namespace Dranefen.Showroom
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return (Item)((IList)List)[index];
+                return (Item)List[index];
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -33,7 +33,7 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Add(Item item)
         {
-            int index = ((IList)List).Add(item);
+            int index = List.Add(item);
             item.ItemIndex = index;
             return index;
         }
@@ -49,12 +49,12 @@ namespace Dranefen.Showroom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetItemIndex(Item item)
         {
-            return ((IList)List).IndexOf(item);
+            return List.IndexOf(item);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsItemInList(Item item)
         {
-            if (((IList)List).IndexOf(item) == -1)
+            if (List.IndexOf(item) == -1)
             {
                 return false;
             }
