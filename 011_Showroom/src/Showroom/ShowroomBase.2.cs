@@ -286,9 +286,9 @@ namespace Dranefen.Showroom
 		/// Select Thumbnails That Are Positioned Within The Specified Rectangle
 		/// </summary>
 		/// <param name="screenRectangle">The screen rectangle.</param>
-		public void SelectThumbnailsInRectangle(Rectangle screenRectangle, bool notOperation)
+		public void SelectThumbnailsInRectangle(Rectangle screenRectangle, bool toggle)
 		{
-			ProcessThumbnailsInRectangle(screenRectangle, true, notOperation);
+			ProcessThumbnailsInRectangle(screenRectangle, true, toggle);
 		}
 
 		/// <summary>
@@ -300,7 +300,7 @@ namespace Dranefen.Showroom
 			ProcessThumbnailsInRectangle(screenRectangle, false, false);
 		}
 
-		private void ProcessThumbnailsInRectangle(Rectangle screenRectangle, bool select, bool notOperation)
+		private void ProcessThumbnailsInRectangle(Rectangle screenRectangle, bool select, bool toggle)
 		{
 			List<Thumbnail> thumbnailsChecked = new List<Thumbnail>();
 			for (int x = screenRectangle.Left; x < screenRectangle.Right; x += 10)
@@ -313,7 +313,7 @@ namespace Dranefen.Showroom
 						Thumbnail itemThumbnail = itemWorked as Thumbnail;
 						if (!thumbnailsChecked.Contains(itemThumbnail))
 						{
-							if (true == notOperation)
+							if (true == toggle)
 							{
 								if (true == itemThumbnail.Selected)
 								{
