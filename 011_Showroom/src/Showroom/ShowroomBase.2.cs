@@ -307,10 +307,10 @@ namespace Dranefen.Showroom
 			{
 				for (int y = screenRectangle.Top; y < screenRectangle.Bottom; y += 10)
 				{
-					Item itemWorked = Pick(new Point(x, y)).Item;
-					if ((null != itemWorked) && (ItemTypes.Thumbnail == itemWorked.Type))
+					Item pickedItem = Pick(new Point(x, y)).Item;
+					if ((null != pickedItem) && (ItemTypes.Thumbnail == pickedItem.Type))
 					{
-						Thumbnail itemThumbnail = itemWorked as Thumbnail;
+						Thumbnail itemThumbnail = pickedItem as Thumbnail;
 						if (!thumbnailsChecked.Contains(itemThumbnail))
 						{
 							if (true == toggle)
