@@ -11,7 +11,7 @@ namespace Dranefen.Showroom {
         public HorizontalWheelLayoutEngine(BoardCollection boards) {
             this.m_Boards = boards;
         }
-        private float m_Aphi;
+        private float m_AngleStep;
         private float m_Radius;
         private float m_Offset;
         private float m_LRadius;
@@ -70,21 +70,21 @@ namespace Dranefen.Showroom {
             if(!this.CanLayout)
                 return;
 
-            this.m_Aphi = (float)((2.0f * Math.PI) / (float)this.m_Boards.Count);
+            this.m_AngleStep = (float)((2.0f * Math.PI) / (float)this.m_Boards.Count);
 
-            this.m_Radius = (float)((0.5f * (this.m_Boards.BoardWidth + this.m_Boards.HorizontalSpacing)) / Math.Tan(this.m_Aphi * 0.5f));
+            this.m_Radius = (float)((0.5f * (this.m_Boards.BoardWidth + this.m_Boards.HorizontalSpacing)) / Math.Tan(this.m_AngleStep * 0.5f));
 
             this.m_Offset = this.m_Boards.BoardHeight / 2;
 
             Camera camera = this.m_Boards.Scene.Cameras.CurrentCamera;
 
             if(this.m_Boards.Count < 5) {
-                this.m_LRadius = (float)((10 + this.m_Boards.HorizontalSpacing) / (2.0 * Math.Sin(this.m_Aphi * 0.5f)));
-                this.m_DistanceOffset = (float)(this.m_LRadius / Math.Tan(this.m_Aphi / 2));
+                this.m_LRadius = (float)((10 + this.m_Boards.HorizontalSpacing) / (2.0 * Math.Sin(this.m_AngleStep * 0.5f)));
+                this.m_DistanceOffset = (float)(this.m_LRadius / Math.Tan(this.m_AngleStep / 2));
                 this.m_Distance = (float)(this.m_LRadius / Math.Tan(camera.Fov * 0.5f)) + this.m_DistanceOffset;
             }
             else {
-                this.m_LRadius = (float)((10 + this.m_Boards.HorizontalSpacing) / (2.0 * Math.Sin(this.m_Aphi * 0.5f)));
+                this.m_LRadius = (float)((10 + this.m_Boards.HorizontalSpacing) / (2.0 * Math.Sin(this.m_AngleStep * 0.5f)));
                 this.m_Distance = (float)(this.m_LRadius / Math.Tan(camera.Fov * 0.5f));
             }
         }
@@ -104,14 +104,14 @@ namespace Dranefen.Showroom {
 
         //---------------------------------------------------------------------------------------
         public Vector3 GetBoardPosition(int index) {
-            return new Vector3(this.m_Radius * (float)Math.Cos(this.m_Aphi * index - (float)(Math.PI / 2)),
-                this.m_Offset, -this.m_Radius * (float)Math.Sin(this.m_Aphi * index - (float)(Math.PI / 2)));
+            return new Vector3(this.m_Radius * (float)Math.Cos(this.m_AngleStep * index - (float)(Math.PI / 2)),
+                this.m_Offset, -this.m_Radius * (float)Math.Sin(this.m_AngleStep * index - (float)(Math.PI / 2)));
         }
 
 
         //---------------------------------------------------------------------------------------
         public Vector3 GetBoardRotation(int index) {
-            return new Vector3(this.m_Aphi * index, 0, 0);
+            return new Vector3(this.m_AngleStep * index, 0, 0);
         }
 
 
