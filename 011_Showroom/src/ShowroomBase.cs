@@ -58,16 +58,16 @@ namespace Dranefen.Showroom
 
 
 			// Creating tween steps for the main camera position
-			TweenStep MainClose	= new TweenStep((Item)MainCamera.PositionItem,
+			TweenStep MainClose	= new TweenStep(MainCamera.PositionItem,
 							    new TweenStep.Keyframe(new Vector3(0.0f, 0.0f, 10.0f), Vector3.Zero));
 
 
-			TweenStep MainOpen	= new TweenStep((Item)MainCamera.PositionItem,
+			TweenStep MainOpen	= new TweenStep(MainCamera.PositionItem,
 							    new TweenStep.Keyframe(new Vector3(0.0f, 0.0f, 80.0f), Vector3.Zero),
 							    MainClose);
 
 			
-			TweenStep MainTarget = new TweenStep((Item)MainCamera.TargetItem,
+			TweenStep MainTarget = new TweenStep(MainCamera.TargetItem,
 							   new TweenStep.Keyframe(Vector3.Zero, Vector3.Zero));
 
 			OpenFrame.Time	= 0;
