@@ -420,9 +420,9 @@ namespace Dranefen.Showroom
             Board board3 = this[board1Index];
 
             this[board1Index] = this[board2Index];
-            ((Item)this[board1Index]).Index = board1Index;
+            this[board1Index].Index = board1Index;
             this[board2Index] = board3;
-            ((Item)this[board2Index]).Index = board2Index;
+            this[board2Index].Index = board2Index;
 
             if (reposition)
             {
