@@ -288,7 +288,7 @@ namespace Dranefen.Showroom
         /// </summary>
         public void ToggleCameraSwing()
         {
-            Camera camera = (Camera)GetCurrentCamera(((ItemRegistry)ResolveContext(this.Scene)).Cameras);
+            Camera camera = GetCurrentCamera(((ItemRegistry)ResolveContext(this.Scene)).Cameras);
             if (camera.SwingEnabled)
             {
                 StopCameraSwing();
