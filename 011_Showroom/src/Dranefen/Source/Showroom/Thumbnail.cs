@@ -740,7 +740,7 @@ namespace Dranefen.Showroom
          this.Rotation = this.CalculateRotation(this, col, row, i);
          scale = this.CalculateScale(this, col, row, i);
 
-         scale = this.ScaleScaleWithAspectRatio(scale);
+         scale = this.ApplyAspectRatio(scale);
 
          if (scale != this.Scale)
             this.ComputeTextureSize(scale);
@@ -935,7 +935,7 @@ namespace Dranefen.Showroom
          Vector3 newRot = this.CalculateRotation(this, col, row, i);
          Vector3 newScale = this.CalculateScale(this, col, row, i);
 
-         newScale = this.ScaleScaleWithAspectRatio(newScale);
+         newScale = this.ApplyAspectRatio(newScale);
 
          if (newScale != this.Scale)
             this.ComputeTextureSize(newScale);
@@ -976,7 +976,7 @@ namespace Dranefen.Showroom
          Vector3 fadeRot = this.GetPreferredRotation(this, col, row, i);
          Vector3 fadeScale = this.GetPreferredScale(this, col, row, i);
 
-         fadeScale = this.ScaleScaleWithAspectRatio(fadeScale);
+         fadeScale = this.ApplyAspectRatio(fadeScale);
 
          TweenStep fadeStep = new TweenStep(this, new TweenStep.Keyframe(fadePos, fadeRot, fadeScale, (short)0), endStep);
 
@@ -986,13 +986,13 @@ namespace Dranefen.Showroom
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private Vector3 ScaleScaleWithAspectRatio(Vector3 scale)
+      private Vector3 ApplyAspectRatio(Vector3 scale)
       {
-         return this.ScaleScaleWithAspectRatio(scale, aspectRatio);
+         return this.ApplyAspectRatio(scale, aspectRatio);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private Vector3 ScaleScaleWithAspectRatio(Vector3 scale, SizeF aspectRatio)
+      private Vector3 ApplyAspectRatio(Vector3 scale, SizeF aspectRatio)
       {
          if (this.scaleWithAspectRatio)
             return new Vector3(scale.X * aspectRatio.Width, scale.Y * aspectRatio.Height, scale.Z);
