@@ -22,7 +22,7 @@ namespace Dranefen.Showroom
 			ItemRegistry Data = new ItemRegistry();
 			Data.activeTween	= Tween.TweenType.Quartic;
 			Data.counter		= 4;
-			ForwardCommand(sceneHost, Data);
+			AddSceneToShelves(sceneHost, Data);
 
 			// Creating the main camera
 			Camera MainCamera;
@@ -58,24 +58,24 @@ namespace Dranefen.Showroom
 
 
 			// Creating tween steps for the main camera position
-			TweenStep MainClose	= new TweenStep((Item)MainCamera.PositionItem,
+			TweenStep MainClose	= new TweenStep(MainCamera.PositionItem,
 							    new TweenStep.Keyframe(new Vector3(0.0f, 0.0f, 10.0f), Vector3.Zero));
 
 
-			TweenStep MainOpen	= new TweenStep((Item)MainCamera.PositionItem,
+			TweenStep MainOpen	= new TweenStep(MainCamera.PositionItem,
 							    new TweenStep.Keyframe(new Vector3(0.0f, 0.0f, 80.0f), Vector3.Zero),
 							    MainClose);
 
 			
-			TweenStep MainTarget = new TweenStep((Item)MainCamera.TargetItem,
+			TweenStep MainTarget = new TweenStep(MainCamera.TargetItem,
 							   new TweenStep.Keyframe(Vector3.Zero, Vector3.Zero));
 
 			OpenFrame.Time	= 0;
-			DispatchRequest(OpenFrame.Items, MainOpen);
+			AddStepToFrame(OpenFrame.Items, MainOpen);
 			OpenFrame.Items.AddStep(MainTarget);
 
 			CloseFrame.Time	= 25;
-			DispatchRequest(CloseFrame.Items, MainClose);
+			AddStepToFrame(CloseFrame.Items, MainClose);
 
 			Data.Layout.AddFrame(OpenFrame);
 			Data.Layout.AddFrame(CloseFrame);
@@ -113,19 +113,19 @@ namespace Dranefen.Showroom
 					mesh.Dispose();
 				}
 
-				if (FrontTexture != null)
+				if (placeholderThumbnailTexture != null)
 				{
-					FrontTexture.Dispose();
+					placeholderThumbnailTexture.Dispose();
 				}
 
-				if (BackTexture != null)
+				if (errorThumbnailTexture != null)
 				{
-					BackTexture.Dispose();
+					errorThumbnailTexture.Dispose();
 				}
 
-				if (glowTexture != null)
+				if (skyBoxTexture != null)
 				{
-					glowTexture.Dispose();
+					skyBoxTexture.Dispose();
 				}
 			
 				if (RightTexture != null)
@@ -133,9 +133,9 @@ namespace Dranefen.Showroom
 					RightTexture.Dispose();
 				}
 			
-				if (FloorTexture != null)
+				if (hoverFrameTexture != null)
 				{
-					FloorTexture.Dispose();
+					hoverFrameTexture.Dispose();
 				}
 			
 				if (LeftTexture != null)
@@ -143,9 +143,9 @@ namespace Dranefen.Showroom
 					LeftTexture.Dispose();
 				}
 			
-				if (LogoTexture != null)
+				if (selectedBoardTexture != null)
 				{
-					LogoTexture.Dispose();
+					selectedBoardTexture.Dispose();
 				}
 			
 				if (floorMesh != null)
@@ -305,7 +305,7 @@ namespace Dranefen.Showroom
 					// Calculate new movements
 					for (int i = 0; i < Data.Layout.Count; i++)
 					{
-						Notifications.Frame Frame = (Notifications.Frame)FetchIndexedItem(Data.Layout, i);
+						Notifications.Frame Frame = (Notifications.Frame)GetLayoutFrame(Data.Layout, i);
 
 						if ((Frame == null) || (Frame.Time > Time))
 						{
@@ -314,11 +314,11 @@ namespace Dranefen.Showroom
 
 						for (int j = 0; j < Frame.Items.Count; j++)
 						{
-							TweenStep Step = (TweenStep)FetchIndexedEntry(Frame.Items, j);
+							TweenStep Step = (TweenStep)GetFrameStep(Frame.Items, j);
 
 							if ((Step.Next != null) && (Step.ShowroomItem.Dragged == false))
 							{
-								if (((Notifications.Frame)GetPayloadObject(Step.Next)).Time >= Time)
+								if (((Notifications.Frame)GetStepFrame(Step.Next)).Time >= Time)
 								{
 									Vector3 Position	= Step.Next.Location.Position;
 									Vector3 Rotation	= Step.Next.Location.Offset;

@@ -217,19 +217,19 @@ namespace Dranefen.Showroom
             ReleaseDisposable(this.emptyTexture);
             ReleaseDisposable(this.depthTexture);
             Dranefen.General.Memory.DisposeObject(this.floorMesh);
-            Dranefen.General.Memory.DisposeObject(this.glowTexture);
+            Dranefen.General.Memory.DisposeObject(this.skyBoxTexture);
             Dranefen.General.Memory.DisposeObject(this.RightTexture);
-            ReleaseDisposable(this.FrontTexture);
-            Dranefen.General.Memory.DisposeObject(this.BackTexture);
-            ReleaseDisposable(this.FloorTexture);
-            Dranefen.General.Memory.DisposeObject(this.waM6qqCYNY);
-            Dranefen.General.Memory.DisposeObject(this.LogoTexture);
+            ReleaseDisposable(this.placeholderThumbnailTexture);
+            Dranefen.General.Memory.DisposeObject(this.errorThumbnailTexture);
+            ReleaseDisposable(this.hoverFrameTexture);
+            Dranefen.General.Memory.DisposeObject(this.selectionFrameTexture);
+            Dranefen.General.Memory.DisposeObject(this.selectedBoardTexture);
             Dranefen.General.Memory.DisposeObject(this.Boards);
             if (this.previewCache != null)
             {
                 foreach (KeyValuePair<int, LoadedAsset> entry in this.previewCache)
                 {
-                    ReleaseDisposable(GetNestedValue(entry.Value));
+                    ReleaseDisposable(GetAssetTexture(entry.Value));
                 }
                 this.previewCache.Clear();
                 this.previewCache = null;
@@ -288,7 +288,7 @@ namespace Dranefen.Showroom
         /// </summary>
         public void ToggleCameraSwing()
         {
-            Camera camera = (Camera)GetCurrentCamera(((ItemRegistry)ResolveContext(this.Scene)).Cameras);
+            Camera camera = GetCurrentCamera(((ItemRegistry)ResolveContext(this.Scene)).Cameras);
             if (camera.SwingEnabled)
             {
                 StopCameraSwing();

@@ -272,11 +272,11 @@ namespace Dranefen.Showroom
 
 			if (null != activeThumbnail && true == idleTouchPending)
 			{
-				idleCommand2.Touch();
+				previewIdleCommand.Touch();
 			}
 			else
 			{
-				StopOnIdleCommand(idleCommand2);
+				StopOnIdleCommand(previewIdleCommand);
 			}
 
 			UpdateScene();
@@ -286,9 +286,9 @@ namespace Dranefen.Showroom
 		/// Select Thumbnails That Are Positioned Within The Specified Rectangle
 		/// </summary>
 		/// <param name="screenRectangle">The screen rectangle.</param>
-		public void SelectThumbnailsInRectangle(Rectangle screenRectangle, bool notOperation)
+		public void SelectThumbnailsInRectangle(Rectangle screenRectangle, bool toggle)
 		{
-			ProcessThumbnailsInRectangle(screenRectangle, true, notOperation);
+			ProcessThumbnailsInRectangle(screenRectangle, true, toggle);
 		}
 
 		/// <summary>
@@ -300,20 +300,20 @@ namespace Dranefen.Showroom
 			ProcessThumbnailsInRectangle(screenRectangle, false, false);
 		}
 
-		private void ProcessThumbnailsInRectangle(Rectangle screenRectangle, bool select, bool notOperation)
+		private void ProcessThumbnailsInRectangle(Rectangle screenRectangle, bool select, bool toggle)
 		{
 			List<Thumbnail> thumbnailsChecked = new List<Thumbnail>();
 			for (int x = screenRectangle.Left; x < screenRectangle.Right; x += 10)
 			{
 				for (int y = screenRectangle.Top; y < screenRectangle.Bottom; y += 10)
 				{
-					Item itemWorked = Pick(new Point(x, y)).Item;
-					if ((null != itemWorked) && (ItemTypes.Thumbnail == itemWorked.Type))
+					Item pickedItem = Pick(new Point(x, y)).Item;
+					if ((null != pickedItem) && (ItemTypes.Thumbnail == pickedItem.Type))
 					{
-						Thumbnail itemThumbnail = itemWorked as Thumbnail;
+						Thumbnail itemThumbnail = pickedItem as Thumbnail;
 						if (!thumbnailsChecked.Contains(itemThumbnail))
 						{
-							if (true == notOperation)
+							if (true == toggle)
 							{
 								if (true == itemThumbnail.Selected)
 								{

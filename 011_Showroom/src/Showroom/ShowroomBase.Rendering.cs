@@ -31,7 +31,7 @@ namespace Dranefen.Showroom
 
 		private bool updateRequested;
 		/// <summary>The frame drawn over a selected thumbnail.</summary>
-		private Texture waM6qqCYNY;
+		private Texture selectionFrameTexture;
 		private ProgressEventHandler loadingTexturesProgressChangedHandler2;
 		private EventHandler startingLoadingTexturesHandler;
 		private BoardEventEventHandler boardRemovedHandler;
@@ -60,7 +60,7 @@ namespace Dranefen.Showroom
 			renderEvent = new ManualResetEvent(false);
 			previewTimer = new System.Windows.Forms.Timer();
 			tickTimer = new System.Windows.Forms.Timer();
-			idleCommand2 = new OnIdleCommand(500);
+			previewIdleCommand = new OnIdleCommand(500);
 			initQueue = new ThreadQueueManager(1);
 			Vertices = new PositionNormalVertex[36];
 
@@ -105,7 +105,7 @@ namespace Dranefen.Showroom
 				if (showSkyBox)
 				{
 					device.SetTransform(TransformState.World, Matrix.Scaling(new Vector3(1000f, 1000f, 1000f)));
-					device.SetTexture(0, glowTexture);
+					device.SetTexture(0, skyBoxTexture);
 					device.DrawPrimitives(PrimitiveType.TriangleList, 0, 12);
 				}
 
@@ -161,7 +161,7 @@ namespace Dranefen.Showroom
 			material.Ambient = material.Diffuse;
 			device.Material = material;
 			device.SetTransform(TransformState.World, Matrix.Scaling(new Vector3(Boards.BoardWidth, Boards.BoardHeight, Boards.BoardDepth)) * board.WorldMatrix);
-			device.SetTexture(0, board.Selected ? LogoTexture : null);
+			device.SetTexture(0, board.Selected ? selectedBoardTexture : null);
 			device.DrawPrimitives(PrimitiveType.TriangleList, 0, 12);
 
 			if ((board.TextTexture != null) && !board.TextTexture.Disposed)
@@ -419,8 +419,8 @@ namespace Dranefen.Showroom
 
 		public event BoardEventEventHandler FocusChanged
 		{
-			add { boardChangedHandler += value; }
-			remove { boardChangedHandler -= value; }
+			add { focusChangedHandler += value; }
+			remove { focusChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler BoardAdded
@@ -437,14 +437,14 @@ namespace Dranefen.Showroom
 
 		public event BoardEventEventHandler ThumbnailsCountChanged
 		{
-			add { boardAddedHandler2 += value; }
-			remove { boardAddedHandler2 -= value; }
+			add { thumbnailsCountChangedHandler += value; }
+			remove { thumbnailsCountChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler ThumbnailsInLevelCountChanged
 		{
-			add { boardDraggedHandler += value; }
-			remove { boardDraggedHandler -= value; }
+			add { thumbnailsInLevelCountChangedHandler += value; }
+			remove { thumbnailsInLevelCountChangedHandler -= value; }
 		}
 
 		public event BoardEventEventHandler ThumbnailsLevelChanged
@@ -506,9 +506,9 @@ namespace Dranefen.Showroom
 
 		protected internal virtual void OnFocusChanged(object sender, BoardEventArgs e)
 		{
-			if (boardChangedHandler != null)
+			if (focusChangedHandler != null)
 			{
-				boardChangedHandler(sender, e);
+				focusChangedHandler(sender, e);
 			}
 		}
 
@@ -530,9 +530,9 @@ namespace Dranefen.Showroom
 
 		protected internal virtual void OnThumbnailsCountChanged(object sender, BoardEventArgs e)
 		{
-			if (boardAddedHandler2 != null)
+			if (thumbnailsCountChangedHandler != null)
 			{
-				boardAddedHandler2(sender, e);
+				thumbnailsCountChangedHandler(sender, e);
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace Dranefen.Showroom
 			Memory.DisposeObject(value);
 		}
 
-		private static Texture GetNestedValue(LoadedAsset asset)
+		private static Texture GetAssetTexture(LoadedAsset asset)
 		{
 			return asset.Texture;
 		}
@@ -727,27 +727,27 @@ namespace Dranefen.Showroom
 			return definition.IsSwinging;
 		}
 
-		internal static void ForwardCommand(ShelfCollection shelves, ItemRegistry scene)
+		internal static void AddSceneToShelves(ShelfCollection shelves, ItemRegistry scene)
 		{
 			shelves.Add(scene);
 		}
 
-		internal static void DispatchRequest(Notifications.Frame.StepCollection steps, TweenStep step)
+		internal static void AddStepToFrame(Notifications.Frame.StepCollection steps, TweenStep step)
 		{
-			steps.Add2(step);
+			steps.Add(step);
 		}
 
-		internal static object FetchIndexedItem(ItemRegistry.FrameCollection layout, int index)
+		internal static object GetLayoutFrame(ItemRegistry.FrameCollection layout, int index)
 		{
 			return layout[index];
 		}
 
-		internal static object FetchIndexedEntry(Notifications.Frame.StepCollection steps, int index)
+		internal static object GetFrameStep(Notifications.Frame.StepCollection steps, int index)
 		{
 			return steps[index];
 		}
 
-		internal static object GetPayloadObject(TweenStep step)
+		internal static object GetStepFrame(TweenStep step)
 		{
 			return step.GetFrame();
 		}
@@ -817,19 +817,19 @@ namespace Dranefen.Showroom
 		}
 
 		/// <summary>The picture of a thumbnail whose image is not loaded yet.</summary>
-		internal static object GetResourceBlob()
+		internal static object GetPlaceholderThumbnailImage()
 		{
 			return Properties.Resources.HoverThumnailPattern();
 		}
 
 		/// <summary>The picture of a thumbnail whose image could not be read.</summary>
-		internal static object GetBackResourceBlob()
+		internal static object GetErrorThumbnailImage()
 		{
 			return Properties.Resources.ErrThumbnail();
 		}
 
 		/// <summary>The frame drawn over the thumbnail under the mouse.</summary>
-		internal static object GetResourceObject()
+		internal static object GetHoverFrameImage()
 		{
 			return Properties.Resources.HoverThumbnial();
 		}

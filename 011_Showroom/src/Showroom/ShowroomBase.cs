@@ -72,15 +72,15 @@ namespace Dranefen.Showroom
 		private Effect effect;
 		private VertexDeclaration vertexDeclaration;
 		private bool showSkyBox;
-		private Texture FrontTexture;
-		private Texture BackTexture;
-		private Texture glowTexture;
+		private Texture placeholderThumbnailTexture;
+		private Texture errorThumbnailTexture;
+		private Texture skyBoxTexture;
 		private Texture RightTexture;
-		private Texture FloorTexture;
+		private Texture hoverFrameTexture;
 		private Texture LeftTexture;
-		private Texture LogoTexture;
+		private Texture selectedBoardTexture;
 		private ThreadQueueManager loadQueue;
-		private OnIdleCommand idleCommand2;
+		private OnIdleCommand previewIdleCommand;
 		private bool idleTouchPending;
 		private int fadeAlpha;
 		private int thumbnailsPreviewInitTime;
@@ -139,9 +139,9 @@ namespace Dranefen.Showroom
 		private EventHandler closeHandler;
 		private EventHandler completingLoadingTexturesHandler;
 		private ProgressEventHandler loadingTexturesProgressChangedHandler;
-		private BoardEventEventHandler boardAddedHandler2;
+		private BoardEventEventHandler thumbnailsCountChangedHandler;
 		private BoardEventEventHandler boardAddedHandler;
-		private BoardEventEventHandler boardChangedHandler;
+		private BoardEventEventHandler focusChangedHandler;
 		private EventHandler formationChangedHandler;
 		private EventHandler formationRepositionedHandler;
 		private EventHandler formationRotatedHandler;
@@ -149,7 +149,7 @@ namespace Dranefen.Showroom
 		private BoardStateEventHandler boardStateCleaningHandler;
 		private EventHandler enterHandler;
 		private BoardEventEventHandler boardSelectedHandler;
-		private BoardEventEventHandler boardDraggedHandler;
+		private BoardEventEventHandler thumbnailsInLevelCountChangedHandler;
 		private BoardEventEventHandler boardDroppedHandler;
 		private int dragStartIndex;
 		private bool isDropPending;
@@ -491,7 +491,7 @@ namespace Dranefen.Showroom
 			set
 			{
 				thumbnailsPreviewInitTime = value;
-				idleCommand2.Interval = value;
+				previewIdleCommand.Interval = value;
 			}
 		}
 
@@ -673,7 +673,7 @@ namespace Dranefen.Showroom
 			tickTimer.Tick += new EventHandler(HandleTick);
 			tickTimer.Interval = 300;
 			tickTimer.Start();
-			AddIdleHandler(idleCommand2, new EventHandler(ResetPreviewFade));
+			AddIdleHandler(previewIdleCommand, new EventHandler(ResetPreviewFade));
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace Dranefen.Showroom
         public float HorizontalSpacing;
         public float VerticalSpacing;
         public int AnimationDuration;
-        private Dictionary<string, List<string>> aucleanableStates;
+        private Dictionary<string, List<string>> uncleanBoardStates;
         
         public Board this[int index]
         {
@@ -262,9 +262,9 @@ namespace Dranefen.Showroom
             {
                 String identifier = board.Identifier.ToString();
 
-                if (aucleanableStates.ContainsKey(identifier))
+                if (uncleanBoardStates.ContainsKey(identifier))
                 {
-                    board.SetState(aucleanableStates[identifier]);
+                    board.SetState(uncleanBoardStates[identifier]);
                 }
             }
 			
@@ -420,9 +420,9 @@ namespace Dranefen.Showroom
             Board board3 = this[board1Index];
 
             this[board1Index] = this[board2Index];
-            ((Item)this[board1Index]).Index = board1Index;
+            this[board1Index].Index = board1Index;
             this[board2Index] = board3;
-            ((Item)this[board2Index]).Index = board2Index;
+            this[board2Index].Index = board2Index;
 
             if (reposition)
             {
@@ -723,13 +723,13 @@ namespace Dranefen.Showroom
             TweenStep cameraPositionStep = new TweenStep(camera.PositionItem, new TweenStep.Keyframe(position, default(Vector3), 0));
             TweenStep cameraTargetStep = new TweenStep(camera.TargetItem, new TweenStep.Keyframe(target, default(Vector3), 0));
 
-            firstFrame.Items.Add2(new TweenStep(FocusedBoard, new TweenStep.Keyframe(FocusedBoard.Position, FocusedBoard.Rotation, FocusedBoard.Alpha), boardStep));
-            firstFrame.Items.Add2(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
-            firstFrame.Items.Add2(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
+            firstFrame.Items.Add(new TweenStep(FocusedBoard, new TweenStep.Keyframe(FocusedBoard.Position, FocusedBoard.Rotation, FocusedBoard.Alpha), boardStep));
+            firstFrame.Items.Add(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
+            firstFrame.Items.Add(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
 
-            secondFrame.Items.Add2(boardStep);
-            secondFrame.Items.Add2(cameraPositionStep);
-            secondFrame.Items.Add2(cameraTargetStep);
+            secondFrame.Items.Add(boardStep);
+            secondFrame.Items.Add(cameraPositionStep);
+            secondFrame.Items.Add(cameraTargetStep);
         }
 
         private void AddCameraSteps(ref Frame firstFrame, ref Frame secondFrame)
@@ -749,13 +749,13 @@ namespace Dranefen.Showroom
             TweenStep cameraTargetStep = new TweenStep(camera.TargetItem, new TweenStep.Keyframe(target, default(Vector3)));
             TweenStep cameraUpStep = new TweenStep(camera.UpItem, new TweenStep.Keyframe(upVector, default(Vector3)));
 
-            firstFrame.Items.Add2(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
-            firstFrame.Items.Add2(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
-            firstFrame.Items.Add2(new TweenStep(camera.UpItem, new TweenStep.Keyframe(camera.UpItem.Position, camera.UpItem.Rotation), cameraUpStep));
+            firstFrame.Items.Add(new TweenStep(camera.PositionItem, new TweenStep.Keyframe(camera.PositionItem.Position, camera.PositionItem.Rotation), cameraPositionStep));
+            firstFrame.Items.Add(new TweenStep(camera.TargetItem, new TweenStep.Keyframe(camera.TargetItem.Position, camera.TargetItem.Rotation), cameraTargetStep));
+            firstFrame.Items.Add(new TweenStep(camera.UpItem, new TweenStep.Keyframe(camera.UpItem.Position, camera.UpItem.Rotation), cameraUpStep));
 
-            secondFrame.Items.Add2(cameraPositionStep);
-            secondFrame.Items.Add2(cameraTargetStep);
-            secondFrame.Items.Add2(cameraUpStep);
+            secondFrame.Items.Add(cameraPositionStep);
+            secondFrame.Items.Add(cameraTargetStep);
+            secondFrame.Items.Add(cameraUpStep);
         }
 
         private void LayoutBoards(IBoardsLayoutEngine layoutEngine)
@@ -818,8 +818,8 @@ namespace Dranefen.Showroom
                 {
                     TweenStep boardStep = new TweenStep(this[index], new TweenStep.Keyframe(position, rotation, scale, alpha));
 
-                    firstFrame.Items.Add2(new TweenStep(board, new TweenStep.Keyframe(board.Position, board.Rotation, board.Scale, board.Alpha), boardStep));
-                    secondFrame.Items.Add2(boardStep);
+                    firstFrame.Items.Add(new TweenStep(board, new TweenStep.Keyframe(board.Position, board.Rotation, board.Scale, board.Alpha), boardStep));
+                    secondFrame.Items.Add(boardStep);
                 }
             }
 
@@ -907,7 +907,7 @@ namespace Dranefen.Showroom
 
             if (state != null)
             {
-                aucleanableStates.Clear();
+                uncleanBoardStates.Clear();
                 
                 boardIdentifier = string.Empty;
                 expectingIdentifier = true;
@@ -922,9 +922,9 @@ namespace Dranefen.Showroom
                     }
                     else if (stateItem == StringDecoder.DecodeBase64("ZQBuAGQAbwBmAHAAYQByAGEAbQBlAHQAZQByAHMA"))
                     {
-                        if (!aucleanableStates.ContainsKey(boardIdentifier))
+                        if (!uncleanBoardStates.ContainsKey(boardIdentifier))
                         {
-                            aucleanableStates.Add(boardIdentifier, boardState);
+                            uncleanBoardStates.Add(boardIdentifier, boardState);
                         }
 
                         boardState = new List<string>();
@@ -967,7 +967,7 @@ namespace Dranefen.Showroom
                 }
             }
 
-            foreach (KeyValuePair<string, List<string>> uncleanBoardState in aucleanableStates)
+            foreach (KeyValuePair<string, List<string>> uncleanBoardState in uncleanBoardStates)
             {
                 if (!uncleanBoardIdentifiers.Contains(uncleanBoardState.Key))
                 {
@@ -996,19 +996,17 @@ namespace Dranefen.Showroom
         {
             String[] boardIdentifiers;
             string boardIdentifier;
-            string[] toCLean;
             int index;
 
-            boardIdentifiers = new String[this.aucleanableStates.Keys.Count];
+            boardIdentifiers = new String[this.uncleanBoardStates.Keys.Count];
 
-            this.aucleanableStates.Keys.CopyTo(boardIdentifiers, 0);
+            this.uncleanBoardStates.Keys.CopyTo(boardIdentifiers, 0);
 
-            toCLean = boardIdentifiers;
             index = 0;
 
-            while (index < toCLean.Length)
+            while (index < boardIdentifiers.Length)
             {
-                boardIdentifier = toCLean[index];
+                boardIdentifier = boardIdentifiers[index];
 
                 BoardStateEventArgs boardStateEventArgs = new BoardStateEventArgs(boardIdentifier);
                 
@@ -1016,7 +1014,7 @@ namespace Dranefen.Showroom
 
                 if (boardStateEventArgs.Remove)
                 {
-                    aucleanableStates.Remove(boardStateEventArgs.Identifier);
+                    uncleanBoardStates.Remove(boardStateEventArgs.Identifier);
                 }
 
                 index++;
@@ -1033,9 +1031,9 @@ namespace Dranefen.Showroom
                 {
                     identifier = board.Identifier.ToString();
 
-                    if (aucleanableStates.ContainsKey(identifier))
+                    if (uncleanBoardStates.ContainsKey(identifier))
                     {
-                        aucleanableStates.Remove(identifier);
+                        uncleanBoardStates.Remove(identifier);
                     }
                 }
             }

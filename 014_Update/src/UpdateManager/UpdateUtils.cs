@@ -90,15 +90,15 @@ namespace Dranefen.Update
             }
         }
 
-        private static void ShowUpdateWizard(Control owner, ProductVersion actualVersion, ProductVersion currentVersion)
+        private static void ShowUpdateWizard(Control owner, ProductVersion latestVersion, ProductVersion currentVersion)
         {
             if (owner.InvokeRequired)
             {
-                owner.BeginInvoke(new ShowUpdateWizardDelegate(ShowUpdateWizard), new object[] { owner, actualVersion, currentVersion });
+                owner.BeginInvoke(new ShowUpdateWizardDelegate(ShowUpdateWizard), new object[] { owner, latestVersion, currentVersion });
             }
             else
             {
-                UpdateWizard wizard = GetUpdateWizardInstance(currentVersion, actualVersion, true);
+                UpdateWizard wizard = GetUpdateWizardInstance(currentVersion, latestVersion, true);
                 wizard.ShowDialog(owner);
             }
         }
@@ -113,10 +113,9 @@ namespace Dranefen.Update
 
         public static bool HandleCmdLineArgument(string[] args, ref int i, ref bool continueLoading)
         {
-            string key;
             bool handled = true;
             string value = args[i].Trim();
-            switch ((key = value) != null ? key : "")
+            switch (value)
             {
                 case "-update":
                     continueLoading = false;
@@ -132,6 +131,6 @@ namespace Dranefen.Update
 
         private delegate void ShowErrorDelegate(Control owner, Exception e);
 
-        private delegate void ShowUpdateWizardDelegate(Control owner, ProductVersion actualVersion, ProductVersion currentVersion);
+        private delegate void ShowUpdateWizardDelegate(Control owner, ProductVersion latestVersion, ProductVersion currentVersion);
     }
 }

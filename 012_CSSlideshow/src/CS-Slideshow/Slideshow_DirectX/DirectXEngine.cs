@@ -17,16 +17,16 @@ namespace Dranefen.Slideshow.Engines
     /// </summary>
     public sealed class DirectXEngine : ISlideshowEngine
     {
-        private Device engine;
+        private Device device;
         private Sprite sprite;
-        private bool resourceError;
+        private bool deviceLost;
         private Rectangle imageLargeBounds;
         private Dictionary<string, Texture> resourcePool;
         private Dictionary<string, ImageLargeCache> largeImageCache;
         private Queue<string> cacheHistory;
         private SlideshowStage paintSurface;
         private Dranefen.Thumbnails.ThumbnailFitTypes imageFitType;
-        private short cache;
+        private short maximalImageCaching;
         private AdapterInformation adapterInformation;
 
 
@@ -51,7 +51,7 @@ namespace Dranefen.Slideshow.Engines
             return parameters;
         }
 
-        private Texture GetImageFromBitmap(Bitmap image)
+        private Texture CreateTextureFromBitmap(Bitmap image)
         {
             MemoryStream pictureStream;
 
@@ -65,7 +65,7 @@ namespace Dranefen.Slideshow.Engines
                 pictureStream = new MemoryStream();
                 image.Save(pictureStream, ImageFormat.Png);
                 pictureStream.Position = 0;
-                return Texture.FromStream(engine, pictureStream, image.Width, image.Height, 1, Usage.None, Format.A8R8G8B8, Pool.Managed, Filter.None, Filter.None, 0);
+                return Texture.FromStream(device, pictureStream, image.Width, image.Height, 1, Usage.None, Format.A8R8G8B8, Pool.Managed, Filter.None, Filter.None, 0);
             }
             catch
             {
@@ -80,17 +80,17 @@ namespace Dranefen.Slideshow.Engines
 
         private void HandleDeviceLost()
         {
-            Result result = engine.TestCooperativeLevel();
+            Result result = device.TestCooperativeLevel();
 
             if (result.IsFailure == false)
             {
-                resourceError = false;
+                deviceLost = false;
                 return;
             }
 
             if (result == ResultCode.DeviceLost)
             {
-                resourceError = true;
+                deviceLost = true;
                 return;
             }
 
@@ -99,8 +99,8 @@ namespace Dranefen.Slideshow.Engines
 
             try
             {
-                DestroyReferences();
-                resourceError = false;
+                ResetDevice();
+                deviceLost = false;
             }
             catch (Exception ex)
             {
@@ -108,7 +108,7 @@ namespace Dranefen.Slideshow.Engines
             }
         }
 
-        private void DestroyReferences()
+        private void ResetDevice()
         {
             if (sprite != null)
             {
@@ -116,7 +116,7 @@ namespace Dranefen.Slideshow.Engines
             }
 
             ReprocessResources();
-            engine.Reset(BuildParameters());
+            device.Reset(BuildParameters());
 
             if (sprite != null)
                 sprite.OnResetDevice();
@@ -124,7 +124,7 @@ namespace Dranefen.Slideshow.Engines
 
 
 
-        private CreateFlags getConstructionFlags(ref Device engine)
+        private CreateFlags GetCreateFlags(ref Device device)
         {
             Capabilities engCaps = Direct3D.GetDeviceCaps(0, DeviceType.Hardware);
             CreateFlags result = CreateFlags.SoftwareVertexProcessing;
@@ -184,11 +184,11 @@ namespace Dranefen.Slideshow.Engines
             finally
             {
                 if (gfx != null)
-                    ((System.IDisposable)(gfx)).Dispose();
+                    gfx.Dispose();
             }
 
             imageCache = new ImageLargeCache();
-            imageCache.imageReference = GetImageFromBitmap(fontImage);
+            imageCache.imageReference = CreateTextureFromBitmap(fontImage);
             imageCache.imageBounds = fontSize.ToSize();
             largeImageCache.Add(fontDescriptor, imageCache);
 
@@ -200,28 +200,28 @@ namespace Dranefen.Slideshow.Engines
 
         private void AdjustSamplerFilters()
         {
-            Capabilities deviceCaps = engine.Capabilities;
+            Capabilities deviceCaps = device.Capabilities;
 
             if ((deviceCaps.TextureFilterCaps & FilterCaps.MinAnisotropic) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Anisotropic);
-                engine.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Anisotropic);
             }
             else if ((deviceCaps.TextureFilterCaps & FilterCaps.MinLinear) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Linear);
-                engine.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Linear);
+                device.SetSamplerState(0, SamplerState.MinFilter, TextureFilter.Linear);
+                device.SetSamplerState(1, SamplerState.MinFilter, TextureFilter.Linear);
             }
 
             if ((deviceCaps.TextureFilterCaps & FilterCaps.MagAnisotropic) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Anisotropic);
-                engine.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Anisotropic);
+                device.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Anisotropic);
             }
             else if ((deviceCaps.TextureFilterCaps & FilterCaps.MagLinear) != 0)
             {
-                engine.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Linear);
-                engine.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Linear);
+                device.SetSamplerState(0, SamplerState.MagFilter, TextureFilter.Linear);
+                device.SetSamplerState(1, SamplerState.MagFilter, TextureFilter.Linear);
             }
         }
 
@@ -229,7 +229,7 @@ namespace Dranefen.Slideshow.Engines
 
         public Dranefen.Thumbnails.ThumbnailFitTypes ImageFitType { get { return imageFitType; } set { imageFitType = value; } }
 
-        public short MaximalImageCaching { get { return cache; } set { cache = value; } }
+        public short MaximalImageCaching { get { return maximalImageCaching; } set { maximalImageCaching = value; } }
 
         /// <summary>
         /// Initializes the engine.
@@ -243,24 +243,24 @@ namespace Dranefen.Slideshow.Engines
             largeImageCache = new Dictionary<string, ImageLargeCache>();
             cacheHistory = new Queue<string>();
 
-            engine = new Device(0, DeviceType.Hardware, PaintSurface.Handle, getConstructionFlags(ref engine), BuildParameters());
+            device = new Device(0, DeviceType.Hardware, PaintSurface.Handle, GetCreateFlags(ref device), BuildParameters());
 
             AdjustSamplerFilters();
-            engine.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
-            engine.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
-            engine.SetRenderState(RenderState.AlphaBlendEnable, true);
-            sprite = new Sprite(engine);
+            device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
+            device.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
+            device.SetRenderState(RenderState.AlphaBlendEnable, true);
+            sprite = new Sprite(device);
         }
 
         public void PrePaint(PaintEventArgs e)
         {
-            if (resourceError)
+            if (deviceLost)
                 HandleDeviceLost();
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
-            engine.BeginScene();
+            device.BeginScene();
             sprite.Begin(SpriteFlags.AlphaBlend);
         }
 
@@ -268,7 +268,7 @@ namespace Dranefen.Slideshow.Engines
         {
             Color backColor;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             backColor = Color.Black;
@@ -279,7 +279,7 @@ namespace Dranefen.Slideshow.Engines
                 backColor = solidBrush.Color;
             }
 
-            engine.Clear(ClearFlags.Target, (Color4)backColor, 1.0f, 0);
+            device.Clear(ClearFlags.Target, (Color4)backColor, 1.0f, 0);
         }
 
         public void PaintText(PaintEventArgs e, string text, Font font, Color color, PointF position, bool shadowed, Color shadowColor, Point shadowOffset, float zoom, float angle)
@@ -289,7 +289,7 @@ namespace Dranefen.Slideshow.Engines
                      textureCenter,
                      textureSize;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             if (string.IsNullOrEmpty(text))
@@ -311,7 +311,7 @@ namespace Dranefen.Slideshow.Engines
         {
             Vector2 windowCenter;
 
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             PreProcessImage(imagePath);
@@ -331,15 +331,15 @@ namespace Dranefen.Slideshow.Engines
 
         public void PostPaint(PaintEventArgs e)
         {
-            if (resourceError)
+            if (deviceLost)
                 return;
 
             sprite.End();
-            engine.EndScene();
+            device.EndScene();
 
             try
             {
-                engine.Present();
+                device.Present();
             }
             catch
             {
@@ -357,8 +357,8 @@ namespace Dranefen.Slideshow.Engines
             sprite.Dispose();
             sprite = null;
 
-            engine.Dispose();
-            engine = null;
+            device.Dispose();
+            device = null;
         }
 
         public void PreProcessImage(string imagePath)
@@ -368,13 +368,13 @@ namespace Dranefen.Slideshow.Engines
             if (resourcePool.ContainsKey(imagePath))
                 return;
 
-            Dranefen.Thumbnails.ThumbnailAttributes images = new Dranefen.Thumbnails.ThumbnailAttributes(PaintSurface.StageSize, imageFitType);
-            images.BackgroundBrush = new SolidBrush(Color.Transparent);
-            imageSource = Dranefen.Thumbnails.ThumbnailCreator.FromFile(imagePath, images);
+            Dranefen.Thumbnails.ThumbnailAttributes attributes = new Dranefen.Thumbnails.ThumbnailAttributes(PaintSurface.StageSize, imageFitType);
+            attributes.BackgroundBrush = new SolidBrush(Color.Transparent);
+            imageSource = Dranefen.Thumbnails.ThumbnailCreator.FromFile(imagePath, attributes);
 
             try
             {
-                resourcePool.Add(imagePath, GetImageFromBitmap(imageSource));
+                resourcePool.Add(imagePath, CreateTextureFromBitmap(imageSource));
             }
             finally
             {
@@ -383,7 +383,7 @@ namespace Dranefen.Slideshow.Engines
 
             cacheHistory.Enqueue(imagePath);
 
-            if (resourcePool.Count > cache)
+            if (resourcePool.Count > maximalImageCaching)
             {
                 string lastCached = cacheHistory.Dequeue();
 

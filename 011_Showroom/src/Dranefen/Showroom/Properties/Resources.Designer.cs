@@ -144,7 +144,7 @@ namespace Dranefen.Showroom.Properties
         }
         /// <summary>The sky box's picture.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Bitmap GetGlow()
+        internal static Bitmap GetSkyBox()
         {
             return EnviromentThumbs_Horizontal();
         }
@@ -162,7 +162,7 @@ namespace Dranefen.Showroom.Properties
         }
         /// <summary>The background of a selected board.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Bitmap GetLogo()
+        internal static Bitmap GetSelectedBoardBackground()
         {
             return ResourceImage3();
         }

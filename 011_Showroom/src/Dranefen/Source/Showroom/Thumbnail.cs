@@ -41,9 +41,9 @@ namespace Dranefen.Showroom
 
       #region Fonts
 
-      private static GDI.Font fontThumbnailTitle;
-      private static GDI.Font fontThumbnailTitle2;
-      private static GDI.Font fontThumbnailTitle3;
+      private static GDI.Font smallTitleFont;
+      private static GDI.Font mediumTitleFont;
+      private static GDI.Font largeTitleFont;
 
       private static StringFormat stringFormatThumbnailTitle;
 
@@ -131,18 +131,18 @@ namespace Dranefen.Showroom
       {
          AllThumbnails = new ThumbnailsDictionary();
 
-         fontThumbnailTitle = CreateSmallTitleFont(1F);
-         fontThumbnailTitle2 = CreateMediumTitleFont(1F);
-         fontThumbnailTitle3 = CreateLargeTitleFont(1F);
+         smallTitleFont = CreateSmallTitleFont(1F);
+         mediumTitleFont = CreateMediumTitleFont(1F);
+         largeTitleFont = CreateLargeTitleFont(1F);
          stringFormatThumbnailTitle = CreateTitleStringFormat();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       internal static void InitializeFonts(float size)
       {
-         fontThumbnailTitle = CreateSmallTitleFont(size);
-         fontThumbnailTitle2 = CreateMediumTitleFont(size);
-         fontThumbnailTitle3 = CreateLargeTitleFont(size);
+         smallTitleFont = CreateSmallTitleFont(size);
+         mediumTitleFont = CreateMediumTitleFont(size);
+         largeTitleFont = CreateLargeTitleFont(size);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -232,15 +232,15 @@ namespace Dranefen.Showroom
             base_size *= (this.Showroom.Width / max_showroom_size);
 
          if (base_size < 64)
-            this.loadedThumbnailSize = (ThumbnailSize)64;
+            this.loadedThumbnailSize = ThumbnailSize.Size64;
          else if (base_size < 128)
-            this.loadedThumbnailSize = (ThumbnailSize)128;
+            this.loadedThumbnailSize = ThumbnailSize.Size128;
          else if (base_size < 256)
-            this.loadedThumbnailSize = (ThumbnailSize)256;
+            this.loadedThumbnailSize = ThumbnailSize.Size256;
          else if (base_size < 512)
-            this.loadedThumbnailSize = (ThumbnailSize)512;
+            this.loadedThumbnailSize = ThumbnailSize.Size512;
          else
-            this.loadedThumbnailSize = (ThumbnailSize)1024;
+            this.loadedThumbnailSize = ThumbnailSize.Size1024;
 
          this.thumbnailTextureKey = CalculateKey(this.loadedThumbnailSize);
       }
@@ -590,19 +590,19 @@ namespace Dranefen.Showroom
                {
                   int stringAreaHeight = (int)(14 * thumbnailMultiplier);
                   int textOffset = 1;
-                  GDI.Font fnt = fontThumbnailTitle;
+                  GDI.Font fnt = smallTitleFont;
 
                   switch (ts)
                   {
-                     case (ThumbnailSize)512:
+                     case ThumbnailSize.Size512:
                         stringAreaHeight *= (int)(2 * thumbnailMultiplier);
                         textOffset *= (int)(2 * thumbnailMultiplier);
-                        fnt = fontThumbnailTitle2;
+                        fnt = mediumTitleFont;
                         break;
-                     case (ThumbnailSize)1024:
+                     case ThumbnailSize.Size1024:
                         stringAreaHeight *= (int)(4 * thumbnailMultiplier);
                         textOffset *= (int)(4 * thumbnailMultiplier);
-                        fnt = fontThumbnailTitle3;
+                        fnt = largeTitleFont;
                         break;
                   }
 
@@ -686,11 +686,11 @@ namespace Dranefen.Showroom
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void RemoveTexture()
       {
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)64));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)128));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)256));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)512));
-         this.textureManager.RemoveTexture(CalculateKey((ThumbnailSize)1024));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size64));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size128));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size256));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size512));
+         this.textureManager.RemoveTexture(CalculateKey(ThumbnailSize.Size1024));
          CleanTextureParams();
 
          this.ApplyScale();
@@ -740,7 +740,7 @@ namespace Dranefen.Showroom
          this.Rotation = this.CalculateRotation(this, col, row, i);
          scale = this.CalculateScale(this, col, row, i);
 
-         scale = this.ScaleScaleWithAspectRatio(scale);
+         scale = this.ApplyAspectRatio(scale);
 
          if (scale != this.Scale)
             this.ComputeTextureSize(scale);
@@ -935,7 +935,7 @@ namespace Dranefen.Showroom
          Vector3 newRot = this.CalculateRotation(this, col, row, i);
          Vector3 newScale = this.CalculateScale(this, col, row, i);
 
-         newScale = this.ScaleScaleWithAspectRatio(newScale);
+         newScale = this.ApplyAspectRatio(newScale);
 
          if (newScale != this.Scale)
             this.ComputeTextureSize(newScale);
@@ -967,8 +967,8 @@ namespace Dranefen.Showroom
 
          if (fadeFrame == null)
          {
-            startFrame.Items.Add2(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), endStep));
-            endFrame.Items.Add2(endStep);
+            startFrame.Items.Add(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), endStep));
+            endFrame.Items.Add(endStep);
             return;
          }
 
@@ -976,23 +976,23 @@ namespace Dranefen.Showroom
          Vector3 fadeRot = this.GetPreferredRotation(this, col, row, i);
          Vector3 fadeScale = this.GetPreferredScale(this, col, row, i);
 
-         fadeScale = this.ScaleScaleWithAspectRatio(fadeScale);
+         fadeScale = this.ApplyAspectRatio(fadeScale);
 
          TweenStep fadeStep = new TweenStep(this, new TweenStep.Keyframe(fadePos, fadeRot, fadeScale, (short)0), endStep);
 
-         fadeFrame.Items.Add2(fadeStep);
-         startFrame.Items.Add2(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), fadeStep));
-         endFrame.Items.Add2(endStep);
+         fadeFrame.Items.Add(fadeStep);
+         startFrame.Items.Add(new TweenStep(this, new TweenStep.Keyframe(this.Position, this.Rotation, this.Scale, this.Alpha), fadeStep));
+         endFrame.Items.Add(endStep);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private Vector3 ScaleScaleWithAspectRatio(Vector3 scale)
+      private Vector3 ApplyAspectRatio(Vector3 scale)
       {
-         return this.ScaleScaleWithAspectRatio(scale, aspectRatio);
+         return this.ApplyAspectRatio(scale, aspectRatio);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private Vector3 ScaleScaleWithAspectRatio(Vector3 scale, SizeF aspectRatio)
+      private Vector3 ApplyAspectRatio(Vector3 scale, SizeF aspectRatio)
       {
          if (this.scaleWithAspectRatio)
             return new Vector3(scale.X * aspectRatio.Width, scale.Y * aspectRatio.Height, scale.Z);

@@ -59,10 +59,10 @@ namespace Dranefen.Showroom {
 			}
 
 			if (primaryTexture == null || primaryTexture.Disposed) {
-				Texture tempTexture = this.FrontTexture;
+				Texture tempTexture = this.placeholderThumbnailTexture;
 
 				if (thumbnail.TextureLoadingState == Thumbnail.TextureLoadingStates.Error) {
-					tempTexture = this.BackTexture;
+					tempTexture = this.errorThumbnailTexture;
 				}
 
 				if (this.MeshLoaded) {
@@ -106,11 +106,11 @@ namespace Dranefen.Showroom {
 			if (thumbnail == this.HoverThumbnail) {
 				if (this.MeshLoaded) {
 					this.effect.SetValue(Effects_Handles.PrimaryTextureEnabled, true);
-					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.FloorTexture);
+					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.hoverFrameTexture);
 					this.effect.CommitChanges();
 				}
 				else {
-					this.device.SetTexture(0, this.FloorTexture);
+					this.device.SetTexture(0, this.hoverFrameTexture);
 				}
 
 				this.device.DrawPrimitives(PrimitiveType.TriangleList, 0, 2);
@@ -119,11 +119,11 @@ namespace Dranefen.Showroom {
 			if (this.IsItemSelected(thumbnail) && !thumbnail.Dragged) {
 				if (this.MeshLoaded) {
 					this.effect.SetValue(Effects_Handles.PrimaryTextureEnabled, true);
-					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.waM6qqCYNY);
+					this.effect.SetTexture(StringDecoder.DecodeBase64("QwBvAGwAbwByAGUAZABUAGUAeAB0AHUAcgBlAA=="), this.selectionFrameTexture);
 					this.effect.CommitChanges();
 				}
 				else {
-					this.device.SetTexture(0, this.waM6qqCYNY);
+					this.device.SetTexture(0, this.selectionFrameTexture);
 				}
 
 				this.device.DrawPrimitives(PrimitiveType.TriangleList, 0, 2);
