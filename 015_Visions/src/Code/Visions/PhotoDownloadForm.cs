@@ -81,7 +81,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._credits);
 				thumbnail.AddCompletedHandler(new EventHandler<DownloadCompletedEventArgs>((o, e) => { doneCounter++; OnControllerFinished(o as PhotoThumbnailControl, true); }));
 				thumbnail.AddLoadFailedHandler(new EventHandler<PhotoDetailsException>(OnControllerFailed));
-				thumbnail.AddPhotoInfoLoadedHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));
+				thumbnail.AddLoadCancelledHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));
 				thumbnail.AddProgressChangedHandler(new EventHandler<TransferProgressEventArgs>(thumbnail_ProgressChanged));
 				uploadView.Controls.Add(thumbnail);
 				uploadViews.Add(thumbnail);

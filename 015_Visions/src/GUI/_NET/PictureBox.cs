@@ -14,7 +14,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 
 	private event EventHandler<DownloadCompletedEventArgs> DownloadCompleted;
 	private event EventHandler<TransferProgressEventArgs> DownloadProgress;
-	private event EventHandler<PhotoDetailsEventArgs> PhotoInfoLoaded;
+	private event EventHandler<PhotoDetailsEventArgs> DownloadCancelled;
 	private event EventHandler<PhotoDetailsException> DownloadError;
 
 	private Thread thrDownloadPhoto = null;
@@ -74,14 +74,14 @@ internal sealed class PhotoThumbnailControl : UserControl
 		DownloadProgress -= handler;
 	}
 
-	public void AddPhotoInfoLoadedHandler ( EventHandler<PhotoDetailsEventArgs> handler )
+	public void AddLoadCancelledHandler ( EventHandler<PhotoDetailsEventArgs> handler )
 	{
-		PhotoInfoLoaded += handler;
+		DownloadCancelled += handler;
 	}
 
-	public void RemovePhotoInfoLoadedHandler ( EventHandler<PhotoDetailsEventArgs> handler )
+	public void RemoveLoadCancelledHandler ( EventHandler<PhotoDetailsEventArgs> handler )
 	{
-		PhotoInfoLoaded -= handler;
+		DownloadCancelled -= handler;
 	}
 
 	public void AddLoadFailedHandler ( EventHandler<PhotoDetailsException> handler )
@@ -100,10 +100,10 @@ internal sealed class PhotoThumbnailControl : UserControl
 			DownloadCompleted ( sender , e );
 	}
 
-	private void OnPhotoInfoLoaded ( object sender , PhotoDetailsEventArgs e )
+	private void OnDownloadCancelled ( object sender , PhotoDetailsEventArgs e )
 	{
-		if ( PhotoInfoLoaded != null )
-			PhotoInfoLoaded ( sender , e );
+		if ( DownloadCancelled != null )
+			DownloadCancelled ( sender , e );
 	}
 
 	private void OnDownloadProgress ( object sender , TransferProgressEventArgs e )
@@ -188,7 +188,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 		picturePicture.Text = StringDecryptor.DecryptString ( -949669405 );
 		btnStarted.Enabled = false;
 
-		OnPhotoInfoLoaded ( this , new PhotoDetailsEventArgs ( photoInfo ) );
+		OnDownloadCancelled ( this , new PhotoDetailsEventArgs ( photoInfo ) );
 	}
 
 	private void OnLoadFailed ( Exception ex )
