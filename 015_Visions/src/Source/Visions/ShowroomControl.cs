@@ -510,7 +510,7 @@ internal sealed class ShowroomControl :
         board.Subtitle = album.Description;
         board.Alpha = 0;
         board.Identifier = album.Index;
-        album.Images.cjb();
+        album.Images.RemoveMissing();
         foreach (string image in album.Images) {
             board.Thumbnails.Add(new Thumbnail(board.Thumbnails, image));
         }
@@ -1096,9 +1096,9 @@ internal sealed class ShowroomControl :
             Thumbnail thumbnail = operation.GetDraggedItems()[i];
             string path = thumbnail.Info.FullName;
             BeginSuppressSync();
-            album.Images.cjc(path);
-            album.Images.ciy(path);
-            album.Images.cix(operation.GetDestinationIndex(), path);
+            album.Images.IndexOf(path);
+            album.Images.Remove(path);
+            album.Images.Insert(operation.GetDestinationIndex(), path);
             thumbnail.MoveToBoard(operation.GetDestinationBoard(), operation.GetDestinationIndex());
             EndSuppressSync();
         }
@@ -1187,8 +1187,8 @@ internal sealed class ShowroomControl :
                                     Thumbnail staleThumbnail = stale[i];
                                     if (IsAlbumBoard(staleThumbnail.Board)) {
                                         Album album = GetAlbum(staleThumbnail.Board);
-                                        if (album.Images.ciz(oldPath)) {
-                                            album.Images.ciy(oldPath);
+                                        if (album.Images.Contains(oldPath)) {
+                                            album.Images.Remove(oldPath);
                                         }
                                     }
                                     if (staleThumbnail.ThumbnailCollection.Contains(staleThumbnail)) {
@@ -1248,17 +1248,17 @@ internal sealed class ShowroomControl :
                         progressForm.SetStatus(string.Format(
                             StringDecryptor.DecryptString(-949651679), transfer.GetLabel(),
                             thumbnail.Info.Name, album.Title));
-                        if (!album.Images.ciz(thumbnail.Info.FullName)) {
+                        if (!album.Images.Contains(thumbnail.Info.FullName)) {
                             if (!transfer.IsCopy() && IsAlbumBoard(thumbnail.Board)) {
                                 Album sourceAlbum = GetAlbum(thumbnail.Board);
                                 BeginSuppressSync();
-                                album.Images.civ(thumbnail.Info.FullName);
-                                sourceAlbum.Images.ciy(thumbnail.Info.FullName);
+                                album.Images.Add(thumbnail.Info.FullName);
+                                sourceAlbum.Images.Remove(thumbnail.Info.FullName);
                                 thumbnail.MoveToBoard(transfer.GetDestinationBoard(),
                                     transfer.GetDestinationIndex());
                                 EndSuppressSync();
                             } else {
-                                album.Images.civ(thumbnail.Info.FullName);
+                                album.Images.Add(thumbnail.Info.FullName);
                                 thumbnail.CopyToBoard(transfer.GetDestinationBoard(),
                                     transfer.GetDestinationIndex());
                             }
@@ -1675,7 +1675,7 @@ internal sealed class ShowroomControl :
             if (IsAlbumBoard(board)) {
                 Album album = GetAlbum(board);
                 try {
-                    album.Images.ciy(thumbnail.Info.FullName);
+                    album.Images.Remove(thumbnail.Info.FullName);
                     board.Thumbnails.Remove(thumbnail);
                     thumbnail.Dispose();
                 } catch (Exception ex) {

@@ -30,13 +30,13 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Drop the images whose files no longer exist
         /// </summary>
-        public void cjb()
+        public void RemoveMissing()
         {
             for (int i = 0; i < this.images.Count; i++)
             {
                 if (!File.Exists(this.images[i]))
                 {
-                    this.ciy(this.images[i]);
+                    this.Remove(this.images[i]);
                     i--;
                 }
             }
@@ -46,7 +46,7 @@ namespace Dranefen.Showroom.Albums
         /// Add an image at the end
         /// </summary>
         /// <param name="image">Full path of the image</param>
-        public void civ(string image)
+        public void Add(string image)
         {
             this.images.Add(image);
             this.album.OnImageAdded(image);
@@ -57,7 +57,7 @@ namespace Dranefen.Showroom.Albums
         /// </summary>
         /// <param name="index">Position</param>
         /// <param name="image">Full path of the image</param>
-        public void cix(int index, string image)
+        public void Insert(int index, string image)
         {
             if (index < 0 || index > this.images.Count)
                 index = this.images.Count;
@@ -69,7 +69,7 @@ namespace Dranefen.Showroom.Albums
         /// Remove an image
         /// </summary>
         /// <param name="image">Full path of the image</param>
-        public void ciy(string image)
+        public void Remove(string image)
         {
             if (this.images.Remove(image))
                 this.album.OnImageRemoved(image);
@@ -79,7 +79,7 @@ namespace Dranefen.Showroom.Albums
         /// Tell whether the album holds an image
         /// </summary>
         /// <param name="image">Full path of the image</param>
-        public bool ciz(string image)
+        public bool Contains(string image)
         {
             return this.images.Contains(image);
         }
@@ -88,7 +88,7 @@ namespace Dranefen.Showroom.Albums
         /// Position of an image, -1 when the album does not hold it
         /// </summary>
         /// <param name="image">Full path of the image</param>
-        public int cjc(string image)
+        public int IndexOf(string image)
         {
             return this.images.IndexOf(image);
         }
