@@ -645,19 +645,19 @@ internal sealed class ShowroomControl :
 
     private void AttachAlbumHandlers(Album album) {
 
-        album.gtk(OnAlbumInfoChanged);
-        album.gti(OnAlbumImagesCleared);
-        album.gte(OnAlbumImageAdded);
-        album.gtg(OnAlbumImageRemoved);
+        album.AddInfoChangedHandler(OnAlbumInfoChanged);
+        album.AddImagesClearedHandler(OnAlbumImagesCleared);
+        album.AddImageAddedHandler(OnAlbumImageAdded);
+        album.AddImageRemovedHandler(OnAlbumImageRemoved);
 
     }
 
     private void DetachAlbumHandlers(Album album) {
 
-        album.gtl(OnAlbumInfoChanged);
-        album.gtj(OnAlbumImagesCleared);
-        album.gtf(OnAlbumImageAdded);
-        album.gth(OnAlbumImageRemoved);
+        album.RemoveInfoChangedHandler(OnAlbumInfoChanged);
+        album.RemoveImagesClearedHandler(OnAlbumImagesCleared);
+        album.RemoveImageAddedHandler(OnAlbumImageAdded);
+        album.RemoveImageRemovedHandler(OnAlbumImageRemoved);
 
     }
 

@@ -91,7 +91,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Add a handler of title and description changes
         /// </summary>
-        public void gtk(EventHandler handler)
+        public void AddInfoChangedHandler(EventHandler handler)
         {
             this.infoChanged += handler;
         }
@@ -99,7 +99,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Remove a handler of title and description changes
         /// </summary>
-        public void gtl(EventHandler handler)
+        public void RemoveInfoChangedHandler(EventHandler handler)
         {
             this.infoChanged -= handler;
         }
@@ -107,7 +107,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Add a handler of the images list being cleared
         /// </summary>
-        public void gti(EventHandler handler)
+        public void AddImagesClearedHandler(EventHandler handler)
         {
             this.imagesCleared += handler;
         }
@@ -115,7 +115,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Remove a handler of the images list being cleared
         /// </summary>
-        public void gtj(EventHandler handler)
+        public void RemoveImagesClearedHandler(EventHandler handler)
         {
             this.imagesCleared -= handler;
         }
@@ -123,7 +123,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Add a handler of an image added
         /// </summary>
-        public void gte(EventHandler<AlbumImageEventArgs> handler)
+        public void AddImageAddedHandler(EventHandler<AlbumImageEventArgs> handler)
         {
             this.imageAdded += handler;
         }
@@ -131,7 +131,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Remove a handler of an image added
         /// </summary>
-        public void gtf(EventHandler<AlbumImageEventArgs> handler)
+        public void RemoveImageAddedHandler(EventHandler<AlbumImageEventArgs> handler)
         {
             this.imageAdded -= handler;
         }
@@ -139,7 +139,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Add a handler of an image removed
         /// </summary>
-        public void gtg(EventHandler<AlbumImageEventArgs> handler)
+        public void AddImageRemovedHandler(EventHandler<AlbumImageEventArgs> handler)
         {
             this.imageRemoved += handler;
         }
@@ -147,7 +147,7 @@ namespace Dranefen.Showroom.Albums
         /// <summary>
         /// Remove a handler of an image removed
         /// </summary>
-        public void gth(EventHandler<AlbumImageEventArgs> handler)
+        public void RemoveImageRemovedHandler(EventHandler<AlbumImageEventArgs> handler)
         {
             this.imageRemoved -= handler;
         }
