@@ -876,15 +876,15 @@ internal sealed class ShowroomControl :
     private Bitmap GetOverlayIcon(OverlayKind kind) {
         switch (kind) {
             case OverlayKind.Folder:
-                return ButtonIcons.cud();
+                return ButtonIcons.FolderOverlay();
             case OverlayKind.Album:
-                return ButtonIcons.cts();
+                return ButtonIcons.AlbumOverlay();
             case OverlayKind.Search:
-                return ButtonIcons.cue();
+                return ButtonIcons.SearchOverlay();
             default:
                 break;
         }
-        return ButtonIcons.ctz();
+        return ButtonIcons.OtherBoardOverlay();
     }
 
     private void DrawSearchProgress(Graphics graphics, Board board, OverlayKind kind) {

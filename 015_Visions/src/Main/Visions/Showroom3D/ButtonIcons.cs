@@ -83,10 +83,10 @@ internal static class ButtonIcons
     public static Image ProgressBackground() { return Blank(48); }
 
     // The icons of the showroom's board overlays: folder, album, search and other boards.
-    public static Bitmap cud() { return Blank(32); }
-    public static Bitmap cts() { return Blank(32); }
-    public static Bitmap cue() { return Blank(32); }
-    public static Bitmap ctz() { return Blank(32); }
+    public static Bitmap FolderOverlay() { return Blank(32); }
+    public static Bitmap AlbumOverlay() { return Blank(32); }
+    public static Bitmap SearchOverlay() { return Blank(32); }
+    public static Bitmap OtherBoardOverlay() { return Blank(32); }
 
     private static Bitmap Blank(int size)
     {
