@@ -178,7 +178,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// The showroom of the view
 	/// </summary>
-	internal ShowroomControl uv
+	internal ShowroomControl Showroom
 	{
 		get { return this.showroom; }
 	}
@@ -187,7 +187,7 @@ public sealed partial class ShowroomView
 	/// Sets the panel the view belongs to
 	/// </summary>
 	/// <param name="panel">Image browser panel</param>
-	public void ya(ImageBrowserPanel panel)
+	public void SetBrowserPanel(ImageBrowserPanel panel)
 	{
 		this.browserPanel = panel;
 	}
@@ -195,7 +195,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Closes the open menus when the application switches panels
 	/// </summary>
-	public void afr()
+	public void CloseMenus()
 	{
 		this.DismissPopups();
 	}
@@ -203,7 +203,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Restores the formation and the boards of the last session
 	/// </summary>
-	public void aao()
+	public void RestoreSession()
 	{
 		this.showroom.BoardsFormation = ImageBrowserPanel.folderSettings.GetFormationTypesSetting29();
 		this.showroom.OpenSessionItems(ImageBrowserPanel.folderSettings.GetStringArraySetting27(), this.GetAlbumManager().GetAlbums());
@@ -213,7 +213,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Saves the formation and the boards of the session
 	/// </summary>
-	public void aap()
+	public void SaveSession()
 	{
 		ImageBrowserPanel.folderSettings.SetFormationTypesSetting29(this.showroom.BoardsFormation);
 		ImageBrowserPanel.folderSettings.SetStringArraySetting27(this.showroom.GetSessionState());
@@ -224,7 +224,7 @@ public sealed partial class ShowroomView
 	/// </summary>
 	/// <param name="folder">Folder of the images</param>
 	/// <param name="files">Images</param>
-	public void aec(string folder, List<string> files)
+	public void ShowFolderImages(string folder, List<string> files)
 	{
 		DirectoryInfo directory = new DirectoryInfo(folder);
 		Board board = new Board(this.showroom);
@@ -246,7 +246,7 @@ public sealed partial class ShowroomView
 	/// <param name="title">Title of the slideshow window</param>
 	/// <param name="engineType">Engine that draws the slides</param>
 	/// <param name="startPlaying">Start playing when the window opens</param>
-	public void aeb(string[] files, string title, EngineType engineType, bool startPlaying)
+	public void ShowSlideshow(string[] files, string title, EngineType engineType, bool startPlaying)
 	{
 		if (files == null || files.Length == 0)
 			return;
@@ -263,7 +263,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Handles the shortcut keys before the showroom gets them
 	/// </summary>
-	public void aak(KeyEventArgs e)
+	public void OnKeyDownPreview(KeyEventArgs e)
 	{
 		this.ProcessShortcutKeys(e);
 		this.suppressKeyHandling = true;
@@ -272,7 +272,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Handles a key released before the showroom gets it
 	/// </summary>
-	public void aal(KeyEventArgs e)
+	public void OnKeyUpPreview(KeyEventArgs e)
 	{
 		this.OnShowroomKeyUp(this, e);
 	}
@@ -280,7 +280,7 @@ public sealed partial class ShowroomView
 	/// <summary>
 	/// Stops the loading of boards
 	/// </summary>
-	public void aer()
+	public void StopLoading()
 	{
 		this.showroom.AbortWork();
 	}
@@ -359,7 +359,7 @@ public sealed partial class ShowroomView
 
 	private void StartLightbox(string[] files)
 	{
-		this.aeb(files, string.Empty, ImageBrowserPanel.folderSettings.GetEngineTypeSetting50(), true);
+		this.ShowSlideshow(files, string.Empty, ImageBrowserPanel.folderSettings.GetEngineTypeSetting50(), true);
 	}
 
 	private void ToggleFullScreen()

@@ -66,7 +66,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 				case (WatcherChangeTypes.Renamed):
 					RenamedEventArgs renamed = (RenamedEventArgs)e.EventArgs;
-					showroomView.uv.RenameFolder(renamed.OldFullPath, renamed.FullPath); break;
+					showroomView.Showroom.RenameFolder(renamed.OldFullPath, renamed.FullPath); break;
 			}
 		};
 
@@ -75,7 +75,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 		if (Host != null)
 			Host.ActivePanelChanged += delegate(object sender, ApplicationPanelEventArgs e)
 			{
-				showroomView.afr();
+				showroomView.CloseMenus();
 			};
 
 		folderSettings.ParameterChanged
@@ -125,7 +125,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 	private ShowroomControl GetShowroom()
 	{
-		return showroomView.uv;
+		return showroomView.Showroom;
 	}
 
 	/// <summary>
@@ -135,9 +135,9 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 	{
 		try
 		{
-			showroomView.uv.Initialize();
-			showroomView.aao();
-			showroomView.uv.Start();
+			showroomView.Showroom.Initialize();
+			showroomView.RestoreSession();
+			showroomView.Showroom.Start();
 			optionEnabled = folderSettings.GetBoolSetting41();
 			CheckFolders(folderSettings.GetExistingDirectories());
 		}
@@ -211,7 +211,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 	public override void SavePanelState()
 	{
 		if (!this.GetShowroom().IsDisposed())
-			showroomView.aap();
+			showroomView.SaveSession();
 
 		folderSettings.SetBoolSetting41(optionEnabled);
 		base.SavePanelState();
@@ -219,7 +219,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 	public void ApplyFolderItems(string fp, List<string> files)
 	{
-		showroomView.aec(fp, files);
+		showroomView.ShowFolderImages(fp, files);
 	}
 
 	public void OpenImages(string[] fileList, string title)
@@ -229,7 +229,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 	public void OpenImagesWithEngine(string[] fileList, string title, EngineType slideshowType, bool useThumbnails)
 	{
-		showroomView.aeb(fileList, title,
+		showroomView.ShowSlideshow(fileList, title,
 			 slideshowType, useThumbnails);
 	}
 
@@ -251,13 +251,13 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 
 	public override void OnKeyDownPreview(KeyEventArgs e)
 	{
-		showroomView.aak(e);
+		showroomView.OnKeyDownPreview(e);
 		base.OnKeyDownPreview(e);
 	}
 
 	public override void OnKeyUpPreview(KeyEventArgs e)
 	{
-		showroomView.aal(e);
+		showroomView.OnKeyUpPreview(e);
 		base.OnKeyUpPreview(e);
 	}
 
@@ -266,7 +266,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 	public override void AbortAllOperations()
 	{
 		base.AbortAllOperations();
-		showroomView.aer();
+		showroomView.StopLoading();
 	}
 	#region Idle management
 
@@ -285,7 +285,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 			{
 				try
 				{
-					showroomView.uv.FocusFolder(path);
+					showroomView.Showroom.FocusFolder(path);
 				}
 				catch {}
 			}
@@ -295,8 +295,8 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 		{
 			foreach (string path in deletedFolders)
 			{
-				if (!showroomView.uv.IsFolderOpened(path)) continue;
-				showroomView.uv.RemoveFolderByPath(path);
+				if (!showroomView.Showroom.IsFolderOpened(path)) continue;
+				showroomView.Showroom.RemoveFolderByPath(path);
 			}
 		};
 	}
@@ -376,7 +376,7 @@ public sealed class ImageBrowserPanel : BaseApplicationPanel
 		showroomView = new ShowroomView();
 		SuspendLayout();
 
-		showroomView.ya(this);
+		showroomView.SetBrowserPanel(this);
 		showroomView.Dock = System.Windows.Forms.DockStyle.Fill;
 		showroomView.Location = new System.Drawing.Point(0, 0);
 		showroomView.Name = StringDecryptor.DecryptString(-949658863);
