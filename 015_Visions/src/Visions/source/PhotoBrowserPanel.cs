@@ -511,9 +511,9 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         }
     }
 
-    private FullPhotoDetails GetPhotoInfo(string queud)
+    private FullPhotoDetails GetPhotoInfo(string photoId)
     {
-        return Session.GetConnector().Photos_GetInfo(queud);
+        return Session.GetConnector().Photos_GetInfo(photoId);
     }
 
     private Bitmap GetCentralPhoto(FullPhotoDetails f)
