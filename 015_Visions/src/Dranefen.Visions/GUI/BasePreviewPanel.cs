@@ -145,10 +145,10 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         this.imageContextMenu.SuspendLayout();
         this.layoutPanel.SuspendLayout();
         this.channelContextMenu.SuspendLayout();
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).SuspendLayout();
-        ((System.Windows.Forms.Control)this.editorSidePanel).SuspendLayout();
+        this.optionsPanelsHost.SuspendLayout();
+        this.editorSidePanel.SuspendLayout();
         this.previewContainerPanel.SuspendLayout();
-        ((System.Windows.Forms.Control)this.gradientPanel).SuspendLayout();
+        this.gradientPanel.SuspendLayout();
         this.effectsPanel.SuspendLayout();
         this.saveButtonPanel.SuspendLayout();
         this.actionPanel.SuspendLayout();
@@ -160,26 +160,26 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         ((System.ComponentModel.ISupportInitialize)this.amountNumeric).BeginInit();
         this.footerRightPanel.SuspendLayout();
         this.progressPanel.SuspendLayout();
-        ((System.Windows.Forms.Control)this.mainHost).SuspendLayout();
-        ((System.Windows.Forms.Control)this.mainPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.progressPanelsHost).SuspendLayout();
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.alternatePanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.taskPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.taskPanel).SuspendLayout();
+        this.mainHost.SuspendLayout();
+        this.mainPanel.SuspendLayout();
+        this.progressPanelsHost.SuspendLayout();
+        this.detailsHostedPanel.SuspendLayout();
+        this.adjustHostedPanel.SuspendLayout();
+        this.alternatePanel.SuspendLayout();
+        this.curvesHostedPanel.SuspendLayout();
+        this.taskPanel.SuspendLayout();
+        this.taskPanel.SuspendLayout();
         this.headerPanel.SuspendLayout();
-        ((System.Windows.Forms.Control)this.mainPanelsHost).SuspendLayout();
-        ((System.Windows.Forms.Control)this.editorPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.hostedPanel).SuspendLayout();
+        this.mainPanelsHost.SuspendLayout();
+        this.editorPanel.SuspendLayout();
+        this.hostedPanel.SuspendLayout();
         this.zoomPanel.SuspendLayout();
         this.linkPanel.SuspendLayout();
         this.histogramContainerPanel.SuspendLayout();
-        ((System.Windows.Forms.Control)this.lumaPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.colorPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.channelPanel).SuspendLayout();
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).SuspendLayout();
+        this.lumaPanel.SuspendLayout();
+        this.colorPanel.SuspendLayout();
+        this.channelPanel.SuspendLayout();
+        this.effectsHostedPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)this.progressIconBox).BeginInit();
         this.sizeContextMenu.SuspendLayout();
         this.contextMenu.SuspendLayout();
@@ -438,41 +438,41 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // logoBox
         // 
-        ((System.Windows.Forms.Control)this.logoBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.logoBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.logoBox.Image = null;
-        ((Dranefen.GUI.BaseControl)this.logoBox).TransparentBackground = false;
-        ((System.Windows.Forms.Control)this.logoBox).Location = new System.Drawing.Point(0, 20);
-        ((System.Windows.Forms.Control)this.logoBox).Margin = new System.Windows.Forms.Padding(0);
-        ((System.Windows.Forms.Control)this.logoBox).Name = StringDecryptor.DecryptString(-949643516);
+        this.logoBox.TransparentBackground = false;
+        this.logoBox.Location = new System.Drawing.Point(0, 20);
+        this.logoBox.Margin = new System.Windows.Forms.Padding(0);
+        this.logoBox.Name = StringDecryptor.DecryptString(-949643516);
         this.logoBox.PictureHorizontalAlignment = Dranefen.Thumbnails.HorizontalAlignmentTypes.Center;
         this.logoBox.PictureVerticalAlignment = Dranefen.Thumbnails.VerticalAlignmentTypes.Center;
         this.logoBox.PictureWrap = Dranefen.GUI.PictureBox.ImageFitTypes.Normal;
-        ((Dranefen.GUI.BaseControl)this.logoBox).Pushed = false;
+        this.logoBox.Pushed = false;
         this.logoBox.SeparatorHeight = 3;
-        ((System.Windows.Forms.Control)this.logoBox).Size = new System.Drawing.Size(83, 80);
-        ((System.Windows.Forms.Control)this.logoBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.logoBox).Text = StringDecryptor.DecryptString(-949643274);
-        ((Dranefen.GUI.BaseControl)this.logoBox).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.logoBox.Size = new System.Drawing.Size(83, 80);
+        this.logoBox.TabIndex = 0;
+        this.logoBox.Text = StringDecryptor.DecryptString(-949643274);
+        this.logoBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.logoBox.TextBoxSize = new System.Drawing.Size(83, 20);
         this.toolTip.SetToolTip(this.logoBox, string.Empty);
         // 
         // previewBox
         // 
-        ((System.Windows.Forms.Control)this.previewBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.previewBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.previewBox.Image = null;
-        ((Dranefen.GUI.BaseControl)this.previewBox).TransparentBackground = false;
-        ((System.Windows.Forms.Control)this.previewBox).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.previewBox).Margin = new System.Windows.Forms.Padding(0);
-        ((System.Windows.Forms.Control)this.previewBox).Name = StringDecryptor.DecryptString(-949643293);
+        this.previewBox.TransparentBackground = false;
+        this.previewBox.Location = new System.Drawing.Point(0, 0);
+        this.previewBox.Margin = new System.Windows.Forms.Padding(0);
+        this.previewBox.Name = StringDecryptor.DecryptString(-949643293);
         this.previewBox.PictureHorizontalAlignment = Dranefen.Thumbnails.HorizontalAlignmentTypes.Center;
         this.previewBox.PictureVerticalAlignment = Dranefen.Thumbnails.VerticalAlignmentTypes.Center;
         this.previewBox.PictureWrap = Dranefen.GUI.PictureBox.ImageFitTypes.Normal;
-        ((Dranefen.GUI.BaseControl)this.previewBox).Pushed = false;
+        this.previewBox.Pushed = false;
         this.previewBox.SeparatorHeight = 3;
-        ((System.Windows.Forms.Control)this.previewBox).Size = new System.Drawing.Size(83, 20);
-        ((System.Windows.Forms.Control)this.previewBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.previewBox).Text = StringDecryptor.DecryptString(-949643307);
-        ((Dranefen.GUI.BaseControl)this.previewBox).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.previewBox.Size = new System.Drawing.Size(83, 20);
+        this.previewBox.TabIndex = 0;
+        this.previewBox.Text = StringDecryptor.DecryptString(-949643307);
+        this.previewBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.previewBox.TextBoxSize = new System.Drawing.Size(83, 20);
         this.toolTip.SetToolTip(this.previewBox, string.Empty);
         // 
@@ -499,26 +499,26 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // optionsPanelsHost
         // 
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Controls.Add(this.editorSidePanel);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Controls.Add(this.effectsHostedPanel);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Name = StringDecryptor.DecryptString(-949644049);
+        this.optionsPanelsHost.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
+        this.optionsPanelsHost.Controls.Add(this.editorSidePanel);
+        this.optionsPanelsHost.Controls.Add(this.effectsHostedPanel);
+        this.optionsPanelsHost.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.optionsPanelsHost.Location = new System.Drawing.Point(0, 0);
+        this.optionsPanelsHost.Name = StringDecryptor.DecryptString(-949644049);
         this.optionsPanelsHost.SelectedIndex = 0;
         this.optionsPanelsHost.SelectedPanel = this.editorSidePanel;
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).Size = new System.Drawing.Size(1000, 500);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).TabIndex = 9;
+        this.optionsPanelsHost.Size = new System.Drawing.Size(1000, 500);
+        this.optionsPanelsHost.TabIndex = 9;
         this.toolTip.SetToolTip(this.optionsPanelsHost, string.Empty);
         // 
         // editorSidePanel
         // 
-        ((System.Windows.Forms.Control)this.editorSidePanel).Controls.Add(this.previewContainerPanel);
-        ((System.Windows.Forms.Control)this.editorSidePanel).Controls.Add(this.progressPanel);
+        this.editorSidePanel.Controls.Add(this.previewContainerPanel);
+        this.editorSidePanel.Controls.Add(this.progressPanel);
         this.editorSidePanel.Image = null;
-        ((System.Windows.Forms.Control)this.editorSidePanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.editorSidePanel).Name = StringDecryptor.DecryptString(-949644070);
-        ((System.Windows.Forms.Control)this.editorSidePanel).Size = new System.Drawing.Size(1000, 500);
+        this.editorSidePanel.Location = new System.Drawing.Point(0, 0);
+        this.editorSidePanel.Name = StringDecryptor.DecryptString(-949644070);
+        this.editorSidePanel.Size = new System.Drawing.Size(1000, 500);
         this.editorSidePanel.TabFontColor = System.Drawing.Color.Empty;
         this.toolTip.SetToolTip(this.editorSidePanel, string.Empty);
         // 
@@ -538,59 +538,59 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // progressBar
         // 
-        ((System.Windows.Forms.Control)this.progressBar).BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
-        ((System.Windows.Forms.Control)this.progressBar).Dock = System.Windows.Forms.DockStyle.Bottom;
-        ((System.Windows.Forms.Control)this.progressBar).Location = new System.Drawing.Point(0, 442);
-        ((System.Windows.Forms.Control)this.progressBar).Name = StringDecryptor.DecryptString(-949646256);
+        this.progressBar.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
+        this.progressBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.progressBar.Location = new System.Drawing.Point(0, 442);
+        this.progressBar.Name = StringDecryptor.DecryptString(-949646256);
         this.progressBar.ProgressWrap = Dranefen.GUI.TextureWrapMode.None;
-        ((Dranefen.GUI.BaseControl)this.progressBar).Pushed = false;
-        ((System.Windows.Forms.Control)this.progressBar).Size = new System.Drawing.Size(622, 14);
-        ((System.Windows.Forms.Control)this.progressBar).TabIndex = 15;
-        ((System.Windows.Forms.Control)this.progressBar).TabStop = false;
-        ((System.Windows.Forms.Control)this.progressBar).Text = StringDecryptor.DecryptString(-949639004);
-        ((Dranefen.GUI.BaseControl)this.progressBar).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.progressBar.Pushed = false;
+        this.progressBar.Size = new System.Drawing.Size(622, 14);
+        this.progressBar.TabIndex = 15;
+        this.progressBar.TabStop = false;
+        this.progressBar.Text = StringDecryptor.DecryptString(-949639004);
+        this.progressBar.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.progressBar, string.Empty);
         this.progressBar.TweenType = Dranefen.General.Tween.TweenType.UpDown;
         this.progressBar.Value = 0;
         this.progressBar.ValueFormat = StringDecryptor.DecryptString(-949638993);
-        ((System.Windows.Forms.Control)this.progressBar).Visible = false;
+        this.progressBar.Visible = false;
         // 
         // gradientPanel
         // 
-        ((System.Windows.Forms.Control)this.gradientPanel).BackColor = System.Drawing.Color.LemonChiffon;
+        this.gradientPanel.BackColor = System.Drawing.Color.LemonChiffon;
         this.gradientPanel.BottomBorderColor = System.Drawing.Color.LightGray;
-        ((System.Windows.Forms.Control)this.gradientPanel).Controls.Add(this.okButton);
-        ((System.Windows.Forms.Control)this.gradientPanel).Controls.Add(this.cancelDialogButton);
-        ((System.Windows.Forms.Control)this.gradientPanel).Controls.Add(this.percentLabel);
+        this.gradientPanel.Controls.Add(this.okButton);
+        this.gradientPanel.Controls.Add(this.cancelDialogButton);
+        this.gradientPanel.Controls.Add(this.percentLabel);
         this.gradientPanel.DefaultBorderColor = System.Drawing.Color.LightGray;
-        ((System.Windows.Forms.Control)this.gradientPanel).Dock = System.Windows.Forms.DockStyle.Top;
+        this.gradientPanel.Dock = System.Windows.Forms.DockStyle.Top;
         this.gradientPanel.LeftBorderColor = System.Drawing.Color.LightGray;
-        ((System.Windows.Forms.Control)this.gradientPanel).Location = new System.Drawing.Point(0, 50);
-        ((System.Windows.Forms.Control)this.gradientPanel).Name = StringDecryptor.DecryptString(-949644097);
-        ((System.Windows.Forms.Control)this.gradientPanel).Padding = new System.Windows.Forms.Padding(1);
+        this.gradientPanel.Location = new System.Drawing.Point(0, 50);
+        this.gradientPanel.Name = StringDecryptor.DecryptString(-949644097);
+        this.gradientPanel.Padding = new System.Windows.Forms.Padding(1);
         this.gradientPanel.RightBorderColor = System.Drawing.Color.LightGray;
-        ((System.Windows.Forms.Control)this.gradientPanel).Size = new System.Drawing.Size(622, 28);
-        ((System.Windows.Forms.Control)this.gradientPanel).TabIndex = 17;
+        this.gradientPanel.Size = new System.Drawing.Size(622, 28);
+        this.gradientPanel.TabIndex = 17;
         this.toolTip.SetToolTip(this.gradientPanel, string.Empty);
         this.gradientPanel.TopBorderColor = System.Drawing.Color.LightGray;
         // 
         // okButton
         // 
-        ((System.Windows.Forms.Control)this.okButton).Anchor = System.Windows.Forms.AnchorStyles.Right;
-        ((Dranefen.GUI.BaseControl)this.okButton).BaseColor = System.Drawing.Color.Red;
-        ((Dranefen.GUI.BaseControl)this.okButton).BaseColorType = Dranefen.GUI.SkinType.Custom;
-        ((System.Windows.Forms.Control)this.okButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        ((System.Windows.Forms.Control)this.okButton).ForeColor = System.Drawing.Color.Maroon;
+        this.okButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
+        this.okButton.BaseColor = System.Drawing.Color.Red;
+        this.okButton.BaseColorType = Dranefen.GUI.SkinType.Custom;
+        this.okButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.okButton.ForeColor = System.Drawing.Color.Maroon;
         this.okButton.Image = null;
-        ((System.Windows.Forms.Control)this.okButton).Location = new System.Drawing.Point(508, 4);
-        ((System.Windows.Forms.Control)this.okButton).Name = StringDecryptor.DecryptString(-949646261);
-        ((System.Windows.Forms.Control)this.okButton).Size = new System.Drawing.Size(54, 20);
-        ((Dranefen.GUI.BaseControl)this.okButton).SkinPath = "/Images/Buttons/TextButton_normal.png";
-        ((System.Windows.Forms.Control)this.okButton).TabIndex = 19;
-        ((System.Windows.Forms.Control)this.okButton).Text = StringDecryptor.DecryptString(-949639380);
-        ((Dranefen.GUI.BaseControl)this.okButton).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.okButton.Location = new System.Drawing.Point(508, 4);
+        this.okButton.Name = StringDecryptor.DecryptString(-949646261);
+        this.okButton.Size = new System.Drawing.Size(54, 20);
+        this.okButton.SkinPath = "/Images/Buttons/TextButton_normal.png";
+        this.okButton.TabIndex = 19;
+        this.okButton.Text = StringDecryptor.DecryptString(-949639380);
+        this.okButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.okButton, string.Empty);
-        ((System.Windows.Forms.Control)this.okButton).Click += new System.EventHandler(
+        this.okButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.CancelPreview();
@@ -600,21 +600,21 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // cancelDialogButton
         // 
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Anchor = System.Windows.Forms.AnchorStyles.Right;
-        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).BaseColor = System.Drawing.Color.Lime;
-        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).BaseColorType = Dranefen.GUI.SkinType.Custom;
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        ((System.Windows.Forms.Control)this.cancelDialogButton).ForeColor = System.Drawing.Color.DarkGreen;
+        this.cancelDialogButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
+        this.cancelDialogButton.BaseColor = System.Drawing.Color.Lime;
+        this.cancelDialogButton.BaseColorType = Dranefen.GUI.SkinType.Custom;
+        this.cancelDialogButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.cancelDialogButton.ForeColor = System.Drawing.Color.DarkGreen;
         this.cancelDialogButton.Image = null;
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Location = new System.Drawing.Point(564, 4);
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Name = StringDecryptor.DecryptString(-949644139);
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Size = new System.Drawing.Size(54, 20);
-        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).SkinPath = "/Images/Buttons/TextButton_normal.png";
-        ((System.Windows.Forms.Control)this.cancelDialogButton).TabIndex = 19;
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Text = StringDecryptor.DecryptString(-949633997);
-        ((Dranefen.GUI.BaseControl)this.cancelDialogButton).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.cancelDialogButton.Location = new System.Drawing.Point(564, 4);
+        this.cancelDialogButton.Name = StringDecryptor.DecryptString(-949644139);
+        this.cancelDialogButton.Size = new System.Drawing.Size(54, 20);
+        this.cancelDialogButton.SkinPath = "/Images/Buttons/TextButton_normal.png";
+        this.cancelDialogButton.TabIndex = 19;
+        this.cancelDialogButton.Text = StringDecryptor.DecryptString(-949633997);
+        this.cancelDialogButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.cancelDialogButton, string.Empty);
-        ((System.Windows.Forms.Control)this.cancelDialogButton).Click += new System.EventHandler(this.OnPluginApplyClick);
+        this.cancelDialogButton.Click += new System.EventHandler(this.OnPluginApplyClick);
         // 
         // percentLabel
         // 
@@ -629,16 +629,16 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // imageBox
         // 
-        ((System.Windows.Forms.Control)this.imageBox).AllowDrop = true;
+        this.imageBox.AllowDrop = true;
         this.imageBox.AllowSelectionTransform = true;
-        ((System.Windows.Forms.Control)this.imageBox).Cursor = System.Windows.Forms.Cursors.Default;
-        ((System.Windows.Forms.Control)this.imageBox).Dock = System.Windows.Forms.DockStyle.Fill;
+        this.imageBox.Cursor = System.Windows.Forms.Cursors.Default;
+        this.imageBox.Dock = System.Windows.Forms.DockStyle.Fill;
         this.imageBox.ImageContextMenu = this.imageContextMenu;
-        ((System.Windows.Forms.Control)this.imageBox).Location = new System.Drawing.Point(0, 50);
-        ((System.Windows.Forms.Control)this.imageBox).Name = StringDecryptor.DecryptString(-949643924);
+        this.imageBox.Location = new System.Drawing.Point(0, 50);
+        this.imageBox.Name = StringDecryptor.DecryptString(-949643924);
         this.imageBox.Selection = selectionRegion;
-        ((System.Windows.Forms.Control)this.imageBox).Size = new System.Drawing.Size(622, 406);
-        ((System.Windows.Forms.Control)this.imageBox).TabIndex = 5;
+        this.imageBox.Size = new System.Drawing.Size(622, 406);
+        this.imageBox.TabIndex = 5;
         this.toolTip.SetToolTip(this.imageBox, string.Empty);
         this.imageBox.ZoomEnabled = true;
         ((Dranefen.GUI.ZoomableControl)this.imageBox).ZoomSteps = 0.25F;
@@ -653,15 +653,15 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
             )
         ;
         this.imageBox.ImageChanged += new System.EventHandler(this.OnHistogramToggled);
-        ((System.Windows.Forms.Control)this.imageBox).DragDrop += new System.Windows.Forms.DragEventHandler(this.OnDropFiles);
-        ((System.Windows.Forms.Control)this.imageBox).DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnterImages);
-        ((System.Windows.Forms.Control)this.imageBox).Paint += new System.Windows.Forms.PaintEventHandler(
+        this.imageBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnDropFiles);
+        this.imageBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnterImages);
+        this.imageBox.Paint += new System.Windows.Forms.PaintEventHandler(
                 delegate(System.Object h, System.Windows.Forms.PaintEventArgs w)
                 {
                     if(Settings.GetAllowDrag() && this.processedBitmap != null && this.captionText != null)
                     {
                         Bitmap _overlay = ImageResources2.GetBitmap36();
-                        Point _overlayLocation = new Point(((System.Windows.Forms.Control)this.imageBox).Width - _overlay.Width - 5 - SystemInformation.VerticalScrollBarWidth, 0);
+                        Point _overlayLocation = new Point(this.imageBox.Width - _overlay.Width - 5 - SystemInformation.VerticalScrollBarWidth, 0);
                         w.Graphics.DrawImageUnscaled(_overlay, _overlayLocation);
                         if(this.textFormat == null)
                         {
@@ -746,23 +746,23 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // helpButton
         // 
-        ((Dranefen.GUI.BaseControl)this.helpButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.helpButton).Image = ImageResources2.GetBitmap59();
-        ((Dranefen.GUI.Button)this.helpButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.helpButton).Location = new System.Drawing.Point(158, 1);
-        ((System.Windows.Forms.Control)this.helpButton).Name = StringDecryptor.DecryptString(-949643838);
-        ((System.Windows.Forms.Control)this.helpButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.helpButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.helpButton).TabIndex = 5;
-        ((System.Windows.Forms.Control)this.helpButton).Text = StringDecryptor.DecryptString(-949635450);
-        ((Dranefen.GUI.BaseControl)this.helpButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.helpButton.BaseColor = System.Drawing.Color.Empty;
+        this.helpButton.Image = ImageResources2.GetBitmap59();
+        this.helpButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.helpButton.Location = new System.Drawing.Point(158, 1);
+        this.helpButton.Name = StringDecryptor.DecryptString(-949643838);
+        this.helpButton.Size = new System.Drawing.Size(50, 46);
+        this.helpButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.helpButton.TabIndex = 5;
+        this.helpButton.Text = StringDecryptor.DecryptString(-949635450);
+        this.helpButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.helpButton, StringDecryptor.DecryptString(-949635214));
-        ((System.Windows.Forms.Control)this.helpButton).Click += new System.EventHandler(
+        this.helpButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.sizeContextMenu.Show(
                         this.helpButton,
-                        new Point(0, ((System.Windows.Forms.Control)this.helpButton).Height)
+                        new Point(0, this.helpButton.Height)
                     );
                 }
             )
@@ -770,63 +770,63 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // cancelButton
         // 
-        ((Dranefen.GUI.BaseControl)this.cancelButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.cancelButton).Image = ImageResources2.GetBitmap51();
-        ((Dranefen.GUI.Button)this.cancelButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.cancelButton).Location = new System.Drawing.Point(54, 1);
-        ((System.Windows.Forms.Control)this.cancelButton).Name = StringDecryptor.DecryptString(-949635389);
-        ((System.Windows.Forms.Control)this.cancelButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.cancelButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.cancelButton).TabIndex = 3;
-        ((System.Windows.Forms.Control)this.cancelButton).Text = StringDecryptor.DecryptString(-949635407);
-        ((Dranefen.GUI.BaseControl)this.cancelButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.cancelButton.BaseColor = System.Drawing.Color.Empty;
+        this.cancelButton.Image = ImageResources2.GetBitmap51();
+        this.cancelButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.cancelButton.Location = new System.Drawing.Point(54, 1);
+        this.cancelButton.Name = StringDecryptor.DecryptString(-949635389);
+        this.cancelButton.Size = new System.Drawing.Size(50, 46);
+        this.cancelButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.cancelButton.TabIndex = 3;
+        this.cancelButton.Text = StringDecryptor.DecryptString(-949635407);
+        this.cancelButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.cancelButton, StringDecryptor.DecryptString(-949643846));
-        ((System.Windows.Forms.Control)this.cancelButton).Click += new System.EventHandler(this.OnOpenMenuClicked);
+        this.cancelButton.Click += new System.EventHandler(this.OnOpenMenuClicked);
         // 
         // randomizeButton
         // 
-        ((Dranefen.GUI.BaseControl)this.randomizeButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.randomizeButton).Image = ImageResources2.GetBitmap38();
-        ((Dranefen.GUI.Button)this.randomizeButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.randomizeButton).Location = new System.Drawing.Point(106, 1);
-        ((System.Windows.Forms.Control)this.randomizeButton).Name = StringDecryptor.DecryptString(-949635223);
-        ((System.Windows.Forms.Control)this.randomizeButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.randomizeButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.randomizeButton).TabIndex = 7;
-        ((System.Windows.Forms.Control)this.randomizeButton).Text = StringDecryptor.DecryptString(-949635242);
-        ((Dranefen.GUI.BaseControl)this.randomizeButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.randomizeButton.BaseColor = System.Drawing.Color.Empty;
+        this.randomizeButton.Image = ImageResources2.GetBitmap38();
+        this.randomizeButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.randomizeButton.Location = new System.Drawing.Point(106, 1);
+        this.randomizeButton.Name = StringDecryptor.DecryptString(-949635223);
+        this.randomizeButton.Size = new System.Drawing.Size(50, 46);
+        this.randomizeButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.randomizeButton.TabIndex = 7;
+        this.randomizeButton.Text = StringDecryptor.DecryptString(-949635242);
+        this.randomizeButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.randomizeButton, StringDecryptor.DecryptString(-949635262));
-        ((System.Windows.Forms.Control)this.randomizeButton).Click += new System.EventHandler(this.OnPrintAll);
+        this.randomizeButton.Click += new System.EventHandler(this.OnPrintAll);
         // 
         // redoButton
         // 
-        ((Dranefen.GUI.BaseControl)this.redoButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.redoButton).Image = ImageResources2.GetBitmap32();
-        ((Dranefen.GUI.Button)this.redoButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.redoButton).Location = new System.Drawing.Point(2, 1);
-        ((System.Windows.Forms.Control)this.redoButton).Name = StringDecryptor.DecryptString(-949635572);
-        ((System.Windows.Forms.Control)this.redoButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.redoButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.redoButton).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.redoButton).Text = StringDecryptor.DecryptString(-949635334);
-        ((Dranefen.GUI.BaseControl)this.redoButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.redoButton.BaseColor = System.Drawing.Color.Empty;
+        this.redoButton.Image = ImageResources2.GetBitmap32();
+        this.redoButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.redoButton.Location = new System.Drawing.Point(2, 1);
+        this.redoButton.Name = StringDecryptor.DecryptString(-949635572);
+        this.redoButton.Size = new System.Drawing.Size(50, 46);
+        this.redoButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.redoButton.TabIndex = 2;
+        this.redoButton.Text = StringDecryptor.DecryptString(-949635334);
+        this.redoButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.redoButton, StringDecryptor.DecryptString(-949643884));
-        ((System.Windows.Forms.Control)this.redoButton).Click += new System.EventHandler(this.OnHelpClicked);
+        this.redoButton.Click += new System.EventHandler(this.OnHelpClicked);
         // 
         // closeIconButton
         // 
-        ((Dranefen.GUI.BaseControl)this.closeIconButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.closeIconButton).Image = ImageResources2.GetBitmap07();
-        ((Dranefen.GUI.Button)this.closeIconButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.closeIconButton).Location = new System.Drawing.Point(210, 1);
-        ((System.Windows.Forms.Control)this.closeIconButton).Name = StringDecryptor.DecryptString(-949643890);
-        ((System.Windows.Forms.Control)this.closeIconButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.closeIconButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.closeIconButton).TabIndex = 10;
-        ((System.Windows.Forms.Control)this.closeIconButton).Text = StringDecryptor.DecryptString(-949644674);
-        ((Dranefen.GUI.BaseControl)this.closeIconButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.closeIconButton.BaseColor = System.Drawing.Color.Empty;
+        this.closeIconButton.Image = ImageResources2.GetBitmap07();
+        this.closeIconButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.closeIconButton.Location = new System.Drawing.Point(210, 1);
+        this.closeIconButton.Name = StringDecryptor.DecryptString(-949643890);
+        this.closeIconButton.Size = new System.Drawing.Size(50, 46);
+        this.closeIconButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.closeIconButton.TabIndex = 10;
+        this.closeIconButton.Text = StringDecryptor.DecryptString(-949644674);
+        this.closeIconButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.closeIconButton, StringDecryptor.DecryptString(-949635262));
-        ((System.Windows.Forms.Control)this.closeIconButton).Click += new System.EventHandler(this.OnBackupClicked);
+        this.closeIconButton.Click += new System.EventHandler(this.OnBackupClicked);
         // 
         // infoPanel
         // 
@@ -850,18 +850,18 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // infoButton
         // 
-        ((Dranefen.GUI.BaseControl)this.infoButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.infoButton).Image = ImageResources2.GetBitmap12();
-        ((Dranefen.GUI.Button)this.infoButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.infoButton).Location = new System.Drawing.Point(3, 0);
-        ((System.Windows.Forms.Control)this.infoButton).Name = StringDecryptor.DecryptString(-949644710);
-        ((System.Windows.Forms.Control)this.infoButton).Size = new System.Drawing.Size(50, 46);
-        ((Dranefen.GUI.BaseControl)this.infoButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.infoButton).TabIndex = 17;
-        ((System.Windows.Forms.Control)this.infoButton).Text = StringDecryptor.DecryptString(-949644725);
-        ((Dranefen.GUI.BaseControl)this.infoButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.infoButton.BaseColor = System.Drawing.Color.Empty;
+        this.infoButton.Image = ImageResources2.GetBitmap12();
+        this.infoButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.infoButton.Location = new System.Drawing.Point(3, 0);
+        this.infoButton.Name = StringDecryptor.DecryptString(-949644710);
+        this.infoButton.Size = new System.Drawing.Size(50, 46);
+        this.infoButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.infoButton.TabIndex = 17;
+        this.infoButton.Text = StringDecryptor.DecryptString(-949644725);
+        this.infoButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.infoButton, StringDecryptor.DecryptString(-949644745));
-        ((System.Windows.Forms.Control)this.infoButton).Click += new System.EventHandler(this.OnCopyRequested);
+        this.infoButton.Click += new System.EventHandler(this.OnCopyRequested);
         // 
         // bottomPanelCenter
         // 
@@ -895,18 +895,18 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // saveButton
         // 
-        ((Dranefen.GUI.BaseControl)this.saveButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.saveButton).Image = ImageResources2.GetBitmap60();
-        ((Dranefen.GUI.Button)this.saveButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.saveButton).Location = new System.Drawing.Point(3, 0);
-        ((System.Windows.Forms.Control)this.saveButton).Name = StringDecryptor.DecryptString(-949644545);
-        ((System.Windows.Forms.Control)this.saveButton).Size = new System.Drawing.Size(100, 46);
-        ((Dranefen.GUI.BaseControl)this.saveButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.saveButton).TabIndex = 19;
-        ((System.Windows.Forms.Control)this.saveButton).Text = StringDecryptor.DecryptString(-949644588);
-        ((Dranefen.GUI.BaseControl)this.saveButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.saveButton.BaseColor = System.Drawing.Color.Empty;
+        this.saveButton.Image = ImageResources2.GetBitmap60();
+        this.saveButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.saveButton.Location = new System.Drawing.Point(3, 0);
+        this.saveButton.Name = StringDecryptor.DecryptString(-949644545);
+        this.saveButton.Size = new System.Drawing.Size(100, 46);
+        this.saveButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.saveButton.TabIndex = 19;
+        this.saveButton.Text = StringDecryptor.DecryptString(-949644588);
+        this.saveButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.saveButton, StringDecryptor.DecryptString(-949644588));
-        ((System.Windows.Forms.Control)this.saveButton).Click += new System.EventHandler(
+        this.saveButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     if(Dranefen.GUI.MsgBox.Show(StringDecryptor.DecryptString(-949623727), StringDecryptor.DecryptString(-949623747), MessageBoxButtons.YesNo, MessageBoxIcon.Question, this) == Dranefen.GUI.DialogResultType.Yes)
@@ -940,27 +940,27 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // middleSeparator
         // 
         this.middleSeparator.Angle = 0F;
-        ((System.Windows.Forms.Control)this.middleSeparator).Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.middleSeparator.Dock = System.Windows.Forms.DockStyle.Bottom;
         this.middleSeparator.FarColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.middleSeparator).Location = new System.Drawing.Point(0, 49);
-        ((System.Windows.Forms.Control)this.middleSeparator).Name = StringDecryptor.DecryptString(-949644596);
+        this.middleSeparator.Location = new System.Drawing.Point(0, 49);
+        this.middleSeparator.Name = StringDecryptor.DecryptString(-949644596);
         this.middleSeparator.NearColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.middleSeparator).Size = new System.Drawing.Size(622, 1);
-        ((System.Windows.Forms.Control)this.middleSeparator).TabIndex = 11;
-        ((System.Windows.Forms.Control)this.middleSeparator).Text = StringDecryptor.DecryptString(-949644596);
+        this.middleSeparator.Size = new System.Drawing.Size(622, 1);
+        this.middleSeparator.TabIndex = 11;
+        this.middleSeparator.Text = StringDecryptor.DecryptString(-949644596);
         this.toolTip.SetToolTip(this.middleSeparator, string.Empty);
         // 
         // bottomSeparator
         // 
         this.bottomSeparator.Angle = 0F;
-        ((System.Windows.Forms.Control)this.bottomSeparator).Dock = System.Windows.Forms.DockStyle.Right;
+        this.bottomSeparator.Dock = System.Windows.Forms.DockStyle.Right;
         this.bottomSeparator.FarColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.bottomSeparator).Location = new System.Drawing.Point(377, 0);
-        ((System.Windows.Forms.Control)this.bottomSeparator).Name = StringDecryptor.DecryptString(-949644609);
+        this.bottomSeparator.Location = new System.Drawing.Point(377, 0);
+        this.bottomSeparator.Name = StringDecryptor.DecryptString(-949644609);
         this.bottomSeparator.NearColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.bottomSeparator).Size = new System.Drawing.Size(1, 500);
-        ((System.Windows.Forms.Control)this.bottomSeparator).TabIndex = 18;
-        ((System.Windows.Forms.Control)this.bottomSeparator).Text = StringDecryptor.DecryptString(-949644609);
+        this.bottomSeparator.Size = new System.Drawing.Size(1, 500);
+        this.bottomSeparator.TabIndex = 18;
+        this.bottomSeparator.Text = StringDecryptor.DecryptString(-949644609);
         this.toolTip.SetToolTip(this.bottomSeparator, string.Empty);
         // 
         // histogramPanel
@@ -1007,11 +1007,11 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // zoomControlBox
         // 
-        ((System.Windows.Forms.Control)this.zoomControlBox).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        ((System.Windows.Forms.Control)this.zoomControlBox).Location = new System.Drawing.Point(3, 8);
-        ((System.Windows.Forms.Control)this.zoomControlBox).Name = StringDecryptor.DecryptString(-949644427);
-        ((System.Windows.Forms.Control)this.zoomControlBox).Size = new System.Drawing.Size(182, 27);
-        ((System.Windows.Forms.Control)this.zoomControlBox).TabIndex = 15;
+        this.zoomControlBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.zoomControlBox.Location = new System.Drawing.Point(3, 8);
+        this.zoomControlBox.Name = StringDecryptor.DecryptString(-949644427);
+        this.zoomControlBox.Size = new System.Drawing.Size(182, 27);
+        this.zoomControlBox.TabIndex = 15;
         this.toolTip.SetToolTip(this.zoomControlBox, string.Empty);
         this.zoomControlBox.ZoomableControl = this.imageBox;
         // 
@@ -1080,50 +1080,50 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // resetButton
         // 
-        ((System.Windows.Forms.Control)this.resetButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        ((Dranefen.GUI.BaseControl)this.resetButton).BaseColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.resetButton).Enabled = false;
-        ((System.Windows.Forms.Control)this.resetButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((Dranefen.GUI.Button)this.resetButton).Image = ImageResources2.GetBitmap57();
-        ((System.Windows.Forms.Control)this.resetButton).Location = new System.Drawing.Point(4, 6);
-        ((System.Windows.Forms.Control)this.resetButton).Name = StringDecryptor.DecryptString(-949644541);
-        ((System.Windows.Forms.Control)this.resetButton).Size = new System.Drawing.Size(32, 32);
-        ((Dranefen.GUI.BaseControl)this.resetButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.resetButton).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.resetButton).Text = StringDecryptor.DecryptString(-949644303);
-        ((Dranefen.GUI.BaseControl)this.resetButton).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.resetButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.resetButton.BaseColor = System.Drawing.Color.Empty;
+        this.resetButton.Enabled = false;
+        this.resetButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.resetButton.Image = ImageResources2.GetBitmap57();
+        this.resetButton.Location = new System.Drawing.Point(4, 6);
+        this.resetButton.Name = StringDecryptor.DecryptString(-949644541);
+        this.resetButton.Size = new System.Drawing.Size(32, 32);
+        this.resetButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.resetButton.TabIndex = 0;
+        this.resetButton.Text = StringDecryptor.DecryptString(-949644303);
+        this.resetButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.resetButton, string.Empty);
-        ((System.Windows.Forms.Control)this.resetButton).Click += new System.EventHandler(this.OnFilterButtonClick);
-        ((System.Windows.Forms.Control)this.resetButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedHistogram);
+        this.resetButton.Click += new System.EventHandler(this.OnFilterButtonClick);
+        this.resetButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedHistogram);
         // 
         // applyButton
         // 
-        ((System.Windows.Forms.Control)this.applyButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        ((Dranefen.GUI.BaseControl)this.applyButton).BaseColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.applyButton).Enabled = false;
-        ((System.Windows.Forms.Control)this.applyButton).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((Dranefen.GUI.Button)this.applyButton).Image = ImageResources2.GetBitmap43();
-        ((System.Windows.Forms.Control)this.applyButton).Location = new System.Drawing.Point(38, 6);
-        ((System.Windows.Forms.Control)this.applyButton).Name = StringDecryptor.DecryptString(-949644289);
-        ((System.Windows.Forms.Control)this.applyButton).Size = new System.Drawing.Size(32, 32);
-        ((Dranefen.GUI.BaseControl)this.applyButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.applyButton).TabIndex = 1;
-        ((Dranefen.GUI.BaseControl)this.applyButton).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.applyButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.applyButton.BaseColor = System.Drawing.Color.Empty;
+        this.applyButton.Enabled = false;
+        this.applyButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.applyButton.Image = ImageResources2.GetBitmap43();
+        this.applyButton.Location = new System.Drawing.Point(38, 6);
+        this.applyButton.Name = StringDecryptor.DecryptString(-949644289);
+        this.applyButton.Size = new System.Drawing.Size(32, 32);
+        this.applyButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.applyButton.TabIndex = 1;
+        this.applyButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.applyButton, string.Empty);
-        ((System.Windows.Forms.Control)this.applyButton).Click += new System.EventHandler(this.OnApplyAllClick);
-        ((System.Windows.Forms.Control)this.applyButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedPrint);
+        this.applyButton.Click += new System.EventHandler(this.OnApplyAllClick);
+        this.applyButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedPrint);
         // 
         // topSeparator
         // 
         this.topSeparator.Angle = 0F;
-        ((System.Windows.Forms.Control)this.topSeparator).Dock = System.Windows.Forms.DockStyle.Top;
+        this.topSeparator.Dock = System.Windows.Forms.DockStyle.Top;
         this.topSeparator.FarColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.topSeparator).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.topSeparator).Name = StringDecryptor.DecryptString(-949639080);
+        this.topSeparator.Location = new System.Drawing.Point(0, 0);
+        this.topSeparator.Name = StringDecryptor.DecryptString(-949639080);
         this.topSeparator.NearColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.topSeparator).Size = new System.Drawing.Size(622, 1);
-        ((System.Windows.Forms.Control)this.topSeparator).TabIndex = 16;
-        ((System.Windows.Forms.Control)this.topSeparator).Text = StringDecryptor.DecryptString(-949639080);
+        this.topSeparator.Size = new System.Drawing.Size(622, 1);
+        this.topSeparator.TabIndex = 16;
+        this.topSeparator.Text = StringDecryptor.DecryptString(-949639080);
         this.toolTip.SetToolTip(this.topSeparator, string.Empty);
         // 
         // buttonRowPanel
@@ -1137,18 +1137,18 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // editButton
         // 
-        ((Dranefen.GUI.BaseControl)this.editButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.editButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.editButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.editButton).Image = ImageResources2.GetBitmap10();
-        ((System.Windows.Forms.Control)this.editButton).Location = new System.Drawing.Point(69, 6);
-        ((System.Windows.Forms.Control)this.editButton).Name = StringDecryptor.DecryptString(-949644307);
-        ((System.Windows.Forms.Control)this.editButton).Size = new System.Drawing.Size(32, 32);
-        ((Dranefen.GUI.BaseControl)this.editButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.editButton).TabIndex = 2;
-        ((Dranefen.GUI.BaseControl)this.editButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.editButton.BaseColor = System.Drawing.Color.Empty;
+        this.editButton.ButtonsGroupMember = true;
+        this.editButton.EnablePushState = true;
+        this.editButton.Image = ImageResources2.GetBitmap10();
+        this.editButton.Location = new System.Drawing.Point(69, 6);
+        this.editButton.Name = StringDecryptor.DecryptString(-949644307);
+        this.editButton.Size = new System.Drawing.Size(32, 32);
+        this.editButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.editButton.TabIndex = 2;
+        this.editButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.editButton, StringDecryptor.DecryptString(-949644323));
-        ((System.Windows.Forms.Control)this.editButton).Click += new System.EventHandler(
+        this.editButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.EnableEllipseSelection();
@@ -1158,19 +1158,19 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // rotateButton
         // 
-        ((Dranefen.GUI.BaseControl)this.rotateButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.rotateButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.rotateButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.rotateButton).Image = ImageResources2.GetBitmap41();
-        ((System.Windows.Forms.Control)this.rotateButton).Location = new System.Drawing.Point(36, 6);
-        ((System.Windows.Forms.Control)this.rotateButton).Name = StringDecryptor.DecryptString(-949644353);
-        ((Dranefen.GUI.BaseControl)this.rotateButton).Pushed = true;
-        ((System.Windows.Forms.Control)this.rotateButton).Size = new System.Drawing.Size(32, 32);
-        ((Dranefen.GUI.BaseControl)this.rotateButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.rotateButton).TabIndex = 2;
-        ((Dranefen.GUI.BaseControl)this.rotateButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.rotateButton.BaseColor = System.Drawing.Color.Empty;
+        this.rotateButton.ButtonsGroupMember = true;
+        this.rotateButton.EnablePushState = true;
+        this.rotateButton.Image = ImageResources2.GetBitmap41();
+        this.rotateButton.Location = new System.Drawing.Point(36, 6);
+        this.rotateButton.Name = StringDecryptor.DecryptString(-949644353);
+        this.rotateButton.Pushed = true;
+        this.rotateButton.Size = new System.Drawing.Size(32, 32);
+        this.rotateButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.rotateButton.TabIndex = 2;
+        this.rotateButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.rotateButton, StringDecryptor.DecryptString(-949644369));
-        ((System.Windows.Forms.Control)this.rotateButton).Click += new System.EventHandler(
+        this.rotateButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.EnableRectangleSelection();
@@ -1180,17 +1180,17 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // browseButton
         // 
-        ((Dranefen.GUI.BaseControl)this.browseButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.browseButton).Image = ImageResources2.GetBitmap49();
-        ((System.Windows.Forms.Control)this.browseButton).Location = new System.Drawing.Point(246, 6);
-        ((System.Windows.Forms.Control)this.browseButton).Name = StringDecryptor.DecryptString(-949645200);
-        ((System.Windows.Forms.Control)this.browseButton).Size = new System.Drawing.Size(72, 32);
-        ((Dranefen.GUI.BaseControl)this.browseButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.browseButton).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.browseButton).Text = StringDecryptor.DecryptString(-949645216);
-        ((Dranefen.GUI.BaseControl)this.browseButton).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.browseButton.BaseColor = System.Drawing.Color.Empty;
+        this.browseButton.Image = ImageResources2.GetBitmap49();
+        this.browseButton.Location = new System.Drawing.Point(246, 6);
+        this.browseButton.Name = StringDecryptor.DecryptString(-949645200);
+        this.browseButton.Size = new System.Drawing.Size(72, 32);
+        this.browseButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.browseButton.TabIndex = 2;
+        this.browseButton.Text = StringDecryptor.DecryptString(-949645216);
+        this.browseButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.browseButton, StringDecryptor.DecryptString(-949645201));
-        ((System.Windows.Forms.Control)this.browseButton).Click += new System.EventHandler(
+        this.browseButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.ShowRotateDialog();
@@ -1200,17 +1200,17 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // refreshButton
         // 
-        ((Dranefen.GUI.BaseControl)this.refreshButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.refreshButton).Image = ImageResources2.GetBitmap47();
-        ((System.Windows.Forms.Control)this.refreshButton).Location = new System.Drawing.Point(174, 6);
-        ((System.Windows.Forms.Control)this.refreshButton).Name = StringDecryptor.DecryptString(-949645264);
-        ((System.Windows.Forms.Control)this.refreshButton).Size = new System.Drawing.Size(70, 32);
-        ((Dranefen.GUI.BaseControl)this.refreshButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.refreshButton).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.refreshButton).Text = StringDecryptor.DecryptString(-949645640);
-        ((Dranefen.GUI.BaseControl)this.refreshButton).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.refreshButton.BaseColor = System.Drawing.Color.Empty;
+        this.refreshButton.Image = ImageResources2.GetBitmap47();
+        this.refreshButton.Location = new System.Drawing.Point(174, 6);
+        this.refreshButton.Name = StringDecryptor.DecryptString(-949645264);
+        this.refreshButton.Size = new System.Drawing.Size(70, 32);
+        this.refreshButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.refreshButton.TabIndex = 2;
+        this.refreshButton.Text = StringDecryptor.DecryptString(-949645640);
+        this.refreshButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.refreshButton, StringDecryptor.DecryptString(-949645280));
-        ((System.Windows.Forms.Control)this.refreshButton).Click += new System.EventHandler(
+        this.refreshButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.ShowResizeDialog();
@@ -1220,18 +1220,18 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // applyButton2
         // 
-        ((Dranefen.GUI.BaseControl)this.applyButton2).BaseColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.applyButton2).Enabled = false;
-        ((Dranefen.GUI.Button)this.applyButton2).Image = ImageResources2.GetBitmap14();
-        ((System.Windows.Forms.Control)this.applyButton2).Location = new System.Drawing.Point(110, 6);
-        ((System.Windows.Forms.Control)this.applyButton2).Name = StringDecryptor.DecryptString(-949645284);
-        ((System.Windows.Forms.Control)this.applyButton2).Size = new System.Drawing.Size(62, 32);
-        ((Dranefen.GUI.BaseControl)this.applyButton2).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.applyButton2).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.applyButton2).Text = StringDecryptor.DecryptString(-949645302);
-        ((Dranefen.GUI.BaseControl)this.applyButton2).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.applyButton2.BaseColor = System.Drawing.Color.Empty;
+        this.applyButton2.Enabled = false;
+        this.applyButton2.Image = ImageResources2.GetBitmap14();
+        this.applyButton2.Location = new System.Drawing.Point(110, 6);
+        this.applyButton2.Name = StringDecryptor.DecryptString(-949645284);
+        this.applyButton2.Size = new System.Drawing.Size(62, 32);
+        this.applyButton2.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.applyButton2.TabIndex = 2;
+        this.applyButton2.Text = StringDecryptor.DecryptString(-949645302);
+        this.applyButton2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.applyButton2, StringDecryptor.DecryptString(-949645065));
-        ((System.Windows.Forms.Control)this.applyButton2).Click += new System.EventHandler(
+        this.applyButton2.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.CropSelection();
@@ -1241,18 +1241,18 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // fitButton
         // 
-        ((Dranefen.GUI.BaseControl)this.fitButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.fitButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.fitButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.fitButton).Image = ImageResources2.GetBitmap26();
-        ((System.Windows.Forms.Control)this.fitButton).Location = new System.Drawing.Point(3, 6);
-        ((System.Windows.Forms.Control)this.fitButton).Name = StringDecryptor.DecryptString(-949645097);
-        ((System.Windows.Forms.Control)this.fitButton).Size = new System.Drawing.Size(32, 32);
-        ((Dranefen.GUI.BaseControl)this.fitButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.fitButton).TabIndex = 1;
-        ((Dranefen.GUI.BaseControl)this.fitButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.fitButton.BaseColor = System.Drawing.Color.Empty;
+        this.fitButton.ButtonsGroupMember = true;
+        this.fitButton.EnablePushState = true;
+        this.fitButton.Image = ImageResources2.GetBitmap26();
+        this.fitButton.Location = new System.Drawing.Point(3, 6);
+        this.fitButton.Name = StringDecryptor.DecryptString(-949645097);
+        this.fitButton.Size = new System.Drawing.Size(32, 32);
+        this.fitButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.fitButton.TabIndex = 1;
+        this.fitButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.fitButton, StringDecryptor.DecryptString(-949645115));
-        ((System.Windows.Forms.Control)this.fitButton).Click += new System.EventHandler(
+        this.fitButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.DisableSelection();
@@ -1276,30 +1276,30 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // mainHost
         // 
-        ((System.Windows.Forms.Control)this.mainHost).Controls.Add(this.mainPanel);
-        ((System.Windows.Forms.Control)this.mainHost).Controls.Add(this.hostedPanel);
-        ((System.Windows.Forms.Control)this.mainHost).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)this.mainHost).Location = new System.Drawing.Point(85, 0);
-        ((System.Windows.Forms.Control)this.mainHost).Name = StringDecryptor.DecryptString(-949645127);
+        this.mainHost.Controls.Add(this.mainPanel);
+        this.mainHost.Controls.Add(this.hostedPanel);
+        this.mainHost.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.mainHost.Location = new System.Drawing.Point(85, 0);
+        this.mainHost.Name = StringDecryptor.DecryptString(-949645127);
         this.mainHost.SelectedIndex = 0;
         this.mainHost.SelectedPanel = this.mainPanel;
-        ((System.Windows.Forms.Control)this.mainHost).Size = new System.Drawing.Size(292, 395);
-        ((System.Windows.Forms.Control)this.mainHost).TabIndex = 1;
+        this.mainHost.Size = new System.Drawing.Size(292, 395);
+        this.mainHost.TabIndex = 1;
         this.toolTip.SetToolTip(this.mainHost, string.Empty);
         // 
         // mainPanel
         // 
-        ((System.Windows.Forms.Control)this.mainPanel).Controls.Add(this.progressPanelsHost);
-        ((System.Windows.Forms.Control)this.mainPanel).Controls.Add(this.taskPanel);
+        this.mainPanel.Controls.Add(this.progressPanelsHost);
+        this.mainPanel.Controls.Add(this.taskPanel);
         this.mainPanel.Image = null;
-        ((System.Windows.Forms.Control)this.mainPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.mainPanel).Name = StringDecryptor.DecryptString(-949645140);
-        ((System.Windows.Forms.Control)this.mainPanel).Padding = new System.Windows.Forms.Padding(0, 3, 0, 0);
-        ((System.Windows.Forms.Control)this.mainPanel).Size = new System.Drawing.Size(292, 395);
+        this.mainPanel.Location = new System.Drawing.Point(0, 0);
+        this.mainPanel.Name = StringDecryptor.DecryptString(-949645140);
+        this.mainPanel.Padding = new System.Windows.Forms.Padding(0, 3, 0, 0);
+        this.mainPanel.Size = new System.Drawing.Size(292, 395);
         this.mainPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.mainPanel).Text = StringDecryptor.DecryptString(-949635817);
+        this.mainPanel.Text = StringDecryptor.DecryptString(-949635817);
         this.toolTip.SetToolTip(this.mainPanel, string.Empty);
-        ((System.Windows.Forms.Control)this.mainPanel).HelpRequested += new System.Windows.Forms.HelpEventHandler(
+        this.mainPanel.HelpRequested += new System.Windows.Forms.HelpEventHandler(
                 delegate(System.Object h, System.Windows.Forms.HelpEventArgs w)
                 {
                     Dranefen.Global.MainApplication.ShowHelp(this, Dranefen.Global.ApplicationHelpTopics.ImageEffects);
@@ -1309,28 +1309,28 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // progressPanelsHost
         // 
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Controls.Add(this.detailsHostedPanel);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Controls.Add(this.adjustHostedPanel);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Controls.Add(this.alternatePanel);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Controls.Add(this.curvesHostedPanel);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Location = new System.Drawing.Point(0, 3);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Name = StringDecryptor.DecryptString(-949645156);
+        this.progressPanelsHost.Controls.Add(this.detailsHostedPanel);
+        this.progressPanelsHost.Controls.Add(this.adjustHostedPanel);
+        this.progressPanelsHost.Controls.Add(this.alternatePanel);
+        this.progressPanelsHost.Controls.Add(this.curvesHostedPanel);
+        this.progressPanelsHost.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.progressPanelsHost.Location = new System.Drawing.Point(0, 3);
+        this.progressPanelsHost.Name = StringDecryptor.DecryptString(-949645156);
         this.progressPanelsHost.SelectedIndex = 3;
         this.progressPanelsHost.SelectedPanel = this.curvesHostedPanel;
-        ((System.Windows.Forms.Control)this.progressPanelsHost).Size = new System.Drawing.Size(292, 254);
-        ((System.Windows.Forms.Control)this.progressPanelsHost).TabIndex = 1;
+        this.progressPanelsHost.Size = new System.Drawing.Size(292, 254);
+        this.progressPanelsHost.TabIndex = 1;
         this.toolTip.SetToolTip(this.progressPanelsHost, string.Empty);
         // 
         // detailsHostedPanel
         // 
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).Controls.Add(this.artworkPluginRunner);
+        this.detailsHostedPanel.Controls.Add(this.artworkPluginRunner);
         this.detailsHostedPanel.Image = ImageResources2.GetBitmap24();
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).Name = StringDecryptor.DecryptString(-949644935);
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).Size = new System.Drawing.Size(292, 254);
+        this.detailsHostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.detailsHostedPanel.Name = StringDecryptor.DecryptString(-949644935);
+        this.detailsHostedPanel.Size = new System.Drawing.Size(292, 254);
         this.detailsHostedPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).Text = StringDecryptor.DecryptString(-949639682);
+        this.detailsHostedPanel.Text = StringDecryptor.DecryptString(-949639682);
         this.toolTip.SetToolTip(this.detailsHostedPanel, string.Empty);
         // 
         // artworkPluginRunner
@@ -1346,13 +1346,13 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // adjustHostedPanel
         // 
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).Controls.Add(this.adjustState);
+        this.adjustHostedPanel.Controls.Add(this.adjustState);
         this.adjustHostedPanel.Image = ImageResources2.GetBitmap19();
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).Name = StringDecryptor.DecryptString(-949644977);
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).Size = new System.Drawing.Size(292, 254);
+        this.adjustHostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.adjustHostedPanel.Name = StringDecryptor.DecryptString(-949644977);
+        this.adjustHostedPanel.Size = new System.Drawing.Size(292, 254);
         this.adjustHostedPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).Text = StringDecryptor.DecryptString(-949645019);
+        this.adjustHostedPanel.Text = StringDecryptor.DecryptString(-949645019);
         this.toolTip.SetToolTip(this.adjustHostedPanel, string.Empty);
         // 
         // adjustState
@@ -1368,13 +1368,13 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // alternatePanel
         // 
-        ((System.Windows.Forms.Control)this.alternatePanel).Controls.Add(this.levelsState);
+        this.alternatePanel.Controls.Add(this.levelsState);
         this.alternatePanel.Image = ImageResources2.GetBitmap01();
-        ((System.Windows.Forms.Control)this.alternatePanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.alternatePanel).Name = StringDecryptor.DecryptString(-949644803);
-        ((System.Windows.Forms.Control)this.alternatePanel).Size = new System.Drawing.Size(292, 254);
+        this.alternatePanel.Location = new System.Drawing.Point(0, 0);
+        this.alternatePanel.Name = StringDecryptor.DecryptString(-949644803);
+        this.alternatePanel.Size = new System.Drawing.Size(292, 254);
         this.alternatePanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.alternatePanel).Text = StringDecryptor.DecryptString(-949644842);
+        this.alternatePanel.Text = StringDecryptor.DecryptString(-949644842);
         this.toolTip.SetToolTip(this.alternatePanel, string.Empty);
         // 
         // levelsState
@@ -1390,13 +1390,13 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // curvesHostedPanel
         // 
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).Controls.Add(this.curvesState);
+        this.curvesHostedPanel.Controls.Add(this.curvesState);
         this.curvesHostedPanel.Image = ImageResources2.GetBitmap24();
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).Name = StringDecryptor.DecryptString(-949644885);
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).Size = new System.Drawing.Size(292, 254);
+        this.curvesHostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.curvesHostedPanel.Name = StringDecryptor.DecryptString(-949644885);
+        this.curvesHostedPanel.Size = new System.Drawing.Size(292, 254);
         this.curvesHostedPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).Text = StringDecryptor.DecryptString(-949644897);
+        this.curvesHostedPanel.Text = StringDecryptor.DecryptString(-949644897);
         this.toolTip.SetToolTip(this.curvesHostedPanel, string.Empty);
         // 
         // curvesState
@@ -1412,17 +1412,17 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // taskPanel
         // 
-        ((System.Windows.Forms.Control)this.taskPanel).Controls.Add(this.headerPanel);
-        ((System.Windows.Forms.Control)this.taskPanel).Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.taskPanel.Controls.Add(this.headerPanel);
+        this.taskPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
         this.taskPanel.EnableStateChange = false;
-        ((System.Windows.Forms.Control)this.taskPanel).Location = new System.Drawing.Point(0, 257);
-        ((System.Windows.Forms.Control)this.taskPanel).MinimumSize = new System.Drawing.Size(68, 34);
-        ((System.Windows.Forms.Control)this.taskPanel).Name = StringDecryptor.DecryptString(-949641627);
-        ((System.Windows.Forms.Control)this.taskPanel).Size = new System.Drawing.Size(292, 138);
+        this.taskPanel.Location = new System.Drawing.Point(0, 257);
+        this.taskPanel.MinimumSize = new System.Drawing.Size(68, 34);
+        this.taskPanel.Name = StringDecryptor.DecryptString(-949641627);
+        this.taskPanel.Size = new System.Drawing.Size(292, 138);
         this.taskPanel.State = Dranefen.GUI.TaskPanel.StateTypes.Expanded;
-        ((System.Windows.Forms.Control)this.taskPanel).TabIndex = 15;
-        ((System.Windows.Forms.Control)this.taskPanel).TabStop = false;
-        ((System.Windows.Forms.Control)this.taskPanel).Text = StringDecryptor.DecryptString(-949643908);
+        this.taskPanel.TabIndex = 15;
+        this.taskPanel.TabStop = false;
+        this.taskPanel.Text = StringDecryptor.DecryptString(-949643908);
         this.toolTip.SetToolTip(this.taskPanel, string.Empty);
         // 
         // headerPanel
@@ -1439,42 +1439,42 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // actionButton
         // 
-        ((System.Windows.Forms.Control)this.actionButton).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.actionButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.actionButton.Image = ImageResources2.GetBitmap45();
-        ((System.Windows.Forms.Control)this.actionButton).Location = new System.Drawing.Point(206, 79);
-        ((System.Windows.Forms.Control)this.actionButton).Name = StringDecryptor.DecryptString(-949641680);
-        ((System.Windows.Forms.Control)this.actionButton).Size = new System.Drawing.Size(66, 25);
-        ((Dranefen.GUI.BaseControl)this.actionButton).SkinPath = "/Images/Buttons/TextButton_normal.png";
-        ((System.Windows.Forms.Control)this.actionButton).TabIndex = 23;
-        ((System.Windows.Forms.Control)this.actionButton).Text = StringDecryptor.DecryptString(-949641692);
-        ((Dranefen.GUI.BaseControl)this.actionButton).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.actionButton.Location = new System.Drawing.Point(206, 79);
+        this.actionButton.Name = StringDecryptor.DecryptString(-949641680);
+        this.actionButton.Size = new System.Drawing.Size(66, 25);
+        this.actionButton.SkinPath = "/Images/Buttons/TextButton_normal.png";
+        this.actionButton.TabIndex = 23;
+        this.actionButton.Text = StringDecryptor.DecryptString(-949641692);
+        this.actionButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.toolTip.SetToolTip(this.actionButton, StringDecryptor.DecryptString(-949641712));
-        ((System.Windows.Forms.Control)this.actionButton).Click += new System.EventHandler(this.ResetSettingsControl);
+        this.actionButton.Click += new System.EventHandler(this.ResetSettingsControl);
         // 
         // mainPanelsHost
         // 
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        ((System.Windows.Forms.Control)this.mainPanelsHost).BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Controls.Add(this.editorPanel);
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Controls.Add(this.histogramHostedPanel);
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Location = new System.Drawing.Point(0, 3);
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Name = StringDecryptor.DecryptString(-949641480);
+        this.mainPanelsHost.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.mainPanelsHost.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
+        this.mainPanelsHost.Controls.Add(this.editorPanel);
+        this.mainPanelsHost.Controls.Add(this.histogramHostedPanel);
+        this.mainPanelsHost.Location = new System.Drawing.Point(0, 3);
+        this.mainPanelsHost.Name = StringDecryptor.DecryptString(-949641480);
         this.mainPanelsHost.SelectedIndex = 0;
         this.mainPanelsHost.SelectedPanel = this.editorPanel;
-        ((System.Windows.Forms.Control)this.mainPanelsHost).Size = new System.Drawing.Size(280, 71);
-        ((System.Windows.Forms.Control)this.mainPanelsHost).TabIndex = 8;
+        this.mainPanelsHost.Size = new System.Drawing.Size(280, 71);
+        this.mainPanelsHost.TabIndex = 8;
         this.toolTip.SetToolTip(this.mainPanelsHost, string.Empty);
         // 
         // editorPanel
         // 
-        ((System.Windows.Forms.Control)this.editorPanel).Controls.Add(this.statusLabel);
+        this.editorPanel.Controls.Add(this.statusLabel);
         this.editorPanel.Image = null;
-        ((System.Windows.Forms.Control)this.editorPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.editorPanel).Name = StringDecryptor.DecryptString(-949641490);
-        ((System.Windows.Forms.Control)this.editorPanel).Size = new System.Drawing.Size(280, 71);
+        this.editorPanel.Location = new System.Drawing.Point(0, 0);
+        this.editorPanel.Name = StringDecryptor.DecryptString(-949641490);
+        this.editorPanel.Size = new System.Drawing.Size(280, 71);
         this.editorPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.editorPanel).Tag = StringDecryptor.DecryptString(-949641527);
-        ((System.Windows.Forms.Control)this.editorPanel).Text = StringDecryptor.DecryptString(-949635817);
+        this.editorPanel.Tag = StringDecryptor.DecryptString(-949641527);
+        this.editorPanel.Text = StringDecryptor.DecryptString(-949635817);
         this.toolTip.SetToolTip(this.editorPanel, string.Empty);
         // 
         // statusLabel
@@ -1491,24 +1491,24 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // histogramHostedPanel
         // 
         this.histogramHostedPanel.Image = null;
-        ((System.Windows.Forms.Control)this.histogramHostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.histogramHostedPanel).Name = StringDecryptor.DecryptString(-949641359);
-        ((System.Windows.Forms.Control)this.histogramHostedPanel).Size = new System.Drawing.Size(280, 71);
+        this.histogramHostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.histogramHostedPanel.Name = StringDecryptor.DecryptString(-949641359);
+        this.histogramHostedPanel.Size = new System.Drawing.Size(280, 71);
         this.histogramHostedPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.histogramHostedPanel).Text = StringDecryptor.DecryptString(-949635817);
+        this.histogramHostedPanel.Text = StringDecryptor.DecryptString(-949635817);
         this.toolTip.SetToolTip(this.histogramHostedPanel, string.Empty);
         // 
         // hostedPanel
         // 
-        ((System.Windows.Forms.Control)this.hostedPanel).Controls.Add(this.outputSimplePanel);
+        this.hostedPanel.Controls.Add(this.outputSimplePanel);
         this.hostedPanel.Image = null;
-        ((System.Windows.Forms.Control)this.hostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.hostedPanel).Name = StringDecryptor.DecryptString(-949641370);
-        ((System.Windows.Forms.Control)this.hostedPanel).Size = new System.Drawing.Size(292, 395);
+        this.hostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.hostedPanel.Name = StringDecryptor.DecryptString(-949641370);
+        this.hostedPanel.Size = new System.Drawing.Size(292, 395);
         this.hostedPanel.TabFontColor = System.Drawing.Color.Empty;
-        ((System.Windows.Forms.Control)this.hostedPanel).Text = StringDecryptor.DecryptString(-949636578);
+        this.hostedPanel.Text = StringDecryptor.DecryptString(-949636578);
         this.toolTip.SetToolTip(this.hostedPanel, string.Empty);
-        ((System.Windows.Forms.Control)this.hostedPanel).HelpRequested += new System.Windows.Forms.HelpEventHandler(
+        this.hostedPanel.HelpRequested += new System.Windows.Forms.HelpEventHandler(
                 delegate(System.Object h, System.Windows.Forms.HelpEventArgs w)
                 {
                     Dranefen.Global.MainApplication.ShowHelp(this, Dranefen.Global.ApplicationHelpTopics.ImageOutput);
@@ -1520,14 +1520,14 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         this.outputSimplePanel.BottomBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
         this.outputSimplePanel.DefaultBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).Dock = System.Windows.Forms.DockStyle.Fill;
+        this.outputSimplePanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.outputSimplePanel.LeftBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).Name = StringDecryptor.DecryptString(-949641387);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).Padding = new System.Windows.Forms.Padding(1);
+        this.outputSimplePanel.Location = new System.Drawing.Point(0, 0);
+        this.outputSimplePanel.Name = StringDecryptor.DecryptString(-949641387);
+        this.outputSimplePanel.Padding = new System.Windows.Forms.Padding(1);
         this.outputSimplePanel.RightBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).Size = new System.Drawing.Size(292, 395);
-        ((System.Windows.Forms.Control)this.outputSimplePanel).TabIndex = 1;
+        this.outputSimplePanel.Size = new System.Drawing.Size(292, 395);
+        this.outputSimplePanel.TabIndex = 1;
         this.toolTip.SetToolTip(this.outputSimplePanel, string.Empty);
         this.outputSimplePanel.TopBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
         // 
@@ -1549,33 +1549,33 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // leftSeparator
         // 
         this.leftSeparator.Angle = 0F;
-        ((System.Windows.Forms.Control)this.leftSeparator).Dock = System.Windows.Forms.DockStyle.Right;
+        this.leftSeparator.Dock = System.Windows.Forms.DockStyle.Right;
         this.leftSeparator.FarColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.leftSeparator).Location = new System.Drawing.Point(84, 0);
-        ((System.Windows.Forms.Control)this.leftSeparator).Name = StringDecryptor.DecryptString(-949641414);
+        this.leftSeparator.Location = new System.Drawing.Point(84, 0);
+        this.leftSeparator.Name = StringDecryptor.DecryptString(-949641414);
         this.leftSeparator.NearColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.leftSeparator).Size = new System.Drawing.Size(1, 395);
-        ((System.Windows.Forms.Control)this.leftSeparator).TabIndex = 5;
-        ((System.Windows.Forms.Control)this.leftSeparator).Text = StringDecryptor.DecryptString(-949641414);
+        this.leftSeparator.Size = new System.Drawing.Size(1, 395);
+        this.leftSeparator.TabIndex = 5;
+        this.leftSeparator.Text = StringDecryptor.DecryptString(-949641414);
         this.toolTip.SetToolTip(this.leftSeparator, string.Empty);
         // 
         // zoomResetButton
         // 
-        ((Dranefen.GUI.BaseControl)this.zoomResetButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.zoomResetButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.zoomResetButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.zoomResetButton).Image = ImageResources2.GetBitmap28();
-        ((Dranefen.GUI.Button)this.zoomResetButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.zoomResetButton).Location = new System.Drawing.Point(4, 195);
-        ((System.Windows.Forms.Control)this.zoomResetButton).Name = StringDecryptor.DecryptString(-949641427);
-        ((System.Windows.Forms.Control)this.zoomResetButton).Size = new System.Drawing.Size(76, 46);
-        ((Dranefen.GUI.BaseControl)this.zoomResetButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.zoomResetButton).TabIndex = 3;
-        ((System.Windows.Forms.Control)this.zoomResetButton).Text = StringDecryptor.DecryptString(-949639624);
-        ((Dranefen.GUI.BaseControl)this.zoomResetButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.zoomResetButton.BaseColor = System.Drawing.Color.Empty;
+        this.zoomResetButton.ButtonsGroupMember = true;
+        this.zoomResetButton.EnablePushState = true;
+        this.zoomResetButton.Image = ImageResources2.GetBitmap28();
+        this.zoomResetButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.zoomResetButton.Location = new System.Drawing.Point(4, 195);
+        this.zoomResetButton.Name = StringDecryptor.DecryptString(-949641427);
+        this.zoomResetButton.Size = new System.Drawing.Size(76, 46);
+        this.zoomResetButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.zoomResetButton.TabIndex = 3;
+        this.zoomResetButton.Text = StringDecryptor.DecryptString(-949639624);
+        this.zoomResetButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.zoomResetButton, string.Empty);
-        ((System.Windows.Forms.Control)this.zoomResetButton).Click += new System.EventHandler(this.OnShowMainPanel);
-        ((System.Windows.Forms.Control)this.zoomResetButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(
+        this.zoomResetButton.Click += new System.EventHandler(this.OnShowMainPanel);
+        this.zoomResetButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(
                 delegate(System.Object h, System.Windows.Forms.HelpEventArgs w)
                 {
                     Dranefen.Global.MainApplication.ShowHelp(this, Dranefen.Global.ApplicationHelpTopics.ImageOutput);
@@ -1585,20 +1585,20 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // zoomFitButton
         // 
-        ((Dranefen.GUI.BaseControl)this.zoomFitButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.zoomFitButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.zoomFitButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.zoomFitButton).Image = ImageResources2.GetBitmap05();
-        ((Dranefen.GUI.Button)this.zoomFitButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.zoomFitButton).Location = new System.Drawing.Point(4, 147);
-        ((System.Windows.Forms.Control)this.zoomFitButton).Name = StringDecryptor.DecryptString(-949641445);
-        ((System.Windows.Forms.Control)this.zoomFitButton).Size = new System.Drawing.Size(76, 46);
-        ((Dranefen.GUI.BaseControl)this.zoomFitButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.zoomFitButton).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.zoomFitButton).Text = StringDecryptor.DecryptString(-949641462);
-        ((Dranefen.GUI.BaseControl)this.zoomFitButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.zoomFitButton.BaseColor = System.Drawing.Color.Empty;
+        this.zoomFitButton.ButtonsGroupMember = true;
+        this.zoomFitButton.EnablePushState = true;
+        this.zoomFitButton.Image = ImageResources2.GetBitmap05();
+        this.zoomFitButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.zoomFitButton.Location = new System.Drawing.Point(4, 147);
+        this.zoomFitButton.Name = StringDecryptor.DecryptString(-949641445);
+        this.zoomFitButton.Size = new System.Drawing.Size(76, 46);
+        this.zoomFitButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.zoomFitButton.TabIndex = 2;
+        this.zoomFitButton.Text = StringDecryptor.DecryptString(-949641462);
+        this.zoomFitButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.zoomFitButton, string.Empty);
-        ((System.Windows.Forms.Control)this.zoomFitButton).Click += new System.EventHandler(
+        this.zoomFitButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.mainHost.SelectedPanel = this.mainPanel;
@@ -1607,24 +1607,24 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
                 }
             )
         ;
-        ((System.Windows.Forms.Control)this.zoomFitButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedViewer);
+        this.zoomFitButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedViewer);
         // 
         // emailButton
         // 
-        ((Dranefen.GUI.BaseControl)this.emailButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.emailButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.emailButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.emailButton).Image = ImageResources2.GetBitmap19();
-        ((Dranefen.GUI.Button)this.emailButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.emailButton).Location = new System.Drawing.Point(4, 99);
-        ((System.Windows.Forms.Control)this.emailButton).Name = StringDecryptor.DecryptString(-949641224);
-        ((System.Windows.Forms.Control)this.emailButton).Size = new System.Drawing.Size(76, 46);
-        ((Dranefen.GUI.BaseControl)this.emailButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.emailButton).TabIndex = 4;
-        ((System.Windows.Forms.Control)this.emailButton).Text = StringDecryptor.DecryptString(-949645019);
-        ((Dranefen.GUI.BaseControl)this.emailButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.emailButton.BaseColor = System.Drawing.Color.Empty;
+        this.emailButton.ButtonsGroupMember = true;
+        this.emailButton.EnablePushState = true;
+        this.emailButton.Image = ImageResources2.GetBitmap19();
+        this.emailButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.emailButton.Location = new System.Drawing.Point(4, 99);
+        this.emailButton.Name = StringDecryptor.DecryptString(-949641224);
+        this.emailButton.Size = new System.Drawing.Size(76, 46);
+        this.emailButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.emailButton.TabIndex = 4;
+        this.emailButton.Text = StringDecryptor.DecryptString(-949645019);
+        this.emailButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.emailButton, string.Empty);
-        ((System.Windows.Forms.Control)this.emailButton).Click += new System.EventHandler(
+        this.emailButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.mainHost.SelectedPanel = this.mainPanel;
@@ -1636,39 +1636,39 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // shareButton
         // 
-        ((Dranefen.GUI.BaseControl)this.shareButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.shareButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.shareButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.shareButton).Image = ImageResources2.GetBitmap01();
-        ((Dranefen.GUI.Button)this.shareButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.shareButton).Location = new System.Drawing.Point(4, 51);
-        ((System.Windows.Forms.Control)this.shareButton).Name = StringDecryptor.DecryptString(-949641237);
-        ((System.Windows.Forms.Control)this.shareButton).Size = new System.Drawing.Size(76, 46);
-        ((Dranefen.GUI.BaseControl)this.shareButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.shareButton).TabIndex = 1;
-        ((System.Windows.Forms.Control)this.shareButton).Text = StringDecryptor.DecryptString(-949644842);
-        ((Dranefen.GUI.BaseControl)this.shareButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.shareButton.BaseColor = System.Drawing.Color.Empty;
+        this.shareButton.ButtonsGroupMember = true;
+        this.shareButton.EnablePushState = true;
+        this.shareButton.Image = ImageResources2.GetBitmap01();
+        this.shareButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.shareButton.Location = new System.Drawing.Point(4, 51);
+        this.shareButton.Name = StringDecryptor.DecryptString(-949641237);
+        this.shareButton.Size = new System.Drawing.Size(76, 46);
+        this.shareButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.shareButton.TabIndex = 1;
+        this.shareButton.Text = StringDecryptor.DecryptString(-949644842);
+        this.shareButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.shareButton, string.Empty);
-        ((System.Windows.Forms.Control)this.shareButton).Click += new System.EventHandler(this.OnShowAlternatePanel);
-        ((System.Windows.Forms.Control)this.shareButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedGeneral);
+        this.shareButton.Click += new System.EventHandler(this.OnShowAlternatePanel);
+        this.shareButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedGeneral);
         // 
         // printButton
         // 
-        ((Dranefen.GUI.BaseControl)this.printButton).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.printButton).ButtonsGroupMember = true;
-        ((Dranefen.GUI.Button)this.printButton).EnablePushState = true;
-        ((Dranefen.GUI.Button)this.printButton).Image = ImageResources2.GetBitmap24();
-        ((Dranefen.GUI.Button)this.printButton).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.printButton).Location = new System.Drawing.Point(4, 3);
-        ((System.Windows.Forms.Control)this.printButton).Name = StringDecryptor.DecryptString(-949641250);
-        ((Dranefen.GUI.BaseControl)this.printButton).Pushed = true;
-        ((System.Windows.Forms.Control)this.printButton).Size = new System.Drawing.Size(76, 46);
-        ((Dranefen.GUI.BaseControl)this.printButton).SkinPath = "/Images/Buttons/IconButton_normal.png";
-        ((System.Windows.Forms.Control)this.printButton).TabIndex = 1;
-        ((System.Windows.Forms.Control)this.printButton).Text = StringDecryptor.DecryptString(-949644897);
-        ((Dranefen.GUI.BaseControl)this.printButton).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.printButton.BaseColor = System.Drawing.Color.Empty;
+        this.printButton.ButtonsGroupMember = true;
+        this.printButton.EnablePushState = true;
+        this.printButton.Image = ImageResources2.GetBitmap24();
+        this.printButton.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.printButton.Location = new System.Drawing.Point(4, 3);
+        this.printButton.Name = StringDecryptor.DecryptString(-949641250);
+        this.printButton.Pushed = true;
+        this.printButton.Size = new System.Drawing.Size(76, 46);
+        this.printButton.SkinPath = "/Images/Buttons/IconButton_normal.png";
+        this.printButton.TabIndex = 1;
+        this.printButton.Text = StringDecryptor.DecryptString(-949644897);
+        this.printButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
         this.toolTip.SetToolTip(this.printButton, string.Empty);
-        ((System.Windows.Forms.Control)this.printButton).Click += new System.EventHandler(
+        this.printButton.Click += new System.EventHandler(
                 delegate(System.Object h, System.EventArgs w)
                 {
                     this.mainHost.SelectedPanel = this.mainPanel;
@@ -1677,7 +1677,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
                 }
             )
         ;
-        ((System.Windows.Forms.Control)this.printButton).HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedGeneral);
+        this.printButton.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequestedGeneral);
         // 
         // linkPanel
         // 
@@ -1694,32 +1694,32 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // rightSeparator
         // 
         this.rightSeparator.Angle = 0F;
-        ((System.Windows.Forms.Control)this.rightSeparator).Dock = System.Windows.Forms.DockStyle.Top;
+        this.rightSeparator.Dock = System.Windows.Forms.DockStyle.Top;
         this.rightSeparator.FarColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.rightSeparator).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.rightSeparator).Name = StringDecryptor.DecryptString(-949641265);
+        this.rightSeparator.Location = new System.Drawing.Point(0, 0);
+        this.rightSeparator.Name = StringDecryptor.DecryptString(-949641265);
         this.rightSeparator.NearColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.rightSeparator).Size = new System.Drawing.Size(377, 1);
-        ((System.Windows.Forms.Control)this.rightSeparator).TabIndex = 6;
-        ((System.Windows.Forms.Control)this.rightSeparator).Text = StringDecryptor.DecryptString(-949641265);
+        this.rightSeparator.Size = new System.Drawing.Size(377, 1);
+        this.rightSeparator.TabIndex = 6;
+        this.rightSeparator.Text = StringDecryptor.DecryptString(-949641265);
         this.toolTip.SetToolTip(this.rightSeparator, string.Empty);
         // 
         // controlHider
         // 
-        ((System.Windows.Forms.Control)this.controlHider).Anchor = System.Windows.Forms.AnchorStyles.Top;
-        ((Dranefen.GUI.BaseControl)this.controlHider).BaseColor = System.Drawing.Color.Empty;
+        this.controlHider.Anchor = System.Windows.Forms.AnchorStyles.Top;
+        this.controlHider.BaseColor = System.Drawing.Color.Empty;
         this.controlHider.Control = this.histogramContainerPanel;
         this.controlHider.HideDirection = Dranefen.GUI.Controls.ControlHider.HideDirectionTypes.Down;
-        ((Dranefen.GUI.Button)this.controlHider).Image = ((System.Drawing.Image)(resources.GetObject(StringDecryptor.DecryptString(-949641282))));
-        ((Dranefen.GUI.Button)this.controlHider).ImageAlignment = System.Drawing.StringAlignment.Center;
-        ((System.Windows.Forms.Control)this.controlHider).Location = new System.Drawing.Point(158, 7);
-        ((System.Windows.Forms.Control)this.controlHider).Name = StringDecryptor.DecryptString(-949641320);
-        ((System.Windows.Forms.Control)this.controlHider).Size = new System.Drawing.Size(60, 9);
-        ((Dranefen.GUI.BaseControl)this.controlHider).SkinPath = StringDecryptor.DecryptString(-949641332);
-        ((System.Windows.Forms.Control)this.controlHider).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.controlHider).Text = string.Empty;
-        ((Dranefen.GUI.BaseControl)this.controlHider).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        ((Dranefen.GUI.Button)this.controlHider).TextTrimming = System.Drawing.StringTrimming.None;
+        this.controlHider.Image = ((System.Drawing.Image)(resources.GetObject(StringDecryptor.DecryptString(-949641282))));
+        this.controlHider.ImageAlignment = System.Drawing.StringAlignment.Center;
+        this.controlHider.Location = new System.Drawing.Point(158, 7);
+        this.controlHider.Name = StringDecryptor.DecryptString(-949641320);
+        this.controlHider.Size = new System.Drawing.Size(60, 9);
+        this.controlHider.SkinPath = StringDecryptor.DecryptString(-949641332);
+        this.controlHider.TabIndex = 2;
+        this.controlHider.Text = string.Empty;
+        this.controlHider.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.controlHider.TextTrimming = System.Drawing.StringTrimming.None;
         this.toolTip.SetToolTip(this.controlHider, string.Empty);
         // 
         // histogramContainerPanel
@@ -1737,73 +1737,73 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // lumaPanel
         // 
-        ((System.Windows.Forms.Control)this.lumaPanel).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        ((System.Windows.Forms.Control)this.lumaPanel).Controls.Add(this.histogram);
-        ((System.Windows.Forms.Control)this.lumaPanel).Location = new System.Drawing.Point(59, 0);
-        ((System.Windows.Forms.Control)this.lumaPanel).Name = StringDecryptor.DecryptString(-949635505);
-        ((System.Windows.Forms.Control)this.lumaPanel).Size = new System.Drawing.Size(318, 84);
-        ((System.Windows.Forms.Control)this.lumaPanel).TabIndex = 1;
-        ((System.Windows.Forms.Control)this.lumaPanel).TabStop = false;
-        ((System.Windows.Forms.Control)this.lumaPanel).Text = StringDecryptor.DecryptString(-949635505);
-        ((Dranefen.GUI.BaseControl)this.lumaPanel).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.lumaPanel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.lumaPanel.Controls.Add(this.histogram);
+        this.lumaPanel.Location = new System.Drawing.Point(59, 0);
+        this.lumaPanel.Name = StringDecryptor.DecryptString(-949635505);
+        this.lumaPanel.Size = new System.Drawing.Size(318, 84);
+        this.lumaPanel.TabIndex = 1;
+        this.lumaPanel.TabStop = false;
+        this.lumaPanel.Text = StringDecryptor.DecryptString(-949635505);
+        this.lumaPanel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.lumaPanel, string.Empty);
         // 
         // histogram
         // 
         this.histogram.Alpha = ((byte)(150));
-        ((System.Windows.Forms.Control)this.histogram).ContextMenuStrip = this.channelContextMenu;
-        ((System.Windows.Forms.Control)this.histogram).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)this.histogram).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.histogram).Name = StringDecryptor.DecryptString(-949642148);
-        ((System.Windows.Forms.Control)this.histogram).Size = new System.Drawing.Size(308, 74);
-        ((System.Windows.Forms.Control)this.histogram).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.histogram).Text = StringDecryptor.DecryptString(-949642148);
+        this.histogram.ContextMenuStrip = this.channelContextMenu;
+        this.histogram.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.histogram.Location = new System.Drawing.Point(0, 0);
+        this.histogram.Name = StringDecryptor.DecryptString(-949642148);
+        this.histogram.Size = new System.Drawing.Size(308, 74);
+        this.histogram.TabIndex = 0;
+        this.histogram.Text = StringDecryptor.DecryptString(-949642148);
         this.toolTip.SetToolTip(this.histogram, string.Empty);
         // 
         // colorPanel
         // 
         this.colorPanel.BottomBorderColor = System.Drawing.Color.Gray;
-        ((System.Windows.Forms.Control)this.colorPanel).Controls.Add(this.channelPanel);
+        this.colorPanel.Controls.Add(this.channelPanel);
         this.colorPanel.DefaultBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.colorPanel).Dock = System.Windows.Forms.DockStyle.Left;
+        this.colorPanel.Dock = System.Windows.Forms.DockStyle.Left;
         this.colorPanel.LeftBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.colorPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.colorPanel).Name = StringDecryptor.DecryptString(-949642191);
+        this.colorPanel.Location = new System.Drawing.Point(0, 0);
+        this.colorPanel.Name = StringDecryptor.DecryptString(-949642191);
         this.colorPanel.RightBorderColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        ((System.Windows.Forms.Control)this.colorPanel).Size = new System.Drawing.Size(60, 85);
-        ((System.Windows.Forms.Control)this.colorPanel).TabIndex = 1;
+        this.colorPanel.Size = new System.Drawing.Size(60, 85);
+        this.colorPanel.TabIndex = 1;
         this.toolTip.SetToolTip(this.colorPanel, string.Empty);
         this.colorPanel.TopBorderColor = System.Drawing.Color.Gray;
         // 
         // channelPanel
         // 
-        ((System.Windows.Forms.Control)this.channelPanel).Controls.Add(this.channel8CheckBox);
-        ((System.Windows.Forms.Control)this.channelPanel).Controls.Add(this.channel1CheckBox);
-        ((System.Windows.Forms.Control)this.channelPanel).Controls.Add(this.blueCheckBox);
-        ((System.Windows.Forms.Control)this.channelPanel).Controls.Add(this.alphaCheckBox);
-        ((System.Windows.Forms.Control)this.channelPanel).Location = new System.Drawing.Point(1, 0);
-        ((System.Windows.Forms.Control)this.channelPanel).Name = StringDecryptor.DecryptString(-949642206);
-        ((System.Windows.Forms.Control)this.channelPanel).Size = new System.Drawing.Size(58, 84);
-        ((System.Windows.Forms.Control)this.channelPanel).TabIndex = 17;
-        ((System.Windows.Forms.Control)this.channelPanel).TabStop = false;
-        ((System.Windows.Forms.Control)this.channelPanel).Text = StringDecryptor.DecryptString(-949635505);
-        ((Dranefen.GUI.BaseControl)this.channelPanel).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.channelPanel.Controls.Add(this.channel8CheckBox);
+        this.channelPanel.Controls.Add(this.channel1CheckBox);
+        this.channelPanel.Controls.Add(this.blueCheckBox);
+        this.channelPanel.Controls.Add(this.alphaCheckBox);
+        this.channelPanel.Location = new System.Drawing.Point(1, 0);
+        this.channelPanel.Name = StringDecryptor.DecryptString(-949642206);
+        this.channelPanel.Size = new System.Drawing.Size(58, 84);
+        this.channelPanel.TabIndex = 17;
+        this.channelPanel.TabStop = false;
+        this.channelPanel.Text = StringDecryptor.DecryptString(-949635505);
+        this.channelPanel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.toolTip.SetToolTip(this.channelPanel, string.Empty);
         // 
         // channel8CheckBox
         // 
         this.channel8CheckBox.Checked = false;
         this.channel8CheckBox.CheckState = System.Windows.Forms.CheckState.Unchecked;
-        ((System.Windows.Forms.Control)this.channel8CheckBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((System.Windows.Forms.Control)this.channel8CheckBox).ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
-        ((System.Windows.Forms.Control)this.channel8CheckBox).Location = new System.Drawing.Point(3, 54);
-        ((System.Windows.Forms.Control)this.channel8CheckBox).Name = StringDecryptor.DecryptString(-949642220);
-        ((Dranefen.GUI.BaseControl)this.channel8CheckBox).Pushed = false;
-        ((System.Windows.Forms.Control)this.channel8CheckBox).Size = new System.Drawing.Size(42, 17);
-        ((Dranefen.GUI.BaseControl)this.channel8CheckBox).SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
-        ((System.Windows.Forms.Control)this.channel8CheckBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.channel8CheckBox).Text = StringDecryptor.DecryptString(-949642237);
-        ((Dranefen.GUI.BaseControl)this.channel8CheckBox).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.channel8CheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.channel8CheckBox.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
+        this.channel8CheckBox.Location = new System.Drawing.Point(3, 54);
+        this.channel8CheckBox.Name = StringDecryptor.DecryptString(-949642220);
+        this.channel8CheckBox.Pushed = false;
+        this.channel8CheckBox.Size = new System.Drawing.Size(42, 17);
+        this.channel8CheckBox.SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
+        this.channel8CheckBox.TabIndex = 0;
+        this.channel8CheckBox.Text = StringDecryptor.DecryptString(-949642237);
+        this.channel8CheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.channel8CheckBox.ThreeState = false;
         this.toolTip.SetToolTip(this.channel8CheckBox, StringDecryptor.DecryptString(-949642227));
         this.channel8CheckBox.CheckedChanged += new Dranefen.GUI.CheckBox.CheckedChangedHandler(this.OnChannelChanged);
@@ -1812,16 +1812,16 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         this.channel1CheckBox.Checked = true;
         this.channel1CheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-        ((System.Windows.Forms.Control)this.channel1CheckBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((System.Windows.Forms.Control)this.channel1CheckBox).ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
-        ((System.Windows.Forms.Control)this.channel1CheckBox).Location = new System.Drawing.Point(3, 3);
-        ((System.Windows.Forms.Control)this.channel1CheckBox).Name = StringDecryptor.DecryptString(-949641986);
-        ((Dranefen.GUI.BaseControl)this.channel1CheckBox).Pushed = false;
-        ((System.Windows.Forms.Control)this.channel1CheckBox).Size = new System.Drawing.Size(29, 17);
-        ((Dranefen.GUI.BaseControl)this.channel1CheckBox).SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
-        ((System.Windows.Forms.Control)this.channel1CheckBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.channel1CheckBox).Text = StringDecryptor.DecryptString(-949642003);
-        ((Dranefen.GUI.BaseControl)this.channel1CheckBox).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.channel1CheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.channel1CheckBox.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
+        this.channel1CheckBox.Location = new System.Drawing.Point(3, 3);
+        this.channel1CheckBox.Name = StringDecryptor.DecryptString(-949641986);
+        this.channel1CheckBox.Pushed = false;
+        this.channel1CheckBox.Size = new System.Drawing.Size(29, 17);
+        this.channel1CheckBox.SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
+        this.channel1CheckBox.TabIndex = 0;
+        this.channel1CheckBox.Text = StringDecryptor.DecryptString(-949642003);
+        this.channel1CheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.channel1CheckBox.ThreeState = false;
         this.toolTip.SetToolTip(this.channel1CheckBox, StringDecryptor.DecryptString(-949642027));
         this.channel1CheckBox.CheckedChanged += new Dranefen.GUI.CheckBox.CheckedChangedHandler(this.OnChannelChanged);
@@ -1830,16 +1830,16 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         this.blueCheckBox.Checked = true;
         this.blueCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-        ((System.Windows.Forms.Control)this.blueCheckBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((System.Windows.Forms.Control)this.blueCheckBox).ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
-        ((System.Windows.Forms.Control)this.blueCheckBox).Location = new System.Drawing.Point(3, 37);
-        ((System.Windows.Forms.Control)this.blueCheckBox).Name = StringDecryptor.DecryptString(-949642041);
-        ((Dranefen.GUI.BaseControl)this.blueCheckBox).Pushed = false;
-        ((System.Windows.Forms.Control)this.blueCheckBox).Size = new System.Drawing.Size(29, 17);
-        ((Dranefen.GUI.BaseControl)this.blueCheckBox).SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
-        ((System.Windows.Forms.Control)this.blueCheckBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.blueCheckBox).Text = StringDecryptor.DecryptString(-949642059);
-        ((Dranefen.GUI.BaseControl)this.blueCheckBox).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.blueCheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.blueCheckBox.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
+        this.blueCheckBox.Location = new System.Drawing.Point(3, 37);
+        this.blueCheckBox.Name = StringDecryptor.DecryptString(-949642041);
+        this.blueCheckBox.Pushed = false;
+        this.blueCheckBox.Size = new System.Drawing.Size(29, 17);
+        this.blueCheckBox.SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
+        this.blueCheckBox.TabIndex = 0;
+        this.blueCheckBox.Text = StringDecryptor.DecryptString(-949642059);
+        this.blueCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.blueCheckBox.ThreeState = false;
         this.toolTip.SetToolTip(this.blueCheckBox, StringDecryptor.DecryptString(-949642051));
         this.blueCheckBox.CheckedChanged += new Dranefen.GUI.CheckBox.CheckedChangedHandler(this.OnChannelChanged);
@@ -1848,16 +1848,16 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         this.alphaCheckBox.Checked = true;
         this.alphaCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-        ((System.Windows.Forms.Control)this.alphaCheckBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
-        ((System.Windows.Forms.Control)this.alphaCheckBox).ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
-        ((System.Windows.Forms.Control)this.alphaCheckBox).Location = new System.Drawing.Point(3, 20);
-        ((System.Windows.Forms.Control)this.alphaCheckBox).Name = StringDecryptor.DecryptString(-949642066);
-        ((Dranefen.GUI.BaseControl)this.alphaCheckBox).Pushed = false;
-        ((System.Windows.Forms.Control)this.alphaCheckBox).Size = new System.Drawing.Size(30, 17);
-        ((Dranefen.GUI.BaseControl)this.alphaCheckBox).SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
-        ((System.Windows.Forms.Control)this.alphaCheckBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.alphaCheckBox).Text = StringDecryptor.DecryptString(-949642081);
-        ((Dranefen.GUI.BaseControl)this.alphaCheckBox).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.alphaCheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+        this.alphaCheckBox.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
+        this.alphaCheckBox.Location = new System.Drawing.Point(3, 20);
+        this.alphaCheckBox.Name = StringDecryptor.DecryptString(-949642066);
+        this.alphaCheckBox.Pushed = false;
+        this.alphaCheckBox.Size = new System.Drawing.Size(30, 17);
+        this.alphaCheckBox.SkinPath = "/Images/Misc/CheckBoxSmall_normal.png";
+        this.alphaCheckBox.TabIndex = 0;
+        this.alphaCheckBox.Text = StringDecryptor.DecryptString(-949642081);
+        this.alphaCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.alphaCheckBox.ThreeState = false;
         this.toolTip.SetToolTip(this.alphaCheckBox, StringDecryptor.DecryptString(-949642105));
         this.alphaCheckBox.CheckedChanged += new Dranefen.GUI.CheckBox.CheckedChangedHandler(this.OnChannelChanged);
@@ -1884,19 +1884,19 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // effectsHostedPanel
         // 
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).AllowDrop = true;
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).BackgroundImage = ImageResources2.GetBitmap30();
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).Controls.Add(this.progressIconBox);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).Controls.Add(this.helpLinkLabel);
+        this.effectsHostedPanel.AllowDrop = true;
+        this.effectsHostedPanel.BackgroundImage = ImageResources2.GetBitmap30();
+        this.effectsHostedPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+        this.effectsHostedPanel.Controls.Add(this.progressIconBox);
+        this.effectsHostedPanel.Controls.Add(this.helpLinkLabel);
         this.effectsHostedPanel.Image = null;
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).Name = StringDecryptor.DecryptString(-949641907);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).Size = new System.Drawing.Size(1000, 500);
+        this.effectsHostedPanel.Location = new System.Drawing.Point(0, 0);
+        this.effectsHostedPanel.Name = StringDecryptor.DecryptString(-949641907);
+        this.effectsHostedPanel.Size = new System.Drawing.Size(1000, 500);
         this.effectsHostedPanel.TabFontColor = System.Drawing.Color.Empty;
         this.toolTip.SetToolTip(this.effectsHostedPanel, string.Empty);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).DragDrop += new System.Windows.Forms.DragEventHandler(this.OnDropFiles);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnterImages);
+        this.effectsHostedPanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnDropFiles);
+        this.effectsHostedPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnterImages);
         // 
         // progressIconBox
         // 
@@ -1932,21 +1932,21 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         // 
         // thumbnailBox
         // 
-        ((System.Windows.Forms.Control)this.thumbnailBox).Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.thumbnailBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.thumbnailBox.Image = null;
-        ((Dranefen.GUI.BaseControl)this.thumbnailBox).TransparentBackground = false;
-        ((System.Windows.Forms.Control)this.thumbnailBox).Location = new System.Drawing.Point(166, 0);
-        ((System.Windows.Forms.Control)this.thumbnailBox).Margin = new System.Windows.Forms.Padding(0);
-        ((System.Windows.Forms.Control)this.thumbnailBox).Name = StringDecryptor.DecryptString(-949641748);
+        this.thumbnailBox.TransparentBackground = false;
+        this.thumbnailBox.Location = new System.Drawing.Point(166, 0);
+        this.thumbnailBox.Margin = new System.Windows.Forms.Padding(0);
+        this.thumbnailBox.Name = StringDecryptor.DecryptString(-949641748);
         this.thumbnailBox.PictureHorizontalAlignment = Dranefen.Thumbnails.HorizontalAlignmentTypes.Center;
         this.thumbnailBox.PictureVerticalAlignment = Dranefen.Thumbnails.VerticalAlignmentTypes.Center;
         this.thumbnailBox.PictureWrap = Dranefen.GUI.PictureBox.ImageFitTypes.Normal;
-        ((Dranefen.GUI.BaseControl)this.thumbnailBox).Pushed = false;
+        this.thumbnailBox.Pushed = false;
         this.thumbnailBox.SeparatorHeight = 3;
-        ((System.Windows.Forms.Control)this.thumbnailBox).Size = new System.Drawing.Size(83, 105);
-        ((System.Windows.Forms.Control)this.thumbnailBox).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.thumbnailBox).Text = StringDecryptor.DecryptString(-949641762);
-        ((Dranefen.GUI.BaseControl)this.thumbnailBox).TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+        this.thumbnailBox.Size = new System.Drawing.Size(83, 105);
+        this.thumbnailBox.TabIndex = 0;
+        this.thumbnailBox.Text = StringDecryptor.DecryptString(-949641762);
+        this.thumbnailBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.thumbnailBox.TextBoxSize = new System.Drawing.Size(83, 20);
         this.toolTip.SetToolTip(this.thumbnailBox, string.Empty);
         // 
@@ -2026,12 +2026,12 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         this.layoutPanel.ResumeLayout(false);
         this.layoutPanel.PerformLayout();
         this.channelContextMenu.ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.optionsPanelsHost).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.editorSidePanel).ResumeLayout(false);
+        this.optionsPanelsHost.ResumeLayout(false);
+        this.editorSidePanel.ResumeLayout(false);
         this.previewContainerPanel.ResumeLayout(false);
         this.previewContainerPanel.PerformLayout();
-        ((System.Windows.Forms.Control)this.gradientPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.gradientPanel).PerformLayout();
+        this.gradientPanel.ResumeLayout(false);
+        this.gradientPanel.PerformLayout();
         this.effectsPanel.ResumeLayout(false);
         this.saveButtonPanel.ResumeLayout(false);
         this.actionPanel.ResumeLayout(false);
@@ -2048,34 +2048,34 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
         this.footerRightPanel.ResumeLayout(false);
         this.footerRightPanel.PerformLayout();
         this.progressPanel.ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.mainHost).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.mainPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.mainPanel).PerformLayout();
-        ((System.Windows.Forms.Control)this.progressPanelsHost).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.detailsHostedPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.adjustHostedPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.alternatePanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.curvesHostedPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.taskPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.taskPanel).ResumeLayout(false);
+        this.mainHost.ResumeLayout(false);
+        this.mainPanel.ResumeLayout(false);
+        this.mainPanel.PerformLayout();
+        this.progressPanelsHost.ResumeLayout(false);
+        this.detailsHostedPanel.ResumeLayout(false);
+        this.adjustHostedPanel.ResumeLayout(false);
+        this.alternatePanel.ResumeLayout(false);
+        this.curvesHostedPanel.ResumeLayout(false);
+        this.taskPanel.ResumeLayout(false);
+        this.taskPanel.ResumeLayout(false);
         this.headerPanel.ResumeLayout(false);
         this.headerPanel.PerformLayout();
-        ((System.Windows.Forms.Control)this.mainPanelsHost).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.editorPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.hostedPanel).ResumeLayout(false);
+        this.mainPanelsHost.ResumeLayout(false);
+        this.editorPanel.ResumeLayout(false);
+        this.hostedPanel.ResumeLayout(false);
         this.zoomPanel.ResumeLayout(false);
         this.zoomPanel.PerformLayout();
         this.linkPanel.ResumeLayout(false);
         this.linkPanel.PerformLayout();
         this.histogramContainerPanel.ResumeLayout(false);
         this.histogramContainerPanel.PerformLayout();
-        ((System.Windows.Forms.Control)this.lumaPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.colorPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.colorPanel).PerformLayout();
-        ((System.Windows.Forms.Control)this.channelPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.channelPanel).PerformLayout();
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.effectsHostedPanel).PerformLayout();
+        this.lumaPanel.ResumeLayout(false);
+        this.colorPanel.ResumeLayout(false);
+        this.colorPanel.PerformLayout();
+        this.channelPanel.ResumeLayout(false);
+        this.channelPanel.PerformLayout();
+        this.effectsHostedPanel.ResumeLayout(false);
+        this.effectsHostedPanel.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)this.progressIconBox).EndInit();
         this.sizeContextMenu.ResumeLayout(false);
         this.contextMenu.ResumeLayout(false);
