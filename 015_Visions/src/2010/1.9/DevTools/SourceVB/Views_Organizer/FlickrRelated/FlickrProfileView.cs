@@ -72,9 +72,9 @@ internal sealed class FlickrProfileView : UserControl {
         this.pnlBottom = new System.Windows.Forms.Panel();
         this.profileMenu.SuspendLayout();
         this.photosMenu.SuspendLayout();
-        ((System.Windows.Forms.Control)this.grpAccount).SuspendLayout();
-        ((System.Windows.Forms.Control)this.grpUrls).SuspendLayout();
-        ((System.Windows.Forms.Control)this.grpStatistic).SuspendLayout();
+        this.grpAccount.SuspendLayout();
+        this.grpUrls.SuspendLayout();
+        this.grpStatistic.SuspendLayout();
         this.pnlMain.SuspendLayout();
         this.pnlBottom.SuspendLayout();
         this.SuspendLayout();
@@ -143,20 +143,20 @@ internal sealed class FlickrProfileView : UserControl {
         // grpAccount
         // 
         this.grpAccount.CaptionColor = System.Drawing.Color.Black;
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblIDCaption);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblUserNameCaption);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblRealNameCaption);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblLocation);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblRealName);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblUserName);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblID);
-        ((System.Windows.Forms.Control)this.grpAccount).Controls.Add((System.Windows.Forms.Control)this.lblLocationCaption);
-        ((System.Windows.Forms.Control)this.grpAccount).Dock = System.Windows.Forms.DockStyle.Top;
-        ((System.Windows.Forms.Control)this.grpAccount).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.grpAccount).Name = "GroupBox1";
-        ((System.Windows.Forms.Control)this.grpAccount).Size = new System.Drawing.Size(200, 87);
-        ((System.Windows.Forms.Control)this.grpAccount).TabIndex = 1;
-        ((System.Windows.Forms.Control)this.grpAccount).Text = "Filters";
+        this.grpAccount.Controls.Add(this.lblIDCaption);
+        this.grpAccount.Controls.Add(this.lblUserNameCaption);
+        this.grpAccount.Controls.Add(this.lblRealNameCaption);
+        this.grpAccount.Controls.Add(this.lblLocation);
+        this.grpAccount.Controls.Add(this.lblRealName);
+        this.grpAccount.Controls.Add(this.lblUserName);
+        this.grpAccount.Controls.Add(this.lblID);
+        this.grpAccount.Controls.Add(this.lblLocationCaption);
+        this.grpAccount.Dock = System.Windows.Forms.DockStyle.Top;
+        this.grpAccount.Location = new System.Drawing.Point(0, 0);
+        this.grpAccount.Name = "GroupBox1";
+        this.grpAccount.Size = new System.Drawing.Size(200, 87);
+        this.grpAccount.TabIndex = 1;
+        this.grpAccount.Text = "Filters";
         // 
         // lblIDCaption
         // 
@@ -233,32 +233,32 @@ internal sealed class FlickrProfileView : UserControl {
         // cmdRefresh
         // 
         this.cmdRefresh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-        ((Dranefen.GUI.BaseControl)this.cmdRefresh).BaseColor = System.Drawing.Color.Empty;
-        ((Dranefen.GUI.Button)this.cmdRefresh).Image = ((System.Drawing.Image)(ImageResources3.GetBitmap33()));
-        ((System.Windows.Forms.Control)this.cmdRefresh).Location = new System.Drawing.Point(163, 0);
-        ((System.Windows.Forms.Control)this.cmdRefresh).Name = "cmdRefresh";
-        ((Dranefen.GUI.BaseControl)this.cmdRefresh).ShadowEnabled = Dranefen.GUI.ExpandedBoolean.True;
-        ((System.Windows.Forms.Control)this.cmdRefresh).Size = new System.Drawing.Size(34, 32);
-        ((Dranefen.GUI.BaseControl)this.cmdRefresh).SkinPath = "Buttons\\IconButton\\28x28 - S1";
-        ((System.Windows.Forms.Control)this.cmdRefresh).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.cmdRefresh).Tag = "doPeopleRefresh";
-        ((Dranefen.GUI.BaseControl)this.cmdRefresh).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-        ((System.Windows.Forms.Control)this.cmdRefresh).Enabled = false;
+        this.cmdRefresh.BaseColor = System.Drawing.Color.Empty;
+        this.cmdRefresh.Image = ((System.Drawing.Image)(ImageResources3.GetBitmap33()));
+        this.cmdRefresh.Location = new System.Drawing.Point(163, 0);
+        this.cmdRefresh.Name = "cmdRefresh";
+        this.cmdRefresh.ShadowEnabled = Dranefen.GUI.ExpandedBoolean.True;
+        this.cmdRefresh.Size = new System.Drawing.Size(34, 32);
+        this.cmdRefresh.SkinPath = "Buttons\\IconButton\\28x28 - S1";
+        this.cmdRefresh.TabIndex = 0;
+        this.cmdRefresh.Tag = "doPeopleRefresh";
+        this.cmdRefresh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+        this.cmdRefresh.Enabled = false;
         this.cmdRefresh.Click += new System.EventHandler(delegate(object sender, System.EventArgs e) { this.RefreshProfile(); });
         // 
         // grpUrls
         // 
         this.grpUrls.CaptionColor = System.Drawing.Color.Black;
-        ((System.Windows.Forms.Control)this.grpUrls).Controls.Add((System.Windows.Forms.Control)this.lnkProfile);
-        ((System.Windows.Forms.Control)this.grpUrls).Controls.Add((System.Windows.Forms.Control)this.lnkPhotos);
-        ((System.Windows.Forms.Control)this.grpUrls).Controls.Add((System.Windows.Forms.Control)this.lblPhotosUrlCaption);
-        ((System.Windows.Forms.Control)this.grpUrls).Controls.Add((System.Windows.Forms.Control)this.lblProfileUrlCaption);
-        ((System.Windows.Forms.Control)this.grpUrls).Dock = System.Windows.Forms.DockStyle.Top;
-        ((System.Windows.Forms.Control)this.grpUrls).Location = new System.Drawing.Point(0, 87);
-        ((System.Windows.Forms.Control)this.grpUrls).Name = "GroupBox2";
-        ((System.Windows.Forms.Control)this.grpUrls).Size = new System.Drawing.Size(200, 59);
-        ((System.Windows.Forms.Control)this.grpUrls).TabIndex = 0;
-        ((System.Windows.Forms.Control)this.grpUrls).Text = "URL\'s";
+        this.grpUrls.Controls.Add(this.lnkProfile);
+        this.grpUrls.Controls.Add(this.lnkPhotos);
+        this.grpUrls.Controls.Add(this.lblPhotosUrlCaption);
+        this.grpUrls.Controls.Add(this.lblProfileUrlCaption);
+        this.grpUrls.Dock = System.Windows.Forms.DockStyle.Top;
+        this.grpUrls.Location = new System.Drawing.Point(0, 87);
+        this.grpUrls.Name = "GroupBox2";
+        this.grpUrls.Size = new System.Drawing.Size(200, 59);
+        this.grpUrls.TabIndex = 0;
+        this.grpUrls.Text = "URL\'s";
         // 
         // lnkProfile
         // 
@@ -305,18 +305,18 @@ internal sealed class FlickrProfileView : UserControl {
         // grpStatistic
         // 
         this.grpStatistic.CaptionColor = System.Drawing.Color.Black;
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblFirstUploadCaption);
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblFirstTakenCaption);
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblPhotoCountCaption);
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblPhotosCount);
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblFirstTaken);
-        ((System.Windows.Forms.Control)this.grpStatistic).Controls.Add((System.Windows.Forms.Control)this.lblFirstUpload);
-        ((System.Windows.Forms.Control)this.grpStatistic).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)this.grpStatistic).Location = new System.Drawing.Point(0, 146);
-        ((System.Windows.Forms.Control)this.grpStatistic).Name = "GroupBox3";
-        ((System.Windows.Forms.Control)this.grpStatistic).Size = new System.Drawing.Size(200, 77);
-        ((System.Windows.Forms.Control)this.grpStatistic).TabIndex = 2;
-        ((System.Windows.Forms.Control)this.grpStatistic).Text = "Statistic";
+        this.grpStatistic.Controls.Add(this.lblFirstUploadCaption);
+        this.grpStatistic.Controls.Add(this.lblFirstTakenCaption);
+        this.grpStatistic.Controls.Add(this.lblPhotoCountCaption);
+        this.grpStatistic.Controls.Add(this.lblPhotosCount);
+        this.grpStatistic.Controls.Add(this.lblFirstTaken);
+        this.grpStatistic.Controls.Add(this.lblFirstUpload);
+        this.grpStatistic.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.grpStatistic.Location = new System.Drawing.Point(0, 146);
+        this.grpStatistic.Name = "GroupBox3";
+        this.grpStatistic.Size = new System.Drawing.Size(200, 77);
+        this.grpStatistic.TabIndex = 2;
+        this.grpStatistic.Text = "Statistic";
         // 
         // lblFirstUploadCaption
         // 
@@ -374,9 +374,9 @@ internal sealed class FlickrProfileView : UserControl {
         // 
         // pnlMain
         // 
-        this.pnlMain.Controls.Add((System.Windows.Forms.Control)this.grpStatistic);
-        this.pnlMain.Controls.Add((System.Windows.Forms.Control)this.grpUrls);
-        this.pnlMain.Controls.Add((System.Windows.Forms.Control)this.grpAccount);
+        this.pnlMain.Controls.Add(this.grpStatistic);
+        this.pnlMain.Controls.Add(this.grpUrls);
+        this.pnlMain.Controls.Add(this.grpAccount);
         this.pnlMain.Dock = System.Windows.Forms.DockStyle.Fill;
         this.pnlMain.Location = new System.Drawing.Point(0, 0);
         this.pnlMain.Name = "M";
@@ -385,7 +385,7 @@ internal sealed class FlickrProfileView : UserControl {
         // 
         // pnlBottom
         // 
-        this.pnlBottom.Controls.Add((System.Windows.Forms.Control)this.cmdRefresh);
+        this.pnlBottom.Controls.Add(this.cmdRefresh);
         this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
         this.pnlBottom.Location = new System.Drawing.Point(0, 223);
         this.pnlBottom.Name = "Panel18";
@@ -396,17 +396,17 @@ internal sealed class FlickrProfileView : UserControl {
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.Controls.Add((System.Windows.Forms.Control)this.pnlMain);
-        this.Controls.Add((System.Windows.Forms.Control)this.pnlBottom);
+        this.Controls.Add(this.pnlMain);
+        this.Controls.Add(this.pnlBottom);
         this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177)));
         this.MinimumSize = new System.Drawing.Size(200, 245);
         this.Name = "Window_FlickrAccountInfo";
         this.Size = new System.Drawing.Size(200, 255);
         this.profileMenu.ResumeLayout(false);
         this.photosMenu.ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.grpAccount).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.grpUrls).ResumeLayout(false);
-        ((System.Windows.Forms.Control)this.grpStatistic).ResumeLayout(false);
+        this.grpAccount.ResumeLayout(false);
+        this.grpUrls.ResumeLayout(false);
+        this.grpStatistic.ResumeLayout(false);
         this.pnlMain.ResumeLayout(false);
         this.pnlBottom.ResumeLayout(false);
         this.pnlBottom.PerformLayout();
