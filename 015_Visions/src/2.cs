@@ -266,13 +266,13 @@ namespace BoardItemIndexing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerator<KeyValuePair<Board, List<object>>> GetEnumerator()
         {
-            return (IEnumerator<KeyValuePair<Board, List<object>>>)itemsByBoard.GetEnumerator();
+            return itemsByBoard.GetEnumerator();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return (System.Collections.IEnumerator)itemsByBoard.GetEnumerator();
+            return itemsByBoard.GetEnumerator();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -161,7 +161,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 	{
 		if (settingsEditor != null)
 		{
-			((SynchronizedSettingsControl)settingsEditor).InitiateSettingChangedEvent();
+			settingsEditor.InitiateSettingChangedEvent();
 		}
 		if (!imageBox.IsSelectionEmpty && imageBox.SelectionRectangles.Length == 1)
 		{
@@ -529,7 +529,7 @@ public sealed partial class BasePreviewPanel : BaseApplicationPanel
 			if (ctrl != null)
 			{
 				statefulConfiguration = ctrl.BaseInstance.Configuration as StateEnabledPluginConfiguration;
-				statefulConfiguration.DialogState = ((StateEnabledSettingsControl)settingsEditors[ctrlKP.Key]).SaveState();
+				statefulConfiguration.DialogState = settingsEditors[ctrlKP.Key].SaveState();
 				statefulConfiguration.SaveConfiguration();
 			}
 		}

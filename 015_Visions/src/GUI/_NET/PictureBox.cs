@@ -128,7 +128,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 			return;
 		}
 
-		if ( !downloadStopped && ( ( FlickrPhotoEventArgs ) e ).PhotoID == photoID )
+		if ( !downloadStopped && e.PhotoID == photoID )
 		{
 			percentDone = ( int ) e.ProgressPercents;
 			picturePicture.Text = string.Format ( "C:\\ -- {0}" , percentDone );

@@ -258,13 +258,13 @@ internal sealed class PluginPreviewPanel : UserControl
     private void imagesFlowPanel_ImageMouseClick(object sender, ImageMouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
-            OnImageMouseClick((Object)this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
+            OnImageMouseClick(this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
     }
 
     private void imagesFlowPanel_ImageMouseDoubleClick(object sender, ImageMouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
-            OnImageMouseDoubleClick((Object)this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
+            OnImageMouseDoubleClick(this, new PluginEventArgs2((e.Image.Tag as BasePluginController).BaseInstance as PreviewEnabledPluginBase));
     }
 
     public Size ImageSize

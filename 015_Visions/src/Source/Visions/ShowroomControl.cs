@@ -452,12 +452,12 @@ internal sealed class ShowroomControl :
 
     private void LoadFolderThread(QueuedThreadState state) {
         string path;
-        PrepareFolderBoard(path = ((object[])state.Parameters)[0] as string, true);
+        PrepareFolderBoard(path = state.Parameters[0] as string, true);
     }
 
     private void LoadAlbumThread(QueuedThreadState state) {
         Album album;
-        PrepareAlbumBoard(album = ((object[])state.Parameters)[0] as Album, true);
+        PrepareAlbumBoard(album = state.Parameters[0] as Album, true);
     }
 
     private void OnQueueAborted(object sender, EventArgs e) {

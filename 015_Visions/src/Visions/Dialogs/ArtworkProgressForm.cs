@@ -75,7 +75,7 @@ public sealed class ArtworkProgressForm : SkinnedForm
 		}
 
 		// Must be on the UI thread if we've got this far
-		stepProgressBar.Value = (int)((ProgressEventArgs)e).ProgressPercents;
+		stepProgressBar.Value = (int)e.ProgressPercents;
 	}
 
 	// Artwork step started worker

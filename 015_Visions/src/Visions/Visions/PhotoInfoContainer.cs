@@ -1045,7 +1045,7 @@ internal sealed class PhotoViewerPanel : UserControl
     {
         try
         {
-            string photoId = (string)((object[])state.Parameters)[0];
+            string photoId = (string)state.Parameters[0];
             PhotoDetails = FlickrUser.Photos_GetInfo(photoId);
             isOwner = PhotoDetails.Owner.NSID == FlickrUser.Caller.ID;
             canComment = PhotoDetails.Editability.CanComment && (int)FlickrUser.ApplicationPermissoions >= 2;

@@ -277,7 +277,7 @@ internal sealed class FlickrPhotoBrowser : UserControl
     // downloads the details and the square picture of a photo into its place
     private void LoadThumbnail(QueuedThreadState state)
     {
-        object[] parameters = (object[])state.Parameters;
+        object[] parameters = state.Parameters;
         int current = (int)parameters[0];
         GraphicImage image = (GraphicImage)parameters[2];
         FullPhotoDetails details = null;

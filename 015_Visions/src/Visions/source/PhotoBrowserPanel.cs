@@ -483,8 +483,8 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
             return;
         }
 
-        Bitmap d = ((object[])e.Thread.State.Parameters)[1] as Bitmap;
-        FullPhotoDetails f = ((object[])e.Thread.State.Parameters)[2] as FullPhotoDetails;
+        Bitmap d = e.Thread.State.Parameters[1] as Bitmap;
+        FullPhotoDetails f = e.Thread.State.Parameters[2] as FullPhotoDetails;
 
         if (f == null)
         {
@@ -523,15 +523,15 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
 
     private void BeginPicLoadThread(QueuedThreadState state)
     {
-        string targetId = ((object[])state.Parameters)[0] as string;
+        string targetId = state.Parameters[0] as string;
         string flickrId = targetId;
 
         try
         {
             FullPhotoDetails f = this.GetPhotoInfo(flickrId);
 
-            ((object[])state.Parameters)[1] = this.GetCentralPhoto(f);
-            ((object[])state.Parameters)[2] = f;
+            state.Parameters[1] = this.GetCentralPhoto(f);
+            state.Parameters[2] = f;
         }
         catch (System.Exception exc)
         {

@@ -89,7 +89,7 @@ internal sealed class EditHistory
 				{
 				case ApplyMode.Modify:
 				{
-					result = EditSnapshot.CreateExifEdit(entry.ExifTags, ((ImageEditor)exifEditor).Bitmap.PropertyItems, entry.ExifOperation, entry.Description);
+					result = EditSnapshot.CreateExifEdit(entry.ExifTags, exifEditor.Bitmap.PropertyItems, entry.ExifOperation, entry.Description);
 					PropertyItem[] propertyItems = entry.Image.PropertyItems;
 					foreach (PropertyItem propertyItem in propertyItems)
 					{
@@ -109,7 +109,7 @@ internal sealed class EditHistory
 				}
 				case ApplyMode.Add:
 				{
-					result = EditSnapshot.CreateExifEdit(entry.ExifTags, ((ImageEditor)exifEditor).Bitmap.PropertyItems, entry.ExifOperation, entry.Description);
+					result = EditSnapshot.CreateExifEdit(entry.ExifTags, exifEditor.Bitmap.PropertyItems, entry.ExifOperation, entry.Description);
 					ExifTag[] array = entry.ExifTags;
 					for (int j = 0; j < array.Length; j++)
 					{
@@ -162,7 +162,7 @@ internal sealed class EditHistory
 				{
 				case ApplyMode.Modify:
 				{
-					result = EditSnapshot.CreateExifEdit(item.ExifTags, ((ImageEditor)exifEditor).Bitmap.PropertyItems, item.ExifOperation, item.Description);
+					result = EditSnapshot.CreateExifEdit(item.ExifTags, exifEditor.Bitmap.PropertyItems, item.ExifOperation, item.Description);
 					PropertyItem[] propertyItems = item.Image.PropertyItems;
 					foreach (PropertyItem propertyItem in propertyItems)
 					{

@@ -131,7 +131,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         currentPages = pages;
         lvwPages.Items.Clear();
 
-        ((PanelsHost)tpmSidebarTabs).SelectedPanel = tpgPages;
+        tpmSidebarTabs.SelectedPanel = tpgPages;
 
         for (int index = 0; index < currentPages.Count; index++) {
             ListViewItem page = new PageListItem(currentPages, currentPages[index]);
@@ -1470,15 +1470,15 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
         this.SuspendLayout();
 
-        ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Clear();
+        tpmTemplateExplorerTabs.HostedPanels.Clear();
         pnlApplicationPanels.SelectedPanel = tpgTemplateExplorer;
 
-        ICollection<string> types = ((CategorizedPluginControllers)PluginsManager.AutoDesignerPlugins).GetTypes();
+        ICollection<string> types = PluginsManager.AutoDesignerPlugins.GetTypes();
 
         foreach (string type in types) {
             HostedPanel typePanel = new HostedPanel();
 
-            ICollection<string> categories = ((CategorizedPluginControllers)PluginsManager.AutoDesignerPlugins).GetCategories(type);
+            ICollection<string> categories = PluginsManager.AutoDesignerPlugins.GetCategories(type);
 
             foreach (string category in categories) {
                 PluginImagePanel pluginPanel = new PluginImagePanel();
@@ -1498,7 +1498,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             typePanel.AutoScroll = true;
 
             if (typePanel.Controls.Count > 0)
-                ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Add(typePanel);
+                tpmTemplateExplorerTabs.HostedPanels.Add(typePanel);
             else
                 typePanel.Dispose();
         }
@@ -1506,7 +1506,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         pluginsListed = true;
         this.ResumeLayout(true);
 
-        if (!this.DesignMode && ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Count == 0) {
+        if (!this.DesignMode && tpmTemplateExplorerTabs.HostedPanels.Count == 0) {
             MsgBox.Show(Language.Items["GUI_APPEditor_NoTemplatesInstalled"], Language.Items["GUI_APPEditor_NoTemplatesTitle"],
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, this);
         }

@@ -163,7 +163,7 @@ internal sealed class PhotoMetaPanel: UserControl
                 }
                 else
                 {
-                    msg = Properties.Resources.error_OperationFail + ((Exception)fe).Message;
+                    msg = Properties.Resources.error_OperationFail + fe.Message;
                 }
             }
             else
