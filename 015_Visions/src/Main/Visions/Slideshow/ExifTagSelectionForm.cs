@@ -57,7 +57,7 @@ sealed class ExifTagSelectionForm : SkinnedForm
     this.okButton.SkinPath = "Resources/Skin/Button";
     this.okButton.TabIndex = 1;
     this.okButton.Text = "OK";
-    this.okButton.TextAlign = ((ContentAlignment)(System.Drawing.ContentAlignment.MiddleCenter));
+    this.okButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
     this.okButton.Click += new System.EventHandler(this.OkButton_Click);
     // 
     // bkCancel
@@ -72,7 +72,7 @@ sealed class ExifTagSelectionForm : SkinnedForm
     this.cancelButton.SkinPath = "Resources/Skin/Button";
     this.cancelButton.TabIndex = 2;
     this.cancelButton.Text = "Cancel";
-    this.cancelButton.TextAlign = ((ContentAlignment)(System.Drawing.ContentAlignment.MiddleLeft));
+    this.cancelButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
     this.cancelButton.Click += new System.EventHandler
     (
       delegate
