@@ -299,7 +299,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 					}
 				}
 				
-				bool _downloadPhoto_ = false;
+				bool downloadPhoto = false;
 				
 				// download the image for thumbnail,
 				// if it doesn't exist in the last download or
@@ -307,15 +307,15 @@ internal sealed class PhotoThumbnailControl : UserControl
 				// so that we are sure that we have the newest image of it
 				if ( File.Exists ( targetPath ) )
 				{
-					FileInfo _fileInfo_ = new FileInfo ( targetPath );
-					if ( photoInfo.Dates.LastUpdate > _fileInfo_.LastWriteTimeUtc ) _downloadPhoto_ = true;
+					FileInfo fileInfo = new FileInfo ( targetPath );
+					if ( photoInfo.Dates.LastUpdate > fileInfo.LastWriteTimeUtc ) downloadPhoto = true;
 				}
 				else
-					_downloadPhoto_ = true;
+					downloadPhoto = true;
 
 				Bitmap thumbnailBitmap = null;
 
-				if ( _downloadPhoto_ )
+				if ( downloadPhoto )
 				{
 					Bitmap tempBitmap = thumbnailBitmap = FlickrPhotoDownloader.DownloadPhoto ( connector , photoInfo.ID ,
 											FlickrConnector.GetPhotoSourceUrl ( connector.Provider , photoInfo , "Thumbnail" ) );
