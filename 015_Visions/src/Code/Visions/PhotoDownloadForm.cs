@@ -13,12 +13,12 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 
 	private int activeUploads = 0;
 	private FlickrConnector _flickr = null;
-	private string _credits = null;
+	private string _downloadFolder = null;
 	private int failedCounter = 0, doneCounter = 0, fullCounter = 0;
 	private bool finishedRegistering = false;
 	private Dictionary<string, ImageEntry> _imageEntries = new Dictionary<string, ImageEntry>();
 
-	public PhotoDownloadForm(FlickrConnector connection, FullPhotoDetails[] photoList, string credits, int thumbSize)
+	public PhotoDownloadForm(FlickrConnector connection, FullPhotoDetails[] photoList, string downloadFolder, int thumbSize)
 	{
 		InitializeComponent();
 		foreach( FullPhotoDetails pd in photoList )
@@ -26,7 +26,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 
 		_flickr = connection;
 
-		_credits = credits;
+		_downloadFolder = downloadFolder;
 		fullCounter = photoQueue.Count;
 
 		InitControls();
@@ -78,7 +78,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			{
 				++this.activeUploads;
 				FullPhotoDetails pd = this.photoQueue.Dequeue();
-				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._credits);
+				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._downloadFolder);
 				thumbnail.AddCompletedHandler(new EventHandler<DownloadCompletedEventArgs>((o, e) => { doneCounter++; OnControllerFinished(o as PhotoThumbnailControl, true); }));
 				thumbnail.AddLoadFailedHandler(new EventHandler<PhotoDetailsException>(OnControllerFailed));
 				thumbnail.AddLoadCancelledHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));

@@ -20,7 +20,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 	private Thread thrDownloadPhoto = null;
 	private FlickrConnector connector;
 	private string photoID;
-	private string photoSource;
+	private string downloadFolder;
 	private String outPutPath = null;
 	private Bitmap objImage = null;
 	private bool downloadStopped = false;
@@ -35,21 +35,21 @@ internal sealed class PhotoThumbnailControl : UserControl
 	private delegate void CancelHandler ();
 	private delegate void BusyHandler ( bool busy );
 	
-	public PhotoThumbnailControl ( FlickrConnector connector , FullPhotoDetails photoInfo , String outPutPath )
+	public PhotoThumbnailControl ( FlickrConnector connector , FullPhotoDetails photoInfo , String downloadFolder )
 	{
 		this.connector = connector;
 		this.photoInfo = photoInfo;
 		this.photoID = photoInfo.ID;
-		this.photoSource = outPutPath;
+		this.downloadFolder = downloadFolder;
 
 		InitializeComponent ();
 	}
 	
-	public PhotoThumbnailControl ( FlickrConnector connector , String photoID , String outPutPath )
+	public PhotoThumbnailControl ( FlickrConnector connector , String photoID , String downloadFolder )
 	{
 		this.connector = connector;
 		this.photoID = photoID;
-		this.photoSource = outPutPath;
+		this.downloadFolder = downloadFolder;
 
 		InitializeComponent();
 	}
@@ -264,7 +264,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 				// fetch avalible sizes
 				PhotoSizes photoSizes = connector.Photos_GetSizes ( photoID );
 				
-				string targetPath = string.Format ( StringDecryptor.DecryptString ( -949669429 ) , photoSource , ToFileNamePart ( photoInfo.Title ) , photoInfo.ID.ToString () );
+				string targetPath = string.Format ( StringDecryptor.DecryptString ( -949669429 ) , downloadFolder , ToFileNamePart ( photoInfo.Title ) , photoInfo.ID.ToString () );
 				
 				string thumbnailSource = null , smallSquareSource = null ,
 					   smallSource = null , mediumSource = null;
