@@ -6,12 +6,12 @@ using Dranefen.FlickrServices;
 
 public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 {
-	private int MaxParallelUploads = 4;
+	private int MaxParallelDownloads = 4;
 
 	private Queue<FullPhotoDetails> photoQueue = new Queue<FullPhotoDetails>();
-	private ArrayList uploadViews = new ArrayList();
+	private ArrayList downloadViews = new ArrayList();
 
-	private int activeUploads = 0;
+	private int activeDownloads = 0;
 	private FlickrConnector _flickr = null;
 	private string _downloadFolder = null;
 	private int failedCounter = 0, doneCounter = 0, fullCounter = 0;
@@ -56,7 +56,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			this.buttonOK.Text = "Cancel";
 			this.buttonOK.Tag = "Cancel";
 			
-			for (int i = 0, counter = Math.Min(MaxParallelUploads, photoQueue.Count); i < counter; ++i)
+			for (int i = 0, counter = Math.Min(MaxParallelDownloads, photoQueue.Count); i < counter; ++i)
 			{
 				StartNewUpload();
 			}
@@ -74,9 +74,9 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 		lock (this)
 		{
 			if (this.photoQueue.Count > 0
-				&& this.activeUploads < this.MaxParallelUploads)
+				&& this.activeDownloads < this.MaxParallelDownloads)
 			{
-				++this.activeUploads;
+				++this.activeDownloads;
 				FullPhotoDetails pd = this.photoQueue.Dequeue();
 				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._downloadFolder);
 				thumbnail.AddCompletedHandler(new EventHandler<DownloadCompletedEventArgs>((o, e) => { doneCounter++; OnControllerFinished(o as PhotoThumbnailControl, true); }));
@@ -84,10 +84,10 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 				thumbnail.AddLoadCancelledHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));
 				thumbnail.AddProgressChangedHandler(new EventHandler<TransferProgressEventArgs>(thumbnail_ProgressChanged));
 				uploadView.Controls.Add(thumbnail);
-				uploadViews.Add(thumbnail);
+				downloadViews.Add(thumbnail);
 				thumbnail.StartLoading();
 			}
-			else if (this.activeUploads == 0
+			else if (this.activeDownloads == 0
 				&& this.photoQueue.Count == 0)
 			{
 				// Done
@@ -119,10 +119,10 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 		{
 			_imageEntries.Add(party.GetPhotoId(), new ImageEntry(party.GetPhotoId(), party.GetSavedPath(), party.GetPhotoBitmap()));
 		}
-		uploadViews.Remove(party);
+		downloadViews.Remove(party);
 		if (disposeControl)
 			party.Dispose();
-		--this.activeUploads;
+		--this.activeDownloads;
 
 		this.StartNewUpload();
 
@@ -140,7 +140,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 
 		float progress = 0;
 		float progressPhoto = 1.0f / fullCounter;
-		foreach (PhotoThumbnailControl cont in uploadViews) {
+		foreach (PhotoThumbnailControl cont in downloadViews) {
 			progress += cont.GetProgressPercent() * progressPhoto;
 		}
 		this.progressBarUploading.Value = (int) progress
@@ -178,7 +178,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			lock (this)
 			{
 				photoQueue.Clear();
-				foreach( PhotoThumbnailControl thumbnail in uploadViews )
+				foreach( PhotoThumbnailControl thumbnail in downloadViews )
 					thumbnail.StopLoading();
 			}
 		}
