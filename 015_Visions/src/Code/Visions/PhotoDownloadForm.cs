@@ -58,17 +58,17 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			
 			for (int i = 0, counter = Math.Min(MaxParallelDownloads, photoQueue.Count); i < counter; ++i)
 			{
-				StartNewUpload();
+				StartNewDownload();
 			}
 		}
 	}
 
-	private void StartNewUpload()
+	private void StartNewDownload()
 	{
-		// Only one StartNewUpload at a time
+		// Only one StartNewDownload at a time
 		if (this.InvokeRequired)
 		{
-			this.BeginInvoke(new UiRefreshDelegate(this.StartNewUpload));
+			this.BeginInvoke(new UiRefreshDelegate(this.StartNewDownload));
 			return;
 		}
 		lock (this)
@@ -108,23 +108,23 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 		RemoveController(sender as PhotoThumbnailControl, false, false);
 	}
 
-	private void OnControllerFinished(PhotoThumbnailControl party, bool succeeded)
+	private void OnControllerFinished(PhotoThumbnailControl thumbnail, bool succeeded)
 	{
-		RemoveController(party, succeeded, true);
+		RemoveController(thumbnail, succeeded, true);
 	}
 
-	private void RemoveController(PhotoThumbnailControl party, bool succeeded, bool disposeControl)
+	private void RemoveController(PhotoThumbnailControl thumbnail, bool succeeded, bool disposeControl)
 	{
 		if (succeeded)
 		{
-			_imageEntries.Add(party.GetPhotoId(), new ImageEntry(party.GetPhotoId(), party.GetSavedPath(), party.GetPhotoBitmap()));
+			_imageEntries.Add(thumbnail.GetPhotoId(), new ImageEntry(thumbnail.GetPhotoId(), thumbnail.GetSavedPath(), thumbnail.GetPhotoBitmap()));
 		}
-		downloadViews.Remove(party);
+		downloadViews.Remove(thumbnail);
 		if (disposeControl)
-			party.Dispose();
+			thumbnail.Dispose();
 		--this.activeDownloads;
 
-		this.StartNewUpload();
+		this.StartNewDownload();
 
 		if (!this.finishedRegistering)
 			UpdateProgress();
