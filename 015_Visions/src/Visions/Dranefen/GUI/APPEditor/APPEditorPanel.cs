@@ -124,7 +124,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     void UpdateLayerOption() {
-        layersLayout.SetOptionThree(Options.ShowLayersBounds);
+        layersLayout.SetShowLayersBounds(Options.ShowLayersBounds);
     }
 
     void ReloadPages(PagesContainer pages) {

@@ -173,7 +173,7 @@ public sealed class LayerPreviewBox : AdvancedPictureBox {
     /// <summary>
     /// Sets whether the places of all layers are drawn, not only the chosen one's.
     /// </summary>
-    public void SetOptionThree(bool showLayersBounds) {
+    public void SetShowLayersBounds(bool showLayersBounds) {
         this.showLayersBounds = showLayersBounds;
         Invalidate();
     }
