@@ -36,7 +36,7 @@ internal sealed partial class ExifEditorControl
         public const string dateTimePickerExtractionFormat1 = "yyyyMMddHHmmss";
         public const string dateTimePickerExtractionFormat2 = "yyyyMMdd";
         public const string dateTimePickerExtractionFormat3 = "HHmmss";
-        public const string personalProfileCameraMakerRemovalRequest = "1";
+        public const string smallestNonZeroValue = "1";
     }
 
     private static class Strings

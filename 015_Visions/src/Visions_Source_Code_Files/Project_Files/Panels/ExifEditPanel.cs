@@ -1138,7 +1138,7 @@ internal sealed partial class ExifEditorControl : UserControl
         {
             textBox.Text            = allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue;
         }
 
         if( TryParseValue( valueString, allowZero ) )
@@ -1148,12 +1148,12 @@ internal sealed partial class ExifEditorControl : UserControl
 
         textBox.Text                = allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue;
 
         String exceptionMessage     =   Strings.getAttemptedToEnterIn        +
                                         ( allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest );
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue );
 
         String minimum              = "0";
         String maximum              = "0";
@@ -1200,7 +1200,7 @@ internal sealed partial class ExifEditorControl : UserControl
 
         if( !allowZero && minimum == "0" )
         {
-            minimum                 = Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+            minimum                 = Visions_Control_Format_Parameters.smallestNonZeroValue;
         }
 
         if( !allowZero && maximum == "0" )
