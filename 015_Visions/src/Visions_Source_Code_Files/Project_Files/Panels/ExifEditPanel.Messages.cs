@@ -41,8 +41,8 @@ internal sealed partial class ExifEditorControl
 
     private static class Strings
     {
-        public const string getAttemptedToEnterIn = "'{0}' is not a valid value for {1}; enter a number from {2} to {3}. The value is set back to ";
+        public const string invalidValueMessage = "'{0}' is not a valid value for {1}; enter a number from {2} to {3}. The value is set back to ";
         public const string invalidData = "Invalid data";
-        public const string regardingDefaultFailure = "The value must not be zero.";
+        public const string zeroValueMessage = "The value must not be zero.";
     }
 }

@@ -1150,7 +1150,7 @@ internal sealed partial class ExifEditorControl : UserControl
                                             ? "0"
                                             : Visions_Control_Format_Parameters.smallestNonZeroValue;
 
-        String exceptionMessage     =   Strings.getAttemptedToEnterIn        +
+        String exceptionMessage     =   Strings.invalidValueMessage        +
                                         ( allowZero
                                             ? "0"
                                             : Visions_Control_Format_Parameters.smallestNonZeroValue );
@@ -1215,7 +1215,7 @@ internal sealed partial class ExifEditorControl : UserControl
 
     private Boolean TryParseValue( String valueString, bool allowZero )
     {
-        String failure              = Strings.regardingDefaultFailure;
+        String failure              = Strings.zeroValueMessage;
 
         try
         {
