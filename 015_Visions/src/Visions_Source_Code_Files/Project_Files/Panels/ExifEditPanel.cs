@@ -395,7 +395,7 @@ internal sealed partial class ExifEditorControl : UserControl
         exifListView.Items.Add(item);
     }
 
-    private void IterateExifListItemUpdate(ExifTag details)
+    private void UpdateExifListItem(ExifTag details)
     {
         EXIFIDCodes exifId              = (EXIFIDCodes)details.ID;
         string tagString                = details.ID.ToString();
@@ -961,7 +961,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editStateChanged    = true;
-            IterateExifListItemUpdate(currentExifTag);
+            UpdateExifListItem(currentExifTag);
             OnEditedTag(this, new ExifEventArgs(item, tag));
         }
 
