@@ -970,10 +970,10 @@ internal sealed partial class ExifEditorControl : UserControl
 
     private void cancelEditButton_Click(object sender, EventArgs e)
     {
-        DegradeCurrentListItemEdition();
+        HideEditPanel();
     }
 
-    private void DegradeCurrentListItemEdition()
+    private void HideEditPanel()
     {
         editTaskPanel.Visible = false;
     }
@@ -1082,7 +1082,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else if (e.KeyChar == (Char)0x1B) // VK_ESC
         {
             e.Handled = true;
-            DegradeCurrentListItemEdition();
+            HideEditPanel();
         }
     }
 
