@@ -215,7 +215,7 @@ internal sealed partial class ExifEditorControl : UserControl
         }
     }
 
-    private void SetExifLockImageWithAppropriateState( Bitmap bitmap )
+    private void LoadExifEditor( Bitmap bitmap )
     {
         editStateChanged              = false;
 
@@ -244,7 +244,7 @@ internal sealed partial class ExifEditorControl : UserControl
         }
     }
 
-    private void SetExifLockImageWithAppropriateState( Bitmap bitmap, ImageFormat format )
+    private void LoadExifEditor( Bitmap bitmap, ImageFormat format )
     {
         editStateChanged            = false;
 
@@ -432,7 +432,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editTaskPanel.Visible = false;
-            this.SetExifLockImageWithAppropriateState(image);
+            this.LoadExifEditor(image);
             this.SortExifTagsWithCurrentlySelectedPriority();
         }
     }
@@ -450,7 +450,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editTaskPanel.Visible = false;
-            SetExifLockImageWithAppropriateState( image, format );
+            LoadExifEditor( image, format );
             SortExifTagsWithCurrentlySelectedPriority();
         }
     }
