@@ -283,7 +283,7 @@ internal sealed partial class ExifEditorControl : UserControl
     {
         if(exifEditor != null)
         {
-			readOnlyCheckBox.Enabled = ExifIsPresentThatNeedsSorting(); 
+			readOnlyCheckBox.Enabled = HasKnownExifTags(); 
 			if(readOnlyCheckBox.Checked)
 			{
 				ClearSorting();
@@ -295,7 +295,7 @@ internal sealed partial class ExifEditorControl : UserControl
         }
     }
 
-    private bool ExifIsPresentThatNeedsSorting()
+    private bool HasKnownExifTags()
     {
         PropertyItem[] items    = exifEditor.GetAllProperties(); 
 
