@@ -702,7 +702,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         }
 
                         String outputFilename = Path.Combine(dialog1.SelectedPath, String.Format(@"{0}_{1}.{2}", (currentPages.IndexOf(pageToSave) + 1),
-                    ValidizeString(pageToSave.Title), ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
+                    RemoveInvalidFileNameChars(pageToSave.Title), ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                         ImageEditor editor = new ImageEditor(imageResult[selectedPage]);
                         editor.SaveImage(outputFilename, dialog.TargetFormat, dialog.Parameters);
@@ -776,7 +776,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         break;
                     }
 
-                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), ValidizeString(pageToSave.Title));
+                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), RemoveInvalidFileNameChars(pageToSave.Title));
                     String outputFilename = Path.Combine(tempFolder, String.Format(@"{0}.{1}", sendingName, ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                     ImageEditor editor = new ImageEditor(imageResult[lookingPage]);
@@ -862,7 +862,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         break;
                     }
 
-                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), ValidizeString(pageToSave.Title));
+                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), RemoveInvalidFileNameChars(pageToSave.Title));
                     String outputFilename = Path.Combine(tempFolder, String.Format(@"{0}.{1}", sendingName, ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                     ImageEditor editor = new ImageEditor(imageResult[lookingPage]);
@@ -918,7 +918,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         return container;
     }
 
-    string ValidizeString(string target) {
+    string RemoveInvalidFileNameChars(string target) {
         string result = target;
         foreach (char forbidden in Path.GetInvalidFileNameChars()) {
             result = result.Replace(forbidden.ToString(), String.Empty);
