@@ -389,7 +389,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 
 	}
 
-	private void _ShowPanel( HostedPanel panel, string header, string footer, bool enable ) {
+	private void ShowPanel( HostedPanel panel, string header, string footer, bool enable ) {
 		this.welcomeMsg.Text = header;
 		this.flickrAuthLink.Text = footer;
 		this.flickrAuthLink.Enabled = enable;
@@ -445,7 +445,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 		}
 		finally {
 			if( ! success ) 
-				this._ShowPanel( authorizingError, "Authorization error", "Close", true );
+				this.ShowPanel( authorizingError, "Authorization error", "Close", true );
 		}
 
 		this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -473,7 +473,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 				}
 				catch( FlickrException fe ) {
 					if( fe.Code == 108 ) {
-						this._ShowPanel( authorizingError, "Authorization error", "Close", true );
+						this.ShowPanel( authorizingError, "Authorization error", "Close", true );
 						success = false;
 					}
 				}
@@ -482,7 +482,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 				}
 
 				if( success ) 
-					this._ShowPanel( authorizingError, "Authorization error", "Close", true );
+					this.ShowPanel( authorizingError, "Authorization error", "Close", true );
 
 				this.Cursor = System.Windows.Forms.Cursors.Default;
 				break;
@@ -495,7 +495,7 @@ public sealed class FlickrAuthForm:SkinnedForm {
 			case 2:
 			case 3:
 				this.ClickHereText.Enabled = true;
-				this._ShowPanel( step1, "Welcome to Visions for Flickr!", "Click here to link to this Flickr account", false );
+				this.ShowPanel( step1, "Welcome to Visions for Flickr!", "Click here to link to this Flickr account", false );
 				break;
 
 			default:
