@@ -1025,7 +1025,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         this.ToggleLeftPanelState(false);
     }
 
-    private void OnReleaseAccesButtonClicked(object sender, EventArgs e)
+    private void OnReleaseAccessButtonClicked(object sender, EventArgs e)
     {
         string info = StringDecryptor.DecryptString(-949627833) + Session.GetRegistry().GetLabel(Session.GetToken()) + StringDecryptor.DecryptString(-949627847);
         string caption = "Release Access";
@@ -1682,7 +1682,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         this.myReleaseAccessButton.Text = "Release Access";
         this.myReleaseAccessButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.myToolTip.SetToolTip(this.myReleaseAccessButton, StringDecryptor.DecryptString(-949628743));
-        this.myReleaseAccessButton.Click += new System.EventHandler(this.OnReleaseAccesButtonClicked);
+        this.myReleaseAccessButton.Click += new System.EventHandler(this.OnReleaseAccessButtonClicked);
         // 
         // myTabbedPanelsHost
         // 
