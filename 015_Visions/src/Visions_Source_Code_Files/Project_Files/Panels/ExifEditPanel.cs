@@ -209,9 +209,7 @@ internal sealed partial class ExifEditorControl : UserControl
                 BuildTagsDictionary();
             }
 
-            Dictionary<EXIFIDCodes, int> dictionary = mediaTagsDictionary;
-
-            return dictionary;
+            return mediaTagsDictionary;
         }
     }
 
