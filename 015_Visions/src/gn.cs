@@ -26,7 +26,7 @@ public static class CommandLineHelper
         return functionReturnValue;
     }
 
-    private static PhotoUploadForm CreateShowRoom(string[] paths)
+    private static PhotoUploadForm CreateUploadForm(string[] paths)
     {
         FileItem[] items = new FileItem[paths.Length];
         for (int i = 0; i < paths.Length; i++)
@@ -38,13 +38,13 @@ public static class CommandLineHelper
 
     private static void ShowFromArguments(string[] paths, int start)
     {
-        PhotoUploadForm showRoomWindow = null;
+        PhotoUploadForm uploadForm = null;
         if (paths[start].Trim() == "-single")
         {
             string[] pathsToOpen = new string[1];
             start = start + 1;
             pathsToOpen[0] = paths[start];
-            showRoomWindow = CreateShowRoom(pathsToOpen);
+            uploadForm = CreateUploadForm(pathsToOpen);
         }
         else if (paths[start].Trim() == "-list")
         {
@@ -55,15 +55,15 @@ public static class CommandLineHelper
             }
             else
             {
-                showRoomWindow = CreateShowRoom(list);
+                uploadForm = CreateUploadForm(list);
             }
         }
-        if (showRoomWindow != null)
+        if (uploadForm != null)
         {
-            showRoomWindow.ShowInTaskbar = true;
-            showRoomWindow.StartPosition = FormStartPosition.CenterScreen;
-            showRoomWindow.SkinDesign.ApplyColorToAll(MainApplication.Configuration.SkinBaseColor);
-            Application.Run(showRoomWindow);
+            uploadForm.ShowInTaskbar = true;
+            uploadForm.StartPosition = FormStartPosition.CenterScreen;
+            uploadForm.SkinDesign.ApplyColorToAll(MainApplication.Configuration.SkinBaseColor);
+            Application.Run(uploadForm);
         }
     }
 }
