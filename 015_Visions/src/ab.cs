@@ -37,21 +37,21 @@ public sealed class ImageExportDialog : IViewBinder, IPhotoSource
 		return savePageNumber;
 	}
 
-	public void BindTo(Control sender)
+	public void BindTo(Control control)
 	{
-		if (sender.InvokeRequired)
+		if (control.InvokeRequired)
 		{
-			sender.Invoke(new InvokeControlHandler(BindTo), new object[] { sender });
+			control.Invoke(new InvokeControlHandler(BindTo), new object[] { control });
 
 			return;
 		}
 
 		this.validResult = false;
-		this.owner = sender;
+		this.owner = control;
 
 		ImageExportForm fd = new ImageExportForm();
 
-		DialogResult dr = fd.ShowDialog(sender);
+		DialogResult dr = fd.ShowDialog(control);
 
 		if (dr == DialogResult.OK)
 		{
@@ -82,5 +82,5 @@ public sealed class ImageExportDialog : IViewBinder, IPhotoSource
 		return System.IO.Path.Combine(savePath, System.IO.Path.GetFileName(epath));
 	}
 
-	private delegate void InvokeControlHandler(Control sender);
+	private delegate void InvokeControlHandler(Control control);
 }

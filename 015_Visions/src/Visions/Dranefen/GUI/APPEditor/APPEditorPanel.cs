@@ -938,9 +938,9 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         return images;
     }
 
-    Dictionary<Page, Bitmap> ActualLoadPage(Page sender, double pannedRenderingPixelFactor, bool valitad, out DialogResult result) {
+    Dictionary<Page, Bitmap> ActualLoadPage(Page page, double pannedRenderingPixelFactor, bool valitad, out DialogResult result) {
         PagesContainer actualPages = new PagesContainer();
-        actualPages.AddPage(GetResultedPage(sender));
+        actualPages.AddPage(GetResultedPage(page));
 
         AutoDesignerProgressDialog m = new AutoDesignerProgressDialog(currentPlugin, actualPages, currentSettings, pannedRenderingPixelFactor, busManager, valitad);
         result = m.ShowDialog(this);
