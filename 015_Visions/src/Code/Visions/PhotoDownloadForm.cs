@@ -6,19 +6,19 @@ using Dranefen.FlickrServices;
 
 public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 {
-	private int MaxParallelUploads = 4;
+	private int MaxParallelDownloads = 4;
 
 	private Queue<FullPhotoDetails> photoQueue = new Queue<FullPhotoDetails>();
-	private ArrayList uploadViews = new ArrayList();
+	private ArrayList downloadViews = new ArrayList();
 
-	private int activeUploads = 0;
+	private int activeDownloads = 0;
 	private FlickrConnector _flickr = null;
-	private string _credits = null;
+	private string _downloadFolder = null;
 	private int failedCounter = 0, doneCounter = 0, fullCounter = 0;
 	private bool finishedRegistering = false;
 	private Dictionary<string, ImageEntry> _imageEntries = new Dictionary<string, ImageEntry>();
 
-	public PhotoDownloadForm(FlickrConnector connection, FullPhotoDetails[] photoList, string credits, int thumbSize)
+	public PhotoDownloadForm(FlickrConnector connection, FullPhotoDetails[] photoList, string downloadFolder, int thumbSize)
 	{
 		InitializeComponent();
 		foreach( FullPhotoDetails pd in photoList )
@@ -26,7 +26,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 
 		_flickr = connection;
 
-		_credits = credits;
+		_downloadFolder = downloadFolder;
 		fullCounter = photoQueue.Count;
 
 		InitControls();
@@ -56,38 +56,38 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			this.buttonOK.Text = "Cancel";
 			this.buttonOK.Tag = "Cancel";
 			
-			for (int i = 0, counter = Math.Min(MaxParallelUploads, photoQueue.Count); i < counter; ++i)
+			for (int i = 0, counter = Math.Min(MaxParallelDownloads, photoQueue.Count); i < counter; ++i)
 			{
-				StartNewUpload();
+				StartNewDownload();
 			}
 		}
 	}
 
-	private void StartNewUpload()
+	private void StartNewDownload()
 	{
-		// Only one StartNewUpload at a time
+		// Only one StartNewDownload at a time
 		if (this.InvokeRequired)
 		{
-			this.BeginInvoke(new UiRefreshDelegate(this.StartNewUpload));
+			this.BeginInvoke(new UiRefreshDelegate(this.StartNewDownload));
 			return;
 		}
 		lock (this)
 		{
 			if (this.photoQueue.Count > 0
-				&& this.activeUploads < this.MaxParallelUploads)
+				&& this.activeDownloads < this.MaxParallelDownloads)
 			{
-				++this.activeUploads;
+				++this.activeDownloads;
 				FullPhotoDetails pd = this.photoQueue.Dequeue();
-				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._credits);
+				PhotoThumbnailControl thumbnail = new PhotoThumbnailControl(this._flickr, pd, this._downloadFolder);
 				thumbnail.AddCompletedHandler(new EventHandler<DownloadCompletedEventArgs>((o, e) => { doneCounter++; OnControllerFinished(o as PhotoThumbnailControl, true); }));
 				thumbnail.AddLoadFailedHandler(new EventHandler<PhotoDetailsException>(OnControllerFailed));
-				thumbnail.AddPhotoInfoLoadedHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));
+				thumbnail.AddLoadCancelledHandler(new EventHandler<PhotoDetailsEventArgs>((o, e) => { failedCounter++; OnControllerFinished(o as PhotoThumbnailControl, false); }));
 				thumbnail.AddProgressChangedHandler(new EventHandler<TransferProgressEventArgs>(thumbnail_ProgressChanged));
 				uploadView.Controls.Add(thumbnail);
-				uploadViews.Add(thumbnail);
+				downloadViews.Add(thumbnail);
 				thumbnail.StartLoading();
 			}
-			else if (this.activeUploads == 0
+			else if (this.activeDownloads == 0
 				&& this.photoQueue.Count == 0)
 			{
 				// Done
@@ -108,23 +108,23 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 		RemoveController(sender as PhotoThumbnailControl, false, false);
 	}
 
-	private void OnControllerFinished(PhotoThumbnailControl party, bool succeeded)
+	private void OnControllerFinished(PhotoThumbnailControl thumbnail, bool succeeded)
 	{
-		RemoveController(party, succeeded, true);
+		RemoveController(thumbnail, succeeded, true);
 	}
 
-	private void RemoveController(PhotoThumbnailControl party, bool succeeded, bool disposeControl)
+	private void RemoveController(PhotoThumbnailControl thumbnail, bool succeeded, bool disposeControl)
 	{
 		if (succeeded)
 		{
-			_imageEntries.Add(party.GetPhotoId(), new ImageEntry(party.GetPhotoId(), party.GetSavedPath(), party.GetPhotoBitmap()));
+			_imageEntries.Add(thumbnail.GetPhotoId(), new ImageEntry(thumbnail.GetPhotoId(), thumbnail.GetSavedPath(), thumbnail.GetPhotoBitmap()));
 		}
-		uploadViews.Remove(party);
+		downloadViews.Remove(thumbnail);
 		if (disposeControl)
-			party.Dispose();
-		--this.activeUploads;
+			thumbnail.Dispose();
+		--this.activeDownloads;
 
-		this.StartNewUpload();
+		this.StartNewDownload();
 
 		if (!this.finishedRegistering)
 			UpdateProgress();
@@ -140,7 +140,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 
 		float progress = 0;
 		float progressPhoto = 1.0f / fullCounter;
-		foreach (PhotoThumbnailControl cont in uploadViews) {
+		foreach (PhotoThumbnailControl cont in downloadViews) {
 			progress += cont.GetProgressPercent() * progressPhoto;
 		}
 		this.progressBarUploading.Value = (int) progress
@@ -178,7 +178,7 @@ public sealed partial class PhotoDownloadForm : Dranefen.GUI.SkinnedForm
 			lock (this)
 			{
 				photoQueue.Clear();
-				foreach( PhotoThumbnailControl thumbnail in uploadViews )
+				foreach( PhotoThumbnailControl thumbnail in downloadViews )
 					thumbnail.StopLoading();
 			}
 		}

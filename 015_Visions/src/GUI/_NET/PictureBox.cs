@@ -14,13 +14,13 @@ internal sealed class PhotoThumbnailControl : UserControl
 
 	private event EventHandler<DownloadCompletedEventArgs> DownloadCompleted;
 	private event EventHandler<TransferProgressEventArgs> DownloadProgress;
-	private event EventHandler<PhotoDetailsEventArgs> PhotoInfoLoaded;
+	private event EventHandler<PhotoDetailsEventArgs> DownloadCancelled;
 	private event EventHandler<PhotoDetailsException> DownloadError;
 
 	private Thread thrDownloadPhoto = null;
 	private FlickrConnector connector;
 	private string photoID;
-	private string photoSource;
+	private string downloadFolder;
 	private String outPutPath = null;
 	private Bitmap objImage = null;
 	private bool downloadStopped = false;
@@ -35,21 +35,21 @@ internal sealed class PhotoThumbnailControl : UserControl
 	private delegate void CancelHandler ();
 	private delegate void BusyHandler ( bool busy );
 	
-	public PhotoThumbnailControl ( FlickrConnector connector , FullPhotoDetails photoInfo , String outPutPath )
+	public PhotoThumbnailControl ( FlickrConnector connector , FullPhotoDetails photoInfo , String downloadFolder )
 	{
 		this.connector = connector;
 		this.photoInfo = photoInfo;
 		this.photoID = photoInfo.ID;
-		this.photoSource = outPutPath;
+		this.downloadFolder = downloadFolder;
 
 		InitializeComponent ();
 	}
 	
-	public PhotoThumbnailControl ( FlickrConnector connector , String photoID , String outPutPath )
+	public PhotoThumbnailControl ( FlickrConnector connector , String photoID , String downloadFolder )
 	{
 		this.connector = connector;
 		this.photoID = photoID;
-		this.photoSource = outPutPath;
+		this.downloadFolder = downloadFolder;
 
 		InitializeComponent();
 	}
@@ -74,14 +74,14 @@ internal sealed class PhotoThumbnailControl : UserControl
 		DownloadProgress -= handler;
 	}
 
-	public void AddPhotoInfoLoadedHandler ( EventHandler<PhotoDetailsEventArgs> handler )
+	public void AddLoadCancelledHandler ( EventHandler<PhotoDetailsEventArgs> handler )
 	{
-		PhotoInfoLoaded += handler;
+		DownloadCancelled += handler;
 	}
 
-	public void RemovePhotoInfoLoadedHandler ( EventHandler<PhotoDetailsEventArgs> handler )
+	public void RemoveLoadCancelledHandler ( EventHandler<PhotoDetailsEventArgs> handler )
 	{
-		PhotoInfoLoaded -= handler;
+		DownloadCancelled -= handler;
 	}
 
 	public void AddLoadFailedHandler ( EventHandler<PhotoDetailsException> handler )
@@ -100,10 +100,10 @@ internal sealed class PhotoThumbnailControl : UserControl
 			DownloadCompleted ( sender , e );
 	}
 
-	private void OnPhotoInfoLoaded ( object sender , PhotoDetailsEventArgs e )
+	private void OnDownloadCancelled ( object sender , PhotoDetailsEventArgs e )
 	{
-		if ( PhotoInfoLoaded != null )
-			PhotoInfoLoaded ( sender , e );
+		if ( DownloadCancelled != null )
+			DownloadCancelled ( sender , e );
 	}
 
 	private void OnDownloadProgress ( object sender , TransferProgressEventArgs e )
@@ -128,7 +128,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 			return;
 		}
 
-		if ( !downloadStopped && ( ( FlickrPhotoEventArgs ) e ).PhotoID == photoID )
+		if ( !downloadStopped && e.PhotoID == photoID )
 		{
 			percentDone = ( int ) e.ProgressPercents;
 			picturePicture.Text = string.Format ( "C:\\ -- {0}" , percentDone );
@@ -188,7 +188,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 		picturePicture.Text = StringDecryptor.DecryptString ( -949669405 );
 		btnStarted.Enabled = false;
 
-		OnPhotoInfoLoaded ( this , new PhotoDetailsEventArgs ( photoInfo ) );
+		OnDownloadCancelled ( this , new PhotoDetailsEventArgs ( photoInfo ) );
 	}
 
 	private void OnLoadFailed ( Exception ex )
@@ -264,7 +264,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 				// fetch avalible sizes
 				PhotoSizes photoSizes = connector.Photos_GetSizes ( photoID );
 				
-				string targetPath = string.Format ( StringDecryptor.DecryptString ( -949669429 ) , photoSource , ToFileNamePart ( photoInfo.Title ) , photoInfo.ID.ToString () );
+				string targetPath = string.Format ( StringDecryptor.DecryptString ( -949669429 ) , downloadFolder , ToFileNamePart ( photoInfo.Title ) , photoInfo.ID.ToString () );
 				
 				string thumbnailSource = null , smallSquareSource = null ,
 					   smallSource = null , mediumSource = null;
@@ -299,7 +299,7 @@ internal sealed class PhotoThumbnailControl : UserControl
 					}
 				}
 				
-				bool _downloadPhoto_ = false;
+				bool downloadPhoto = false;
 				
 				// download the image for thumbnail,
 				// if it doesn't exist in the last download or
@@ -307,15 +307,15 @@ internal sealed class PhotoThumbnailControl : UserControl
 				// so that we are sure that we have the newest image of it
 				if ( File.Exists ( targetPath ) )
 				{
-					FileInfo _fileInfo_ = new FileInfo ( targetPath );
-					if ( photoInfo.Dates.LastUpdate > _fileInfo_.LastWriteTimeUtc ) _downloadPhoto_ = true;
+					FileInfo fileInfo = new FileInfo ( targetPath );
+					if ( photoInfo.Dates.LastUpdate > fileInfo.LastWriteTimeUtc ) downloadPhoto = true;
 				}
 				else
-					_downloadPhoto_ = true;
+					downloadPhoto = true;
 
 				Bitmap thumbnailBitmap = null;
 
-				if ( _downloadPhoto_ )
+				if ( downloadPhoto )
 				{
 					Bitmap tempBitmap = thumbnailBitmap = FlickrPhotoDownloader.DownloadPhoto ( connector , photoInfo.ID ,
 											FlickrConnector.GetPhotoSourceUrl ( connector.Provider , photoInfo , "Thumbnail" ) );

@@ -452,12 +452,12 @@ internal sealed class ShowroomControl :
 
     private void LoadFolderThread(QueuedThreadState state) {
         string path;
-        PrepareFolderBoard(path = ((object[])state.Parameters)[0] as string, true);
+        PrepareFolderBoard(path = state.Parameters[0] as string, true);
     }
 
     private void LoadAlbumThread(QueuedThreadState state) {
         Album album;
-        PrepareAlbumBoard(album = ((object[])state.Parameters)[0] as Album, true);
+        PrepareAlbumBoard(album = state.Parameters[0] as Album, true);
     }
 
     private void OnQueueAborted(object sender, EventArgs e) {
@@ -510,7 +510,7 @@ internal sealed class ShowroomControl :
         board.Subtitle = album.Description;
         board.Alpha = 0;
         board.Identifier = album.Index;
-        album.Images.cjb();
+        album.Images.RemoveMissing();
         foreach (string image in album.Images) {
             board.Thumbnails.Add(new Thumbnail(board.Thumbnails, image));
         }
@@ -645,19 +645,19 @@ internal sealed class ShowroomControl :
 
     private void AttachAlbumHandlers(Album album) {
 
-        album.gtk(OnAlbumInfoChanged);
-        album.gti(OnAlbumImagesCleared);
-        album.gte(OnAlbumImageAdded);
-        album.gtg(OnAlbumImageRemoved);
+        album.AddInfoChangedHandler(OnAlbumInfoChanged);
+        album.AddImagesClearedHandler(OnAlbumImagesCleared);
+        album.AddImageAddedHandler(OnAlbumImageAdded);
+        album.AddImageRemovedHandler(OnAlbumImageRemoved);
 
     }
 
     private void DetachAlbumHandlers(Album album) {
 
-        album.gtl(OnAlbumInfoChanged);
-        album.gtj(OnAlbumImagesCleared);
-        album.gtf(OnAlbumImageAdded);
-        album.gth(OnAlbumImageRemoved);
+        album.RemoveInfoChangedHandler(OnAlbumInfoChanged);
+        album.RemoveImagesClearedHandler(OnAlbumImagesCleared);
+        album.RemoveImageAddedHandler(OnAlbumImageAdded);
+        album.RemoveImageRemovedHandler(OnAlbumImageRemoved);
 
     }
 
@@ -876,15 +876,15 @@ internal sealed class ShowroomControl :
     private Bitmap GetOverlayIcon(OverlayKind kind) {
         switch (kind) {
             case OverlayKind.Folder:
-                return ButtonIcons.cud();
+                return ButtonIcons.FolderOverlay();
             case OverlayKind.Album:
-                return ButtonIcons.cts();
+                return ButtonIcons.AlbumOverlay();
             case OverlayKind.Search:
-                return ButtonIcons.cue();
+                return ButtonIcons.SearchOverlay();
             default:
                 break;
         }
-        return ButtonIcons.ctz();
+        return ButtonIcons.OtherBoardOverlay();
     }
 
     private void DrawSearchProgress(Graphics graphics, Board board, OverlayKind kind) {
@@ -1096,9 +1096,9 @@ internal sealed class ShowroomControl :
             Thumbnail thumbnail = operation.GetDraggedItems()[i];
             string path = thumbnail.Info.FullName;
             BeginSuppressSync();
-            album.Images.cjc(path);
-            album.Images.ciy(path);
-            album.Images.cix(operation.GetDestinationIndex(), path);
+            album.Images.IndexOf(path);
+            album.Images.Remove(path);
+            album.Images.Insert(operation.GetDestinationIndex(), path);
             thumbnail.MoveToBoard(operation.GetDestinationBoard(), operation.GetDestinationIndex());
             EndSuppressSync();
         }
@@ -1187,8 +1187,8 @@ internal sealed class ShowroomControl :
                                     Thumbnail staleThumbnail = stale[i];
                                     if (IsAlbumBoard(staleThumbnail.Board)) {
                                         Album album = GetAlbum(staleThumbnail.Board);
-                                        if (album.Images.ciz(oldPath)) {
-                                            album.Images.ciy(oldPath);
+                                        if (album.Images.Contains(oldPath)) {
+                                            album.Images.Remove(oldPath);
                                         }
                                     }
                                     if (staleThumbnail.ThumbnailCollection.Contains(staleThumbnail)) {
@@ -1248,17 +1248,17 @@ internal sealed class ShowroomControl :
                         progressForm.SetStatus(string.Format(
                             StringDecryptor.DecryptString(-949651679), transfer.GetLabel(),
                             thumbnail.Info.Name, album.Title));
-                        if (!album.Images.ciz(thumbnail.Info.FullName)) {
+                        if (!album.Images.Contains(thumbnail.Info.FullName)) {
                             if (!transfer.IsCopy() && IsAlbumBoard(thumbnail.Board)) {
                                 Album sourceAlbum = GetAlbum(thumbnail.Board);
                                 BeginSuppressSync();
-                                album.Images.civ(thumbnail.Info.FullName);
-                                sourceAlbum.Images.ciy(thumbnail.Info.FullName);
+                                album.Images.Add(thumbnail.Info.FullName);
+                                sourceAlbum.Images.Remove(thumbnail.Info.FullName);
                                 thumbnail.MoveToBoard(transfer.GetDestinationBoard(),
                                     transfer.GetDestinationIndex());
                                 EndSuppressSync();
                             } else {
-                                album.Images.civ(thumbnail.Info.FullName);
+                                album.Images.Add(thumbnail.Info.FullName);
                                 thumbnail.CopyToBoard(transfer.GetDestinationBoard(),
                                     transfer.GetDestinationIndex());
                             }
@@ -1675,7 +1675,7 @@ internal sealed class ShowroomControl :
             if (IsAlbumBoard(board)) {
                 Album album = GetAlbum(board);
                 try {
-                    album.Images.ciy(thumbnail.Info.FullName);
+                    album.Images.Remove(thumbnail.Info.FullName);
                     board.Thumbnails.Remove(thumbnail);
                     thumbnail.Dispose();
                 } catch (Exception ex) {

@@ -483,8 +483,8 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
             return;
         }
 
-        Bitmap d = ((object[])e.Thread.State.Parameters)[1] as Bitmap;
-        FullPhotoDetails f = ((object[])e.Thread.State.Parameters)[2] as FullPhotoDetails;
+        Bitmap d = e.Thread.State.Parameters[1] as Bitmap;
+        FullPhotoDetails f = e.Thread.State.Parameters[2] as FullPhotoDetails;
 
         if (f == null)
         {
@@ -511,9 +511,9 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         }
     }
 
-    private FullPhotoDetails GetPhotoInfo(string queud)
+    private FullPhotoDetails GetPhotoInfo(string photoId)
     {
-        return Session.GetConnector().Photos_GetInfo(queud);
+        return Session.GetConnector().Photos_GetInfo(photoId);
     }
 
     private Bitmap GetCentralPhoto(FullPhotoDetails f)
@@ -523,15 +523,15 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
 
     private void BeginPicLoadThread(QueuedThreadState state)
     {
-        string targetId = ((object[])state.Parameters)[0] as string;
+        string targetId = state.Parameters[0] as string;
         string flickrId = targetId;
 
         try
         {
             FullPhotoDetails f = this.GetPhotoInfo(flickrId);
 
-            ((object[])state.Parameters)[1] = this.GetCentralPhoto(f);
-            ((object[])state.Parameters)[2] = f;
+            state.Parameters[1] = this.GetCentralPhoto(f);
+            state.Parameters[2] = f;
         }
         catch (System.Exception exc)
         {
@@ -1025,7 +1025,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         this.ToggleLeftPanelState(false);
     }
 
-    private void OnReleaseAccesButtonClicked(object sender, EventArgs e)
+    private void OnReleaseAccessButtonClicked(object sender, EventArgs e)
     {
         string info = StringDecryptor.DecryptString(-949627833) + Session.GetRegistry().GetLabel(Session.GetToken()) + StringDecryptor.DecryptString(-949627847);
         string caption = "Release Access";
@@ -1682,7 +1682,7 @@ public sealed class PhotoBrowserPanel : BaseApplicationPanel
         this.myReleaseAccessButton.Text = "Release Access";
         this.myReleaseAccessButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.myToolTip.SetToolTip(this.myReleaseAccessButton, StringDecryptor.DecryptString(-949628743));
-        this.myReleaseAccessButton.Click += new System.EventHandler(this.OnReleaseAccesButtonClicked);
+        this.myReleaseAccessButton.Click += new System.EventHandler(this.OnReleaseAccessButtonClicked);
         // 
         // myTabbedPanelsHost
         // 

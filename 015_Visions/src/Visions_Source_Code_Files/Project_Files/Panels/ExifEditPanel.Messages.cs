@@ -36,13 +36,13 @@ internal sealed partial class ExifEditorControl
         public const string dateTimePickerExtractionFormat1 = "yyyyMMddHHmmss";
         public const string dateTimePickerExtractionFormat2 = "yyyyMMdd";
         public const string dateTimePickerExtractionFormat3 = "HHmmss";
-        public const string personalProfileCameraMakerRemovalRequest = "1";
+        public const string smallestNonZeroValue = "1";
     }
 
     private static class Strings
     {
-        public const string getAttemptedToEnterIn = "'{0}' is not a valid value for {1}; enter a number from {2} to {3}. The value is set back to ";
+        public const string invalidValueMessage = "'{0}' is not a valid value for {1}; enter a number from {2} to {3}. The value is set back to ";
         public const string invalidData = "Invalid data";
-        public const string regardingDefaultFailure = "The value must not be zero.";
+        public const string zeroValueMessage = "The value must not be zero.";
     }
 }

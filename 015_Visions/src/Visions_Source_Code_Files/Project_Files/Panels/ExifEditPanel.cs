@@ -209,13 +209,11 @@ internal sealed partial class ExifEditorControl : UserControl
                 BuildTagsDictionary();
             }
 
-            Dictionary<EXIFIDCodes, int> dictionary = mediaTagsDictionary;
-
-            return dictionary;
+            return mediaTagsDictionary;
         }
     }
 
-    private void SetExifLockImageWithAppropriateState( Bitmap bitmap )
+    private void LoadExifEditor( Bitmap bitmap )
     {
         editStateChanged              = false;
 
@@ -244,7 +242,7 @@ internal sealed partial class ExifEditorControl : UserControl
         }
     }
 
-    private void SetExifLockImageWithAppropriateState( Bitmap bitmap, ImageFormat format )
+    private void LoadExifEditor( Bitmap bitmap, ImageFormat format )
     {
         editStateChanged            = false;
 
@@ -283,7 +281,7 @@ internal sealed partial class ExifEditorControl : UserControl
     {
         if(exifEditor != null)
         {
-			readOnlyCheckBox.Enabled = ExifIsPresentThatNeedsSorting(); 
+			readOnlyCheckBox.Enabled = HasKnownExifTags(); 
 			if(readOnlyCheckBox.Checked)
 			{
 				ClearSorting();
@@ -295,7 +293,7 @@ internal sealed partial class ExifEditorControl : UserControl
         }
     }
 
-    private bool ExifIsPresentThatNeedsSorting()
+    private bool HasKnownExifTags()
     {
         PropertyItem[] items    = exifEditor.GetAllProperties(); 
 
@@ -395,7 +393,7 @@ internal sealed partial class ExifEditorControl : UserControl
         exifListView.Items.Add(item);
     }
 
-    private void IterateExifListItemUpdate(ExifTag details)
+    private void UpdateExifListItem(ExifTag details)
     {
         EXIFIDCodes exifId              = (EXIFIDCodes)details.ID;
         string tagString                = details.ID.ToString();
@@ -432,7 +430,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editTaskPanel.Visible = false;
-            this.SetExifLockImageWithAppropriateState(image);
+            this.LoadExifEditor(image);
             this.SortExifTagsWithCurrentlySelectedPriority();
         }
     }
@@ -450,7 +448,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editTaskPanel.Visible = false;
-            SetExifLockImageWithAppropriateState( image, format );
+            LoadExifEditor( image, format );
             SortExifTagsWithCurrentlySelectedPriority();
         }
     }
@@ -961,7 +959,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else
         {
             editStateChanged    = true;
-            IterateExifListItemUpdate(currentExifTag);
+            UpdateExifListItem(currentExifTag);
             OnEditedTag(this, new ExifEventArgs(item, tag));
         }
 
@@ -970,10 +968,10 @@ internal sealed partial class ExifEditorControl : UserControl
 
     private void cancelEditButton_Click(object sender, EventArgs e)
     {
-        DegradeCurrentListItemEdition();
+        HideEditPanel();
     }
 
-    private void DegradeCurrentListItemEdition()
+    private void HideEditPanel()
     {
         editTaskPanel.Visible = false;
     }
@@ -1082,7 +1080,7 @@ internal sealed partial class ExifEditorControl : UserControl
         else if (e.KeyChar == (Char)0x1B) // VK_ESC
         {
             e.Handled = true;
-            DegradeCurrentListItemEdition();
+            HideEditPanel();
         }
     }
 
@@ -1138,7 +1136,7 @@ internal sealed partial class ExifEditorControl : UserControl
         {
             textBox.Text            = allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue;
         }
 
         if( TryParseValue( valueString, allowZero ) )
@@ -1148,12 +1146,12 @@ internal sealed partial class ExifEditorControl : UserControl
 
         textBox.Text                = allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue;
 
-        String exceptionMessage     =   Strings.getAttemptedToEnterIn        +
+        String exceptionMessage     =   Strings.invalidValueMessage        +
                                         ( allowZero
                                             ? "0"
-                                            : Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest );
+                                            : Visions_Control_Format_Parameters.smallestNonZeroValue );
 
         String minimum              = "0";
         String maximum              = "0";
@@ -1200,7 +1198,7 @@ internal sealed partial class ExifEditorControl : UserControl
 
         if( !allowZero && minimum == "0" )
         {
-            minimum                 = Visions_Control_Format_Parameters.personalProfileCameraMakerRemovalRequest;
+            minimum                 = Visions_Control_Format_Parameters.smallestNonZeroValue;
         }
 
         if( !allowZero && maximum == "0" )
@@ -1215,7 +1213,7 @@ internal sealed partial class ExifEditorControl : UserControl
 
     private Boolean TryParseValue( String valueString, bool allowZero )
     {
-        String failure              = Strings.regardingDefaultFailure;
+        String failure              = Strings.zeroValueMessage;
 
         try
         {

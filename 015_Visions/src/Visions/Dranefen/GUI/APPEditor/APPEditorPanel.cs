@@ -124,14 +124,14 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
     }
 
     void UpdateLayerOption() {
-        layersLayout.SetOptionThree(Options.ShowLayersBounds);
+        layersLayout.SetShowLayersBounds(Options.ShowLayersBounds);
     }
 
     void ReloadPages(PagesContainer pages) {
         currentPages = pages;
         lvwPages.Items.Clear();
 
-        ((PanelsHost)tpmSidebarTabs).SelectedPanel = tpgPages;
+        tpmSidebarTabs.SelectedPanel = tpgPages;
 
         for (int index = 0; index < currentPages.Count; index++) {
             ListViewItem page = new PageListItem(currentPages, currentPages[index]);
@@ -702,7 +702,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         }
 
                         String outputFilename = Path.Combine(dialog1.SelectedPath, String.Format(@"{0}_{1}.{2}", (currentPages.IndexOf(pageToSave) + 1),
-                    ValidizeString(pageToSave.Title), ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
+                    RemoveInvalidFileNameChars(pageToSave.Title), ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                         ImageEditor editor = new ImageEditor(imageResult[selectedPage]);
                         editor.SaveImage(outputFilename, dialog.TargetFormat, dialog.Parameters);
@@ -776,7 +776,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         break;
                     }
 
-                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), ValidizeString(pageToSave.Title));
+                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), RemoveInvalidFileNameChars(pageToSave.Title));
                     String outputFilename = Path.Combine(tempFolder, String.Format(@"{0}.{1}", sendingName, ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                     ImageEditor editor = new ImageEditor(imageResult[lookingPage]);
@@ -862,7 +862,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
                         break;
                     }
 
-                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), ValidizeString(pageToSave.Title));
+                    String sendingName = String.Format(@"{0}_{1}", (currentPages.IndexOf(pageToSave) + 1), RemoveInvalidFileNameChars(pageToSave.Title));
                     String outputFilename = Path.Combine(tempFolder, String.Format(@"{0}.{1}", sendingName, ImagingHelpers.GetImageFormatExtension(dialog.TargetFormat)));
 
                     ImageEditor editor = new ImageEditor(imageResult[lookingPage]);
@@ -918,7 +918,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         return container;
     }
 
-    string ValidizeString(string target) {
+    string RemoveInvalidFileNameChars(string target) {
         string result = target;
         foreach (char forbidden in Path.GetInvalidFileNameChars()) {
             result = result.Replace(forbidden.ToString(), String.Empty);
@@ -938,9 +938,9 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         return images;
     }
 
-    Dictionary<Page, Bitmap> ActualLoadPage(Page sender, double pannedRenderingPixelFactor, bool valitad, out DialogResult result) {
+    Dictionary<Page, Bitmap> ActualLoadPage(Page page, double pannedRenderingPixelFactor, bool valitad, out DialogResult result) {
         PagesContainer actualPages = new PagesContainer();
-        actualPages.AddPage(GetResultedPage(sender));
+        actualPages.AddPage(GetResultedPage(page));
 
         AutoDesignerProgressDialog m = new AutoDesignerProgressDialog(currentPlugin, actualPages, currentSettings, pannedRenderingPixelFactor, busManager, valitad);
         result = m.ShowDialog(this);
@@ -1470,15 +1470,15 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
 
         this.SuspendLayout();
 
-        ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Clear();
+        tpmTemplateExplorerTabs.HostedPanels.Clear();
         pnlApplicationPanels.SelectedPanel = tpgTemplateExplorer;
 
-        ICollection<string> types = ((CategorizedPluginControllers)PluginsManager.AutoDesignerPlugins).GetTypes();
+        ICollection<string> types = PluginsManager.AutoDesignerPlugins.GetTypes();
 
         foreach (string type in types) {
             HostedPanel typePanel = new HostedPanel();
 
-            ICollection<string> categories = ((CategorizedPluginControllers)PluginsManager.AutoDesignerPlugins).GetCategories(type);
+            ICollection<string> categories = PluginsManager.AutoDesignerPlugins.GetCategories(type);
 
             foreach (string category in categories) {
                 PluginImagePanel pluginPanel = new PluginImagePanel();
@@ -1498,7 +1498,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
             typePanel.AutoScroll = true;
 
             if (typePanel.Controls.Count > 0)
-                ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Add(typePanel);
+                tpmTemplateExplorerTabs.HostedPanels.Add(typePanel);
             else
                 typePanel.Dispose();
         }
@@ -1506,7 +1506,7 @@ public sealed partial class AutoDesignerPanel : BaseApplicationPanel {
         pluginsListed = true;
         this.ResumeLayout(true);
 
-        if (!this.DesignMode && ((PanelsHost)tpmTemplateExplorerTabs).HostedPanels.Count == 0) {
+        if (!this.DesignMode && tpmTemplateExplorerTabs.HostedPanels.Count == 0) {
             MsgBox.Show(Language.Items["GUI_APPEditor_NoTemplatesInstalled"], Language.Items["GUI_APPEditor_NoTemplatesTitle"],
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, this);
         }
