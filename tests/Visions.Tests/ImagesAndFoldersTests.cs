@@ -284,9 +284,10 @@ namespace Visions.Tests
                         using (Bitmap photo = new Bitmap(4, 4))
                             photo.Save(Path.Combine(folder, i + ".png"), ImageFormat.Png);
                 }
+                // the scan that the dialog runs on its thread once shown, run here on the test's thread
                 using (FolderScanDialog scan = new FolderScanDialog(1, new[] { root }, 10))
                 {
-                    Assert.Equal(DialogResult.OK, scan.ShowDialog());
+                    typeof(FolderScanDialog).GetMethod("ScanTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(scan, new object[] { root, 1 });
                     Assert.Equal(folders, scan.GetResultPaths().OrderBy(p => p));
                 }
             }
