@@ -449,32 +449,32 @@ namespace Dranefen.GUI
         private static int GetImageHeight(Image value) { return value.Height; }
 
         private bool CanScrollImage() { return IsScrollbarVisible; }
-        private bool aA8OtlO7fV() { return IsHScrollbarVisible; }
-        private bool qxaOl790ge() { return IsVScrollbarVisible; }
-        private Size v80OyiXPF9() { return ZoomedImageSize; }
+        private bool CanScrollImageHorizontally() { return IsHScrollbarVisible; }
+        private bool CanScrollImageVertically() { return IsVScrollbarVisible; }
+        private Size GetZoomedImageSize() { return ZoomedImageSize; }
 
         private void PerformImageTrackerMove(MouseEventArgs e) { MoveImageTracker(e); }
         private void PerformZoomBoxMove(MouseEventArgs e) { MoveImageFromTracker(e); }
         private void PerformImageMove(MouseEventArgs e) { MoveImage(e); }
         private void PerformSelectionTransformation(MouseEventArgs e) { ResizeSelection(e); }
         private void PerformSelection(MouseEventArgs e) { CalculateSelection(e); }
-        private void cBiyGF9M4() { UpdateSelectionBounds(); }
+        private void RefreshSelectionBounds() { UpdateSelectionBounds(); }
 
-        private void dn(AdvancedPictureBox box, object sender, EventArgs e) { if (box.zoomBoxMovedHandler != null) box.zoomBoxMovedHandler(sender, e); }
-        private void dp(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyDown(e); }
-        private void dI4065423m(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyUp(e); }
-        private static void UYJho7ckk(Control control) { control.Invalidate(); }
-        private static void dd(object value) { Memory.DisposeObject(value); }
-        private static void dm(GraphicsPath path) { path.Reset(); }
-        private static void fnC0Yj5IKE(GraphicsPath path, Rectangle rectangle) { path.AddEllipse(rectangle); }
-        private static void QOM0RPrPHP(Matrix matrix, float x, float y) { matrix.Scale(x, y); }
-        private static void tdJIPA9V8(Region region, Matrix matrix) { region.Transform(matrix); }
-        private static Point P4y0JpPL2Q(MouseEventArgs e) { return e.Location; }
-        private static int ITH04w6noL(int value) { return Math.Abs(value); }
-        private static double ldR88cs3v(double value) { return Math.Round(value); }
-        private static int SfVqxewoP(Bitmap bitmap) { return bitmap.Width; }
-        private static int mRrVLJFrL(Bitmap bitmap) { return bitmap.Height; }
-        private static bool HEP9K04qU(Point a, Point b) { return a != b; }
+        private void RaiseZoomBoxMoved(AdvancedPictureBox box, object sender, EventArgs e) { if (box.zoomBoxMovedHandler != null) box.zoomBoxMovedHandler(sender, e); }
+        private void BaseOnKeyDown(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyDown(e); }
+        private void BaseOnKeyUp(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyUp(e); }
+        private static void InvalidateControl(Control control) { control.Invalidate(); }
+        private static void DisposeObject(object value) { Memory.DisposeObject(value); }
+        private static void ResetPath(GraphicsPath path) { path.Reset(); }
+        private static void AddEllipse(GraphicsPath path, Rectangle rectangle) { path.AddEllipse(rectangle); }
+        private static void ScaleMatrix(Matrix matrix, float x, float y) { matrix.Scale(x, y); }
+        private static void TransformRegion(Region region, Matrix matrix) { region.Transform(matrix); }
+        private static Point GetMouseLocation(MouseEventArgs e) { return e.Location; }
+        private static int Abs(int value) { return Math.Abs(value); }
+        private static double Round(double value) { return Math.Round(value); }
+        private static int GetBitmapWidth(Bitmap bitmap) { return bitmap.Width; }
+        private static int GetBitmapHeight(Bitmap bitmap) { return bitmap.Height; }
+        private static bool PointsDiffer(Point a, Point b) { return a != b; }
 
         #endregion
     }

@@ -28,7 +28,7 @@ namespace Dranefen.GUI
             else
             { left = e.Location.X; }
 
-            if (P4y0JpPL2Q(e).Y <= wFrO8dhEG7.Y)
+            if (GetMouseLocation(e).Y <= wFrO8dhEG7.Y)
             { top = e.Location.Y; }
             else
             { top = wFrO8dhEG7.Y; }
@@ -36,13 +36,13 @@ namespace Dranefen.GUI
             start = ScreenToImage(wFrO8dhEG7);
             end = ScreenToImage(e.Location);
 
-            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(ITH04w6noL(e.Location.X - wFrO8dhEG7.X), Math.Abs(e.Location.Y - wFrO8dhEG7.Y))));
+            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(Abs(e.Location.X - wFrO8dhEG7.X), Math.Abs(e.Location.Y - wFrO8dhEG7.Y))));
             switch (SBBOYi0dFo)
             {
                 case SelectionTypes.Ratio:
                     width = (int)(rectangle.Height * MtOOX17iPL);
                     rectangle.Width = width;
-                    if (P4y0JpPL2Q(e).X < wFrO8dhEG7.X)
+                    if (GetMouseLocation(e).X < wFrO8dhEG7.X)
                     { rectangle.X = start.X - width; }
                     break;
                 case SelectionTypes.Fixed:
@@ -51,10 +51,10 @@ namespace Dranefen.GUI
                     break;
             }
 
-            dm(iflORDKt1O);
+            ResetPath(iflORDKt1O);
             if (SelectionShape == SelectionShapes.Ellipse)
             {
-                fnC0Yj5IKE(iflORDKt1O, rectangle);
+                AddEllipse(iflORDKt1O, rectangle);
             }
             else
             {
@@ -69,7 +69,7 @@ namespace Dranefen.GUI
         /// </summary>
         private void MoveImageTracker(System.Windows.Forms.MouseEventArgs e)
         {
-            ImageTrackerLocation = new Point(SU9ObWQ2wV.X + P4y0JpPL2Q(e).X - wFrO8dhEG7.X, SU9ObWQ2wV.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y);
+            ImageTrackerLocation = new Point(SU9ObWQ2wV.X + GetMouseLocation(e).X - wFrO8dhEG7.X, SU9ObWQ2wV.Y + GetMouseLocation(e).Y - wFrO8dhEG7.Y);
             OnImageTrackerMoved(this, EventArgs.Empty);
         }
 
@@ -80,18 +80,18 @@ namespace Dranefen.GUI
         {
             Point offset = ScrollOffset;
 
-            if (aA8OtlO7fV())
+            if (CanScrollImageHorizontally())
             {
-                offset.X = SU9ObWQ2wV.X - (e.Location.X - wFrO8dhEG7.X) * (v80OyiXPF9().Width / SfVqxewoP(ahQOwBBu3T));
+                offset.X = SU9ObWQ2wV.X - (e.Location.X - wFrO8dhEG7.X) * (GetZoomedImageSize().Width / GetBitmapWidth(ahQOwBBu3T));
             }
 
-            if (qxaOl790ge())
+            if (CanScrollImageVertically())
             {
-                offset.Y = SU9ObWQ2wV.Y - (e.Location.Y - wFrO8dhEG7.Y) * (v80OyiXPF9().Height / mRrVLJFrL(ahQOwBBu3T));
+                offset.Y = SU9ObWQ2wV.Y - (e.Location.Y - wFrO8dhEG7.Y) * (GetZoomedImageSize().Height / GetBitmapHeight(ahQOwBBu3T));
             }
 
             ScrollOffset = offset;
-            dn(this, this, EventArgs.Empty);
+            RaiseZoomBoxMoved(this, this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -101,18 +101,18 @@ namespace Dranefen.GUI
         {
             Point offset = ScrollOffset;
 
-            if (aA8OtlO7fV())
+            if (CanScrollImageHorizontally())
             {
                 offset.X = n5uOZgSxD5.X + e.Location.X - wFrO8dhEG7.X;
             }
 
-            if (qxaOl790ge())
+            if (CanScrollImageVertically())
             {
-                offset.Y = n5uOZgSxD5.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y;
+                offset.Y = n5uOZgSxD5.Y + GetMouseLocation(e).Y - wFrO8dhEG7.Y;
             }
 
             ScrollOffset = offset;
-            dn(this, this, EventArgs.Empty);
+            RaiseZoomBoxMoved(this, this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Dranefen.GUI
 
             matrix = new System.Drawing.Drawing2D.Matrix();
             leftScale = (SU9ObWQ2wV.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            topScale = (SU9ObWQ2wV.Y - P4y0JpPL2Q(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            topScale = (SU9ObWQ2wV.Y - GetMouseLocation(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
             rightScale = (e.Location.X - SU9ObWQ2wV.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
             bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
 
@@ -208,13 +208,13 @@ namespace Dranefen.GUI
                     break;
             }
 
-            QOM0RPrPHP(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
+            ScaleMatrix(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
             matrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
             vlBOMiN1pb.Dispose();
             vlBOMiN1pb = MH7iUajo94.Clone();
-            tdJIPA9V8(Selection, matrix);
-            cBiyGF9M4();
-            UYJho7ckk(this);
+            TransformRegion(Selection, matrix);
+            RefreshSelectionBounds();
+            InvalidateControl(this);
         }
 
         #region Events
@@ -244,7 +244,7 @@ namespace Dranefen.GUI
         protected override void OnKeyDown(KeyEventArgs e)
         {
             SetCursor();
-            dp(this, e);
+            BaseOnKeyDown(this, e);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Dranefen.GUI
         protected override void OnKeyUp(KeyEventArgs e)
         {
             SetCursor();
-            dI4065423m(this, e);
+            BaseOnKeyUp(this, e);
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected bool IsImageMoved(Point currentLocation)
         {
-            return HEP9K04qU(currentLocation, wFrO8dhEG7);
+            return PointsDiffer(currentLocation, wFrO8dhEG7);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace Dranefen.GUI
         protected Rectangle ImageToScreen(Rectangle imageRectangle)
         {
             imageRectangle.X = (int)Math.Round((double)(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f));
-            imageRectangle.Y = (int)ldR88cs3v(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f);
+            imageRectangle.Y = (int)Round(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f);
             imageRectangle.Width = (int)Math.Round((double)(imageRectangle.Width * Zoom));
             imageRectangle.Height = (int)Math.Round((double)(imageRectangle.Height * Zoom));
             return imageRectangle;
@@ -305,9 +305,9 @@ namespace Dranefen.GUI
         /// </summary>
         protected RectangleF ImageToScreen(RectangleF imageRectangle)
         {
-            imageRectangle.X = (float)(int)ldR88cs3v(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f);
+            imageRectangle.X = (float)(int)Round(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f);
             imageRectangle.Y = (float)(int)Math.Round((double)(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
-            imageRectangle.Width = (float)(int)ldR88cs3v(imageRectangle.Width * Zoom);
+            imageRectangle.Width = (float)(int)Round(imageRectangle.Width * Zoom);
             imageRectangle.Height = (float)(int)Math.Round((double)(imageRectangle.Height * Zoom));
             return imageRectangle;
         }
@@ -317,7 +317,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected Point ImageToScreen(Point imagePoint)
         {
-            return new Point((int)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (int)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+            return new Point((int)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (int)Round(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected PointF ImageToScreen(PointF imagePoint)
         {
-            return new PointF((float)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (float)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+            return new PointF((float)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (float)Round(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected Point ScreenToImage(Point screenPoint)
         {
-            return new Point((int)ldR88cs3v((screenPoint.X - ScrollOffset.X) / Zoom), (int)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+            return new Point((int)Round((screenPoint.X - ScrollOffset.X) / Zoom), (int)Round((screenPoint.Y - ScrollOffset.Y) / Zoom));
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected PointF ScreenToImage(PointF screenPoint)
         {
-            return new PointF((float)Math.Round((double)((screenPoint.X - ScrollOffset.X) / Zoom)), (float)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+            return new PointF((float)Math.Round((double)((screenPoint.X - ScrollOffset.X) / Zoom)), (float)Round((screenPoint.Y - ScrollOffset.Y) / Zoom));
         }
 
         /// <summary>
@@ -415,19 +415,19 @@ namespace Dranefen.GUI
                 Memory.DisposeObject(ci);
                 Memory.DisposeObject(qmKOjScBN2);
                 Memory.DisposeObject(hLsOTL86oK);
-                dd(cl);
+                DisposeObject(cl);
                 Memory.DisposeObject(nt5iZLDblb);
-                dd(iflORDKt1O);
-                dd(vlBOMiN1pb);
-                dd(t3HOPp16ov);
-                dd(iflORDKt1O);
+                DisposeObject(iflORDKt1O);
+                DisposeObject(vlBOMiN1pb);
+                DisposeObject(t3HOPp16ov);
+                DisposeObject(iflORDKt1O);
                 Memory.DisposeObject(ihhi2Yh6m7);
-                dd(cp);
+                DisposeObject(cp);
                 Memory.DisposeObject(coLiwSHbaN);
                 Memory.DisposeObject(sE6imREFVg);
-                dd(vEFikydcW3);
+                DisposeObject(vEFikydcW3);
                 Memory.DisposeObject(cD5ibkBPvU);
-                dd(W1jiSFxQHr);
+                DisposeObject(W1jiSFxQHr);
                 lock (ImageLockObject) YGBOHiE8nt = null;
                 VWJOrrWFHk = null;
             }
