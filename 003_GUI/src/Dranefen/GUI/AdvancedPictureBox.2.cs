@@ -15,25 +15,25 @@ namespace Dranefen.GUI
         {
             if (ShowImageTracker)
             {
-                if (ahQOwBBu3T != null)
+                if (imageTrackerTopRow != null)
                 {
-                    Rectangle imageOnScreenRect = new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size);
+                    Rectangle imageOnScreenRect = new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size);
                     ImageAttributes attributes = new ImageAttributes();
                     ColorMatrix colorMatrix = new ColorMatrix();
 
                     colorMatrix.Matrix33 = this.ImageTrackerTransparency;
                     attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-                    e.Graphics.DrawImage(ahQOwBBu3T, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size),
-                        0, 0, ahQOwBBu3T.Width, ahQOwBBu3T.Height, GraphicsUnit.Pixel, attributes);
+                    e.Graphics.DrawImage(imageTrackerTopRow, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size),
+                        0, 0, imageTrackerTopRow.Width, imageTrackerTopRow.Height, GraphicsUnit.Pixel, attributes);
 
-                    e.Graphics.DrawImage(ci,
+                    e.Graphics.DrawImage(imageTrackerMiddleRow,
                         new Rectangle(
-                            new Point(bkFO92ElOW.X - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width,
-                                      bkFO92ElOW.Y - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height),
-                            ci.Size),
-                        0, 0, ci.Width, ci.Height, GraphicsUnit.Pixel, attributes);
+                            new Point(imageTrackerLocation.X - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width,
+                                      imageTrackerLocation.Y - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height),
+                            imageTrackerMiddleRow.Size),
+                        0, 0, imageTrackerMiddleRow.Width, imageTrackerMiddleRow.Height, GraphicsUnit.Pixel, attributes);
 
-                    Rectangle zoomBox = Rectangle.Intersect(imageOnScreenRect, Au3OWOp8kh);
+                    Rectangle zoomBox = Rectangle.Intersect(imageOnScreenRect, this.zoomBox);
 
                     if (zoomBox != imageOnScreenRect)
                     {
@@ -135,25 +135,25 @@ namespace Dranefen.GUI
         {
             if (e.Button == MouseButtons.Left && Image != null)
             {
-                wFrO8dhEG7 = e.Location;
+                mouseDownLocation = e.Location;
 
-                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker)
                 {
-                    if (Geometry.IsPointInRectangle(e.Location, Au3OWOp8kh) && CanScrollImage())
+                    if (Geometry.IsPointInRectangle(e.Location, zoomBox) && CanScrollImage())
                     {
                         IsZoomBoxMoving = true;
-                        SU9ObWQ2wV = ScrollOffset;
+                        lastMouseLocation = ScrollOffset;
                     }
                     else
                     {
                         IsImageTrackerMoving = true;
-                        SU9ObWQ2wV = bkFO92ElOW;
+                        lastMouseLocation = imageTrackerLocation;
                     }
                 }
                 else if (!LjtOJCFvqK)
                 {
                     IsImageMoving = true;
-                    n5uOZgSxD5 = ScrollOffset;
+                    currentMouseLocation = ScrollOffset;
                 }
                 else
                 {
@@ -167,7 +167,7 @@ namespace Dranefen.GUI
 
                     if (selectionHitLocation >= 0)
                     {
-                        SU9ObWQ2wV = e.Location;
+                        lastMouseLocation = e.Location;
                         MH7iUajo94 = vlBOMiN1pb.Clone();
                         SelectionBoundingBox = (SelectionBoundingBoxes)(selectionHitLocation + 1);
                         IsSelectionTransforming = true;
@@ -189,7 +189,7 @@ namespace Dranefen.GUI
                             && (System.Windows.Forms.Control.ModifierKeys & Keys.Alt) != Keys.Alt)
                         {
                             IsSelectionMoving = true;
-                            SU9ObWQ2wV = e.Location;
+                            lastMouseLocation = e.Location;
                         }
                         else if (AllowSelection)
                         {
@@ -208,11 +208,11 @@ namespace Dranefen.GUI
         {
             bool selectionChanged = false;
 
-            if (e.Button == System.Windows.Forms.MouseButtons.Right && ahQOwBBu3T != null)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && imageTrackerTopRow != null)
             {
                 ContextEventArgs cea = new ContextEventArgs(e.Location);
 
-                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker)
                 {
                     if (bHWOvRR7Za != null)
                     {
@@ -306,7 +306,7 @@ namespace Dranefen.GUI
                     iflORDKt1O.Reset();
                 }
 
-                if (ResetSelectionOnSameLocation && wFrO8dhEG7 == e.Location)
+                if (ResetSelectionOnSameLocation && mouseDownLocation == e.Location)
                 {
                     RectangleF[] selectionArea = Selection.GetRegionScans(new Matrix());
 
@@ -386,8 +386,8 @@ namespace Dranefen.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void PerformSelectionMove(MouseEventArgs e)
         {
-            SelectionOffset.X = e.Location.X - SU9ObWQ2wV.X;
-            SelectionOffset.Y = e.Location.Y - SU9ObWQ2wV.Y;
+            SelectionOffset.X = e.Location.X - lastMouseLocation.X;
+            SelectionOffset.Y = e.Location.Y - lastMouseLocation.Y;
 
             UpdateSelectionBounds();
             this.Invalidate();

@@ -67,14 +67,7 @@ namespace Dranefen.GUI
 
         #region Fields of the other parts
 
-        private Bitmap ahQOwBBu3T { get { return imageTrackerTopRow; } set { imageTrackerTopRow = value; } }
-        private Bitmap ci { get { return imageTrackerMiddleRow; } set { imageTrackerMiddleRow = value; } }
-        private Point bkFO92ElOW { get { return imageTrackerLocation; } set { imageTrackerLocation = value; } }
-        private Rectangle Au3OWOp8kh { get { return zoomBox; } set { zoomBox = value; } }
         private Brush W1jiSFxQHr { get { return backgroundBrush; } set { backgroundBrush = value; } }
-        private Point wFrO8dhEG7 { get { return mouseDownLocation; } set { mouseDownLocation = value; } }
-        private Point SU9ObWQ2wV { get { return lastMouseLocation; } set { lastMouseLocation = value; } }
-        private Point n5uOZgSxD5 { get { return currentMouseLocation; } set { currentMouseLocation = value; } }
         private RectangleF[] JCAi3pcOZZ { get { return transformedBoundingBoxes; } set { transformedBoundingBoxes = value; } }
         private RectangleF YEdiemxAtJ { get { return selectionBounds; } set { selectionBounds = value; } }
         private RectangleF nx8iaFjlYE { get { return originalSelectionBounds; } set { originalSelectionBounds = value; } }

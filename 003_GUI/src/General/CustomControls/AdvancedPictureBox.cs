@@ -23,26 +23,26 @@ namespace Dranefen.GUI
             System.Drawing.Rectangle rectangle;
             int width;
 
-            if (e.Location.X > wFrO8dhEG7.X)
-            { left = wFrO8dhEG7.X; }
+            if (e.Location.X > mouseDownLocation.X)
+            { left = mouseDownLocation.X; }
             else
             { left = e.Location.X; }
 
-            if (GetMouseLocation(e).Y <= wFrO8dhEG7.Y)
+            if (GetMouseLocation(e).Y <= mouseDownLocation.Y)
             { top = e.Location.Y; }
             else
-            { top = wFrO8dhEG7.Y; }
+            { top = mouseDownLocation.Y; }
 
-            start = ScreenToImage(wFrO8dhEG7);
+            start = ScreenToImage(mouseDownLocation);
             end = ScreenToImage(e.Location);
 
-            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(Abs(e.Location.X - wFrO8dhEG7.X), Math.Abs(e.Location.Y - wFrO8dhEG7.Y))));
+            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(Abs(e.Location.X - mouseDownLocation.X), Math.Abs(e.Location.Y - mouseDownLocation.Y))));
             switch (SBBOYi0dFo)
             {
                 case SelectionTypes.Ratio:
                     width = (int)(rectangle.Height * MtOOX17iPL);
                     rectangle.Width = width;
-                    if (GetMouseLocation(e).X < wFrO8dhEG7.X)
+                    if (GetMouseLocation(e).X < mouseDownLocation.X)
                     { rectangle.X = start.X - width; }
                     break;
                 case SelectionTypes.Fixed:
@@ -69,7 +69,7 @@ namespace Dranefen.GUI
         /// </summary>
         private void MoveImageTracker(System.Windows.Forms.MouseEventArgs e)
         {
-            ImageTrackerLocation = new Point(SU9ObWQ2wV.X + GetMouseLocation(e).X - wFrO8dhEG7.X, SU9ObWQ2wV.Y + GetMouseLocation(e).Y - wFrO8dhEG7.Y);
+            ImageTrackerLocation = new Point(lastMouseLocation.X + GetMouseLocation(e).X - mouseDownLocation.X, lastMouseLocation.Y + GetMouseLocation(e).Y - mouseDownLocation.Y);
             OnImageTrackerMoved(this, EventArgs.Empty);
         }
 
@@ -82,12 +82,12 @@ namespace Dranefen.GUI
 
             if (CanScrollImageHorizontally())
             {
-                offset.X = SU9ObWQ2wV.X - (e.Location.X - wFrO8dhEG7.X) * (GetZoomedImageSize().Width / GetBitmapWidth(ahQOwBBu3T));
+                offset.X = lastMouseLocation.X - (e.Location.X - mouseDownLocation.X) * (GetZoomedImageSize().Width / GetBitmapWidth(imageTrackerTopRow));
             }
 
             if (CanScrollImageVertically())
             {
-                offset.Y = SU9ObWQ2wV.Y - (e.Location.Y - wFrO8dhEG7.Y) * (GetZoomedImageSize().Height / GetBitmapHeight(ahQOwBBu3T));
+                offset.Y = lastMouseLocation.Y - (e.Location.Y - mouseDownLocation.Y) * (GetZoomedImageSize().Height / GetBitmapHeight(imageTrackerTopRow));
             }
 
             ScrollOffset = offset;
@@ -103,12 +103,12 @@ namespace Dranefen.GUI
 
             if (CanScrollImageHorizontally())
             {
-                offset.X = n5uOZgSxD5.X + e.Location.X - wFrO8dhEG7.X;
+                offset.X = currentMouseLocation.X + e.Location.X - mouseDownLocation.X;
             }
 
             if (CanScrollImageVertically())
             {
-                offset.Y = n5uOZgSxD5.Y + GetMouseLocation(e).Y - wFrO8dhEG7.Y;
+                offset.Y = currentMouseLocation.Y + GetMouseLocation(e).Y - mouseDownLocation.Y;
             }
 
             ScrollOffset = offset;
@@ -137,10 +137,10 @@ namespace Dranefen.GUI
             }
 
             matrix = new System.Drawing.Drawing2D.Matrix();
-            leftScale = (SU9ObWQ2wV.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            topScale = (SU9ObWQ2wV.Y - GetMouseLocation(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
-            rightScale = (e.Location.X - SU9ObWQ2wV.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            leftScale = (lastMouseLocation.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
+            topScale = (lastMouseLocation.Y - GetMouseLocation(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            rightScale = (e.Location.X - lastMouseLocation.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
+            bottomScale = (e.Location.Y - lastMouseLocation.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
 
             if (RelativeSelectionTransform)
             {
@@ -275,7 +275,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected bool IsPointInImageTracker(Point point)
         {
-            return Geometry.IsPointInRectangle(point, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker;
+            return Geometry.IsPointInRectangle(point, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker;
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected bool IsImageMoved(Point currentLocation)
         {
-            return PointsDiffer(currentLocation, wFrO8dhEG7);
+            return PointsDiffer(currentLocation, mouseDownLocation);
         }
 
         /// <summary>
@@ -411,8 +411,8 @@ namespace Dranefen.GUI
         {
             if (disposing)
             {
-                Memory.DisposeObject(ahQOwBBu3T);
-                Memory.DisposeObject(ci);
+                Memory.DisposeObject(imageTrackerTopRow);
+                Memory.DisposeObject(imageTrackerMiddleRow);
                 Memory.DisposeObject(qmKOjScBN2);
                 Memory.DisposeObject(hLsOTL86oK);
                 DisposeObject(cl);

@@ -30,9 +30,9 @@ namespace Dranefen.GUI {
                 }
                 Size titleSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height);
                 Size resizerSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_R.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_BR.Height);
-                ahQOwBBu3T = new Bitmap(trackerSize.Width, trackerSize.Height);
-                ci = new Bitmap(trackerSize.Width + titleSize.Width + resizerSize.Width, trackerSize.Height + resizerSize.Width + resizerSize.Height);
-                using (Graphics g = Graphics.FromImage(ahQOwBBu3T)) {
+                imageTrackerTopRow = new Bitmap(trackerSize.Width, trackerSize.Height);
+                imageTrackerMiddleRow = new Bitmap(trackerSize.Width + titleSize.Width + resizerSize.Width, trackerSize.Height + resizerSize.Width + resizerSize.Height);
+                using (Graphics g = Graphics.FromImage(imageTrackerTopRow)) {
                     if (trackerSize.Width <= ImageSize.Width * 2 && trackerSize.Height <= ImageSize.Height * 2) {
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     } else {
@@ -40,7 +40,7 @@ namespace Dranefen.GUI {
                     }
                     lock (ImageLockObject) g.DrawImage(Image, new Rectangle(new Point(0, 0), trackerSize), new Rectangle(new Point(0, 0), new Size(ImageSize.Width, ImageSize.Height)), GraphicsUnit.Pixel);
                 }
-                using (Graphics g = Graphics.FromImage(ci)) {
+                using (Graphics g = Graphics.FromImage(imageTrackerMiddleRow)) {
                     g.DrawImageUnscaled(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL, new Point(0, 0));
                     using (TextureBrush b = new TextureBrush(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_T)) g.FillRectangle(b, new Rectangle(new Point(titleSize.Width, 0), new Size(trackerSize.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_T.Height)));
                     g.DrawImageUnscaled(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TR, new Point(titleSize.Width + trackerSize.Width, 0));
@@ -68,14 +68,14 @@ namespace Dranefen.GUI {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void SetZoomBox() {
             if (Image != null) {
-                if (this.ahQOwBBu3T != null) {
+                if (this.imageTrackerTopRow != null) {
                     SizeF relation = new SizeF(ImageSize.Width * Zoom, ImageSize.Height * Zoom);
-                    this.Au3OWOp8kh = new Rectangle((int)(-ScrollOffset.X / relation.Width * this.ahQOwBBu3T.Width) + bkFO92ElOW.X, (int)(-ScrollOffset.Y / relation.Height * this.ahQOwBBu3T.Height) + bkFO92ElOW.Y, (int)((float)this.ClientRectangle.Width / relation.Width * this.ahQOwBBu3T.Width), (int)((float)this.ClientRectangle.Height / relation.Height * this.ahQOwBBu3T.Height));
+                    this.zoomBox = new Rectangle((int)(-ScrollOffset.X / relation.Width * this.imageTrackerTopRow.Width) + imageTrackerLocation.X, (int)(-ScrollOffset.Y / relation.Height * this.imageTrackerTopRow.Height) + imageTrackerLocation.Y, (int)((float)this.ClientRectangle.Width / relation.Width * this.imageTrackerTopRow.Width), (int)((float)this.ClientRectangle.Height / relation.Height * this.imageTrackerTopRow.Height));
                 } else {
-                    this.Au3OWOp8kh = Rectangle.Empty;
+                    this.zoomBox = Rectangle.Empty;
                 }
             } else {
-                this.Au3OWOp8kh = Rectangle.Empty;
+                this.zoomBox = Rectangle.Empty;
             }
 		}
 
@@ -103,7 +103,7 @@ namespace Dranefen.GUI {
                 return;
             }
 
-            if (Geometry.IsPointInRectangle(location, new Rectangle(bkFO92ElOW, this.ahQOwBBu3T.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
+            if (Geometry.IsPointInRectangle(location, new Rectangle(imageTrackerLocation, this.imageTrackerTopRow.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
                 this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
             } else if (this.LjtOJCFvqK == false) {
