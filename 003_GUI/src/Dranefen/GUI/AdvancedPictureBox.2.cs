@@ -159,23 +159,23 @@ namespace Dranefen.GUI
                 {
                     int selectionHitLocation = -1;
 
-                    if (AllowSelectionTransform && JCAi3pcOZZ != null)
-                        selectionHitLocation = Geometry.IsPointInRectangles(e.Location, JCAi3pcOZZ);
+                    if (AllowSelectionTransform && transformedBoundingBoxes != null)
+                        selectionHitLocation = Geometry.IsPointInRectangles(e.Location, transformedBoundingBoxes);
 
-                    nx8iaFjlYE = YEdiemxAtJ;
-                    QP9ilhOQVm = G1hi72hU3U;
+                    originalSelectionBounds = selectionBounds;
+                    previousSelectionRectangle = selectionRectangle;
 
                     if (selectionHitLocation >= 0)
                     {
                         lastMouseLocation = e.Location;
-                        MH7iUajo94 = vlBOMiN1pb.Clone();
+                        invalidRegion = selectionRegion.Clone();
                         SelectionBoundingBox = (SelectionBoundingBoxes)(selectionHitLocation + 1);
                         IsSelectionTransforming = true;
                     }
                     else
                     {
                         bool isInSelection = false;
-                        RectangleF[] selectionAreas = VWJOrrWFHk;
+                        RectangleF[] selectionAreas = selectionBoundingBoxes;
 
                         for (int x = 0; x < selectionAreas.Length; x++)
                         {
@@ -214,11 +214,11 @@ namespace Dranefen.GUI
 
                 if (Geometry.IsPointInRectangle(e.Location, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker)
                 {
-                    if (bHWOvRR7Za != null)
+                    if (selectionContextMenu != null)
                     {
                         OnImageTrackerContextMenuShowing(this, cea);
                         if (!cea.Cancel)
-                            bHWOvRR7Za.Show(PointToScreen(e.Location));
+                            selectionContextMenu.Show(PointToScreen(e.Location));
                     }
                 }
                 else if (Q0mOnMxRbv != null)
@@ -244,7 +244,7 @@ namespace Dranefen.GUI
 
                 selectionMatrix.Translate(SelectionOffset.X, SelectionOffset.Y);
 
-                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                foreach (SelectionGraphicsPath path in this.pathItems)
                 {
                     path.GetPath().Transform(selectionMatrix);
                 }
@@ -262,12 +262,12 @@ namespace Dranefen.GUI
                 transformationMatrix.Scale(LHUixbVUJD.Width, LHUixbVUJD.Height);
                 transformationMatrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, MatrixOrder.Append);
 
-                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                foreach (SelectionGraphicsPath path in this.pathItems)
                 {
                     path.GetPath().Transform(transformationMatrix);
                 }
 
-                Memory.DisposeObject(MH7iUajo94);
+                Memory.DisposeObject(invalidRegion);
                 selectionChanged = true;
             }
 
@@ -281,29 +281,29 @@ namespace Dranefen.GUI
                     if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control && AllowComplexSelection)
                     {
                         Selection.Union(LastSelection);
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
                     }
                     else if ((System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == Keys.Alt && AllowComplexSelection)
                     {
                         Selection.Exclude(LastSelection);
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Exclude));
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Exclude));
                     }
                     else
                     {
                         Selection.MakeEmpty();
                         Selection.Union(LastSelection);
-                        this.U09iyRZ9TP.Clear();
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                        this.pathItems.Clear();
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
                     }
 
                     V6qOo6RLAy = false;
-                    iflORDKt1O.Reset();
+                    selectionPath.Reset();
                     selectionChanged = true;
                     this.Invalidate();
                 }
                 else
                 {
-                    iflORDKt1O.Reset();
+                    selectionPath.Reset();
                 }
 
                 if (ResetSelectionOnSameLocation && mouseDownLocation == e.Location)
@@ -314,8 +314,8 @@ namespace Dranefen.GUI
                     {
                         V6qOo6RLAy = true;
                         Selection.MakeEmpty();
-                        iflORDKt1O.Reset();
-                        this.U09iyRZ9TP.Clear();
+                        selectionPath.Reset();
+                        this.pathItems.Clear();
                         selectionChanged = true;
                         this.Invalidate();
                     }
@@ -327,7 +327,7 @@ namespace Dranefen.GUI
             if (selectionChanged)
             {
                 OnSelectionChanged(this, EventArgs.Empty);
-                nx8iaFjlYE = YEdiemxAtJ;
+                originalSelectionBounds = selectionBounds;
             }
 
             SetCursor(e.Location);

@@ -68,26 +68,8 @@ namespace Dranefen.GUI
         #region Fields of the other parts
 
         private Brush W1jiSFxQHr { get { return backgroundBrush; } set { backgroundBrush = value; } }
-        private RectangleF[] JCAi3pcOZZ { get { return transformedBoundingBoxes; } set { transformedBoundingBoxes = value; } }
-        private RectangleF YEdiemxAtJ { get { return selectionBounds; } set { selectionBounds = value; } }
-        private RectangleF nx8iaFjlYE { get { return originalSelectionBounds; } set { originalSelectionBounds = value; } }
-        private RectangleF G1hi72hU3U { get { return selectionRectangle; } set { selectionRectangle = value; } }
-        private RectangleF QP9ilhOQVm { get { return previousSelectionRectangle; } set { previousSelectionRectangle = value; } }
-        private Region vlBOMiN1pb { get { return selectionRegion; } set { selectionRegion = value; } }
-        private Region nt5iZLDblb { get { return selectionOutlineRegion; } set { selectionOutlineRegion = value; } }
-        private Region cl { get { return clipRegion; } set { clipRegion = value; } }
-        private Region MH7iUajo94 { get { return invalidRegion; } set { invalidRegion = value; } }
-        private RectangleF[] VWJOrrWFHk { get { return selectionBoundingBoxes; } set { selectionBoundingBoxes = value; } }
-        private List<SelectionPathItem> U09iyRZ9TP { get { return pathItems; } }
-        private GraphicsPath iflORDKt1O { get { return selectionPath; } }
         private bool V6qOo6RLAy { get { return !hasSelection; } set { hasSelection = !value; } }
         private ContextMenuStrip Q0mOnMxRbv { get { return imageContextMenu; } set { imageContextMenu = value; } }
-        private ContextMenuStrip bHWOvRR7Za { get { return selectionContextMenu; } set { selectionContextMenu = value; } }
-        private Pen qmKOjScBN2 { get { return selectionPen; } set { selectionPen = value; } }
-        private HatchBrush hLsOTL86oK { get { return selectionHatchBrush; } set { selectionHatchBrush = value; } }
-        private HatchStyle UWBOAieEbO { get { return selectionHatchStyle; } }
-        private bool aPVOI8cxaI { get { return useHatchBrush; } set { useHatchBrush = value; } }
-        private Timer t3HOPp16ov { get { return selectionTimer; } }
         private float sTnOQuETWg { get { return maximumZoom; } set { maximumZoom = value; } }
         private float andOEGek3B { get { return minimumZoom; } set { minimumZoom = value; } }
         private BackgroundTypes CHEiNVjECO { get { return backgroundType; } set { backgroundType = value; } }
@@ -100,16 +82,12 @@ namespace Dranefen.GUI
         private VScrollBar dg5OBtDPrR { get { return vScrollBar; } }
         private int YVWigmB5NI { get { return scrollRangeX; } }
         private int WftiDOMUG5 { get { return scrollRangeY; } }
-        private SelectionTypes SBBOYi0dFo { get { return selectionType; } }
-        private float MtOOX17iPL { get { return selectionAspectRatio; } }
-        private Size gAJO4jAwsT { get { return selectionFixedSize; } }
         private Color pc0iFTntOp { get { return highlightColor; } set { highlightColor = value; } }
         private Color QnPiHq1oN7 { get { return hotHighlightColor; } set { hotHighlightColor = value; } }
         private SolidBrush coLiwSHbaN { get { return highlightBrush; } set { highlightBrush = value; } }
         private SolidBrush sE6imREFVg { get { return hotHighlightBrush; } set { hotHighlightBrush = value; } }
         private Pen vEFikydcW3 { get { return highlightPen; } set { highlightPen = value; } }
         private Pen cD5ibkBPvU { get { return hotHighlightPen; } set { hotHighlightPen = value; } }
-        private bool cq { get { return selectionBrushesCreated; } set { selectionBrushesCreated = value; } }
 
         private int Dt4OhZPOKl = 150;
         private bool LjtOJCFvqK = true;
@@ -272,10 +250,10 @@ namespace Dranefen.GUI
 
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(new Rectangle(Point.Empty, imageSize));
-            vlBOMiN1pb.MakeEmpty();
-            vlBOMiN1pb.Union(path);
-            U09iyRZ9TP.Clear();
-            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Union));
+            selectionRegion.MakeEmpty();
+            selectionRegion.Union(path);
+            pathItems.Clear();
+            pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Union));
             V6qOo6RLAy = false;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
@@ -290,10 +268,10 @@ namespace Dranefen.GUI
 
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(new Rectangle(Point.Empty, imageSize));
-            vlBOMiN1pb.Xor(path);
-            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
+            selectionRegion.Xor(path);
+            pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
             using (Graphics graphics = CreateGraphics())
-                V6qOo6RLAy = vlBOMiN1pb.IsEmpty(graphics);
+                V6qOo6RLAy = selectionRegion.IsEmpty(graphics);
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -302,9 +280,9 @@ namespace Dranefen.GUI
         /// <summary>Removes the selection.</summary>
         public void Deselect()
         {
-            vlBOMiN1pb.MakeEmpty();
-            iflORDKt1O.Reset();
-            U09iyRZ9TP.Clear();
+            selectionRegion.MakeEmpty();
+            selectionPath.Reset();
+            pathItems.Clear();
             V6qOo6RLAy = true;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
@@ -314,7 +292,7 @@ namespace Dranefen.GUI
         /// <summary>The selection scaled by the factors, e.g. from a preview onto the full-size image.</summary>
         public Region GetScaledSelection(float scaleX, float scaleY)
         {
-            Region region = vlBOMiN1pb.Clone();
+            Region region = selectionRegion.Clone();
             using (Matrix matrix = new Matrix())
             {
                 matrix.Scale(scaleX, scaleY);
@@ -381,11 +359,11 @@ namespace Dranefen.GUI
         private void UpdateSelectionBounds()
         {
             using (Matrix identity = new Matrix())
-                VWJOrrWFHk = vlBOMiN1pb.GetRegionScans(identity);
-            vlBOMiN1pb.MakeEmpty();
-            foreach (RectangleF scan in VWJOrrWFHk)
-                vlBOMiN1pb.Union(scan);
-            YEdiemxAtJ = GetScansBounds(vlBOMiN1pb);
+                selectionBoundingBoxes = selectionRegion.GetRegionScans(identity);
+            selectionRegion.MakeEmpty();
+            foreach (RectangleF scan in selectionBoundingBoxes)
+                selectionRegion.Union(scan);
+            selectionBounds = GetScansBounds(selectionRegion);
             RebuildSelectionArea();
         }
 
@@ -417,7 +395,7 @@ namespace Dranefen.GUI
 
         private void UpdateCombStripe()
         {
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
+            selectionPen = new Pen(selectionHatchBrush);
         }
 
         private void UpdateScrollbarsCentered() { FitScrollBars(); }

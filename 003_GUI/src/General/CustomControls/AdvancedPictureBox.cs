@@ -37,28 +37,28 @@ namespace Dranefen.GUI
             end = ScreenToImage(e.Location);
 
             rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(Abs(e.Location.X - mouseDownLocation.X), Math.Abs(e.Location.Y - mouseDownLocation.Y))));
-            switch (SBBOYi0dFo)
+            switch (selectionType)
             {
                 case SelectionTypes.Ratio:
-                    width = (int)(rectangle.Height * MtOOX17iPL);
+                    width = (int)(rectangle.Height * selectionAspectRatio);
                     rectangle.Width = width;
                     if (GetMouseLocation(e).X < mouseDownLocation.X)
                     { rectangle.X = start.X - width; }
                     break;
                 case SelectionTypes.Fixed:
-                    rectangle.Size = gAJO4jAwsT;
+                    rectangle.Size = selectionFixedSize;
                     rectangle.Location = new System.Drawing.Point(end.X, end.Y);
                     break;
             }
 
-            ResetPath(iflORDKt1O);
+            ResetPath(selectionPath);
             if (SelectionShape == SelectionShapes.Ellipse)
             {
-                AddEllipse(iflORDKt1O, rectangle);
+                AddEllipse(selectionPath, rectangle);
             }
             else
             {
-                iflORDKt1O.AddRectangle(rectangle);
+                selectionPath.AddRectangle(rectangle);
             }
 
             this.Invalidate();
@@ -137,10 +137,10 @@ namespace Dranefen.GUI
             }
 
             matrix = new System.Drawing.Drawing2D.Matrix();
-            leftScale = (lastMouseLocation.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            topScale = (lastMouseLocation.Y - GetMouseLocation(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
-            rightScale = (e.Location.X - lastMouseLocation.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            bottomScale = (e.Location.Y - lastMouseLocation.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            leftScale = (lastMouseLocation.X - e.Location.X) / (originalSelectionBounds.Width * Zoom) + 1f;
+            topScale = (lastMouseLocation.Y - GetMouseLocation(e).Y) / (originalSelectionBounds.Height * Zoom) + 1f;
+            rightScale = (e.Location.X - lastMouseLocation.X) / (originalSelectionBounds.Width * Zoom) + 1f;
+            bottomScale = (e.Location.Y - lastMouseLocation.Y) / (originalSelectionBounds.Height * Zoom) + 1f;
 
             if (RelativeSelectionTransform)
             {
@@ -167,10 +167,10 @@ namespace Dranefen.GUI
                 leftScale = scale;
             }
 
-            leftTranslation = -nx8iaFjlYE.Left * (leftScale - 1f) - nx8iaFjlYE.Width * (leftScale - 1f);
-            topTranslation = -nx8iaFjlYE.Top * (topScale - 1f) - nx8iaFjlYE.Height * (topScale - 1f);
-            rightTranslation = -nx8iaFjlYE.Left * (rightScale - 1f);
-            bottomTranslation = -nx8iaFjlYE.Top * (bottomScale - 1f);
+            leftTranslation = -originalSelectionBounds.Left * (leftScale - 1f) - originalSelectionBounds.Width * (leftScale - 1f);
+            topTranslation = -originalSelectionBounds.Top * (topScale - 1f) - originalSelectionBounds.Height * (topScale - 1f);
+            rightTranslation = -originalSelectionBounds.Left * (rightScale - 1f);
+            bottomTranslation = -originalSelectionBounds.Top * (bottomScale - 1f);
 
             switch (SelectionBoundingBox)
             {
@@ -210,8 +210,8 @@ namespace Dranefen.GUI
 
             ScaleMatrix(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
             matrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
-            vlBOMiN1pb.Dispose();
-            vlBOMiN1pb = MH7iUajo94.Clone();
+            selectionRegion.Dispose();
+            selectionRegion = invalidRegion.Clone();
             TransformRegion(Selection, matrix);
             RefreshSelectionBounds();
             InvalidateControl(this);
@@ -413,14 +413,14 @@ namespace Dranefen.GUI
             {
                 Memory.DisposeObject(imageTrackerTopRow);
                 Memory.DisposeObject(imageTrackerMiddleRow);
-                Memory.DisposeObject(qmKOjScBN2);
-                Memory.DisposeObject(hLsOTL86oK);
-                DisposeObject(cl);
-                Memory.DisposeObject(nt5iZLDblb);
-                DisposeObject(iflORDKt1O);
-                DisposeObject(vlBOMiN1pb);
-                DisposeObject(t3HOPp16ov);
-                DisposeObject(iflORDKt1O);
+                Memory.DisposeObject(selectionPen);
+                Memory.DisposeObject(selectionHatchBrush);
+                DisposeObject(clipRegion);
+                Memory.DisposeObject(selectionOutlineRegion);
+                DisposeObject(selectionPath);
+                DisposeObject(selectionRegion);
+                DisposeObject(selectionTimer);
+                DisposeObject(selectionPath);
                 Memory.DisposeObject(ihhi2Yh6m7);
                 DisposeObject(cp);
                 Memory.DisposeObject(coLiwSHbaN);
@@ -429,7 +429,7 @@ namespace Dranefen.GUI
                 Memory.DisposeObject(cD5ibkBPvU);
                 DisposeObject(W1jiSFxQHr);
                 lock (ImageLockObject) YGBOHiE8nt = null;
-                VWJOrrWFHk = null;
+                selectionBoundingBoxes = null;
             }
 
             base.Dispose(disposing);

@@ -10,12 +10,12 @@ namespace Dranefen.GUI
     {
         private void InitializeCombStripe()
         {
-            hLsOTL86oK = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.Black, Color.White);
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
-            cl = new Region();
-            cl.MakeEmpty();
-            nt5iZLDblb = new Region();
-            nt5iZLDblb.MakeEmpty();
+            selectionHatchBrush = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.Black, Color.White);
+            selectionPen = new Pen(selectionHatchBrush);
+            clipRegion = new Region();
+            clipRegion.MakeEmpty();
+            selectionOutlineRegion = new Region();
+            selectionOutlineRegion.MakeEmpty();
             bMKOdkYJBt = new TextureBrush(Properties.Resources.aap());
             UpdateCombStripe();
         }
@@ -30,7 +30,7 @@ namespace Dranefen.GUI
             vEFikydcW3.DashStyle = DashStyle.Dot;
             cD5ibkBPvU = new Pen(QnPiHq1oN7, 1f);
             cD5ibkBPvU.DashStyle = DashStyle.Dot;
-            cq = true;
+            selectionBrushesCreated = true;
         }
 
         private void OnCombStripeTick(object sender, EventArgs e)
@@ -39,13 +39,13 @@ namespace Dranefen.GUI
                 return;
             if (!Visible)
                 return;
-            aPVOI8cxaI = !aPVOI8cxaI;
-            if (aPVOI8cxaI)
-                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.Black, Color.White);
+            useHatchBrush = !useHatchBrush;
+            if (useHatchBrush)
+                selectionHatchBrush = new HatchBrush(selectionHatchStyle, Color.Black, Color.White);
             else
-                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.White, Color.Black);
+                selectionHatchBrush = new HatchBrush(selectionHatchStyle, Color.White, Color.Black);
 
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
+            selectionPen = new Pen(selectionHatchBrush);
 
             DrawSelectionHull();
         }
@@ -58,7 +58,7 @@ namespace Dranefen.GUI
                 if (DrawSelection == false)
                     return;
 
-                graphics.FillRegion(hLsOTL86oK, nt5iZLDblb);
+                graphics.FillRegion(selectionHatchBrush, selectionOutlineRegion);
             }
             finally
             {
@@ -73,8 +73,8 @@ namespace Dranefen.GUI
 
             if (IsSelectionEmpty)
             {
-                cl.MakeEmpty();
-                nt5iZLDblb.MakeEmpty();
+                clipRegion.MakeEmpty();
+                selectionOutlineRegion.MakeEmpty();
                 return;
             }
 
@@ -112,9 +112,9 @@ namespace Dranefen.GUI
             UnionBorder.Union(UnionBorderRight);
             UnionBorder.Union(UnionBorderTop);
             UnionBorder.Union(UnionBorderBottom);
-            cl = UnionBorder;
-            nt5iZLDblb = UnionBorder.Clone();
-            nt5iZLDblb.Intersect(ImageToScreen(new Rectangle(0, 0, ImageSize.Width, ImageSize.Height)));
+            clipRegion = UnionBorder;
+            selectionOutlineRegion = UnionBorder.Clone();
+            selectionOutlineRegion.Intersect(ImageToScreen(new Rectangle(0, 0, ImageSize.Width, ImageSize.Height)));
 
             diff.Dispose();
             drawingArea.Dispose();
@@ -132,34 +132,34 @@ namespace Dranefen.GUI
             var graphics = CreateGraphics();
             try
             {
-                G1hi72hU3U = GetScansBounds(cl);
+                selectionRectangle = GetScansBounds(clipRegion);
 
                 var l = hKHitMwY6Y/2;
             
-                JCAi3pcOZZ = new[] { 
-                    new RectangleF(G1hi72hU3U.Left-l, 
-                            G1hi72hU3U.Top-l, 
+                transformedBoundingBoxes = new[] { 
+                    new RectangleF(selectionRectangle.Left-l, 
+                            selectionRectangle.Top-l, 
                             hKHitMwY6Y, hKHitMwY6Y),			
-                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
-                            G1hi72hU3U.Top-l,
+                    new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
+                            selectionRectangle.Top-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Top-l,
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Top-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left-l,
-                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
+                    new RectangleF(selectionRectangle.Left-l,
+                            selectionRectangle.Top+selectionRectangle.Height/2-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Top+selectionRectangle.Height/2-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left-l,
-                            G1hi72hU3U.Bottom-l,
+                    new RectangleF(selectionRectangle.Left-l,
+                            selectionRectangle.Bottom-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
-                            G1hi72hU3U.Bottom-l,
+                    new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
+                            selectionRectangle.Bottom-l,
                             hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Bottom-l,
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Bottom-l,
                             hKHitMwY6Y, hKHitMwY6Y)						};
             }
             finally

@@ -70,9 +70,9 @@ namespace Dranefen.GUI
         public ContextMenuStrip ImageTrackerContextMenu
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return bHWOvRR7Za; }
+            get { return selectionContextMenu; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { bHWOvRR7Za = value; }
+            set { selectionContextMenu = value; }
 		}
 
 
@@ -127,24 +127,24 @@ namespace Dranefen.GUI
 		public Region Selection
         {
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return vlBOMiN1pb; }
+            get { return selectionRegion; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update current selection
-				if (value != vlBOMiN1pb)
+				if (value != selectionRegion)
 				{
 					// Update selection
-					vlBOMiN1pb = value;
+					selectionRegion = value;
 
                     Graphics graphics = CreateGraphics();
 
 					// Check if selection is empty
-					if (vlBOMiN1pb == null || vlBOMiN1pb.IsEmpty(graphics) || vlBOMiN1pb.IsInfinite(graphics))
+					if (selectionRegion == null || selectionRegion.IsEmpty(graphics) || selectionRegion.IsInfinite(graphics))
 					{
 						// it seems that there no other way to restore
 						// selection to it's default value.
-                        if (vlBOMiN1pb != null) vlBOMiN1pb.MakeEmpty();
+                        if (selectionRegion != null) selectionRegion.MakeEmpty();
 
 						V6qOo6RLAy = true;
 					}
@@ -184,12 +184,12 @@ namespace Dranefen.GUI
 		public Pen SelectionPen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return qmKOjScBN2; }
+            get { return selectionPen; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update selection pen
-				qmKOjScBN2 = value;
+				selectionPen = value;
 
 				// Update selection
 				ResetInvRegionCache();
@@ -203,12 +203,12 @@ namespace Dranefen.GUI
 		public HatchBrush SelectionBrush
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return hLsOTL86oK; }
+            get { return selectionHatchBrush; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update selection brush
-				hLsOTL86oK = value;
+				selectionHatchBrush = value;
 
 				// Update selection
 				this.Invalidate();
@@ -222,9 +222,9 @@ namespace Dranefen.GUI
 		public bool AnimateSelection
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return t3HOPp16ov.Enabled; }
+            get { return selectionTimer.Enabled; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { t3HOPp16ov.Enabled = value; }
+            set { selectionTimer.Enabled = value; }
 		}
 
 		/// <summary>
@@ -401,7 +401,7 @@ namespace Dranefen.GUI
 
 					if (value)
 					{
-						if (!cq)
+						if (!selectionBrushesCreated)
 							CreateTransformGrips();
 
 						UpdateTransformGrips();
@@ -556,7 +556,7 @@ namespace Dranefen.GUI
 		public GraphicsPath LastSelection
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return iflORDKt1O; }
+            get { return selectionPath; }
 		}
 
 		/// <summary>
@@ -595,7 +595,7 @@ namespace Dranefen.GUI
 		public RectangleF[] SelectionRectangles
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return VWJOrrWFHk; }
+            get { return selectionBoundingBoxes; }
 		}
 
 		/// <summary>

@@ -111,7 +111,7 @@ namespace Dranefen.GUI {
                 return;
             }
 
-            foreach (RectangleF point in this.VWJOrrWFHk) {
+            foreach (RectangleF point in this.selectionBoundingBoxes) {
                 RectangleF rectangle = this.ImageToScreen(point);
                 if (Geometry.IsPointInRectangle(location, rectangle)) {
                     mouseInSelectionArea = true;
@@ -294,7 +294,7 @@ namespace Dranefen.GUI {
 				return;
 			}
 			if (this.DrawSelection == true) {
-				e.Graphics.FillRegion(this.hLsOTL86oK, this.nt5iZLDblb);
+				e.Graphics.FillRegion(this.selectionHatchBrush, this.selectionOutlineRegion);
 			}
 			if (LastSelection.PointCount > 0) {
 				transform = new Matrix();
@@ -303,11 +303,11 @@ namespace Dranefen.GUI {
 				transform.Scale(Zoom, Zoom);
 				selectionArea = LastSelection.Clone() as GraphicsPath;
 				selectionArea.Transform(transform);
-				e.Graphics.DrawPath(this.qmKOjScBN2, selectionArea);
+				e.Graphics.DrawPath(this.selectionPen, selectionArea);
 				transform.Dispose();
 				selectionArea.Dispose();
 			}
-			if (this.AllowSelectionTransform == false || this.JCAi3pcOZZ == null) {
+			if (this.AllowSelectionTransform == false || this.transformedBoundingBoxes == null) {
 				return;
 			}
 			zoomedBoundingMatrix = new Matrix();
@@ -315,19 +315,19 @@ namespace Dranefen.GUI {
 			e.Graphics.Transform = zoomedBoundingMatrix;
 			if (this.RelativeSelectionTransform == true) {
 				transformPoints = new RectangleF[4];
-				transformPoints[0] = this.JCAi3pcOZZ[0];
-				transformPoints[1] = this.JCAi3pcOZZ[2];
-				transformPoints[2] = this.JCAi3pcOZZ[5];
-				transformPoints[3] = this.JCAi3pcOZZ[7];
+				transformPoints[0] = this.transformedBoundingBoxes[0];
+				transformPoints[1] = this.transformedBoundingBoxes[2];
+				transformPoints[2] = this.transformedBoundingBoxes[5];
+				transformPoints[3] = this.transformedBoundingBoxes[7];
 			} else {
-				transformPoints = this.JCAi3pcOZZ;
+				transformPoints = this.transformedBoundingBoxes;
 			}
 			e.Graphics.FillRectangles(this.sE6imREFVg, transformPoints);
-			e.Graphics.DrawRectangle(this.cD5ibkBPvU, this.G1hi72hU3U.X, this.G1hi72hU3U.Y, this.G1hi72hU3U.Width, this.G1hi72hU3U.Height);
+			e.Graphics.DrawRectangle(this.cD5ibkBPvU, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 			e.Graphics.ResetTransform();
 			e.Graphics.FillRectangles(this.coLiwSHbaN, transformPoints);
 			e.Graphics.DrawRectangles(Pens.Black, transformPoints);
-			e.Graphics.DrawRectangle(this.vEFikydcW3, this.G1hi72hU3U.X, this.G1hi72hU3U.Y, this.G1hi72hU3U.Width, this.G1hi72hU3U.Height);
+			e.Graphics.DrawRectangle(this.vEFikydcW3, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 		}
 
 		#endregion
