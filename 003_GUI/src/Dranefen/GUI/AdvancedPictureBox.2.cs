@@ -76,7 +76,7 @@ namespace Dranefen.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void BuildBackgroundGradient()
         {
-            Memory.DisposeObject(W1jiSFxQHr);
+            Memory.DisposeObject(backgroundBrush);
 
             try
             {
@@ -88,17 +88,17 @@ namespace Dranefen.GUI
                         }
                     case BackgroundTypes.None:
                         {
-                            W1jiSFxQHr = null;
+                            backgroundBrush = null;
                             break;
                         }
                     case BackgroundTypes.Solid:
                         {
-                            W1jiSFxQHr = new SolidBrush(BackColor);
+                            backgroundBrush = new SolidBrush(BackColor);
                             break;
                         }
                     case BackgroundTypes.Linear:
                         {
-                            W1jiSFxQHr = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            backgroundBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
                             break;
                         }
                     case BackgroundTypes.Reflected:
@@ -109,7 +109,7 @@ namespace Dranefen.GUI
                             colorBlend.Colors = new Color[] { BackgroundColor1, BackgroundColor2, BackgroundColor1 };
                             colorBlend.Positions = new float[] { 0.0f, 0.5f, 1f };
                             tempGradientBrush.InterpolationColors = colorBlend;
-                            W1jiSFxQHr = tempGradientBrush;
+                            backgroundBrush = tempGradientBrush;
                             break;
                         }
                     case BackgroundTypes.Radial:
@@ -119,14 +119,14 @@ namespace Dranefen.GUI
                             PathGradientBrush pathBrush = new PathGradientBrush(path);
                             pathBrush.CenterColor = BackgroundColor2;
                             pathBrush.SurroundColors = new Color[] { BackgroundColor1 };
-                            W1jiSFxQHr = pathBrush;
+                            backgroundBrush = pathBrush;
                             break;
                         }
                 }
             }
             catch
             {
-                W1jiSFxQHr = new SolidBrush(BackColor);
+                backgroundBrush = new SolidBrush(BackColor);
             }
         }
 
@@ -221,11 +221,11 @@ namespace Dranefen.GUI
                             selectionContextMenu.Show(PointToScreen(e.Location));
                     }
                 }
-                else if (Q0mOnMxRbv != null)
+                else if (imageContextMenu != null)
                 {
                     OnImageContextMenuShowing(this, cea);
                     if (!cea.Cancel)
-                        Q0mOnMxRbv.Show(PointToScreen(e.Location));
+                        imageContextMenu.Show(PointToScreen(e.Location));
                 }
             }
 

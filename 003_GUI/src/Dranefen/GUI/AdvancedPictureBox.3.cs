@@ -67,27 +67,7 @@ namespace Dranefen.GUI
 
         #region Fields of the other parts
 
-        private Brush W1jiSFxQHr { get { return backgroundBrush; } set { backgroundBrush = value; } }
         private bool V6qOo6RLAy { get { return !hasSelection; } set { hasSelection = !value; } }
-        private ContextMenuStrip Q0mOnMxRbv { get { return imageContextMenu; } set { imageContextMenu = value; } }
-        private float sTnOQuETWg { get { return maximumZoom; } set { maximumZoom = value; } }
-        private float andOEGek3B { get { return minimumZoom; } set { minimumZoom = value; } }
-        private BackgroundTypes CHEiNVjECO { get { return backgroundType; } set { backgroundType = value; } }
-        private Color lZxiCrp3lb { get { return backgroundColor; } set { backgroundColor = value; } }
-        private Color cs { get { return backgroundCheckerColor; } set { backgroundCheckerColor = value; } }
-        private object e0li9OAL77 { get { return resampleLockObject; } }
-        private Size cr { get { return imageSize; } set { imageSize = value; } }
-        private Bitmap YGBOHiE8nt { get { return image; } set { image = value; } }
-        private HScrollBar qPeOGGAxu0 { get { return hScrollBar; } }
-        private VScrollBar dg5OBtDPrR { get { return vScrollBar; } }
-        private int YVWigmB5NI { get { return scrollRangeX; } }
-        private int WftiDOMUG5 { get { return scrollRangeY; } }
-        private Color pc0iFTntOp { get { return highlightColor; } set { highlightColor = value; } }
-        private Color QnPiHq1oN7 { get { return hotHighlightColor; } set { hotHighlightColor = value; } }
-        private SolidBrush coLiwSHbaN { get { return highlightBrush; } set { highlightBrush = value; } }
-        private SolidBrush sE6imREFVg { get { return hotHighlightBrush; } set { hotHighlightBrush = value; } }
-        private Pen vEFikydcW3 { get { return highlightPen; } set { highlightPen = value; } }
-        private Pen cD5ibkBPvU { get { return hotHighlightPen; } set { hotHighlightPen = value; } }
 
         private int Dt4OhZPOKl = 150;
         private bool LjtOJCFvqK = true;

@@ -423,12 +423,12 @@ namespace Dranefen.GUI
                 DisposeObject(selectionPath);
                 Memory.DisposeObject(ihhi2Yh6m7);
                 DisposeObject(cp);
-                Memory.DisposeObject(coLiwSHbaN);
-                Memory.DisposeObject(sE6imREFVg);
-                DisposeObject(vEFikydcW3);
-                Memory.DisposeObject(cD5ibkBPvU);
-                DisposeObject(W1jiSFxQHr);
-                lock (ImageLockObject) YGBOHiE8nt = null;
+                Memory.DisposeObject(highlightBrush);
+                Memory.DisposeObject(hotHighlightBrush);
+                DisposeObject(highlightPen);
+                Memory.DisposeObject(hotHighlightPen);
+                DisposeObject(backgroundBrush);
+                lock (ImageLockObject) image = null;
                 selectionBoundingBoxes = null;
             }
 
@@ -440,10 +440,10 @@ namespace Dranefen.GUI
         /// </summary>
         public void UpdateImage()
         {
-            if (YGBOHiE8nt == null)
+            if (image == null)
                 return;
 
-            cr = YGBOHiE8nt.Size;
+            imageSize = image.Size;
             UpdateImageTracker();
             SetResampledImage();
         }

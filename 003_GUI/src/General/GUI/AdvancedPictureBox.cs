@@ -22,14 +22,14 @@ namespace Dranefen.GUI
 
         private void InitializeSelectionGrips()
         {
-            pc0iFTntOp = Color.White;
-            QnPiHq1oN7 = Color.FromArgb(150, Color.Black);
-            coLiwSHbaN = new SolidBrush(pc0iFTntOp);
-            sE6imREFVg = new SolidBrush(QnPiHq1oN7);
-            vEFikydcW3 = new Pen(pc0iFTntOp, 1f);
-            vEFikydcW3.DashStyle = DashStyle.Dot;
-            cD5ibkBPvU = new Pen(QnPiHq1oN7, 1f);
-            cD5ibkBPvU.DashStyle = DashStyle.Dot;
+            highlightColor = Color.White;
+            hotHighlightColor = Color.FromArgb(150, Color.Black);
+            highlightBrush = new SolidBrush(highlightColor);
+            hotHighlightBrush = new SolidBrush(hotHighlightColor);
+            highlightPen = new Pen(highlightColor, 1f);
+            highlightPen.DashStyle = DashStyle.Dot;
+            hotHighlightPen = new Pen(hotHighlightColor, 1f);
+            hotHighlightPen.DashStyle = DashStyle.Dot;
             selectionBrushesCreated = true;
         }
 

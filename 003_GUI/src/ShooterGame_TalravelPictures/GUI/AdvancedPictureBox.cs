@@ -57,9 +57,9 @@ namespace Dranefen.GUI
         public ContextMenuStrip ImageContextMenu
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return Q0mOnMxRbv; }
+			get { return imageContextMenu; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set { Q0mOnMxRbv = value; }
+			set { imageContextMenu = value; }
 		}
 
 		/// <summary>
@@ -244,11 +244,11 @@ namespace Dranefen.GUI
 		public float MaximumZoom
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return sTnOQuETWg; }
+            get { return maximumZoom; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				sTnOQuETWg = value;
+				maximumZoom = value;
 
 				// Update zoom
 				Zoom = Zoom;
@@ -262,9 +262,9 @@ namespace Dranefen.GUI
 		public float MinimalZoom
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return andOEGek3B; }
+            get { return minimumZoom; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { andOEGek3B = value; }
+            set { minimumZoom = value; }
 		}
 
 		/// <summary>
@@ -476,13 +476,13 @@ namespace Dranefen.GUI
 		public BackgroundTypes BackgroundType
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CHEiNVjECO; }
+            get { return backgroundType; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (CHEiNVjECO != value)
+				if (backgroundType != value)
 				{
-					CHEiNVjECO = value;
+					backgroundType = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -496,13 +496,13 @@ namespace Dranefen.GUI
 		public Color BackgroundColor1
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return lZxiCrp3lb; }
+            get { return backgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (lZxiCrp3lb != value)
+				if (backgroundColor != value)
 				{
-					lZxiCrp3lb = value;
+					backgroundColor = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -516,13 +516,13 @@ namespace Dranefen.GUI
 		public Color BackgroundColor2
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return cs; }
+            get { return backgroundCheckerColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (cs != value)
+				if (backgroundCheckerColor != value)
 				{
-					cs = value;
+					backgroundCheckerColor = value;
 					GenerateCheckerImage();
 					ResetInvRegionCache();
 				}
@@ -608,7 +608,7 @@ namespace Dranefen.GUI
 		public object ImageLockObject
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return e0li9OAL77; }
+            get { return resampleLockObject; }
 		}
 
 		/// <summary>
@@ -618,7 +618,7 @@ namespace Dranefen.GUI
 		public Size ImageSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return cr; }
+            get { return imageSize; }
 		}
 
 		/// <summary>

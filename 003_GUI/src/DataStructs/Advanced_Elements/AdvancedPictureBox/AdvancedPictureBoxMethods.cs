@@ -160,7 +160,7 @@ namespace Dranefen.GUI {
 		/// <param name="e">Additional event arguments.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void VScrollBar_ValueChanged(object sender, EventArgs e) {
-			this.ScrollOffset = new Point(this.ScrollOffset.X, -this.dg5OBtDPrR.Value + this.WftiDOMUG5);
+			this.ScrollOffset = new Point(this.ScrollOffset.X, -this.vScrollBar.Value + this.scrollRangeY);
 		}
 		/// <summary>
 		/// Called when the scroll bar value gets changed from an external component.
@@ -169,7 +169,7 @@ namespace Dranefen.GUI {
 		/// <param name="e">Additional event arguments.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void HScrollBar_ValueChanged(object sender, EventArgs e) {
-			this.ScrollOffset = new Point(this.YVWigmB5NI - qPeOGGAxu0.Value, this.ScrollOffset.Y);
+			this.ScrollOffset = new Point(this.scrollRangeX - hScrollBar.Value, this.ScrollOffset.Y);
 		}
 
 		#endregion
@@ -180,10 +180,10 @@ namespace Dranefen.GUI {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void FitScrollBars() {
-			qPeOGGAxu0.Location = new Point(0, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
-			qPeOGGAxu0.Size = new Size(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
-			dg5OBtDPrR.Location = new Point(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, 0);
-			dg5OBtDPrR.Size = new Size(SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
+			hScrollBar.Location = new Point(0, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
+			hScrollBar.Size = new Size(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
+			vScrollBar.Location = new Point(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, 0);
+			vScrollBar.Size = new Size(SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
 		}
 
 		#endregion
@@ -196,16 +196,16 @@ namespace Dranefen.GUI {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPaint(PaintEventArgs e) {
 			Size imageSize = ImageSize;
-			if ((imageSize.Width < this.ClientRectangle.Width || imageSize.Height < this.ClientRectangle.Height) && this.W1jiSFxQHr != null) {
+			if ((imageSize.Width < this.ClientRectangle.Width || imageSize.Height < this.ClientRectangle.Height) && this.backgroundBrush != null) {
 				switch (BackgroundType) {
 					case BackgroundTypes.Solid:
 						break;
 					case BackgroundTypes.Radial:
 						e.Graphics.FillRectangle(new SolidBrush(BackgroundColor1), this.ClientRectangle);
-						e.Graphics.FillRectangle(this.W1jiSFxQHr, this.ClientRectangle);
+						e.Graphics.FillRectangle(this.backgroundBrush, this.ClientRectangle);
 						break;
 					default:
-						e.Graphics.FillRectangle(this.W1jiSFxQHr, this.ClientRectangle);
+						e.Graphics.FillRectangle(this.backgroundBrush, this.ClientRectangle);
 						break;
 				}
 			}
@@ -213,7 +213,7 @@ namespace Dranefen.GUI {
 				PaintImage(e);
 				PaintSelection(e);
 				PaintImageTracker(e);
-				if (dg5OBtDPrR.Visible || qPeOGGAxu0.Visible) {
+				if (vScrollBar.Visible || hScrollBar.Visible) {
 					e.Graphics.FillRectangle(new SolidBrush(this.BackColor), new Rectangle(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight, SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight));
 				}
 			}
@@ -322,12 +322,12 @@ namespace Dranefen.GUI {
 			} else {
 				transformPoints = this.transformedBoundingBoxes;
 			}
-			e.Graphics.FillRectangles(this.sE6imREFVg, transformPoints);
-			e.Graphics.DrawRectangle(this.cD5ibkBPvU, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
+			e.Graphics.FillRectangles(this.hotHighlightBrush, transformPoints);
+			e.Graphics.DrawRectangle(this.hotHighlightPen, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 			e.Graphics.ResetTransform();
-			e.Graphics.FillRectangles(this.coLiwSHbaN, transformPoints);
+			e.Graphics.FillRectangles(this.highlightBrush, transformPoints);
 			e.Graphics.DrawRectangles(Pens.Black, transformPoints);
-			e.Graphics.DrawRectangle(this.vEFikydcW3, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
+			e.Graphics.DrawRectangle(this.highlightPen, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 		}
 
 		#endregion
