@@ -296,7 +296,7 @@ namespace Dranefen.GUI
                         this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
                     }
 
-                    V6qOo6RLAy = false;
+                    selectionIsEmpty = false;
                     selectionPath.Reset();
                     selectionChanged = true;
                     this.Invalidate();
@@ -312,7 +312,7 @@ namespace Dranefen.GUI
 
                     if (selectionArea.Length > 0)
                     {
-                        V6qOo6RLAy = true;
+                        selectionIsEmpty = true;
                         Selection.MakeEmpty();
                         selectionPath.Reset();
                         this.pathItems.Clear();

@@ -9,8 +9,7 @@ using Dranefen.General;
 namespace Dranefen.GUI
 {
     /// <summary>
-    /// The constructor, the nested types, the events and the public selection methods of the picture box; the short
-    /// field names of its other parts are the same fields as the long ones of its first part.
+    /// The constructor, the nested types, the events and the public selection methods of the picture box.
     /// </summary>
     public partial class AdvancedPictureBox : ZoomableControl
     {
@@ -67,7 +66,7 @@ namespace Dranefen.GUI
 
         #region Fields of the other parts
 
-        private bool V6qOo6RLAy { get { return !hasSelection; } set { hasSelection = !value; } }
+        private bool selectionIsEmpty { get { return !hasSelection; } set { hasSelection = !value; } }
 
         private int Dt4OhZPOKl = 150;
         private bool LjtOJCFvqK = true;
@@ -234,7 +233,7 @@ namespace Dranefen.GUI
             selectionRegion.Union(path);
             pathItems.Clear();
             pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Union));
-            V6qOo6RLAy = false;
+            selectionIsEmpty = false;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -251,7 +250,7 @@ namespace Dranefen.GUI
             selectionRegion.Xor(path);
             pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
             using (Graphics graphics = CreateGraphics())
-                V6qOo6RLAy = selectionRegion.IsEmpty(graphics);
+                selectionIsEmpty = selectionRegion.IsEmpty(graphics);
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -263,7 +262,7 @@ namespace Dranefen.GUI
             selectionRegion.MakeEmpty();
             selectionPath.Reset();
             pathItems.Clear();
-            V6qOo6RLAy = true;
+            selectionIsEmpty = true;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();

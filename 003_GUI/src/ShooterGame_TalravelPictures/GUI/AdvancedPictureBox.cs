@@ -146,10 +146,10 @@ namespace Dranefen.GUI
 						// selection to it's default value.
                         if (selectionRegion != null) selectionRegion.MakeEmpty();
 
-						V6qOo6RLAy = true;
+						selectionIsEmpty = true;
 					}
 					else
-						V6qOo6RLAy = false;
+						selectionIsEmpty = false;
 
                     graphics.Dispose();
                     graphics = null;
@@ -234,7 +234,7 @@ namespace Dranefen.GUI
 		public bool IsSelectionEmpty
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return V6qOo6RLAy; }
+            get { return selectionIsEmpty; }
 		}
 
 		/// <summary>
