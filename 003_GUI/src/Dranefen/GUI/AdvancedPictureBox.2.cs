@@ -98,12 +98,12 @@ namespace Dranefen.GUI
                         }
                     case BackgroundTypes.Linear:
                         {
-                            backgroundBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            backgroundBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, backgroundAngle);
                             break;
                         }
                     case BackgroundTypes.Reflected:
                         {
-                            LinearGradientBrush tempGradientBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            LinearGradientBrush tempGradientBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, backgroundAngle);
                             ColorBlend colorBlend = new ColorBlend(3);
 
                             colorBlend.Colors = new Color[] { BackgroundColor1, BackgroundColor2, BackgroundColor1 };
@@ -150,7 +150,7 @@ namespace Dranefen.GUI
                         lastMouseLocation = imageTrackerLocation;
                     }
                 }
-                else if (!LjtOJCFvqK)
+                else if (!allowSelection)
                 {
                     IsImageMoving = true;
                     currentMouseLocation = ScrollOffset;
@@ -274,7 +274,7 @@ namespace Dranefen.GUI
             IsSelectionTransforming = false;
             SelectionBoundingBox = SelectionBoundingBoxes.None;
 
-            if (LjtOJCFvqK)
+            if (allowSelection)
             {
                 if (LastSelection.PointCount != 0)
                 {

@@ -68,21 +68,21 @@ namespace Dranefen.GUI
 
         private bool selectionIsEmpty { get { return !hasSelection; } set { hasSelection = !value; } }
 
-        private int Dt4OhZPOKl = 150;
-        private bool LjtOJCFvqK = true;
-        private bool hBqOu3GlME = true;
-        private bool JbGOquijln = true;
-        private int TO2OcWUvmU = 20;
-        private Color jPRO6ZQoVr = Color.FromArgb(255, 50, 50, 50);
-        private float Q5BOzEpBqd = 1.0f;
-        private Color BVNOfl59wP = Color.FromArgb(50, 0, 0, 0);
+        private int imageTrackerSize = 150;
+        private bool allowSelection = true;
+        private bool allowComplexSelection = true;
+        private bool showPageMargins = true;
+        private int pageShadowOffset = 20;
+        private Color pageBorderColor = Color.FromArgb(255, 50, 50, 50);
+        private float pageBorderWidth = 1.0f;
+        private Color pageShadowColor = Color.FromArgb(50, 0, 0, 0);
         private Pen Gqvi1ksKqe;
         private SolidBrush lpui05vCOO;
-        private bool wGci5MiGW0;
-        private bool mayiGsv74F;
-        private bool uP6iBuNBe7 = true;
-        private bool MFpihBZDm9;
-        private float fDCiVPpIKa = 90.0f;
+        private bool allowSelectionTransform;
+        private bool relativeSelectionTransform;
+        private bool drawSelection = true;
+        private bool allowDraggingOutside;
+        private float backgroundAngle = 90.0f;
         private bool viriOFlEMM;
         private TextureBrush bMKOdkYJBt;
         private Bitmap ihhi2Yh6m7;

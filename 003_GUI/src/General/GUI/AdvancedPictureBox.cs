@@ -203,7 +203,7 @@ namespace Dranefen.GUI
 
         protected virtual void SetPageShadowImages()
         {
-            if (!JbGOquijln)
+            if (!showPageMargins)
                 return;
             if (Image == null)
                 return;
@@ -213,13 +213,13 @@ namespace Dranefen.GUI
             cp = null;
             ihhi2Yh6m7 = null;
 
-            if (ImageSize.Width < TO2OcWUvmU)
+            if (ImageSize.Width < pageShadowOffset)
                 return;
             var size = ImageSize;
-            if (size.Height < TO2OcWUvmU)
+            if (size.Height < pageShadowOffset)
                 return;
 
-            var num = TO2OcWUvmU*Zoom;
+            var num = pageShadowOffset*Zoom;
             if (num < 1)
                 return;
             var num2 = ImageSize.Width*Zoom;
@@ -243,7 +243,7 @@ namespace Dranefen.GUI
 
                 var pageShadowHorizontalBrush = new PathGradientBrush(r);
                 pageShadowHorizontalBrush.CenterPoint = new PointF(num, 0);
-                pageShadowHorizontalBrush.CenterColor = BVNOfl59wP;
+                pageShadowHorizontalBrush.CenterColor = pageShadowColor;
                 pageShadowHorizontalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
 
                 graphics2D.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, num, num));
@@ -252,12 +252,12 @@ namespace Dranefen.GUI
                 p.AddEllipse(new RectangleF(ihhi2Yh6m7.Width - num*2, -num, num*2, num*2));
                 var p1 = new PathGradientBrush(p);
                 p1.CenterPoint = new PointF(ihhi2Yh6m7.Width - num, 0);
-                p1.CenterColor = BVNOfl59wP;
+                p1.CenterColor = pageShadowColor;
                 p1.SurroundColors = new[] {System.Drawing.Color.Transparent};
                 graphics2D.FillRectangle(p1, new RectangleF(ihhi2Yh6m7.Width - num, 0, num, num));
 
                 var rect = new RectangleF(num, 0, ihhi2Yh6m7.Width - num*2, num);
-                var linearGradientBrush = new LinearGradientBrush(rect, BVNOfl59wP,
+                var linearGradientBrush = new LinearGradientBrush(rect, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Vertical);
                 graphics2D.FillRectangle(linearGradientBrush, rect);
@@ -282,13 +282,13 @@ namespace Dranefen.GUI
 
                 var pageShadowVerticalBrush = new PathGradientBrush(r2);
                 pageShadowVerticalBrush.CenterPoint = new PointF(0, num);
-                pageShadowVerticalBrush.CenterColor = BVNOfl59wP;
+                pageShadowVerticalBrush.CenterColor = pageShadowColor;
                 pageShadowVerticalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
                 graphics2D2.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, num, num));
 
                 var rect2 =
                     new RectangleF(0, num, num, cp.Height - num);
-                graphics2D2.FillRectangle(new LinearGradientBrush(rect2, BVNOfl59wP,
+                graphics2D2.FillRectangle(new LinearGradientBrush(rect2, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Horizontal), rect2);
 

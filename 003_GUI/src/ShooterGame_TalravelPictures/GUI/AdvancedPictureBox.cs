@@ -38,11 +38,11 @@ namespace Dranefen.GUI
 		public int ImageTrackerSize
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    get { return Dt4OhZPOKl; }
+		    get { return imageTrackerSize; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    set
 				{
-					Dt4OhZPOKl = value;
+					imageTrackerSize = value;
 					GenerateImageTracker();
 					SetZoomBox();
 					this.Invalidate();
@@ -115,9 +115,9 @@ namespace Dranefen.GUI
 		public bool AllowSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return LjtOJCFvqK; }
+            get { return allowSelection; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { LjtOJCFvqK = value; }
+            set { allowSelection = value; }
 		}
 
 		/// <summary>
@@ -172,9 +172,9 @@ namespace Dranefen.GUI
 		public bool AllowComplexSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return hBqOu3GlME; }
+            get { return allowComplexSelection; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { hBqOu3GlME = value; }
+            set { allowComplexSelection = value; }
 		}
 
 		/// <summary>
@@ -287,11 +287,11 @@ namespace Dranefen.GUI
 		public bool ShowPageMargins
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return JbGOquijln; }
+            get { return showPageMargins; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				JbGOquijln = value;
+				showPageMargins = value;
 
 				SetPageShadowImages();
 
@@ -306,11 +306,11 @@ namespace Dranefen.GUI
 		public int PageShadowOffset
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return TO2OcWUvmU; }
+            get { return pageShadowOffset; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				TO2OcWUvmU = value;
+				pageShadowOffset = value;
 
 				SetPageShadowImages();
 
@@ -325,13 +325,13 @@ namespace Dranefen.GUI
 		public Color PageBorderColor
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return jPRO6ZQoVr; }
+            get { return pageBorderColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (jPRO6ZQoVr != value)
+				if (pageBorderColor != value)
 				{
-					jPRO6ZQoVr = value;
+					pageBorderColor = value;
 
 					CreatePens();
 
@@ -347,13 +347,13 @@ namespace Dranefen.GUI
 		public float PageBorderWidth
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Q5BOzEpBqd; }
+            get { return pageBorderWidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (Q5BOzEpBqd != value)
+				if (pageBorderWidth != value)
 				{
-					Q5BOzEpBqd = value;
+					pageBorderWidth = value;
 
 					CreatePens();
 
@@ -369,13 +369,13 @@ namespace Dranefen.GUI
 		public Color PageShadowColor
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return BVNOfl59wP; }
+            get { return pageShadowColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (BVNOfl59wP != value)
+				if (pageShadowColor != value)
 				{
-					BVNOfl59wP = value;
+					pageShadowColor = value;
 
 					CreatePens();
 
@@ -391,13 +391,13 @@ namespace Dranefen.GUI
 		public bool AllowSelectionTransform
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return wGci5MiGW0; }
+            get { return allowSelectionTransform; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (wGci5MiGW0 != value)
+				if (allowSelectionTransform != value)
 				{
-					wGci5MiGW0 = value;
+					allowSelectionTransform = value;
 
 					if (value)
 					{
@@ -421,13 +421,13 @@ namespace Dranefen.GUI
 		public bool RelativeSelectionTransform
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return mayiGsv74F; }
+            get { return relativeSelectionTransform; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (mayiGsv74F != value)
+				if (relativeSelectionTransform != value)
 				{
-					mayiGsv74F = value;
+					relativeSelectionTransform = value;
 					Invalidate();
 				}
 			}
@@ -440,13 +440,13 @@ namespace Dranefen.GUI
 		public bool DrawSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return uP6iBuNBe7; }
+            get { return drawSelection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (uP6iBuNBe7 != value)
+				if (drawSelection != value)
 				{
-					uP6iBuNBe7 = value;
+					drawSelection = value;
 
 					Invalidate();
 				}
@@ -460,12 +460,12 @@ namespace Dranefen.GUI
 		public bool AllowDraggingOutside
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return MFpihBZDm9; }
+            get { return allowDraggingOutside; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (MFpihBZDm9 != value)
-					MFpihBZDm9 = value;
+				if (allowDraggingOutside != value)
+					allowDraggingOutside = value;
 			}
 		}
 
@@ -536,13 +536,13 @@ namespace Dranefen.GUI
 		public float BackgroundAngle
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return fDCiVPpIKa; }
+            get { return backgroundAngle; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (fDCiVPpIKa != value)
+				if (backgroundAngle != value)
 				{
-					fDCiVPpIKa = value;
+					backgroundAngle = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -642,8 +642,8 @@ namespace Dranefen.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreatePens()
         {
-            Gqvi1ksKqe = new Pen(jPRO6ZQoVr, Q5BOzEpBqd);
-            lpui05vCOO = new SolidBrush(BVNOfl59wP);
+            Gqvi1ksKqe = new Pen(pageBorderColor, pageBorderWidth);
+            lpui05vCOO = new SolidBrush(pageShadowColor);
         }
 
 		#endregion

@@ -22,11 +22,11 @@ namespace Dranefen.GUI {
                 Size trackerSize;
                 float relation;
                 if (ImageSize.Width <= ImageSize.Height) {
-                    relation = (float)this.Dt4OhZPOKl / ImageSize.Height;
-                    trackerSize = new Size((int)(ImageSize.Width * relation), this.Dt4OhZPOKl);
+                    relation = (float)this.imageTrackerSize / ImageSize.Height;
+                    trackerSize = new Size((int)(ImageSize.Width * relation), this.imageTrackerSize);
                 } else {
-                    relation = (float)this.Dt4OhZPOKl / ImageSize.Width;
-                    trackerSize = new Size(this.Dt4OhZPOKl, (int)(ImageSize.Height * relation));
+                    relation = (float)this.imageTrackerSize / ImageSize.Width;
+                    trackerSize = new Size(this.imageTrackerSize, (int)(ImageSize.Height * relation));
                 }
                 Size titleSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height);
                 Size resizerSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_R.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_BR.Height);
@@ -106,7 +106,7 @@ namespace Dranefen.GUI {
             if (Geometry.IsPointInRectangle(location, new Rectangle(imageTrackerLocation, this.imageTrackerTopRow.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
                 this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
-            } else if (this.LjtOJCFvqK == false) {
+            } else if (this.allowSelection == false) {
                 this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
             }
@@ -258,11 +258,11 @@ namespace Dranefen.GUI {
 				} else if (this.ResampledImage != null) {
 					e.Graphics.DrawImage(this.ResampledImage, translation);
 				}
-				if (this.JbGOquijln == true) {
+				if (this.showPageMargins == true) {
 					if (this.Gqvi1ksKqe != null) {
-						imageDisplayTarget.Width += this.Q5BOzEpBqd;
-						imageDisplayTarget.Height += this.Q5BOzEpBqd;
-						imageDisplayTarget.Offset(-this.Q5BOzEpBqd, -this.Q5BOzEpBqd);
+						imageDisplayTarget.Width += this.pageBorderWidth;
+						imageDisplayTarget.Height += this.pageBorderWidth;
+						imageDisplayTarget.Offset(-this.pageBorderWidth, -this.pageBorderWidth);
 						e.Graphics.DrawRectangle(this.Gqvi1ksKqe, imageDisplayTarget.X, imageDisplayTarget.Y, imageDisplayTarget.Width, imageDisplayTarget.Height);
 					}
 					if (this.ihhi2Yh6m7 != null) {
