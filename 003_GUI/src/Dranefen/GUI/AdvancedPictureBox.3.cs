@@ -76,8 +76,8 @@ namespace Dranefen.GUI
         private Color pageBorderColor = Color.FromArgb(255, 50, 50, 50);
         private float pageBorderWidth = 1.0f;
         private Color pageShadowColor = Color.FromArgb(50, 0, 0, 0);
-        private Pen Gqvi1ksKqe;
-        private SolidBrush lpui05vCOO;
+        private Pen pageBorderPen;
+        private SolidBrush pageShadowBrush;
         private bool allowSelectionTransform;
         private bool relativeSelectionTransform;
         private bool drawSelection = true;
@@ -85,8 +85,8 @@ namespace Dranefen.GUI
         private float backgroundAngle = 90.0f;
         private bool viriOFlEMM;
         private TextureBrush bMKOdkYJBt;
-        private Bitmap ihhi2Yh6m7;
-        private Bitmap cp;
+        private Bitmap pageShadowBottomImage;
+        private Bitmap pageShadowRightImage;
         private float hKHitMwY6Y = 7f;
         private SizeF LHUixbVUJD;
         private PointF XvkinpfnhL;

@@ -421,8 +421,8 @@ namespace Dranefen.GUI
                 DisposeObject(selectionRegion);
                 DisposeObject(selectionTimer);
                 DisposeObject(selectionPath);
-                Memory.DisposeObject(ihhi2Yh6m7);
-                DisposeObject(cp);
+                Memory.DisposeObject(pageShadowBottomImage);
+                DisposeObject(pageShadowRightImage);
                 Memory.DisposeObject(highlightBrush);
                 Memory.DisposeObject(hotHighlightBrush);
                 DisposeObject(highlightPen);

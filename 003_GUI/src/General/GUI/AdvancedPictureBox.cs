@@ -208,10 +208,10 @@ namespace Dranefen.GUI
             if (Image == null)
                 return;
 
-            if (cp != null) cp.Dispose();
-            if (ihhi2Yh6m7 != null) ihhi2Yh6m7.Dispose();
-            cp = null;
-            ihhi2Yh6m7 = null;
+            if (pageShadowRightImage != null) pageShadowRightImage.Dispose();
+            if (pageShadowBottomImage != null) pageShadowBottomImage.Dispose();
+            pageShadowRightImage = null;
+            pageShadowBottomImage = null;
 
             if (ImageSize.Width < pageShadowOffset)
                 return;
@@ -234,8 +234,8 @@ namespace Dranefen.GUI
                 return;
             }
 
-            ihhi2Yh6m7 = new Bitmap(size2.Width, size2.Height);
-            var graphics2D = System.Drawing.Graphics.FromImage((System.Drawing.Image) ihhi2Yh6m7);
+            pageShadowBottomImage = new Bitmap(size2.Width, size2.Height);
+            var graphics2D = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowBottomImage);
             try
             {
                 var r = new GraphicsPath();
@@ -249,14 +249,14 @@ namespace Dranefen.GUI
                 graphics2D.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, num, num));
 
                 var p = new GraphicsPath();
-                p.AddEllipse(new RectangleF(ihhi2Yh6m7.Width - num*2, -num, num*2, num*2));
+                p.AddEllipse(new RectangleF(pageShadowBottomImage.Width - num*2, -num, num*2, num*2));
                 var p1 = new PathGradientBrush(p);
-                p1.CenterPoint = new PointF(ihhi2Yh6m7.Width - num, 0);
+                p1.CenterPoint = new PointF(pageShadowBottomImage.Width - num, 0);
                 p1.CenterColor = pageShadowColor;
                 p1.SurroundColors = new[] {System.Drawing.Color.Transparent};
-                graphics2D.FillRectangle(p1, new RectangleF(ihhi2Yh6m7.Width - num, 0, num, num));
+                graphics2D.FillRectangle(p1, new RectangleF(pageShadowBottomImage.Width - num, 0, num, num));
 
-                var rect = new RectangleF(num, 0, ihhi2Yh6m7.Width - num*2, num);
+                var rect = new RectangleF(num, 0, pageShadowBottomImage.Width - num*2, num);
                 var linearGradientBrush = new LinearGradientBrush(rect, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Vertical);
@@ -272,8 +272,8 @@ namespace Dranefen.GUI
                 if (graphics2D != null) ((IDisposable) graphics2D).Dispose();
             }
 
-            cp = new Bitmap(size3.Width, size3.Height);
-            var graphics2D2 = System.Drawing.Graphics.FromImage((System.Drawing.Image) cp);
+            pageShadowRightImage = new Bitmap(size3.Width, size3.Height);
+            var graphics2D2 = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowRightImage);
             try
             {
                 var r2 = new GraphicsPath();
@@ -287,7 +287,7 @@ namespace Dranefen.GUI
                 graphics2D2.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, num, num));
 
                 var rect2 =
-                    new RectangleF(0, num, num, cp.Height - num);
+                    new RectangleF(0, num, num, pageShadowRightImage.Height - num);
                 graphics2D2.FillRectangle(new LinearGradientBrush(rect2, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Horizontal), rect2);

@@ -642,8 +642,8 @@ namespace Dranefen.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreatePens()
         {
-            Gqvi1ksKqe = new Pen(pageBorderColor, pageBorderWidth);
-            lpui05vCOO = new SolidBrush(pageShadowColor);
+            pageBorderPen = new Pen(pageBorderColor, pageBorderWidth);
+            pageShadowBrush = new SolidBrush(pageShadowColor);
         }
 
 		#endregion

@@ -259,17 +259,17 @@ namespace Dranefen.GUI {
 					e.Graphics.DrawImage(this.ResampledImage, translation);
 				}
 				if (this.showPageMargins == true) {
-					if (this.Gqvi1ksKqe != null) {
+					if (this.pageBorderPen != null) {
 						imageDisplayTarget.Width += this.pageBorderWidth;
 						imageDisplayTarget.Height += this.pageBorderWidth;
 						imageDisplayTarget.Offset(-this.pageBorderWidth, -this.pageBorderWidth);
-						e.Graphics.DrawRectangle(this.Gqvi1ksKqe, imageDisplayTarget.X, imageDisplayTarget.Y, imageDisplayTarget.Width, imageDisplayTarget.Height);
+						e.Graphics.DrawRectangle(this.pageBorderPen, imageDisplayTarget.X, imageDisplayTarget.Y, imageDisplayTarget.Width, imageDisplayTarget.Height);
 					}
-					if (this.ihhi2Yh6m7 != null) {
-						e.Graphics.DrawImageUnscaled(this.ihhi2Yh6m7, (int)Math.Round(imageDisplayTarget.X), (int)Math.Round(imageDisplayTarget.Bottom));
+					if (this.pageShadowBottomImage != null) {
+						e.Graphics.DrawImageUnscaled(this.pageShadowBottomImage, (int)Math.Round(imageDisplayTarget.X), (int)Math.Round(imageDisplayTarget.Bottom));
 					}
-					if (this.cp != null) {
-						e.Graphics.DrawImageUnscaled(this.cp, (int)Math.Round(imageDisplayTarget.Right), (int)Math.Round(imageDisplayTarget.Top + 1f));
+					if (this.pageShadowRightImage != null) {
+						e.Graphics.DrawImageUnscaled(this.pageShadowRightImage, (int)Math.Round(imageDisplayTarget.Right), (int)Math.Round(imageDisplayTarget.Top + 1f));
 					}
 				}
 			} else {
