@@ -259,8 +259,8 @@ namespace Dranefen.GUI
             if (IsSelectionTransforming)
             {
                 Matrix transformationMatrix = new Matrix();
-                transformationMatrix.Scale(LHUixbVUJD.Width, LHUixbVUJD.Height);
-                transformationMatrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, MatrixOrder.Append);
+                transformationMatrix.Scale(selectionTransformScale.Width, selectionTransformScale.Height);
+                transformationMatrix.Translate(selectionTransformTranslation.X, selectionTransformTranslation.Y, MatrixOrder.Append);
 
                 foreach (SelectionGraphicsPath path in this.pathItems)
                 {

@@ -83,13 +83,13 @@ namespace Dranefen.GUI
         private bool drawSelection = true;
         private bool allowDraggingOutside;
         private float backgroundAngle = 90.0f;
-        private bool viriOFlEMM;
-        private TextureBrush bMKOdkYJBt;
+        private bool imageSupportsAlpha;
+        private TextureBrush alphaBackgroundBrush;
         private Bitmap pageShadowBottomImage;
         private Bitmap pageShadowRightImage;
-        private float hKHitMwY6Y = 7f;
-        private SizeF LHUixbVUJD;
-        private PointF XvkinpfnhL;
+        private float selectionGripSize = 7f;
+        private SizeF selectionTransformScale;
+        private PointF selectionTransformTranslation;
         private bool zoomEnabled = true;
 
         #endregion

@@ -175,41 +175,41 @@ namespace Dranefen.GUI
             switch (SelectionBoundingBox)
             {
                 case SelectionBoundingBoxes.TopLeft:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, topTranslation);
                     break;
                 case SelectionBoundingBoxes.Top:
-                    LHUixbVUJD = new System.Drawing.SizeF(1f, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(0f, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(1f, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(0f, topTranslation);
                     break;
                 case SelectionBoundingBoxes.TopRight:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, topTranslation);
                     break;
                 case SelectionBoundingBoxes.Left:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, 1f);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, 0f);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, 1f);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, 0f);
                     break;
                 case SelectionBoundingBoxes.Right:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, 1f);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, 0f);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, 1f);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, 0f);
                     break;
                 case SelectionBoundingBoxes.BottomLeft:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, bottomTranslation);
                     break;
                 case SelectionBoundingBoxes.Bottom:
-                    LHUixbVUJD = new System.Drawing.SizeF(1f, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(0f, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(1f, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(0f, bottomTranslation);
                     break;
                 case SelectionBoundingBoxes.BottomRight:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, bottomTranslation);
                     break;
             }
 
-            ScaleMatrix(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
-            matrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
+            ScaleMatrix(matrix, selectionTransformScale.Width, selectionTransformScale.Height);
+            matrix.Translate(selectionTransformTranslation.X, selectionTransformTranslation.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
             selectionRegion.Dispose();
             selectionRegion = invalidRegion.Clone();
             TransformRegion(Selection, matrix);

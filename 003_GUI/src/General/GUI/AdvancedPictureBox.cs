@@ -16,7 +16,7 @@ namespace Dranefen.GUI
             clipRegion.MakeEmpty();
             selectionOutlineRegion = new Region();
             selectionOutlineRegion.MakeEmpty();
-            bMKOdkYJBt = new TextureBrush(Properties.Resources.aap());
+            alphaBackgroundBrush = new TextureBrush(Properties.Resources.aap());
             UpdateCombStripe();
         }
 
@@ -134,33 +134,33 @@ namespace Dranefen.GUI
             {
                 selectionRectangle = GetScansBounds(clipRegion);
 
-                var l = hKHitMwY6Y/2;
+                var l = selectionGripSize/2;
             
                 transformedBoundingBoxes = new[] { 
                     new RectangleF(selectionRectangle.Left-l, 
                             selectionRectangle.Top-l, 
-                            hKHitMwY6Y, hKHitMwY6Y),			
+                            selectionGripSize, selectionGripSize),			
                     new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
                             selectionRectangle.Top-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Right-l,
                             selectionRectangle.Top-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Left-l,
                             selectionRectangle.Top+selectionRectangle.Height/2-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Right-l,
                             selectionRectangle.Top+selectionRectangle.Height/2-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Left-l,
                             selectionRectangle.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
                             selectionRectangle.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
+                            selectionGripSize, selectionGripSize),
                     new RectangleF(selectionRectangle.Right-l,
                             selectionRectangle.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y)						};
+                            selectionGripSize, selectionGripSize)						};
             }
             finally
             {
@@ -192,10 +192,10 @@ namespace Dranefen.GUI
                     case PixelFormat.PAlpha:
                     case PixelFormat.Indexed:
                     case PixelFormat.Max:
-                        viriOFlEMM = true;
+                        imageSupportsAlpha = true;
                         break;
                     default:
-                        viriOFlEMM = false;
+                        imageSupportsAlpha = false;
                         break;
                 }
             }

@@ -238,13 +238,13 @@ namespace Dranefen.GUI {
 				translation.X -= (int)(Zoom / 2);
 				translation.Y -= (int)(Zoom / 2);
 				RectangleF imageDisplayTarget = new RectangleF(translation, size);
-				if (this.viriOFlEMM == true) {
-					this.bMKOdkYJBt.ResetTransform();
-					this.bMKOdkYJBt.TranslateTransform(translation.X, translation.Y);
+				if (this.imageSupportsAlpha == true) {
+					this.alphaBackgroundBrush.ResetTransform();
+					this.alphaBackgroundBrush.TranslateTransform(translation.X, translation.Y);
 					if (Zoom >= 1) {
-						e.Graphics.FillRectangle(this.bMKOdkYJBt, imageDisplayTarget);
+						e.Graphics.FillRectangle(this.alphaBackgroundBrush, imageDisplayTarget);
 					} else {
-						e.Graphics.FillRectangle(this.bMKOdkYJBt, new RectangleF(translation, size));
+						e.Graphics.FillRectangle(this.alphaBackgroundBrush, new RectangleF(translation, size));
 					}
 				}
 				if (Zoom >= 1) {
