@@ -219,48 +219,48 @@ namespace Dranefen.GUI
             if (size.Height < pageShadowOffset)
                 return;
 
-            var num = pageShadowOffset*Zoom;
-            if (num < 1)
+            var shadowSize = pageShadowOffset*Zoom;
+            if (shadowSize < 1)
                 return;
-            var num2 = ImageSize.Width*Zoom;
-            var num3 = ImageSize.Height*Zoom;
-            if (num2 > ClientRectangle.Width && num3 > ClientRectangle.Height)
+            var zoomedWidth = ImageSize.Width*Zoom;
+            var zoomedHeight = ImageSize.Height*Zoom;
+            if (zoomedWidth > ClientRectangle.Width && zoomedHeight > ClientRectangle.Height)
                 return;
 
-            var size2 = new Size((int) Math.Round((double) (num2 + num)), (int) num);
-            var size3 = new Size((int) num, (int) Math.Round((double) num3));
-            if (size2.Width - num*2 == 0 || size3.Height - num == 0)
+            var bottomShadowSize = new Size((int) Math.Round((double) (zoomedWidth + shadowSize)), (int) shadowSize);
+            var rightShadowSize = new Size((int) shadowSize, (int) Math.Round((double) zoomedHeight));
+            if (bottomShadowSize.Width - shadowSize*2 == 0 || rightShadowSize.Height - shadowSize == 0)
             {
                 return;
             }
 
-            pageShadowBottomImage = new Bitmap(size2.Width, size2.Height);
-            var graphics2D = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowBottomImage);
+            pageShadowBottomImage = new Bitmap(bottomShadowSize.Width, bottomShadowSize.Height);
+            var bottomShadowGraphics = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowBottomImage);
             try
             {
                 var r = new GraphicsPath();
-                r.AddEllipse(new RectangleF(0, -num, num*2, num*2));
+                r.AddEllipse(new RectangleF(0, -shadowSize, shadowSize*2, shadowSize*2));
 
                 var pageShadowHorizontalBrush = new PathGradientBrush(r);
-                pageShadowHorizontalBrush.CenterPoint = new PointF(num, 0);
+                pageShadowHorizontalBrush.CenterPoint = new PointF(shadowSize, 0);
                 pageShadowHorizontalBrush.CenterColor = pageShadowColor;
                 pageShadowHorizontalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
 
-                graphics2D.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, num, num));
+                bottomShadowGraphics.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, shadowSize, shadowSize));
 
                 var p = new GraphicsPath();
-                p.AddEllipse(new RectangleF(pageShadowBottomImage.Width - num*2, -num, num*2, num*2));
+                p.AddEllipse(new RectangleF(pageShadowBottomImage.Width - shadowSize*2, -shadowSize, shadowSize*2, shadowSize*2));
                 var p1 = new PathGradientBrush(p);
-                p1.CenterPoint = new PointF(pageShadowBottomImage.Width - num, 0);
+                p1.CenterPoint = new PointF(pageShadowBottomImage.Width - shadowSize, 0);
                 p1.CenterColor = pageShadowColor;
                 p1.SurroundColors = new[] {System.Drawing.Color.Transparent};
-                graphics2D.FillRectangle(p1, new RectangleF(pageShadowBottomImage.Width - num, 0, num, num));
+                bottomShadowGraphics.FillRectangle(p1, new RectangleF(pageShadowBottomImage.Width - shadowSize, 0, shadowSize, shadowSize));
 
-                var rect = new RectangleF(num, 0, pageShadowBottomImage.Width - num*2, num);
+                var rect = new RectangleF(shadowSize, 0, pageShadowBottomImage.Width - shadowSize*2, shadowSize);
                 var linearGradientBrush = new LinearGradientBrush(rect, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Vertical);
-                graphics2D.FillRectangle(linearGradientBrush, rect);
+                bottomShadowGraphics.FillRectangle(linearGradientBrush, rect);
 
                 pageShadowHorizontalBrush.Dispose();
                 r.Dispose();
@@ -269,26 +269,26 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics2D != null) ((IDisposable) graphics2D).Dispose();
+                if (bottomShadowGraphics != null) ((IDisposable) bottomShadowGraphics).Dispose();
             }
 
-            pageShadowRightImage = new Bitmap(size3.Width, size3.Height);
-            var graphics2D2 = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowRightImage);
+            pageShadowRightImage = new Bitmap(rightShadowSize.Width, rightShadowSize.Height);
+            var rightShadowGraphics = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowRightImage);
             try
             {
                 var r2 = new GraphicsPath();
             
-                r2.AddEllipse(new RectangleF(-num, 0, num*2, num*2));
+                r2.AddEllipse(new RectangleF(-shadowSize, 0, shadowSize*2, shadowSize*2));
 
                 var pageShadowVerticalBrush = new PathGradientBrush(r2);
-                pageShadowVerticalBrush.CenterPoint = new PointF(0, num);
+                pageShadowVerticalBrush.CenterPoint = new PointF(0, shadowSize);
                 pageShadowVerticalBrush.CenterColor = pageShadowColor;
                 pageShadowVerticalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
-                graphics2D2.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, num, num));
+                rightShadowGraphics.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, shadowSize, shadowSize));
 
                 var rect2 =
-                    new RectangleF(0, num, num, pageShadowRightImage.Height - num);
-                graphics2D2.FillRectangle(new LinearGradientBrush(rect2, pageShadowColor,
+                    new RectangleF(0, shadowSize, shadowSize, pageShadowRightImage.Height - shadowSize);
+                rightShadowGraphics.FillRectangle(new LinearGradientBrush(rect2, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Horizontal), rect2);
 
@@ -297,7 +297,7 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics2D2 != null) ((IDisposable) graphics2D2).Dispose();
+                if (rightShadowGraphics != null) ((IDisposable) rightShadowGraphics).Dispose();
             }
         }
     }
