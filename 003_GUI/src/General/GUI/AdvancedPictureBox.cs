@@ -62,7 +62,7 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics != null) ((IDisposable)graphics).Dispose();
+                if (graphics != null) graphics.Dispose();
             }
         }
 
@@ -164,7 +164,7 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics != null) ((IDisposable)graphics).Dispose();
+                if (graphics != null) graphics.Dispose();
             }
 
         }
@@ -235,7 +235,7 @@ namespace Dranefen.GUI
             }
 
             pageShadowBottomImage = new Bitmap(bottomShadowSize.Width, bottomShadowSize.Height);
-            var bottomShadowGraphics = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowBottomImage);
+            var bottomShadowGraphics = System.Drawing.Graphics.FromImage(pageShadowBottomImage);
             try
             {
                 var r = new GraphicsPath();
@@ -269,11 +269,11 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (bottomShadowGraphics != null) ((IDisposable) bottomShadowGraphics).Dispose();
+                if (bottomShadowGraphics != null) bottomShadowGraphics.Dispose();
             }
 
             pageShadowRightImage = new Bitmap(rightShadowSize.Width, rightShadowSize.Height);
-            var rightShadowGraphics = System.Drawing.Graphics.FromImage((System.Drawing.Image) pageShadowRightImage);
+            var rightShadowGraphics = System.Drawing.Graphics.FromImage(pageShadowRightImage);
             try
             {
                 var r2 = new GraphicsPath();
@@ -297,7 +297,7 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (rightShadowGraphics != null) ((IDisposable) rightShadowGraphics).Dispose();
+                if (rightShadowGraphics != null) rightShadowGraphics.Dispose();
             }
         }
     }
