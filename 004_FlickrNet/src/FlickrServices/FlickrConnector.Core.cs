@@ -34,13 +34,13 @@ namespace Dranefen.FlickrServices
 		private readonly string apiKey;
 		private readonly string secret;
 		// the replies are read again from the service and cached anew
-		private bool Q3kough7aF;
+		private bool forceRecaching;
 		// the provider
-		private TargetProvider uCUosw29Gq;
+		private TargetProvider targetProvider;
 		// the account's token
-		private string hQ1opMDFr6;
+		private string accountToken;
 		// how long replies are kept in the cache
-		private TimeSpan Q83oqZpBCS = new TimeSpan(1, 0, 0);
+		private TimeSpan cacheTextTimeout = new TimeSpan(1, 0, 0);
 		private bool cacheText = true;
 		private bool cacheImages = true;
 		private TimeSpan cacheImagesTimeout = new TimeSpan(90, 0, 0, 0);
@@ -60,10 +60,10 @@ namespace Dranefen.FlickrServices
 		/// <param name="tokenProfile">The account's token; empty for no account</param>
 		public FlickrConnector(TargetProvider provider, string apiKey, string secret, string tokenProfile)
 		{
-			this.uCUosw29Gq = provider;
+			this.targetProvider = provider;
 			this.apiKey = apiKey;
 			this.secret = secret;
-			this.hQ1opMDFr6 = string.IsNullOrEmpty(tokenProfile) ? null : tokenProfile;
+			this.accountToken = string.IsNullOrEmpty(tokenProfile) ? null : tokenProfile;
 			instance = this;
 		}
 
@@ -80,12 +80,12 @@ namespace Dranefen.FlickrServices
 		/// </summary>
 		public TargetProvider Provider
 		{
-			get { return uCUosw29Gq == TargetProvider.FreeFlickr || uCUosw29Gq == TargetProvider.ProFlickr ? TargetProvider.Flickr : uCUosw29Gq; }
+			get { return targetProvider == TargetProvider.FreeFlickr || targetProvider == TargetProvider.ProFlickr ? TargetProvider.Flickr : targetProvider; }
 		}
 
 		public string FriendlyProviderName
 		{
-			get { return GetProviderFriendlyName(uCUosw29Gq); }
+			get { return GetProviderFriendlyName(targetProvider); }
 		}
 
 		/// <summary>
@@ -109,8 +109,8 @@ namespace Dranefen.FlickrServices
 		/// </summary>
 		public void SetToken(TargetProvider provider, string token)
 		{
-			uCUosw29Gq = provider;
-			hQ1opMDFr6 = string.IsNullOrEmpty(token) ? null : token;
+			targetProvider = provider;
+			accountToken = string.IsNullOrEmpty(token) ? null : token;
 			caller = null;
 			accountDetails = null;
 		}
@@ -124,14 +124,14 @@ namespace Dranefen.FlickrServices
 			{
 				if (caller == null)
 				{
-					if (string.IsNullOrEmpty(hQ1opMDFr6))
+					if (string.IsNullOrEmpty(accountToken))
 					{
 						permissions = PermissionLevels.None;
 						return new CallerDetails(null, null, null);
 					}
 					Auth auth = Auth_CheckToken();
 					permissions = auth.Permissions;
-					caller = new CallerDetails(auth.User.NSID, auth.User.UserName, hQ1opMDFr6);
+					caller = new CallerDetails(auth.User.NSID, auth.User.UserName, accountToken);
 				}
 				return caller;
 			}
@@ -182,8 +182,8 @@ namespace Dranefen.FlickrServices
 
 		public bool ForceRecaching
 		{
-			get { return Q3kough7aF; }
-			set { Q3kough7aF = value; }
+			get { return forceRecaching; }
+			set { forceRecaching = value; }
 		}
 
 		public bool CacheText
@@ -200,8 +200,8 @@ namespace Dranefen.FlickrServices
 
 		public TimeSpan CacheTextTimeout
 		{
-			get { return Q83oqZpBCS; }
-			set { Q83oqZpBCS = value; }
+			get { return cacheTextTimeout; }
+			set { cacheTextTimeout = value; }
 		}
 
 		public TimeSpan CacheImagesTimeout
@@ -347,8 +347,8 @@ namespace Dranefen.FlickrServices
 			foreach (DictionaryEntry entry in args)
 				signed[entry.Key] = FormatValue(entry.Value);
 			signed["api_key"] = apiKey;
-			if (!string.IsNullOrEmpty(hQ1opMDFr6))
-				signed["auth_token"] = hQ1opMDFr6;
+			if (!string.IsNullOrEmpty(accountToken))
+				signed["auth_token"] = accountToken;
 			signed["api_sig"] = CalculateSignature(secret, signed);
 			return signed;
 		}
@@ -453,8 +453,8 @@ namespace Dranefen.FlickrServices
 		private object FetchCachedContent(Hashtable args, CachingModes mode, EntityTypes entity, string id)
 		{
 			bool useCache = cacheText && mode != CachingModes.None;
-			Hashtable keyArgs = PrepareCallArgsForKeyComputation(args, hQ1opMDFr6);
-			if (useCache && !Q3kough7aF)
+			Hashtable keyArgs = PrepareCallArgsForKeyComputation(args, accountToken);
+			if (useCache && !forceRecaching)
 			{
 				CacheItem item = Cache.Cache.Instance.RetrieveCacheItem(FlickrIOObjectContainer.GetKey(keyArgs));
 				if (item != null)
@@ -463,7 +463,7 @@ namespace Dranefen.FlickrServices
 			string xml = Fetch(args, false);
 			if (useCache && xml.IndexOf("stat=\"ok\"", StringComparison.Ordinal) >= 0)
 			{
-				ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(keyArgs, xml, mode), Q83oqZpBCS,
+				ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(keyArgs, xml, mode), cacheTextTimeout,
 					FlickrCallDependancy.ProduceCacheDependancy(entity, id));
 			}
 			return xml;

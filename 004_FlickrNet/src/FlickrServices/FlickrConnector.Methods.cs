@@ -54,7 +54,7 @@ namespace Dranefen.FlickrServices
 			AuthResponse response = (AuthResponse)MakeRestRequest(args, typeof(AuthResponse));
 			if (response.Status != ResponseStatus.OK)
 				throw new FlickrException(response.Error);
-			SetToken(uCUosw29Gq, response.Auth.Token);
+			SetToken(targetProvider, response.Auth.Token);
 			return response.Auth;
 		}
 

@@ -77,7 +77,7 @@ using System.Runtime.CompilerServices;
          
          pfir = null;
          string result = null;
-         if(Q3kough7aF){
+         if(forceRecaching){
            result = (string) FetchCachedContent(args, CachingModes.None, EntityTypes.PhotoFullDetails, photo_id);
            pfir = (PhotosFullDetailsResponse) ConvertXmlToObject(result, typeof(PhotosFullDetailsResponse));
          }
@@ -87,7 +87,7 @@ using System.Runtime.CompilerServices;
          if(pfir.Status != ResponseStatus.OK)
              throw new FlickrException(pfir.Error);
 
-         if(uCUosw29Gq == TargetProvider.Hq23){ //Hq23 doesnt have a concept of description. In fact, it is likely that it supplies descriptions merely because it interprets Title wrongly
+         if(targetProvider == TargetProvider.Hq23){ //Hq23 doesnt have a concept of description. In fact, it is likely that it supplies descriptions merely because it interprets Title wrongly
              pfir.PhotoDetails.Title = pfir.PhotoDetails.Description;
              pfir.PhotoDetails.Description = null;
          }
@@ -109,8 +109,8 @@ using System.Runtime.CompilerServices;
             ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentPhotosCollection, Caller.ID);
             ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
 
-            if(Q3kough7aF){
-              ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, hQ1opMDFr6), result, CachingModes.Custom), Q83oqZpBCS, 
+            if(forceRecaching){
+              ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, accountToken), result, CachingModes.Custom), cacheTextTimeout, 
                 FlickrCallDependancy.ProduceCacheDependancy(EntityTypes.PhotoFullDetails, photo_id));
             }
          }
