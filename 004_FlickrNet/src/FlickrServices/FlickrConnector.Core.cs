@@ -28,7 +28,7 @@ namespace Dranefen.FlickrServices
 		public static string PhotoSourceBaseUrl = "http://farm{0}.static.flickr.com/";
 
 		private static FlickrConnector instance;
-		private static readonly CacheRegistry ar = new CacheRegistry();
+		private static readonly CacheRegistry cacheRegistry = new CacheRegistry();
 		private static readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
 
 		private readonly string apiKey;
@@ -463,7 +463,7 @@ namespace Dranefen.FlickrServices
 			string xml = Fetch(args, false);
 			if (useCache && xml.IndexOf("stat=\"ok\"", StringComparison.Ordinal) >= 0)
 			{
-				ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(keyArgs, xml, mode), cacheTextTimeout,
+				cacheRegistry.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(keyArgs, xml, mode), cacheTextTimeout,
 					FlickrCallDependancy.ProduceCacheDependancy(entity, id));
 			}
 			return xml;

@@ -104,14 +104,14 @@ namespace Dranefen.FlickrServices
 		public void Favorites_Add(string photo_id)
 		{
 			ChangePhoto(photo_id, "flickr.favorites.add", null, EntityTypes.PhotoFavorites);
-			ar.Invalidate(EntityTypes.FavoritesList, Caller.ID);
+			cacheRegistry.Invalidate(EntityTypes.FavoritesList, Caller.ID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Favorites_Remove(string photo_id)
 		{
 			ChangePhoto(photo_id, "flickr.favorites.remove", null, EntityTypes.PhotoFavorites);
-			ar.Invalidate(EntityTypes.FavoritesList, Caller.ID);
+			cacheRegistry.Invalidate(EntityTypes.FavoritesList, Caller.ID);
 		}
 
 		/// <summary>
@@ -316,7 +316,7 @@ namespace Dranefen.FlickrServices
 			args.Add("photo_id", photo_id);
 			args.Add("method", "flickr.photos.notes.add");
 			NoteIDResponse response = (NoteIDResponse)SendRequest(args, typeof(NoteIDResponse), CachingModes.None);
-			ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
+			cacheRegistry.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
 			if (response.Status != ResponseStatus.OK)
 				throw new FlickrException(response.Error);
 			return response.NoteID.ID;
@@ -378,8 +378,8 @@ namespace Dranefen.FlickrServices
 			args.Add("photo_id", photo_id);
 			args.Add("comment_text", comment_text ?? string.Empty);
 			CommentIDResponse response = (CommentIDResponse)SendRequest(args, typeof(CommentIDResponse), CachingModes.None);
-			ar.Invalidate(EntityTypes.PhotoComments, photo_id);
-			ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
+			cacheRegistry.Invalidate(EntityTypes.PhotoComments, photo_id);
+			cacheRegistry.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
 			if (response.Status != ResponseStatus.OK)
 				throw new FlickrException(response.Error);
 			return response.CommentID.ID;
@@ -413,8 +413,8 @@ namespace Dranefen.FlickrServices
 			args["method"] = method;
 			args["photo_id"] = photo_id;
 			ResponseBase response = (ResponseBase)SendRequest(args, typeof(ResponseBase), CachingModes.None);
-			ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
-			ar.Invalidate(changed, photo_id);
+			cacheRegistry.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
+			cacheRegistry.Invalidate(changed, photo_id);
 			if (!response.Status.Equals(ResponseStatus.OK))
 				throw new FlickrException(response.Error);
 		}

@@ -114,8 +114,8 @@ namespace Dranefen.FlickrServices
             hashtable.Add(decoder.Decode(""), photo_id);
             hashtable.Add(decoder.Decode(""), tags);
             ResponseBase responseBase=(ResponseBase)SendRequest(hashtable, typeof(ResponseBase), CachingModes.None);
-            ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
-            ar.Invalidate(EntityTypes.PhotoTags, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoTags, photo_id);
             if (!responseBase.Status.Equals(ResponseStatus.OK))
             {
                 throw new FlickrException(responseBase.Error);
@@ -133,21 +133,21 @@ namespace Dranefen.FlickrServices
             hashtable.Add(decoder.Decode(""), decoder.Decode(""));
             hashtable.Add(decoder.Decode(""), photo_id);
             ResponseBase responseBase=(ResponseBase)SendRequest(hashtable, typeof(ResponseBase), CachingModes.None);
-            ar.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
-            ar.Invalidate(EntityTypes.PhotoTags, photo_id);
-            ar.Invalidate(EntityTypes.PhotoDates, photo_id);
-            ar.Invalidate(EntityTypes.PhotoExif, photo_id);
-            ar.Invalidate(EntityTypes.PhotoPerms, photo_id);
-            ar.Invalidate(EntityTypes.PhotoComments, photo_id);
-            ar.Invalidate(EntityTypes.PhotoContent, photo_id);
-            ar.Invalidate(EntityTypes.PhotoFavorites, photo_id);
-            ar.Invalidate(EntityTypes.PhotoContexts, photo_id);
-            ar.Invalidate(EntityTypes.PhotoSizes, photo_id);
-            ar.Invalidate(EntityTypes.UntaggedPhotoCollection, Caller.ID);
-            ar.Invalidate(EntityTypes.NotInSetPhotoCollection, Caller.ID);
-            ar.Invalidate(EntityTypes.RecentPhotosCollection, Caller.ID);
-            ar.Invalidate(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
-            ar.Invalidate(EntityTypes.FavoritesList, Caller.ID);
+            cacheRegistry.Invalidate(EntityTypes.PhotoFullDetails, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoTags, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoDates, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoExif, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoPerms, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoComments, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoContent, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoFavorites, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoContexts, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.PhotoSizes, photo_id);
+            cacheRegistry.Invalidate(EntityTypes.UntaggedPhotoCollection, Caller.ID);
+            cacheRegistry.Invalidate(EntityTypes.NotInSetPhotoCollection, Caller.ID);
+            cacheRegistry.Invalidate(EntityTypes.RecentPhotosCollection, Caller.ID);
+            cacheRegistry.Invalidate(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
+            cacheRegistry.Invalidate(EntityTypes.FavoritesList, Caller.ID);
             if (!responseBase.Status.Equals(ResponseStatus.OK))
             {
                 throw new FlickrException(responseBase.Error);

@@ -92,25 +92,25 @@ using System.Runtime.CompilerServices;
              pfir.PhotoDetails.Description = null;
          }
 
-         CallDetails cd = (CallDetails) ar.CachingBehaviourDetailsForEntity(EntityTypes.PhotoFullDetails, photo_id);
+         CallDetails cd = (CallDetails) cacheRegistry.CachingBehaviourDetailsForEntity(EntityTypes.PhotoFullDetails, photo_id);
          if(cd != null && pfir.PhotoDetails.Dates.LastUpdate > cd.DateCalled){ //if we are in the situation where we are recaching due to a new tweak on Flickr
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFullDetails, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoTags, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoDates, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoExif, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoPerms, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoComments, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContent, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFavorites, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContexts, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoSizes, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.UntaggedPhotoCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.NotInSetPhotoCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentPhotosCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFullDetails, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoTags, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoDates, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoExif, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoPerms, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoComments, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContent, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFavorites, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContexts, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoSizes, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.UntaggedPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.NotInSetPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentPhotosCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
 
             if(forceRecaching){
-              ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, accountToken), result, CachingModes.Custom), cacheTextTimeout, 
+              cacheRegistry.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, accountToken), result, CachingModes.Custom), cacheTextTimeout, 
                 FlickrCallDependancy.ProduceCacheDependancy(EntityTypes.PhotoFullDetails, photo_id));
             }
          }
