@@ -11,7 +11,7 @@
 
 		private BaseFolderTreeNode m_parentNode;
 
-		private Thread m_dmtkeThreadToSetAPICBmp;
+		private Thread m_childrenLoadingThread;
 
 		public ChildFolderTreeNode() : base()
 		{
@@ -107,10 +107,10 @@
 			{
 				Finalize_All_Threads();
 
-				m_dmtkeThreadToSetAPICBmp = new Thread(LoadChildrenContentToDepthOne);
+				m_childrenLoadingThread = new Thread(LoadChildrenContentToDepthOne);
 
-				m_dmtkeThreadToSetAPICBmp.Priority = m_rootNode.LoadingPriority;
-				m_dmtkeThreadToSetAPICBmp.Start(new Object[] { this, Depth });
+				m_childrenLoadingThread.Priority = m_rootNode.LoadingPriority;
+				m_childrenLoadingThread.Start(new Object[] { this, Depth });
 			}
 		} // assureChildrenAtDepthOne
 
@@ -118,12 +118,12 @@
 		/// </summary>
 		internal void Finalize_All_Threads()
 		{
-			if(m_dmtkeThreadToSetAPICBmp != null)
+			if(m_childrenLoadingThread != null)
 			{
-				m_dmtkeThreadToSetAPICBmp.Abort();
-				m_dmtkeThreadToSetAPICBmp.Join(3000);
+				m_childrenLoadingThread.Abort();
+				m_childrenLoadingThread.Join(3000);
 
-				m_dmtkeThreadToSetAPICBmp = null;
+				m_childrenLoadingThread = null;
 			}
 
 			Monitor.Enter(this);
