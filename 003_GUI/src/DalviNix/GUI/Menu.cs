@@ -88,9 +88,6 @@ public sealed class Menu : Panel, ISupportInitialize
 	internal CheckBoxStructure CheckBoxes;
 	private ImagesStructure _horizontalImages;
 
-	internal ArrowsStructure RcWzPxyxi { get { return Arrows; } }
-	internal CheckBoxStructure xk { get { return CheckBoxes; } }
-
 	public Menu()
 	{
 		_itemHandles = new IntPtr[0];

@@ -699,21 +699,21 @@ namespace Dranefen.GUI
 			{
 				case Menu.LayoutStyles.Top:
 					if(this.Parent is Menu)
-						layout = this.Menu.RcWzPxyxi.Down;
+						layout = this.Menu.Arrows.Down;
 					else
-						layout = this.Menu.RcWzPxyxi.Right;
+						layout = this.Menu.Arrows.Right;
 					break;
 				case Menu.LayoutStyles.Bottom:
 					if(this.Parent is Menu)
-						layout = this.Menu.RcWzPxyxi.Up;
+						layout = this.Menu.Arrows.Up;
 					else
-						layout = this.Menu.RcWzPxyxi.Right;
+						layout = this.Menu.Arrows.Right;
 					break;
 				case Menu.LayoutStyles.Left:
-					layout = this.Menu.RcWzPxyxi.Right;
+					layout = this.Menu.Arrows.Right;
 					break;
 				default:
-					layout = this.Menu.RcWzPxyxi.Left;
+					layout = this.Menu.Arrows.Left;
 					break;
 			}
 
@@ -777,17 +777,17 @@ namespace Dranefen.GUI
 					switch(this.Menu.ItemsLayoutStyle)
 					{
 						case Menu.LayoutStyles.Top:
-							location.Width -= this.Menu.RcWzPxyxi.Down.Width;
+							location.Width -= this.Menu.Arrows.Down.Width;
 							break;
 						case Menu.LayoutStyles.Bottom:
-							location.Width -= this.Menu.RcWzPxyxi.Up.Width;
+							location.Width -= this.Menu.Arrows.Up.Width;
 							break;
 						case Menu.LayoutStyles.Left:
-							location.Width -= this.Menu.RcWzPxyxi.Right.Width;
+							location.Width -= this.Menu.Arrows.Right.Width;
 							break;
 						default:
-							location.X += this.Menu.RcWzPxyxi.Left.Width;
-							location.Width -= this.Menu.RcWzPxyxi.Left.Width;
+							location.X += this.Menu.Arrows.Left.Width;
+							location.Width -= this.Menu.Arrows.Left.Width;
 							break;
 					}
 				}
@@ -816,9 +816,9 @@ namespace Dranefen.GUI
 				{
 					Bitmap indicator;
 					if(Checked)
-						indicator = this.Menu.xk.Checked;
+						indicator = this.Menu.CheckBoxes.Checked;
 					else
-						indicator = this.Menu.xk.Unchecked;
+						indicator = this.Menu.CheckBoxes.Unchecked;
 
 					location.Width -= indicator.Width;
 					location.X += indicator.Width;
@@ -841,9 +841,9 @@ namespace Dranefen.GUI
 			{
 				Bitmap indicator;
 				if(Checked)
-					indicator = this.Menu.xk.Checked;
+					indicator = this.Menu.CheckBoxes.Checked;
 				else
-					indicator = this.Menu.xk.Unchecked;
+					indicator = this.Menu.CheckBoxes.Unchecked;
 				newOffset.X += indicator.Width;
 			}
 			base.DrawImage(pevent, newOffset);
