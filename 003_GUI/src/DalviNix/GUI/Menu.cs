@@ -79,7 +79,7 @@ public sealed class Menu : Panel, ISupportInitialize
 	private int _defaultWidth;
 	private bool _initializing;
 	private LayoutStyles _xmlLayoutStyle;
-	private string defaultSkinPathLField;
+	private string _defaultSkinPath;
 	private ExpandedBoolean _openOnHover;
 	private ImagesStructure _verticalImages;
 	private bool _allowFirstLevelPushState;
@@ -93,7 +93,7 @@ public sealed class Menu : Panel, ISupportInitialize
 		_itemHandles = new IntPtr[0];
 		_groupSpacing = -1;
 		_firstLevelBetweenSpacing = -1;
-		defaultSkinPathLField = "Skin_Data_Menu";
+		_defaultSkinPath = "Skin_Data_Menu";
 		Arrows = new ArrowsStructure();
 		CheckBoxes = new CheckBoxStructure();
 		_verticalImages = new ImagesStructure();
@@ -113,7 +113,7 @@ public sealed class Menu : Panel, ISupportInitialize
 				if (form != null && !string.IsNullOrEmpty(form.SkinDesign.Menu.Path))
 					return form.SkinDesign.Menu.Path;
 			}
-			return defaultSkinPathLField;
+			return _defaultSkinPath;
 		}
 	}
 	
