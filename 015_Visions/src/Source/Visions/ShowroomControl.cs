@@ -391,8 +391,8 @@ internal sealed class ShowroomControl :
     public void RemoveBoard(Board board) {
         if (IsSearchBoard(board)) {
             SearchSession search = GetSearch(board);
-            search.cbw(false);
-            search.cby(false);
+            search.CancelSearch(false);
+            search.ClearResults(false);
         }
         ReleaseBoard(board);
         if (Boards.Contains(board)) {
@@ -561,7 +561,7 @@ internal sealed class ShowroomControl :
             DetachAlbumHandlers(GetAlbum(board));
         } else if (IsSearchBoard(board)) {
             SearchSession search = GetSearch(board);
-            search.cbt();
+            search.ClearAll();
             DetachSearchHandlers(search);
         }
         if (boardMap.ContainsBoard(board)) {
@@ -708,19 +708,19 @@ internal sealed class ShowroomControl :
     }
 
     private void AttachSearchHandlers(SearchSession search) {
-        search.cab(OnSearchResult);
-        search.bzp(OnSearchProgress);
-        search.bzx(OnSearchStopped);
-        search.bzz(OnSearchFailed);
-        search.bzv(OnSearchCompleted);
+        search.AddFoundMatchHandler(OnSearchResult);
+        search.AddFileAnalyzedHandler(OnSearchProgress);
+        search.AddSearchCancelledHandler(OnSearchStopped);
+        search.AddFailedToAnalyzeHandler(OnSearchFailed);
+        search.AddSearchCompletedHandler(OnSearchCompleted);
     }
 
     private void DetachSearchHandlers(SearchSession search) {
-        search.cac(OnSearchResult);
-        search.bzq(OnSearchProgress);
-        search.bzy(OnSearchStopped);
-        search.caa(OnSearchFailed);
-        search.bzw(OnSearchCompleted);
+        search.RemoveFoundMatchHandler(OnSearchResult);
+        search.RemoveFileAnalyzedHandler(OnSearchProgress);
+        search.RemoveSearchCancelledHandler(OnSearchStopped);
+        search.RemoveFailedToAnalyzeHandler(OnSearchFailed);
+        search.RemoveSearchCompletedHandler(OnSearchCompleted);
     }
 
     private void OnSearchFailed(object sender, FailedSearchEventArgs e) {

@@ -20,39 +20,39 @@ namespace Dranefen.PluginsInterface.Searching
         }
 
         /// <summary>Adds a handler of a file found by the search.</summary>
-        public void cab(EventHandler<SearchResultEventArgs> handler) { _launcher.FoundMatch += handler; }
+        public void AddFoundMatchHandler(EventHandler<SearchResultEventArgs> handler) { _launcher.FoundMatch += handler; }
 
         /// <summary>Removes a handler of a file found by the search.</summary>
-        public void cac(EventHandler<SearchResultEventArgs> handler) { _launcher.FoundMatch -= handler; }
+        public void RemoveFoundMatchHandler(EventHandler<SearchResultEventArgs> handler) { _launcher.FoundMatch -= handler; }
 
         /// <summary>Adds a handler of the search's progress.</summary>
-        public void bzp(EventHandler<SearchProgressEventArgs> handler) { _launcher.FileAnalyzed += handler; }
+        public void AddFileAnalyzedHandler(EventHandler<SearchProgressEventArgs> handler) { _launcher.FileAnalyzed += handler; }
 
         /// <summary>Removes a handler of the search's progress.</summary>
-        public void bzq(EventHandler<SearchProgressEventArgs> handler) { _launcher.FileAnalyzed -= handler; }
+        public void RemoveFileAnalyzedHandler(EventHandler<SearchProgressEventArgs> handler) { _launcher.FileAnalyzed -= handler; }
 
         /// <summary>Adds a handler of the search being stopped.</summary>
-        public void bzx(EventHandler handler) { _launcher.SearchCancelled += handler; }
+        public void AddSearchCancelledHandler(EventHandler handler) { _launcher.SearchCancelled += handler; }
 
         /// <summary>Removes a handler of the search being stopped.</summary>
-        public void bzy(EventHandler handler) { _launcher.SearchCancelled -= handler; }
+        public void RemoveSearchCancelledHandler(EventHandler handler) { _launcher.SearchCancelled -= handler; }
 
         /// <summary>Adds a handler of a plug-in failing on a file.</summary>
-        public void bzz(EventHandler<FailedSearchEventArgs> handler) { _launcher.FailedToAnalyze += handler; }
+        public void AddFailedToAnalyzeHandler(EventHandler<FailedSearchEventArgs> handler) { _launcher.FailedToAnalyze += handler; }
 
         /// <summary>Removes a handler of a plug-in failing on a file.</summary>
-        public void caa(EventHandler<FailedSearchEventArgs> handler) { _launcher.FailedToAnalyze -= handler; }
+        public void RemoveFailedToAnalyzeHandler(EventHandler<FailedSearchEventArgs> handler) { _launcher.FailedToAnalyze -= handler; }
 
         /// <summary>Adds a handler of the search completing.</summary>
-        public void bzv(EventHandler handler) { _launcher.SearchCompleted += handler; }
+        public void AddSearchCompletedHandler(EventHandler handler) { _launcher.SearchCompleted += handler; }
 
         /// <summary>Removes a handler of the search completing.</summary>
-        public void bzw(EventHandler handler) { _launcher.SearchCompleted -= handler; }
+        public void RemoveSearchCompletedHandler(EventHandler handler) { _launcher.SearchCompleted -= handler; }
 
         /// <summary>
         /// Releases the files and results of the search; the search is cancelled.
         /// </summary>
-        public void cbt()
+        public void ClearAll()
         {
             _launcher.ClearAll();
         }
@@ -61,7 +61,7 @@ namespace Dranefen.PluginsInterface.Searching
         /// Stops the search.
         /// </summary>
         /// <param name="aggresive">Abort the worker threads rather than wait for their current file.</param>
-        public void cbw(bool aggresive)
+        public void CancelSearch(bool aggresive)
         {
             _launcher.CancelSearch(aggresive);
         }
@@ -70,7 +70,7 @@ namespace Dranefen.PluginsInterface.Searching
         /// Clears the results of the search.
         /// </summary>
         /// <param name="includeSourceFiles">Release the files to search too.</param>
-        public void cby(bool includeSourceFiles)
+        public void ClearResults(bool includeSourceFiles)
         {
             if (includeSourceFiles)
                 _launcher.ClearAll();
