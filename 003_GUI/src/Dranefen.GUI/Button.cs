@@ -14,7 +14,7 @@ namespace Dranefen.GUI
     [DefaultEvent("Click")]
     public class Button : BaseControl, IButtonControl
     {
-        internal ControlStates eb = ControlStates.Normal;
+        internal ControlStates ControlState = ControlStates.Normal;
 
         private Image m_Image;
         private StringAlignment m_ImageAlignment = StringAlignment.Near;
@@ -192,7 +192,7 @@ namespace Dranefen.GUI
 
         protected override ImagesStructure GetStateImages()
         {
-            if (Enabled && (m_IsMouseDown || eb == ControlStates.Pushed))
+            if (Enabled && (m_IsMouseDown || ControlState == ControlStates.Pushed))
                 return CurrentStructure.Pushed;
             return base.GetStateImages();
         }

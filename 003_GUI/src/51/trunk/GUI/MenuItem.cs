@@ -1169,13 +1169,13 @@ namespace Dranefen.GUI
 		{
 			if(EnablePushState)
 			{
-				eb = ControlStates.Pushed;
+				ControlState = ControlStates.Pushed;
 				this.Pushed = true;
 				foreach(MenuItem mi in this.Menu.Items)
 				{
 					if((object)mi != (object)this)
 					{
-						mi.eb = ControlStates.Normal;
+						mi.ControlState = ControlStates.Normal;
 						mi.Pushed = false;
 						mi.Invalidate();
 					}
