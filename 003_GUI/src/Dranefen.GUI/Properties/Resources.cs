@@ -8,7 +8,7 @@ namespace Dranefen.GUI.Properties
     internal static partial class Resources
     {
         /// <summary>The tile drawn behind the transparent parts of a picture.</summary>
-        internal static Bitmap aap()
+        internal static Bitmap TransparentBackTile()
         {
             return Skin.Skin.Skin_AdvancedPictureBox_TransparentBack;
         }

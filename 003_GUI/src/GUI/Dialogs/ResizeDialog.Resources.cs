@@ -10,13 +10,13 @@ namespace Dranefen.GUI.Properties
     internal static partial class Resources
     {
         /// <summary>The OK icon, a check mark.</summary>
-        internal static Bitmap PZvkwZumi()
+        internal static Bitmap OkIcon()
         {
             return DrawIcon(Color.FromArgb(40, 140, 40), new Point(3, 8), new Point(6, 12), new Point(13, 4));
         }
 
         /// <summary>The Cancel icon, a cross.</summary>
-        internal static Bitmap teBQLOmy7()
+        internal static Bitmap CancelIcon()
         {
             Bitmap bitmap = DrawIcon(Color.FromArgb(190, 40, 40), new Point(4, 4), new Point(12, 12));
             using (Graphics g = Graphics.FromImage(bitmap))
@@ -26,7 +26,7 @@ namespace Dranefen.GUI.Properties
         }
 
         /// <summary>The bracket beside the width and height boxes.</summary>
-        internal static Bitmap gAWBKDZsB()
+        internal static Bitmap AspectRatioBracket()
         {
             Bitmap bitmap = new Bitmap(19, 43);
             using (Graphics g = Graphics.FromImage(bitmap))

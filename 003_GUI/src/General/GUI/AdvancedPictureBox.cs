@@ -16,7 +16,7 @@ namespace Dranefen.GUI
             clipRegion.MakeEmpty();
             selectionOutlineRegion = new Region();
             selectionOutlineRegion.MakeEmpty();
-            alphaBackgroundBrush = new TextureBrush(Properties.Resources.aap());
+            alphaBackgroundBrush = new TextureBrush(Properties.Resources.TransparentBackTile());
             UpdateCombStripe();
         }
 
