@@ -181,7 +181,7 @@ namespace Dranefen.GUI.Controls
 			}
 			else
 			{
-				noResultLbl.Text = string.Format(Resources.FoundCountLabel, contLenght, contLenght > 1 ? Resources.s : string.Empty);
+				noResultLbl.Text = string.Format(Resources.FoundCountLabel, contLenght, contLenght > 1 ? Resources.PluralSuffix : string.Empty);
 			}
 
 			RecalculateFormSize();

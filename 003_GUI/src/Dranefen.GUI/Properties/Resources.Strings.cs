@@ -6,7 +6,7 @@ namespace Dranefen.GUI.Properties
     {
         internal const string NoResultsFoundLabel = "No folders found";
         internal const string FoundCountLabel = "{0} folder{1} found";
-        internal const string s = "s";
+        internal const string PluralSuffix = "s";
         internal const string SearchingLabel = "Searching...";
         internal const string InitializingLabel = "Initializing...";
         internal const string FolderLabel = "Folder cache: {0:0}% hits";
