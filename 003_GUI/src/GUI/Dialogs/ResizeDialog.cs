@@ -223,7 +223,7 @@ namespace Dranefen.GUI.Dialogs
          this.okButton1.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
          this.okButton1.BaseColor = System.Drawing.Color.FromArgb(20, 20, 20);
          this.okButton1.DialogResult = System.Windows.Forms.DialogResult.OK;
-         this.okButton1.Image = (System.Drawing.Image)Resources.OkIcon();
+         this.okButton1.Image = Resources.OkIcon();
          this.okButton1.Location = new System.Drawing.Point(180, 86);
          this.okButton1.Name = "okButton";
          this.okButton1.Size = new System.Drawing.Size(70, 24);
@@ -282,7 +282,7 @@ namespace Dranefen.GUI.Dialogs
          this.cancelButton1.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
          this.cancelButton1.BaseColor = System.Drawing.Color.FromArgb(20, 20, 20);
          this.cancelButton1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-         this.cancelButton1.Image = (System.Drawing.Image)Resources.CancelIcon();
+         this.cancelButton1.Image = Resources.CancelIcon();
          this.cancelButton1.Location = new System.Drawing.Point(107, 86);
          this.cancelButton1.Name = "cancelButton";
          this.cancelButton1.Size = new System.Drawing.Size(70, 24);
@@ -312,7 +312,7 @@ namespace Dranefen.GUI.Dialogs
          this.comboBox1.TabIndex = 3;
          this.comboBox1.SelectedIndexChanged += new System.EventHandler(unitSelect_SelectedIndexChanged);
 
-         this.sizeRawPreview.BackgroundImage = (System.Drawing.Image)Resources.AspectRatioBracket();
+         this.sizeRawPreview.BackgroundImage = Resources.AspectRatioBracket();
          this.sizeRawPreview.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
          this.sizeRawPreview.Location = new System.Drawing.Point(228, 15);
          this.sizeRawPreview.Name = "";
