@@ -9,8 +9,7 @@ using Dranefen.General;
 namespace Dranefen.GUI
 {
     /// <summary>
-    /// The constructor, the nested types, the events and the public selection methods of the picture box; the short
-    /// field names of its other parts are the same fields as the long ones of its first part.
+    /// The constructor, the nested types, the events and the public selection methods of the picture box.
     /// </summary>
     public partial class AdvancedPictureBox : ZoomableControl
     {
@@ -67,79 +66,30 @@ namespace Dranefen.GUI
 
         #region Fields of the other parts
 
-        private Bitmap ahQOwBBu3T { get { return imageTrackerTopRow; } set { imageTrackerTopRow = value; } }
-        private Bitmap ci { get { return imageTrackerMiddleRow; } set { imageTrackerMiddleRow = value; } }
-        private Point bkFO92ElOW { get { return imageTrackerLocation; } set { imageTrackerLocation = value; } }
-        private Rectangle Au3OWOp8kh { get { return zoomBox; } set { zoomBox = value; } }
-        private Brush W1jiSFxQHr { get { return backgroundBrush; } set { backgroundBrush = value; } }
-        private Point wFrO8dhEG7 { get { return mouseDownLocation; } set { mouseDownLocation = value; } }
-        private Point SU9ObWQ2wV { get { return lastMouseLocation; } set { lastMouseLocation = value; } }
-        private Point n5uOZgSxD5 { get { return currentMouseLocation; } set { currentMouseLocation = value; } }
-        private RectangleF[] JCAi3pcOZZ { get { return transformedBoundingBoxes; } set { transformedBoundingBoxes = value; } }
-        private RectangleF YEdiemxAtJ { get { return selectionBounds; } set { selectionBounds = value; } }
-        private RectangleF nx8iaFjlYE { get { return originalSelectionBounds; } set { originalSelectionBounds = value; } }
-        private RectangleF G1hi72hU3U { get { return selectionRectangle; } set { selectionRectangle = value; } }
-        private RectangleF QP9ilhOQVm { get { return previousSelectionRectangle; } set { previousSelectionRectangle = value; } }
-        private Region vlBOMiN1pb { get { return selectionRegion; } set { selectionRegion = value; } }
-        private Region nt5iZLDblb { get { return selectionOutlineRegion; } set { selectionOutlineRegion = value; } }
-        private Region cl { get { return clipRegion; } set { clipRegion = value; } }
-        private Region MH7iUajo94 { get { return invalidRegion; } set { invalidRegion = value; } }
-        private RectangleF[] VWJOrrWFHk { get { return selectionBoundingBoxes; } set { selectionBoundingBoxes = value; } }
-        private List<SelectionPathItem> U09iyRZ9TP { get { return pathItems; } }
-        private GraphicsPath iflORDKt1O { get { return selectionPath; } }
-        private bool V6qOo6RLAy { get { return !hasSelection; } set { hasSelection = !value; } }
-        private ContextMenuStrip Q0mOnMxRbv { get { return imageContextMenu; } set { imageContextMenu = value; } }
-        private ContextMenuStrip bHWOvRR7Za { get { return selectionContextMenu; } set { selectionContextMenu = value; } }
-        private Pen qmKOjScBN2 { get { return selectionPen; } set { selectionPen = value; } }
-        private HatchBrush hLsOTL86oK { get { return selectionHatchBrush; } set { selectionHatchBrush = value; } }
-        private HatchStyle UWBOAieEbO { get { return selectionHatchStyle; } }
-        private bool aPVOI8cxaI { get { return useHatchBrush; } set { useHatchBrush = value; } }
-        private Timer t3HOPp16ov { get { return selectionTimer; } }
-        private float sTnOQuETWg { get { return maximumZoom; } set { maximumZoom = value; } }
-        private float andOEGek3B { get { return minimumZoom; } set { minimumZoom = value; } }
-        private BackgroundTypes CHEiNVjECO { get { return backgroundType; } set { backgroundType = value; } }
-        private Color lZxiCrp3lb { get { return backgroundColor; } set { backgroundColor = value; } }
-        private Color cs { get { return backgroundCheckerColor; } set { backgroundCheckerColor = value; } }
-        private object e0li9OAL77 { get { return resampleLockObject; } }
-        private Size cr { get { return imageSize; } set { imageSize = value; } }
-        private Bitmap YGBOHiE8nt { get { return image; } set { image = value; } }
-        private HScrollBar qPeOGGAxu0 { get { return hScrollBar; } }
-        private VScrollBar dg5OBtDPrR { get { return vScrollBar; } }
-        private int YVWigmB5NI { get { return scrollRangeX; } }
-        private int WftiDOMUG5 { get { return scrollRangeY; } }
-        private SelectionTypes SBBOYi0dFo { get { return selectionType; } }
-        private float MtOOX17iPL { get { return selectionAspectRatio; } }
-        private Size gAJO4jAwsT { get { return selectionFixedSize; } }
-        private Color pc0iFTntOp { get { return highlightColor; } set { highlightColor = value; } }
-        private Color QnPiHq1oN7 { get { return hotHighlightColor; } set { hotHighlightColor = value; } }
-        private SolidBrush coLiwSHbaN { get { return highlightBrush; } set { highlightBrush = value; } }
-        private SolidBrush sE6imREFVg { get { return hotHighlightBrush; } set { hotHighlightBrush = value; } }
-        private Pen vEFikydcW3 { get { return highlightPen; } set { highlightPen = value; } }
-        private Pen cD5ibkBPvU { get { return hotHighlightPen; } set { hotHighlightPen = value; } }
-        private bool cq { get { return selectionBrushesCreated; } set { selectionBrushesCreated = value; } }
+        private bool selectionIsEmpty { get { return !hasSelection; } set { hasSelection = !value; } }
 
-        private int Dt4OhZPOKl = 150;
-        private bool LjtOJCFvqK = true;
-        private bool hBqOu3GlME = true;
-        private bool JbGOquijln = true;
-        private int TO2OcWUvmU = 20;
-        private Color jPRO6ZQoVr = Color.FromArgb(255, 50, 50, 50);
-        private float Q5BOzEpBqd = 1.0f;
-        private Color BVNOfl59wP = Color.FromArgb(50, 0, 0, 0);
-        private Pen Gqvi1ksKqe;
-        private SolidBrush lpui05vCOO;
-        private bool wGci5MiGW0;
-        private bool mayiGsv74F;
-        private bool uP6iBuNBe7 = true;
-        private bool MFpihBZDm9;
-        private float fDCiVPpIKa = 90.0f;
-        private bool viriOFlEMM;
-        private TextureBrush bMKOdkYJBt;
-        private Bitmap ihhi2Yh6m7;
-        private Bitmap cp;
-        private float hKHitMwY6Y = 7f;
-        private SizeF LHUixbVUJD;
-        private PointF XvkinpfnhL;
+        private int imageTrackerSize = 150;
+        private bool allowSelection = true;
+        private bool allowComplexSelection = true;
+        private bool showPageMargins = true;
+        private int pageShadowOffset = 20;
+        private Color pageBorderColor = Color.FromArgb(255, 50, 50, 50);
+        private float pageBorderWidth = 1.0f;
+        private Color pageShadowColor = Color.FromArgb(50, 0, 0, 0);
+        private Pen pageBorderPen;
+        private SolidBrush pageShadowBrush;
+        private bool allowSelectionTransform;
+        private bool relativeSelectionTransform;
+        private bool drawSelection = true;
+        private bool allowDraggingOutside;
+        private float backgroundAngle = 90.0f;
+        private bool imageSupportsAlpha;
+        private TextureBrush alphaBackgroundBrush;
+        private Bitmap pageShadowBottomImage;
+        private Bitmap pageShadowRightImage;
+        private float selectionGripSize = 7f;
+        private SizeF selectionTransformScale;
+        private PointF selectionTransformTranslation;
         private bool zoomEnabled = true;
 
         #endregion
@@ -279,11 +229,11 @@ namespace Dranefen.GUI
 
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(new Rectangle(Point.Empty, imageSize));
-            vlBOMiN1pb.MakeEmpty();
-            vlBOMiN1pb.Union(path);
-            U09iyRZ9TP.Clear();
-            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Union));
-            V6qOo6RLAy = false;
+            selectionRegion.MakeEmpty();
+            selectionRegion.Union(path);
+            pathItems.Clear();
+            pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Union));
+            selectionIsEmpty = false;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -297,10 +247,10 @@ namespace Dranefen.GUI
 
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(new Rectangle(Point.Empty, imageSize));
-            vlBOMiN1pb.Xor(path);
-            U09iyRZ9TP.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
+            selectionRegion.Xor(path);
+            pathItems.Add(new SelectionGraphicsPath(path, CombineMode.Xor));
             using (Graphics graphics = CreateGraphics())
-                V6qOo6RLAy = vlBOMiN1pb.IsEmpty(graphics);
+                selectionIsEmpty = selectionRegion.IsEmpty(graphics);
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -309,10 +259,10 @@ namespace Dranefen.GUI
         /// <summary>Removes the selection.</summary>
         public void Deselect()
         {
-            vlBOMiN1pb.MakeEmpty();
-            iflORDKt1O.Reset();
-            U09iyRZ9TP.Clear();
-            V6qOo6RLAy = true;
+            selectionRegion.MakeEmpty();
+            selectionPath.Reset();
+            pathItems.Clear();
+            selectionIsEmpty = true;
             UpdateSelectionBounds();
             OnSelectionChanged(this, EventArgs.Empty);
             Invalidate();
@@ -321,7 +271,7 @@ namespace Dranefen.GUI
         /// <summary>The selection scaled by the factors, e.g. from a preview onto the full-size image.</summary>
         public Region GetScaledSelection(float scaleX, float scaleY)
         {
-            Region region = vlBOMiN1pb.Clone();
+            Region region = selectionRegion.Clone();
             using (Matrix matrix = new Matrix())
             {
                 matrix.Scale(scaleX, scaleY);
@@ -388,11 +338,11 @@ namespace Dranefen.GUI
         private void UpdateSelectionBounds()
         {
             using (Matrix identity = new Matrix())
-                VWJOrrWFHk = vlBOMiN1pb.GetRegionScans(identity);
-            vlBOMiN1pb.MakeEmpty();
-            foreach (RectangleF scan in VWJOrrWFHk)
-                vlBOMiN1pb.Union(scan);
-            YEdiemxAtJ = GetScansBounds(vlBOMiN1pb);
+                selectionBoundingBoxes = selectionRegion.GetRegionScans(identity);
+            selectionRegion.MakeEmpty();
+            foreach (RectangleF scan in selectionBoundingBoxes)
+                selectionRegion.Union(scan);
+            selectionBounds = GetScansBounds(selectionRegion);
             RebuildSelectionArea();
         }
 
@@ -424,7 +374,7 @@ namespace Dranefen.GUI
 
         private void UpdateCombStripe()
         {
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
+            selectionPen = new Pen(selectionHatchBrush);
         }
 
         private void UpdateScrollbarsCentered() { FitScrollBars(); }
@@ -449,32 +399,32 @@ namespace Dranefen.GUI
         private static int GetImageHeight(Image value) { return value.Height; }
 
         private bool CanScrollImage() { return IsScrollbarVisible; }
-        private bool aA8OtlO7fV() { return IsHScrollbarVisible; }
-        private bool qxaOl790ge() { return IsVScrollbarVisible; }
-        private Size v80OyiXPF9() { return ZoomedImageSize; }
+        private bool CanScrollImageHorizontally() { return IsHScrollbarVisible; }
+        private bool CanScrollImageVertically() { return IsVScrollbarVisible; }
+        private Size GetZoomedImageSize() { return ZoomedImageSize; }
 
         private void PerformImageTrackerMove(MouseEventArgs e) { MoveImageTracker(e); }
         private void PerformZoomBoxMove(MouseEventArgs e) { MoveImageFromTracker(e); }
         private void PerformImageMove(MouseEventArgs e) { MoveImage(e); }
         private void PerformSelectionTransformation(MouseEventArgs e) { ResizeSelection(e); }
         private void PerformSelection(MouseEventArgs e) { CalculateSelection(e); }
-        private void cBiyGF9M4() { UpdateSelectionBounds(); }
+        private void RefreshSelectionBounds() { UpdateSelectionBounds(); }
 
-        private void dn(AdvancedPictureBox box, object sender, EventArgs e) { if (box.zoomBoxMovedHandler != null) box.zoomBoxMovedHandler(sender, e); }
-        private void dp(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyDown(e); }
-        private void dI4065423m(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyUp(e); }
-        private static void UYJho7ckk(Control control) { control.Invalidate(); }
-        private static void dd(object value) { Memory.DisposeObject(value); }
-        private static void dm(GraphicsPath path) { path.Reset(); }
-        private static void fnC0Yj5IKE(GraphicsPath path, Rectangle rectangle) { path.AddEllipse(rectangle); }
-        private static void QOM0RPrPHP(Matrix matrix, float x, float y) { matrix.Scale(x, y); }
-        private static void tdJIPA9V8(Region region, Matrix matrix) { region.Transform(matrix); }
-        private static Point P4y0JpPL2Q(MouseEventArgs e) { return e.Location; }
-        private static int ITH04w6noL(int value) { return Math.Abs(value); }
-        private static double ldR88cs3v(double value) { return Math.Round(value); }
-        private static int SfVqxewoP(Bitmap bitmap) { return bitmap.Width; }
-        private static int mRrVLJFrL(Bitmap bitmap) { return bitmap.Height; }
-        private static bool HEP9K04qU(Point a, Point b) { return a != b; }
+        private void RaiseZoomBoxMoved(AdvancedPictureBox box, object sender, EventArgs e) { if (box.zoomBoxMovedHandler != null) box.zoomBoxMovedHandler(sender, e); }
+        private void BaseOnKeyDown(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyDown(e); }
+        private void BaseOnKeyUp(AdvancedPictureBox box, KeyEventArgs e) { base.OnKeyUp(e); }
+        private static void InvalidateControl(Control control) { control.Invalidate(); }
+        private static void DisposeObject(object value) { Memory.DisposeObject(value); }
+        private static void ResetPath(GraphicsPath path) { path.Reset(); }
+        private static void AddEllipse(GraphicsPath path, Rectangle rectangle) { path.AddEllipse(rectangle); }
+        private static void ScaleMatrix(Matrix matrix, float x, float y) { matrix.Scale(x, y); }
+        private static void TransformRegion(Region region, Matrix matrix) { region.Transform(matrix); }
+        private static Point GetMouseLocation(MouseEventArgs e) { return e.Location; }
+        private static int Abs(int value) { return Math.Abs(value); }
+        private static double Round(double value) { return Math.Round(value); }
+        private static int GetBitmapWidth(Bitmap bitmap) { return bitmap.Width; }
+        private static int GetBitmapHeight(Bitmap bitmap) { return bitmap.Height; }
+        private static bool PointsDiffer(Point a, Point b) { return a != b; }
 
         #endregion
     }

@@ -15,25 +15,25 @@ namespace Dranefen.GUI
         {
             if (ShowImageTracker)
             {
-                if (ahQOwBBu3T != null)
+                if (imageTrackerTopRow != null)
                 {
-                    Rectangle imageOnScreenRect = new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size);
+                    Rectangle imageOnScreenRect = new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size);
                     ImageAttributes attributes = new ImageAttributes();
                     ColorMatrix colorMatrix = new ColorMatrix();
 
                     colorMatrix.Matrix33 = this.ImageTrackerTransparency;
                     attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-                    e.Graphics.DrawImage(ahQOwBBu3T, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size),
-                        0, 0, ahQOwBBu3T.Width, ahQOwBBu3T.Height, GraphicsUnit.Pixel, attributes);
+                    e.Graphics.DrawImage(imageTrackerTopRow, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size),
+                        0, 0, imageTrackerTopRow.Width, imageTrackerTopRow.Height, GraphicsUnit.Pixel, attributes);
 
-                    e.Graphics.DrawImage(ci,
+                    e.Graphics.DrawImage(imageTrackerMiddleRow,
                         new Rectangle(
-                            new Point(bkFO92ElOW.X - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width,
-                                      bkFO92ElOW.Y - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height),
-                            ci.Size),
-                        0, 0, ci.Width, ci.Height, GraphicsUnit.Pixel, attributes);
+                            new Point(imageTrackerLocation.X - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width,
+                                      imageTrackerLocation.Y - Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height),
+                            imageTrackerMiddleRow.Size),
+                        0, 0, imageTrackerMiddleRow.Width, imageTrackerMiddleRow.Height, GraphicsUnit.Pixel, attributes);
 
-                    Rectangle zoomBox = Rectangle.Intersect(imageOnScreenRect, Au3OWOp8kh);
+                    Rectangle zoomBox = Rectangle.Intersect(imageOnScreenRect, this.zoomBox);
 
                     if (zoomBox != imageOnScreenRect)
                     {
@@ -76,7 +76,7 @@ namespace Dranefen.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void BuildBackgroundGradient()
         {
-            Memory.DisposeObject(W1jiSFxQHr);
+            Memory.DisposeObject(backgroundBrush);
 
             try
             {
@@ -88,28 +88,28 @@ namespace Dranefen.GUI
                         }
                     case BackgroundTypes.None:
                         {
-                            W1jiSFxQHr = null;
+                            backgroundBrush = null;
                             break;
                         }
                     case BackgroundTypes.Solid:
                         {
-                            W1jiSFxQHr = new SolidBrush(BackColor);
+                            backgroundBrush = new SolidBrush(BackColor);
                             break;
                         }
                     case BackgroundTypes.Linear:
                         {
-                            W1jiSFxQHr = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            backgroundBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, backgroundAngle);
                             break;
                         }
                     case BackgroundTypes.Reflected:
                         {
-                            LinearGradientBrush tempGradientBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, fDCiVPpIKa);
+                            LinearGradientBrush tempGradientBrush = new LinearGradientBrush(ClientRectangle, BackgroundColor1, BackgroundColor2, backgroundAngle);
                             ColorBlend colorBlend = new ColorBlend(3);
 
                             colorBlend.Colors = new Color[] { BackgroundColor1, BackgroundColor2, BackgroundColor1 };
                             colorBlend.Positions = new float[] { 0.0f, 0.5f, 1f };
                             tempGradientBrush.InterpolationColors = colorBlend;
-                            W1jiSFxQHr = tempGradientBrush;
+                            backgroundBrush = tempGradientBrush;
                             break;
                         }
                     case BackgroundTypes.Radial:
@@ -119,14 +119,14 @@ namespace Dranefen.GUI
                             PathGradientBrush pathBrush = new PathGradientBrush(path);
                             pathBrush.CenterColor = BackgroundColor2;
                             pathBrush.SurroundColors = new Color[] { BackgroundColor1 };
-                            W1jiSFxQHr = pathBrush;
+                            backgroundBrush = pathBrush;
                             break;
                         }
                 }
             }
             catch
             {
-                W1jiSFxQHr = new SolidBrush(BackColor);
+                backgroundBrush = new SolidBrush(BackColor);
             }
         }
 
@@ -135,47 +135,47 @@ namespace Dranefen.GUI
         {
             if (e.Button == MouseButtons.Left && Image != null)
             {
-                wFrO8dhEG7 = e.Location;
+                mouseDownLocation = e.Location;
 
-                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker)
                 {
-                    if (Geometry.IsPointInRectangle(e.Location, Au3OWOp8kh) && CanScrollImage())
+                    if (Geometry.IsPointInRectangle(e.Location, zoomBox) && CanScrollImage())
                     {
                         IsZoomBoxMoving = true;
-                        SU9ObWQ2wV = ScrollOffset;
+                        lastMouseLocation = ScrollOffset;
                     }
                     else
                     {
                         IsImageTrackerMoving = true;
-                        SU9ObWQ2wV = bkFO92ElOW;
+                        lastMouseLocation = imageTrackerLocation;
                     }
                 }
-                else if (!LjtOJCFvqK)
+                else if (!allowSelection)
                 {
                     IsImageMoving = true;
-                    n5uOZgSxD5 = ScrollOffset;
+                    currentMouseLocation = ScrollOffset;
                 }
                 else
                 {
                     int selectionHitLocation = -1;
 
-                    if (AllowSelectionTransform && JCAi3pcOZZ != null)
-                        selectionHitLocation = Geometry.IsPointInRectangles(e.Location, JCAi3pcOZZ);
+                    if (AllowSelectionTransform && transformedBoundingBoxes != null)
+                        selectionHitLocation = Geometry.IsPointInRectangles(e.Location, transformedBoundingBoxes);
 
-                    nx8iaFjlYE = YEdiemxAtJ;
-                    QP9ilhOQVm = G1hi72hU3U;
+                    originalSelectionBounds = selectionBounds;
+                    previousSelectionRectangle = selectionRectangle;
 
                     if (selectionHitLocation >= 0)
                     {
-                        SU9ObWQ2wV = e.Location;
-                        MH7iUajo94 = vlBOMiN1pb.Clone();
+                        lastMouseLocation = e.Location;
+                        invalidRegion = selectionRegion.Clone();
                         SelectionBoundingBox = (SelectionBoundingBoxes)(selectionHitLocation + 1);
                         IsSelectionTransforming = true;
                     }
                     else
                     {
                         bool isInSelection = false;
-                        RectangleF[] selectionAreas = VWJOrrWFHk;
+                        RectangleF[] selectionAreas = selectionBoundingBoxes;
 
                         for (int x = 0; x < selectionAreas.Length; x++)
                         {
@@ -189,7 +189,7 @@ namespace Dranefen.GUI
                             && (System.Windows.Forms.Control.ModifierKeys & Keys.Alt) != Keys.Alt)
                         {
                             IsSelectionMoving = true;
-                            SU9ObWQ2wV = e.Location;
+                            lastMouseLocation = e.Location;
                         }
                         else if (AllowSelection)
                         {
@@ -208,24 +208,24 @@ namespace Dranefen.GUI
         {
             bool selectionChanged = false;
 
-            if (e.Button == System.Windows.Forms.MouseButtons.Right && ahQOwBBu3T != null)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && imageTrackerTopRow != null)
             {
                 ContextEventArgs cea = new ContextEventArgs(e.Location);
 
-                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker)
+                if (Geometry.IsPointInRectangle(e.Location, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker)
                 {
-                    if (bHWOvRR7Za != null)
+                    if (selectionContextMenu != null)
                     {
                         OnImageTrackerContextMenuShowing(this, cea);
                         if (!cea.Cancel)
-                            bHWOvRR7Za.Show(PointToScreen(e.Location));
+                            selectionContextMenu.Show(PointToScreen(e.Location));
                     }
                 }
-                else if (Q0mOnMxRbv != null)
+                else if (imageContextMenu != null)
                 {
                     OnImageContextMenuShowing(this, cea);
                     if (!cea.Cancel)
-                        Q0mOnMxRbv.Show(PointToScreen(e.Location));
+                        imageContextMenu.Show(PointToScreen(e.Location));
                 }
             }
 
@@ -244,7 +244,7 @@ namespace Dranefen.GUI
 
                 selectionMatrix.Translate(SelectionOffset.X, SelectionOffset.Y);
 
-                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                foreach (SelectionGraphicsPath path in this.pathItems)
                 {
                     path.GetPath().Transform(selectionMatrix);
                 }
@@ -259,63 +259,63 @@ namespace Dranefen.GUI
             if (IsSelectionTransforming)
             {
                 Matrix transformationMatrix = new Matrix();
-                transformationMatrix.Scale(LHUixbVUJD.Width, LHUixbVUJD.Height);
-                transformationMatrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, MatrixOrder.Append);
+                transformationMatrix.Scale(selectionTransformScale.Width, selectionTransformScale.Height);
+                transformationMatrix.Translate(selectionTransformTranslation.X, selectionTransformTranslation.Y, MatrixOrder.Append);
 
-                foreach (SelectionGraphicsPath path in this.U09iyRZ9TP)
+                foreach (SelectionGraphicsPath path in this.pathItems)
                 {
                     path.GetPath().Transform(transformationMatrix);
                 }
 
-                Memory.DisposeObject(MH7iUajo94);
+                Memory.DisposeObject(invalidRegion);
                 selectionChanged = true;
             }
 
             IsSelectionTransforming = false;
             SelectionBoundingBox = SelectionBoundingBoxes.None;
 
-            if (LjtOJCFvqK)
+            if (allowSelection)
             {
                 if (LastSelection.PointCount != 0)
                 {
                     if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control && AllowComplexSelection)
                     {
                         Selection.Union(LastSelection);
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
                     }
                     else if ((System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == Keys.Alt && AllowComplexSelection)
                     {
                         Selection.Exclude(LastSelection);
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Exclude));
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Exclude));
                     }
                     else
                     {
                         Selection.MakeEmpty();
                         Selection.Union(LastSelection);
-                        this.U09iyRZ9TP.Clear();
-                        this.U09iyRZ9TP.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
+                        this.pathItems.Clear();
+                        this.pathItems.Add(new SelectionGraphicsPath((GraphicsPath)LastSelection.Clone(), CombineMode.Union));
                     }
 
-                    V6qOo6RLAy = false;
-                    iflORDKt1O.Reset();
+                    selectionIsEmpty = false;
+                    selectionPath.Reset();
                     selectionChanged = true;
                     this.Invalidate();
                 }
                 else
                 {
-                    iflORDKt1O.Reset();
+                    selectionPath.Reset();
                 }
 
-                if (ResetSelectionOnSameLocation && wFrO8dhEG7 == e.Location)
+                if (ResetSelectionOnSameLocation && mouseDownLocation == e.Location)
                 {
                     RectangleF[] selectionArea = Selection.GetRegionScans(new Matrix());
 
                     if (selectionArea.Length > 0)
                     {
-                        V6qOo6RLAy = true;
+                        selectionIsEmpty = true;
                         Selection.MakeEmpty();
-                        iflORDKt1O.Reset();
-                        this.U09iyRZ9TP.Clear();
+                        selectionPath.Reset();
+                        this.pathItems.Clear();
                         selectionChanged = true;
                         this.Invalidate();
                     }
@@ -327,7 +327,7 @@ namespace Dranefen.GUI
             if (selectionChanged)
             {
                 OnSelectionChanged(this, EventArgs.Empty);
-                nx8iaFjlYE = YEdiemxAtJ;
+                originalSelectionBounds = selectionBounds;
             }
 
             SetCursor(e.Location);
@@ -386,8 +386,8 @@ namespace Dranefen.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void PerformSelectionMove(MouseEventArgs e)
         {
-            SelectionOffset.X = e.Location.X - SU9ObWQ2wV.X;
-            SelectionOffset.Y = e.Location.Y - SU9ObWQ2wV.Y;
+            SelectionOffset.X = e.Location.X - lastMouseLocation.X;
+            SelectionOffset.Y = e.Location.Y - lastMouseLocation.Y;
 
             UpdateSelectionBounds();
             this.Invalidate();

@@ -23,42 +23,42 @@ namespace Dranefen.GUI
             System.Drawing.Rectangle rectangle;
             int width;
 
-            if (e.Location.X > wFrO8dhEG7.X)
-            { left = wFrO8dhEG7.X; }
+            if (e.Location.X > mouseDownLocation.X)
+            { left = mouseDownLocation.X; }
             else
             { left = e.Location.X; }
 
-            if (P4y0JpPL2Q(e).Y <= wFrO8dhEG7.Y)
+            if (GetMouseLocation(e).Y <= mouseDownLocation.Y)
             { top = e.Location.Y; }
             else
-            { top = wFrO8dhEG7.Y; }
+            { top = mouseDownLocation.Y; }
 
-            start = ScreenToImage(wFrO8dhEG7);
+            start = ScreenToImage(mouseDownLocation);
             end = ScreenToImage(e.Location);
 
-            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(ITH04w6noL(e.Location.X - wFrO8dhEG7.X), Math.Abs(e.Location.Y - wFrO8dhEG7.Y))));
-            switch (SBBOYi0dFo)
+            rectangle = ScreenToImage(new System.Drawing.Rectangle(new Point(left, top), new Size(Abs(e.Location.X - mouseDownLocation.X), Math.Abs(e.Location.Y - mouseDownLocation.Y))));
+            switch (selectionType)
             {
                 case SelectionTypes.Ratio:
-                    width = (int)(rectangle.Height * MtOOX17iPL);
+                    width = (int)(rectangle.Height * selectionAspectRatio);
                     rectangle.Width = width;
-                    if (P4y0JpPL2Q(e).X < wFrO8dhEG7.X)
+                    if (GetMouseLocation(e).X < mouseDownLocation.X)
                     { rectangle.X = start.X - width; }
                     break;
                 case SelectionTypes.Fixed:
-                    rectangle.Size = gAJO4jAwsT;
+                    rectangle.Size = selectionFixedSize;
                     rectangle.Location = new System.Drawing.Point(end.X, end.Y);
                     break;
             }
 
-            dm(iflORDKt1O);
+            ResetPath(selectionPath);
             if (SelectionShape == SelectionShapes.Ellipse)
             {
-                fnC0Yj5IKE(iflORDKt1O, rectangle);
+                AddEllipse(selectionPath, rectangle);
             }
             else
             {
-                iflORDKt1O.AddRectangle(rectangle);
+                selectionPath.AddRectangle(rectangle);
             }
 
             this.Invalidate();
@@ -69,7 +69,7 @@ namespace Dranefen.GUI
         /// </summary>
         private void MoveImageTracker(System.Windows.Forms.MouseEventArgs e)
         {
-            ImageTrackerLocation = new Point(SU9ObWQ2wV.X + P4y0JpPL2Q(e).X - wFrO8dhEG7.X, SU9ObWQ2wV.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y);
+            ImageTrackerLocation = new Point(lastMouseLocation.X + GetMouseLocation(e).X - mouseDownLocation.X, lastMouseLocation.Y + GetMouseLocation(e).Y - mouseDownLocation.Y);
             OnImageTrackerMoved(this, EventArgs.Empty);
         }
 
@@ -80,18 +80,18 @@ namespace Dranefen.GUI
         {
             Point offset = ScrollOffset;
 
-            if (aA8OtlO7fV())
+            if (CanScrollImageHorizontally())
             {
-                offset.X = SU9ObWQ2wV.X - (e.Location.X - wFrO8dhEG7.X) * (v80OyiXPF9().Width / SfVqxewoP(ahQOwBBu3T));
+                offset.X = lastMouseLocation.X - (e.Location.X - mouseDownLocation.X) * (GetZoomedImageSize().Width / GetBitmapWidth(imageTrackerTopRow));
             }
 
-            if (qxaOl790ge())
+            if (CanScrollImageVertically())
             {
-                offset.Y = SU9ObWQ2wV.Y - (e.Location.Y - wFrO8dhEG7.Y) * (v80OyiXPF9().Height / mRrVLJFrL(ahQOwBBu3T));
+                offset.Y = lastMouseLocation.Y - (e.Location.Y - mouseDownLocation.Y) * (GetZoomedImageSize().Height / GetBitmapHeight(imageTrackerTopRow));
             }
 
             ScrollOffset = offset;
-            dn(this, this, EventArgs.Empty);
+            RaiseZoomBoxMoved(this, this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -101,18 +101,18 @@ namespace Dranefen.GUI
         {
             Point offset = ScrollOffset;
 
-            if (aA8OtlO7fV())
+            if (CanScrollImageHorizontally())
             {
-                offset.X = n5uOZgSxD5.X + e.Location.X - wFrO8dhEG7.X;
+                offset.X = currentMouseLocation.X + e.Location.X - mouseDownLocation.X;
             }
 
-            if (qxaOl790ge())
+            if (CanScrollImageVertically())
             {
-                offset.Y = n5uOZgSxD5.Y + P4y0JpPL2Q(e).Y - wFrO8dhEG7.Y;
+                offset.Y = currentMouseLocation.Y + GetMouseLocation(e).Y - mouseDownLocation.Y;
             }
 
             ScrollOffset = offset;
-            dn(this, this, EventArgs.Empty);
+            RaiseZoomBoxMoved(this, this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -137,10 +137,10 @@ namespace Dranefen.GUI
             }
 
             matrix = new System.Drawing.Drawing2D.Matrix();
-            leftScale = (SU9ObWQ2wV.X - e.Location.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            topScale = (SU9ObWQ2wV.Y - P4y0JpPL2Q(e).Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
-            rightScale = (e.Location.X - SU9ObWQ2wV.X) / (nx8iaFjlYE.Width * Zoom) + 1f;
-            bottomScale = (e.Location.Y - SU9ObWQ2wV.Y) / (nx8iaFjlYE.Height * Zoom) + 1f;
+            leftScale = (lastMouseLocation.X - e.Location.X) / (originalSelectionBounds.Width * Zoom) + 1f;
+            topScale = (lastMouseLocation.Y - GetMouseLocation(e).Y) / (originalSelectionBounds.Height * Zoom) + 1f;
+            rightScale = (e.Location.X - lastMouseLocation.X) / (originalSelectionBounds.Width * Zoom) + 1f;
+            bottomScale = (e.Location.Y - lastMouseLocation.Y) / (originalSelectionBounds.Height * Zoom) + 1f;
 
             if (RelativeSelectionTransform)
             {
@@ -167,54 +167,54 @@ namespace Dranefen.GUI
                 leftScale = scale;
             }
 
-            leftTranslation = -nx8iaFjlYE.Left * (leftScale - 1f) - nx8iaFjlYE.Width * (leftScale - 1f);
-            topTranslation = -nx8iaFjlYE.Top * (topScale - 1f) - nx8iaFjlYE.Height * (topScale - 1f);
-            rightTranslation = -nx8iaFjlYE.Left * (rightScale - 1f);
-            bottomTranslation = -nx8iaFjlYE.Top * (bottomScale - 1f);
+            leftTranslation = -originalSelectionBounds.Left * (leftScale - 1f) - originalSelectionBounds.Width * (leftScale - 1f);
+            topTranslation = -originalSelectionBounds.Top * (topScale - 1f) - originalSelectionBounds.Height * (topScale - 1f);
+            rightTranslation = -originalSelectionBounds.Left * (rightScale - 1f);
+            bottomTranslation = -originalSelectionBounds.Top * (bottomScale - 1f);
 
             switch (SelectionBoundingBox)
             {
                 case SelectionBoundingBoxes.TopLeft:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, topTranslation);
                     break;
                 case SelectionBoundingBoxes.Top:
-                    LHUixbVUJD = new System.Drawing.SizeF(1f, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(0f, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(1f, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(0f, topTranslation);
                     break;
                 case SelectionBoundingBoxes.TopRight:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, topScale);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, topTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, topScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, topTranslation);
                     break;
                 case SelectionBoundingBoxes.Left:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, 1f);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, 0f);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, 1f);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, 0f);
                     break;
                 case SelectionBoundingBoxes.Right:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, 1f);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, 0f);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, 1f);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, 0f);
                     break;
                 case SelectionBoundingBoxes.BottomLeft:
-                    LHUixbVUJD = new System.Drawing.SizeF(leftScale, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(leftTranslation, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(leftScale, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(leftTranslation, bottomTranslation);
                     break;
                 case SelectionBoundingBoxes.Bottom:
-                    LHUixbVUJD = new System.Drawing.SizeF(1f, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(0f, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(1f, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(0f, bottomTranslation);
                     break;
                 case SelectionBoundingBoxes.BottomRight:
-                    LHUixbVUJD = new System.Drawing.SizeF(rightScale, bottomScale);
-                    XvkinpfnhL = new System.Drawing.PointF(rightTranslation, bottomTranslation);
+                    selectionTransformScale = new System.Drawing.SizeF(rightScale, bottomScale);
+                    selectionTransformTranslation = new System.Drawing.PointF(rightTranslation, bottomTranslation);
                     break;
             }
 
-            QOM0RPrPHP(matrix, LHUixbVUJD.Width, LHUixbVUJD.Height);
-            matrix.Translate(XvkinpfnhL.X, XvkinpfnhL.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
-            vlBOMiN1pb.Dispose();
-            vlBOMiN1pb = MH7iUajo94.Clone();
-            tdJIPA9V8(Selection, matrix);
-            cBiyGF9M4();
-            UYJho7ckk(this);
+            ScaleMatrix(matrix, selectionTransformScale.Width, selectionTransformScale.Height);
+            matrix.Translate(selectionTransformTranslation.X, selectionTransformTranslation.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
+            selectionRegion.Dispose();
+            selectionRegion = invalidRegion.Clone();
+            TransformRegion(Selection, matrix);
+            RefreshSelectionBounds();
+            InvalidateControl(this);
         }
 
         #region Events
@@ -244,7 +244,7 @@ namespace Dranefen.GUI
         protected override void OnKeyDown(KeyEventArgs e)
         {
             SetCursor();
-            dp(this, e);
+            BaseOnKeyDown(this, e);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Dranefen.GUI
         protected override void OnKeyUp(KeyEventArgs e)
         {
             SetCursor();
-            dI4065423m(this, e);
+            BaseOnKeyUp(this, e);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected bool IsPointInImageTracker(Point point)
         {
-            return Geometry.IsPointInRectangle(point, new Rectangle(bkFO92ElOW, ahQOwBBu3T.Size)) && ShowImageTracker;
+            return Geometry.IsPointInRectangle(point, new Rectangle(imageTrackerLocation, imageTrackerTopRow.Size)) && ShowImageTracker;
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected bool IsImageMoved(Point currentLocation)
         {
-            return HEP9K04qU(currentLocation, wFrO8dhEG7);
+            return PointsDiffer(currentLocation, mouseDownLocation);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace Dranefen.GUI
         protected Rectangle ImageToScreen(Rectangle imageRectangle)
         {
             imageRectangle.X = (int)Math.Round((double)(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f));
-            imageRectangle.Y = (int)ldR88cs3v(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f);
+            imageRectangle.Y = (int)Round(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f);
             imageRectangle.Width = (int)Math.Round((double)(imageRectangle.Width * Zoom));
             imageRectangle.Height = (int)Math.Round((double)(imageRectangle.Height * Zoom));
             return imageRectangle;
@@ -305,9 +305,9 @@ namespace Dranefen.GUI
         /// </summary>
         protected RectangleF ImageToScreen(RectangleF imageRectangle)
         {
-            imageRectangle.X = (float)(int)ldR88cs3v(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f);
+            imageRectangle.X = (float)(int)Round(imageRectangle.X * Zoom + ScrollOffset.X - Zoom / 2f);
             imageRectangle.Y = (float)(int)Math.Round((double)(imageRectangle.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
-            imageRectangle.Width = (float)(int)ldR88cs3v(imageRectangle.Width * Zoom);
+            imageRectangle.Width = (float)(int)Round(imageRectangle.Width * Zoom);
             imageRectangle.Height = (float)(int)Math.Round((double)(imageRectangle.Height * Zoom));
             return imageRectangle;
         }
@@ -317,7 +317,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected Point ImageToScreen(Point imagePoint)
         {
-            return new Point((int)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (int)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+            return new Point((int)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (int)Round(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected PointF ImageToScreen(PointF imagePoint)
         {
-            return new PointF((float)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (float)ldR88cs3v(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
+            return new PointF((float)Math.Round((double)(imagePoint.X * Zoom + ScrollOffset.X - Zoom / 2f)), (float)Round(imagePoint.Y * Zoom + ScrollOffset.Y - Zoom / 2f));
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected Point ScreenToImage(Point screenPoint)
         {
-            return new Point((int)ldR88cs3v((screenPoint.X - ScrollOffset.X) / Zoom), (int)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+            return new Point((int)Round((screenPoint.X - ScrollOffset.X) / Zoom), (int)Round((screenPoint.Y - ScrollOffset.Y) / Zoom));
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Dranefen.GUI
         /// </summary>
         protected PointF ScreenToImage(PointF screenPoint)
         {
-            return new PointF((float)Math.Round((double)((screenPoint.X - ScrollOffset.X) / Zoom)), (float)ldR88cs3v((screenPoint.Y - ScrollOffset.Y) / Zoom));
+            return new PointF((float)Math.Round((double)((screenPoint.X - ScrollOffset.X) / Zoom)), (float)Round((screenPoint.Y - ScrollOffset.Y) / Zoom));
         }
 
         /// <summary>
@@ -411,25 +411,25 @@ namespace Dranefen.GUI
         {
             if (disposing)
             {
-                Memory.DisposeObject(ahQOwBBu3T);
-                Memory.DisposeObject(ci);
-                Memory.DisposeObject(qmKOjScBN2);
-                Memory.DisposeObject(hLsOTL86oK);
-                dd(cl);
-                Memory.DisposeObject(nt5iZLDblb);
-                dd(iflORDKt1O);
-                dd(vlBOMiN1pb);
-                dd(t3HOPp16ov);
-                dd(iflORDKt1O);
-                Memory.DisposeObject(ihhi2Yh6m7);
-                dd(cp);
-                Memory.DisposeObject(coLiwSHbaN);
-                Memory.DisposeObject(sE6imREFVg);
-                dd(vEFikydcW3);
-                Memory.DisposeObject(cD5ibkBPvU);
-                dd(W1jiSFxQHr);
-                lock (ImageLockObject) YGBOHiE8nt = null;
-                VWJOrrWFHk = null;
+                Memory.DisposeObject(imageTrackerTopRow);
+                Memory.DisposeObject(imageTrackerMiddleRow);
+                Memory.DisposeObject(selectionPen);
+                Memory.DisposeObject(selectionHatchBrush);
+                DisposeObject(clipRegion);
+                Memory.DisposeObject(selectionOutlineRegion);
+                DisposeObject(selectionPath);
+                DisposeObject(selectionRegion);
+                DisposeObject(selectionTimer);
+                DisposeObject(selectionPath);
+                Memory.DisposeObject(pageShadowBottomImage);
+                DisposeObject(pageShadowRightImage);
+                Memory.DisposeObject(highlightBrush);
+                Memory.DisposeObject(hotHighlightBrush);
+                DisposeObject(highlightPen);
+                Memory.DisposeObject(hotHighlightPen);
+                DisposeObject(backgroundBrush);
+                lock (ImageLockObject) image = null;
+                selectionBoundingBoxes = null;
             }
 
             base.Dispose(disposing);
@@ -440,10 +440,10 @@ namespace Dranefen.GUI
         /// </summary>
         public void UpdateImage()
         {
-            if (YGBOHiE8nt == null)
+            if (image == null)
                 return;
 
-            cr = YGBOHiE8nt.Size;
+            imageSize = image.Size;
             UpdateImageTracker();
             SetResampledImage();
         }

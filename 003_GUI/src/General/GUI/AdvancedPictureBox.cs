@@ -10,27 +10,27 @@ namespace Dranefen.GUI
     {
         private void InitializeCombStripe()
         {
-            hLsOTL86oK = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.Black, Color.White);
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
-            cl = new Region();
-            cl.MakeEmpty();
-            nt5iZLDblb = new Region();
-            nt5iZLDblb.MakeEmpty();
-            bMKOdkYJBt = new TextureBrush(Properties.Resources.aap());
+            selectionHatchBrush = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.Black, Color.White);
+            selectionPen = new Pen(selectionHatchBrush);
+            clipRegion = new Region();
+            clipRegion.MakeEmpty();
+            selectionOutlineRegion = new Region();
+            selectionOutlineRegion.MakeEmpty();
+            alphaBackgroundBrush = new TextureBrush(Properties.Resources.TransparentBackTile());
             UpdateCombStripe();
         }
 
         private void InitializeSelectionGrips()
         {
-            pc0iFTntOp = Color.White;
-            QnPiHq1oN7 = Color.FromArgb(150, Color.Black);
-            coLiwSHbaN = new SolidBrush(pc0iFTntOp);
-            sE6imREFVg = new SolidBrush(QnPiHq1oN7);
-            vEFikydcW3 = new Pen(pc0iFTntOp, 1f);
-            vEFikydcW3.DashStyle = DashStyle.Dot;
-            cD5ibkBPvU = new Pen(QnPiHq1oN7, 1f);
-            cD5ibkBPvU.DashStyle = DashStyle.Dot;
-            cq = true;
+            highlightColor = Color.White;
+            hotHighlightColor = Color.FromArgb(150, Color.Black);
+            highlightBrush = new SolidBrush(highlightColor);
+            hotHighlightBrush = new SolidBrush(hotHighlightColor);
+            highlightPen = new Pen(highlightColor, 1f);
+            highlightPen.DashStyle = DashStyle.Dot;
+            hotHighlightPen = new Pen(hotHighlightColor, 1f);
+            hotHighlightPen.DashStyle = DashStyle.Dot;
+            selectionBrushesCreated = true;
         }
 
         private void OnCombStripeTick(object sender, EventArgs e)
@@ -39,13 +39,13 @@ namespace Dranefen.GUI
                 return;
             if (!Visible)
                 return;
-            aPVOI8cxaI = !aPVOI8cxaI;
-            if (aPVOI8cxaI)
-                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.Black, Color.White);
+            useHatchBrush = !useHatchBrush;
+            if (useHatchBrush)
+                selectionHatchBrush = new HatchBrush(selectionHatchStyle, Color.Black, Color.White);
             else
-                hLsOTL86oK = new HatchBrush(UWBOAieEbO, Color.White, Color.Black);
+                selectionHatchBrush = new HatchBrush(selectionHatchStyle, Color.White, Color.Black);
 
-            qmKOjScBN2 = new Pen(hLsOTL86oK);
+            selectionPen = new Pen(selectionHatchBrush);
 
             DrawSelectionHull();
         }
@@ -58,11 +58,11 @@ namespace Dranefen.GUI
                 if (DrawSelection == false)
                     return;
 
-                graphics.FillRegion(hLsOTL86oK, nt5iZLDblb);
+                graphics.FillRegion(selectionHatchBrush, selectionOutlineRegion);
             }
             finally
             {
-                if (graphics != null) ((IDisposable)graphics).Dispose();
+                if (graphics != null) graphics.Dispose();
             }
         }
 
@@ -73,8 +73,8 @@ namespace Dranefen.GUI
 
             if (IsSelectionEmpty)
             {
-                cl.MakeEmpty();
-                nt5iZLDblb.MakeEmpty();
+                clipRegion.MakeEmpty();
+                selectionOutlineRegion.MakeEmpty();
                 return;
             }
 
@@ -112,9 +112,9 @@ namespace Dranefen.GUI
             UnionBorder.Union(UnionBorderRight);
             UnionBorder.Union(UnionBorderTop);
             UnionBorder.Union(UnionBorderBottom);
-            cl = UnionBorder;
-            nt5iZLDblb = UnionBorder.Clone();
-            nt5iZLDblb.Intersect(ImageToScreen(new Rectangle(0, 0, ImageSize.Width, ImageSize.Height)));
+            clipRegion = UnionBorder;
+            selectionOutlineRegion = UnionBorder.Clone();
+            selectionOutlineRegion.Intersect(ImageToScreen(new Rectangle(0, 0, ImageSize.Width, ImageSize.Height)));
 
             diff.Dispose();
             drawingArea.Dispose();
@@ -132,39 +132,39 @@ namespace Dranefen.GUI
             var graphics = CreateGraphics();
             try
             {
-                G1hi72hU3U = GetScansBounds(cl);
+                selectionRectangle = GetScansBounds(clipRegion);
 
-                var l = hKHitMwY6Y/2;
+                var l = selectionGripSize/2;
             
-                JCAi3pcOZZ = new[] { 
-                    new RectangleF(G1hi72hU3U.Left-l, 
-                            G1hi72hU3U.Top-l, 
-                            hKHitMwY6Y, hKHitMwY6Y),			
-                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
-                            G1hi72hU3U.Top-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Top-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left-l,
-                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Top+G1hi72hU3U.Height/2-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left-l,
-                            G1hi72hU3U.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Left+G1hi72hU3U.Width/2-l,
-                            G1hi72hU3U.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y),
-                    new RectangleF(G1hi72hU3U.Right-l,
-                            G1hi72hU3U.Bottom-l,
-                            hKHitMwY6Y, hKHitMwY6Y)						};
+                transformedBoundingBoxes = new[] { 
+                    new RectangleF(selectionRectangle.Left-l, 
+                            selectionRectangle.Top-l, 
+                            selectionGripSize, selectionGripSize),			
+                    new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
+                            selectionRectangle.Top-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Top-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Left-l,
+                            selectionRectangle.Top+selectionRectangle.Height/2-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Top+selectionRectangle.Height/2-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Left-l,
+                            selectionRectangle.Bottom-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Left+selectionRectangle.Width/2-l,
+                            selectionRectangle.Bottom-l,
+                            selectionGripSize, selectionGripSize),
+                    new RectangleF(selectionRectangle.Right-l,
+                            selectionRectangle.Bottom-l,
+                            selectionGripSize, selectionGripSize)						};
             }
             finally
             {
-                if (graphics != null) ((IDisposable)graphics).Dispose();
+                if (graphics != null) graphics.Dispose();
             }
 
         }
@@ -192,10 +192,10 @@ namespace Dranefen.GUI
                     case PixelFormat.PAlpha:
                     case PixelFormat.Indexed:
                     case PixelFormat.Max:
-                        viriOFlEMM = true;
+                        imageSupportsAlpha = true;
                         break;
                     default:
-                        viriOFlEMM = false;
+                        imageSupportsAlpha = false;
                         break;
                 }
             }
@@ -203,64 +203,64 @@ namespace Dranefen.GUI
 
         protected virtual void SetPageShadowImages()
         {
-            if (!JbGOquijln)
+            if (!showPageMargins)
                 return;
             if (Image == null)
                 return;
 
-            if (cp != null) cp.Dispose();
-            if (ihhi2Yh6m7 != null) ihhi2Yh6m7.Dispose();
-            cp = null;
-            ihhi2Yh6m7 = null;
+            if (pageShadowRightImage != null) pageShadowRightImage.Dispose();
+            if (pageShadowBottomImage != null) pageShadowBottomImage.Dispose();
+            pageShadowRightImage = null;
+            pageShadowBottomImage = null;
 
-            if (ImageSize.Width < TO2OcWUvmU)
+            if (ImageSize.Width < pageShadowOffset)
                 return;
             var size = ImageSize;
-            if (size.Height < TO2OcWUvmU)
+            if (size.Height < pageShadowOffset)
                 return;
 
-            var num = TO2OcWUvmU*Zoom;
-            if (num < 1)
+            var shadowSize = pageShadowOffset*Zoom;
+            if (shadowSize < 1)
                 return;
-            var num2 = ImageSize.Width*Zoom;
-            var num3 = ImageSize.Height*Zoom;
-            if (num2 > ClientRectangle.Width && num3 > ClientRectangle.Height)
+            var zoomedWidth = ImageSize.Width*Zoom;
+            var zoomedHeight = ImageSize.Height*Zoom;
+            if (zoomedWidth > ClientRectangle.Width && zoomedHeight > ClientRectangle.Height)
                 return;
 
-            var size2 = new Size((int) Math.Round((double) (num2 + num)), (int) num);
-            var size3 = new Size((int) num, (int) Math.Round((double) num3));
-            if (size2.Width - num*2 == 0 || size3.Height - num == 0)
+            var bottomShadowSize = new Size((int) Math.Round((double) (zoomedWidth + shadowSize)), (int) shadowSize);
+            var rightShadowSize = new Size((int) shadowSize, (int) Math.Round((double) zoomedHeight));
+            if (bottomShadowSize.Width - shadowSize*2 == 0 || rightShadowSize.Height - shadowSize == 0)
             {
                 return;
             }
 
-            ihhi2Yh6m7 = new Bitmap(size2.Width, size2.Height);
-            var graphics2D = System.Drawing.Graphics.FromImage((System.Drawing.Image) ihhi2Yh6m7);
+            pageShadowBottomImage = new Bitmap(bottomShadowSize.Width, bottomShadowSize.Height);
+            var bottomShadowGraphics = System.Drawing.Graphics.FromImage(pageShadowBottomImage);
             try
             {
                 var r = new GraphicsPath();
-                r.AddEllipse(new RectangleF(0, -num, num*2, num*2));
+                r.AddEllipse(new RectangleF(0, -shadowSize, shadowSize*2, shadowSize*2));
 
                 var pageShadowHorizontalBrush = new PathGradientBrush(r);
-                pageShadowHorizontalBrush.CenterPoint = new PointF(num, 0);
-                pageShadowHorizontalBrush.CenterColor = BVNOfl59wP;
+                pageShadowHorizontalBrush.CenterPoint = new PointF(shadowSize, 0);
+                pageShadowHorizontalBrush.CenterColor = pageShadowColor;
                 pageShadowHorizontalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
 
-                graphics2D.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, num, num));
+                bottomShadowGraphics.FillRectangle(pageShadowHorizontalBrush, new RectangleF(0, 0, shadowSize, shadowSize));
 
                 var p = new GraphicsPath();
-                p.AddEllipse(new RectangleF(ihhi2Yh6m7.Width - num*2, -num, num*2, num*2));
+                p.AddEllipse(new RectangleF(pageShadowBottomImage.Width - shadowSize*2, -shadowSize, shadowSize*2, shadowSize*2));
                 var p1 = new PathGradientBrush(p);
-                p1.CenterPoint = new PointF(ihhi2Yh6m7.Width - num, 0);
-                p1.CenterColor = BVNOfl59wP;
+                p1.CenterPoint = new PointF(pageShadowBottomImage.Width - shadowSize, 0);
+                p1.CenterColor = pageShadowColor;
                 p1.SurroundColors = new[] {System.Drawing.Color.Transparent};
-                graphics2D.FillRectangle(p1, new RectangleF(ihhi2Yh6m7.Width - num, 0, num, num));
+                bottomShadowGraphics.FillRectangle(p1, new RectangleF(pageShadowBottomImage.Width - shadowSize, 0, shadowSize, shadowSize));
 
-                var rect = new RectangleF(num, 0, ihhi2Yh6m7.Width - num*2, num);
-                var linearGradientBrush = new LinearGradientBrush(rect, BVNOfl59wP,
+                var rect = new RectangleF(shadowSize, 0, pageShadowBottomImage.Width - shadowSize*2, shadowSize);
+                var linearGradientBrush = new LinearGradientBrush(rect, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Vertical);
-                graphics2D.FillRectangle(linearGradientBrush, rect);
+                bottomShadowGraphics.FillRectangle(linearGradientBrush, rect);
 
                 pageShadowHorizontalBrush.Dispose();
                 r.Dispose();
@@ -269,26 +269,26 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics2D != null) ((IDisposable) graphics2D).Dispose();
+                if (bottomShadowGraphics != null) bottomShadowGraphics.Dispose();
             }
 
-            cp = new Bitmap(size3.Width, size3.Height);
-            var graphics2D2 = System.Drawing.Graphics.FromImage((System.Drawing.Image) cp);
+            pageShadowRightImage = new Bitmap(rightShadowSize.Width, rightShadowSize.Height);
+            var rightShadowGraphics = System.Drawing.Graphics.FromImage(pageShadowRightImage);
             try
             {
                 var r2 = new GraphicsPath();
             
-                r2.AddEllipse(new RectangleF(-num, 0, num*2, num*2));
+                r2.AddEllipse(new RectangleF(-shadowSize, 0, shadowSize*2, shadowSize*2));
 
                 var pageShadowVerticalBrush = new PathGradientBrush(r2);
-                pageShadowVerticalBrush.CenterPoint = new PointF(0, num);
-                pageShadowVerticalBrush.CenterColor = BVNOfl59wP;
+                pageShadowVerticalBrush.CenterPoint = new PointF(0, shadowSize);
+                pageShadowVerticalBrush.CenterColor = pageShadowColor;
                 pageShadowVerticalBrush.SurroundColors = new[] {System.Drawing.Color.Transparent};
-                graphics2D2.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, num, num));
+                rightShadowGraphics.FillRectangle(pageShadowVerticalBrush, new RectangleF(0, 0, shadowSize, shadowSize));
 
                 var rect2 =
-                    new RectangleF(0, num, num, cp.Height - num);
-                graphics2D2.FillRectangle(new LinearGradientBrush(rect2, BVNOfl59wP,
+                    new RectangleF(0, shadowSize, shadowSize, pageShadowRightImage.Height - shadowSize);
+                rightShadowGraphics.FillRectangle(new LinearGradientBrush(rect2, pageShadowColor,
                                                                   System.Drawing.Color.Transparent,
                                                                   LinearGradientMode.Horizontal), rect2);
 
@@ -297,7 +297,7 @@ namespace Dranefen.GUI
             }
             finally
             {
-                if (graphics2D2 != null) ((IDisposable) graphics2D2).Dispose();
+                if (rightShadowGraphics != null) rightShadowGraphics.Dispose();
             }
         }
     }

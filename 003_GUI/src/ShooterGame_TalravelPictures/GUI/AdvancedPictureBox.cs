@@ -38,11 +38,11 @@ namespace Dranefen.GUI
 		public int ImageTrackerSize
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    get { return Dt4OhZPOKl; }
+		    get { return imageTrackerSize; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    set
 				{
-					Dt4OhZPOKl = value;
+					imageTrackerSize = value;
 					GenerateImageTracker();
 					SetZoomBox();
 					this.Invalidate();
@@ -57,9 +57,9 @@ namespace Dranefen.GUI
         public ContextMenuStrip ImageContextMenu
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return Q0mOnMxRbv; }
+			get { return imageContextMenu; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set { Q0mOnMxRbv = value; }
+			set { imageContextMenu = value; }
 		}
 
 		/// <summary>
@@ -70,9 +70,9 @@ namespace Dranefen.GUI
         public ContextMenuStrip ImageTrackerContextMenu
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return bHWOvRR7Za; }
+            get { return selectionContextMenu; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { bHWOvRR7Za = value; }
+            set { selectionContextMenu = value; }
 		}
 
 
@@ -115,9 +115,9 @@ namespace Dranefen.GUI
 		public bool AllowSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return LjtOJCFvqK; }
+            get { return allowSelection; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { LjtOJCFvqK = value; }
+            set { allowSelection = value; }
 		}
 
 		/// <summary>
@@ -127,29 +127,29 @@ namespace Dranefen.GUI
 		public Region Selection
         {
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return vlBOMiN1pb; }
+            get { return selectionRegion; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update current selection
-				if (value != vlBOMiN1pb)
+				if (value != selectionRegion)
 				{
 					// Update selection
-					vlBOMiN1pb = value;
+					selectionRegion = value;
 
                     Graphics graphics = CreateGraphics();
 
 					// Check if selection is empty
-					if (vlBOMiN1pb == null || vlBOMiN1pb.IsEmpty(graphics) || vlBOMiN1pb.IsInfinite(graphics))
+					if (selectionRegion == null || selectionRegion.IsEmpty(graphics) || selectionRegion.IsInfinite(graphics))
 					{
 						// it seems that there no other way to restore
 						// selection to it's default value.
-                        if (vlBOMiN1pb != null) vlBOMiN1pb.MakeEmpty();
+                        if (selectionRegion != null) selectionRegion.MakeEmpty();
 
-						V6qOo6RLAy = true;
+						selectionIsEmpty = true;
 					}
 					else
-						V6qOo6RLAy = false;
+						selectionIsEmpty = false;
 
                     graphics.Dispose();
                     graphics = null;
@@ -172,9 +172,9 @@ namespace Dranefen.GUI
 		public bool AllowComplexSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return hBqOu3GlME; }
+            get { return allowComplexSelection; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { hBqOu3GlME = value; }
+            set { allowComplexSelection = value; }
 		}
 
 		/// <summary>
@@ -184,12 +184,12 @@ namespace Dranefen.GUI
 		public Pen SelectionPen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return qmKOjScBN2; }
+            get { return selectionPen; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update selection pen
-				qmKOjScBN2 = value;
+				selectionPen = value;
 
 				// Update selection
 				ResetInvRegionCache();
@@ -203,12 +203,12 @@ namespace Dranefen.GUI
 		public HatchBrush SelectionBrush
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return hLsOTL86oK; }
+            get { return selectionHatchBrush; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
 				// Update selection brush
-				hLsOTL86oK = value;
+				selectionHatchBrush = value;
 
 				// Update selection
 				this.Invalidate();
@@ -222,9 +222,9 @@ namespace Dranefen.GUI
 		public bool AnimateSelection
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return t3HOPp16ov.Enabled; }
+            get { return selectionTimer.Enabled; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { t3HOPp16ov.Enabled = value; }
+            set { selectionTimer.Enabled = value; }
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace Dranefen.GUI
 		public bool IsSelectionEmpty
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return V6qOo6RLAy; }
+            get { return selectionIsEmpty; }
 		}
 
 		/// <summary>
@@ -244,11 +244,11 @@ namespace Dranefen.GUI
 		public float MaximumZoom
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return sTnOQuETWg; }
+            get { return maximumZoom; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				sTnOQuETWg = value;
+				maximumZoom = value;
 
 				// Update zoom
 				Zoom = Zoom;
@@ -262,9 +262,9 @@ namespace Dranefen.GUI
 		public float MinimalZoom
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return andOEGek3B; }
+            get { return minimumZoom; }
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            set { andOEGek3B = value; }
+            set { minimumZoom = value; }
 		}
 
 		/// <summary>
@@ -287,11 +287,11 @@ namespace Dranefen.GUI
 		public bool ShowPageMargins
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return JbGOquijln; }
+            get { return showPageMargins; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				JbGOquijln = value;
+				showPageMargins = value;
 
 				SetPageShadowImages();
 
@@ -306,11 +306,11 @@ namespace Dranefen.GUI
 		public int PageShadowOffset
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return TO2OcWUvmU; }
+            get { return pageShadowOffset; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				TO2OcWUvmU = value;
+				pageShadowOffset = value;
 
 				SetPageShadowImages();
 
@@ -325,13 +325,13 @@ namespace Dranefen.GUI
 		public Color PageBorderColor
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return jPRO6ZQoVr; }
+            get { return pageBorderColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (jPRO6ZQoVr != value)
+				if (pageBorderColor != value)
 				{
-					jPRO6ZQoVr = value;
+					pageBorderColor = value;
 
 					CreatePens();
 
@@ -347,13 +347,13 @@ namespace Dranefen.GUI
 		public float PageBorderWidth
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Q5BOzEpBqd; }
+            get { return pageBorderWidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (Q5BOzEpBqd != value)
+				if (pageBorderWidth != value)
 				{
-					Q5BOzEpBqd = value;
+					pageBorderWidth = value;
 
 					CreatePens();
 
@@ -369,13 +369,13 @@ namespace Dranefen.GUI
 		public Color PageShadowColor
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return BVNOfl59wP; }
+            get { return pageShadowColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (BVNOfl59wP != value)
+				if (pageShadowColor != value)
 				{
-					BVNOfl59wP = value;
+					pageShadowColor = value;
 
 					CreatePens();
 
@@ -391,17 +391,17 @@ namespace Dranefen.GUI
 		public bool AllowSelectionTransform
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return wGci5MiGW0; }
+            get { return allowSelectionTransform; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (wGci5MiGW0 != value)
+				if (allowSelectionTransform != value)
 				{
-					wGci5MiGW0 = value;
+					allowSelectionTransform = value;
 
 					if (value)
 					{
-						if (!cq)
+						if (!selectionBrushesCreated)
 							CreateTransformGrips();
 
 						UpdateTransformGrips();
@@ -421,13 +421,13 @@ namespace Dranefen.GUI
 		public bool RelativeSelectionTransform
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return mayiGsv74F; }
+            get { return relativeSelectionTransform; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (mayiGsv74F != value)
+				if (relativeSelectionTransform != value)
 				{
-					mayiGsv74F = value;
+					relativeSelectionTransform = value;
 					Invalidate();
 				}
 			}
@@ -440,13 +440,13 @@ namespace Dranefen.GUI
 		public bool DrawSelection
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return uP6iBuNBe7; }
+            get { return drawSelection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (uP6iBuNBe7 != value)
+				if (drawSelection != value)
 				{
-					uP6iBuNBe7 = value;
+					drawSelection = value;
 
 					Invalidate();
 				}
@@ -460,12 +460,12 @@ namespace Dranefen.GUI
 		public bool AllowDraggingOutside
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return MFpihBZDm9; }
+            get { return allowDraggingOutside; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (MFpihBZDm9 != value)
-					MFpihBZDm9 = value;
+				if (allowDraggingOutside != value)
+					allowDraggingOutside = value;
 			}
 		}
 
@@ -476,13 +476,13 @@ namespace Dranefen.GUI
 		public BackgroundTypes BackgroundType
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CHEiNVjECO; }
+            get { return backgroundType; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (CHEiNVjECO != value)
+				if (backgroundType != value)
 				{
-					CHEiNVjECO = value;
+					backgroundType = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -496,13 +496,13 @@ namespace Dranefen.GUI
 		public Color BackgroundColor1
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return lZxiCrp3lb; }
+            get { return backgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (lZxiCrp3lb != value)
+				if (backgroundColor != value)
 				{
-					lZxiCrp3lb = value;
+					backgroundColor = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -516,13 +516,13 @@ namespace Dranefen.GUI
 		public Color BackgroundColor2
 		{
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return cs; }
+            get { return backgroundCheckerColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (cs != value)
+				if (backgroundCheckerColor != value)
 				{
-					cs = value;
+					backgroundCheckerColor = value;
 					GenerateCheckerImage();
 					ResetInvRegionCache();
 				}
@@ -536,13 +536,13 @@ namespace Dranefen.GUI
 		public float BackgroundAngle
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return fDCiVPpIKa; }
+            get { return backgroundAngle; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-				if (fDCiVPpIKa != value)
+				if (backgroundAngle != value)
 				{
-					fDCiVPpIKa = value;
+					backgroundAngle = value;
 					GenerateCheckerImage();
 					Invalidate();
 				}
@@ -556,7 +556,7 @@ namespace Dranefen.GUI
 		public GraphicsPath LastSelection
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return iflORDKt1O; }
+            get { return selectionPath; }
 		}
 
 		/// <summary>
@@ -595,7 +595,7 @@ namespace Dranefen.GUI
 		public RectangleF[] SelectionRectangles
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return VWJOrrWFHk; }
+            get { return selectionBoundingBoxes; }
 		}
 
 		/// <summary>
@@ -608,7 +608,7 @@ namespace Dranefen.GUI
 		public object ImageLockObject
 		{
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return e0li9OAL77; }
+            get { return resampleLockObject; }
 		}
 
 		/// <summary>
@@ -618,7 +618,7 @@ namespace Dranefen.GUI
 		public Size ImageSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return cr; }
+            get { return imageSize; }
 		}
 
 		/// <summary>
@@ -642,8 +642,8 @@ namespace Dranefen.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreatePens()
         {
-            Gqvi1ksKqe = new Pen(jPRO6ZQoVr, Q5BOzEpBqd);
-            lpui05vCOO = new SolidBrush(BVNOfl59wP);
+            pageBorderPen = new Pen(pageBorderColor, pageBorderWidth);
+            pageShadowBrush = new SolidBrush(pageShadowColor);
         }
 
 		#endregion

@@ -77,7 +77,7 @@ using System.Runtime.CompilerServices;
          
          pfir = null;
          string result = null;
-         if(Q3kough7aF){
+         if(forceRecaching){
            result = (string) FetchCachedContent(args, CachingModes.None, EntityTypes.PhotoFullDetails, photo_id);
            pfir = (PhotosFullDetailsResponse) ConvertXmlToObject(result, typeof(PhotosFullDetailsResponse));
          }
@@ -87,30 +87,30 @@ using System.Runtime.CompilerServices;
          if(pfir.Status != ResponseStatus.OK)
              throw new FlickrException(pfir.Error);
 
-         if(uCUosw29Gq == TargetProvider.Hq23){ //Hq23 doesnt have a concept of description. In fact, it is likely that it supplies descriptions merely because it interprets Title wrongly
+         if(targetProvider == TargetProvider.Hq23){ //Hq23 doesnt have a concept of description. In fact, it is likely that it supplies descriptions merely because it interprets Title wrongly
              pfir.PhotoDetails.Title = pfir.PhotoDetails.Description;
              pfir.PhotoDetails.Description = null;
          }
 
-         CallDetails cd = (CallDetails) ar.CachingBehaviourDetailsForEntity(EntityTypes.PhotoFullDetails, photo_id);
+         CallDetails cd = (CallDetails) cacheRegistry.CachingBehaviourDetailsForEntity(EntityTypes.PhotoFullDetails, photo_id);
          if(cd != null && pfir.PhotoDetails.Dates.LastUpdate > cd.DateCalled){ //if we are in the situation where we are recaching due to a new tweak on Flickr
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFullDetails, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoTags, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoDates, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoExif, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoPerms, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoComments, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContent, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFavorites, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContexts, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoSizes, photo_id);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.UntaggedPhotoCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.NotInSetPhotoCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentPhotosCollection, Caller.ID);
-            ar.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFullDetails, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoTags, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoDates, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoExif, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoPerms, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoComments, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContent, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoFavorites, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoContexts, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.PhotoSizes, photo_id);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.UntaggedPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.NotInSetPhotoCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentPhotosCollection, Caller.ID);
+            cacheRegistry.HandleTabularCascadingCachingBehaviours(EntityTypes.RecentlyUpdatesPhotoCollection, Caller.ID);
 
-            if(Q3kough7aF){
-              ar.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, hQ1opMDFr6), result, CachingModes.Custom), Q83oqZpBCS, 
+            if(forceRecaching){
+              cacheRegistry.AddToOptionGuide(FlickrIOObjectContainer.FromCallArgs(PrepareCallArgsForKeyComputation(args, accountToken), result, CachingModes.Custom), cacheTextTimeout, 
                 FlickrCallDependancy.ProduceCacheDependancy(EntityTypes.PhotoFullDetails, photo_id));
             }
          }

@@ -22,17 +22,17 @@ namespace Dranefen.GUI {
                 Size trackerSize;
                 float relation;
                 if (ImageSize.Width <= ImageSize.Height) {
-                    relation = (float)this.Dt4OhZPOKl / ImageSize.Height;
-                    trackerSize = new Size((int)(ImageSize.Width * relation), this.Dt4OhZPOKl);
+                    relation = (float)this.imageTrackerSize / ImageSize.Height;
+                    trackerSize = new Size((int)(ImageSize.Width * relation), this.imageTrackerSize);
                 } else {
-                    relation = (float)this.Dt4OhZPOKl / ImageSize.Width;
-                    trackerSize = new Size(this.Dt4OhZPOKl, (int)(ImageSize.Height * relation));
+                    relation = (float)this.imageTrackerSize / ImageSize.Width;
+                    trackerSize = new Size(this.imageTrackerSize, (int)(ImageSize.Height * relation));
                 }
                 Size titleSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL.Height);
                 Size resizerSize = new Size(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_R.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_BR.Height);
-                ahQOwBBu3T = new Bitmap(trackerSize.Width, trackerSize.Height);
-                ci = new Bitmap(trackerSize.Width + titleSize.Width + resizerSize.Width, trackerSize.Height + resizerSize.Width + resizerSize.Height);
-                using (Graphics g = Graphics.FromImage(ahQOwBBu3T)) {
+                imageTrackerTopRow = new Bitmap(trackerSize.Width, trackerSize.Height);
+                imageTrackerMiddleRow = new Bitmap(trackerSize.Width + titleSize.Width + resizerSize.Width, trackerSize.Height + resizerSize.Width + resizerSize.Height);
+                using (Graphics g = Graphics.FromImage(imageTrackerTopRow)) {
                     if (trackerSize.Width <= ImageSize.Width * 2 && trackerSize.Height <= ImageSize.Height * 2) {
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     } else {
@@ -40,7 +40,7 @@ namespace Dranefen.GUI {
                     }
                     lock (ImageLockObject) g.DrawImage(Image, new Rectangle(new Point(0, 0), trackerSize), new Rectangle(new Point(0, 0), new Size(ImageSize.Width, ImageSize.Height)), GraphicsUnit.Pixel);
                 }
-                using (Graphics g = Graphics.FromImage(ci)) {
+                using (Graphics g = Graphics.FromImage(imageTrackerMiddleRow)) {
                     g.DrawImageUnscaled(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TL, new Point(0, 0));
                     using (TextureBrush b = new TextureBrush(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_T)) g.FillRectangle(b, new Rectangle(new Point(titleSize.Width, 0), new Size(trackerSize.Width, Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_T.Height)));
                     g.DrawImageUnscaled(Skin.Skin.Skin_AdvancedPictureBox_ImageTracker_TR, new Point(titleSize.Width + trackerSize.Width, 0));
@@ -68,14 +68,14 @@ namespace Dranefen.GUI {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void SetZoomBox() {
             if (Image != null) {
-                if (this.ahQOwBBu3T != null) {
+                if (this.imageTrackerTopRow != null) {
                     SizeF relation = new SizeF(ImageSize.Width * Zoom, ImageSize.Height * Zoom);
-                    this.Au3OWOp8kh = new Rectangle((int)(-ScrollOffset.X / relation.Width * this.ahQOwBBu3T.Width) + bkFO92ElOW.X, (int)(-ScrollOffset.Y / relation.Height * this.ahQOwBBu3T.Height) + bkFO92ElOW.Y, (int)((float)this.ClientRectangle.Width / relation.Width * this.ahQOwBBu3T.Width), (int)((float)this.ClientRectangle.Height / relation.Height * this.ahQOwBBu3T.Height));
+                    this.zoomBox = new Rectangle((int)(-ScrollOffset.X / relation.Width * this.imageTrackerTopRow.Width) + imageTrackerLocation.X, (int)(-ScrollOffset.Y / relation.Height * this.imageTrackerTopRow.Height) + imageTrackerLocation.Y, (int)((float)this.ClientRectangle.Width / relation.Width * this.imageTrackerTopRow.Width), (int)((float)this.ClientRectangle.Height / relation.Height * this.imageTrackerTopRow.Height));
                 } else {
-                    this.Au3OWOp8kh = Rectangle.Empty;
+                    this.zoomBox = Rectangle.Empty;
                 }
             } else {
-                this.Au3OWOp8kh = Rectangle.Empty;
+                this.zoomBox = Rectangle.Empty;
             }
 		}
 
@@ -103,15 +103,15 @@ namespace Dranefen.GUI {
                 return;
             }
 
-            if (Geometry.IsPointInRectangle(location, new Rectangle(bkFO92ElOW, this.ahQOwBBu3T.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
+            if (Geometry.IsPointInRectangle(location, new Rectangle(imageTrackerLocation, this.imageTrackerTopRow.Size)) && ShowImageTracker == true && IsSelectionMoving == false && IsImageMoving == false) {
                 this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
-            } else if (this.LjtOJCFvqK == false) {
+            } else if (this.allowSelection == false) {
                 this.Cursor = System.Windows.Forms.Cursors.SizeAll;
                 return;
             }
 
-            foreach (RectangleF point in this.VWJOrrWFHk) {
+            foreach (RectangleF point in this.selectionBoundingBoxes) {
                 RectangleF rectangle = this.ImageToScreen(point);
                 if (Geometry.IsPointInRectangle(location, rectangle)) {
                     mouseInSelectionArea = true;
@@ -160,7 +160,7 @@ namespace Dranefen.GUI {
 		/// <param name="e">Additional event arguments.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void VScrollBar_ValueChanged(object sender, EventArgs e) {
-			this.ScrollOffset = new Point(this.ScrollOffset.X, -this.dg5OBtDPrR.Value + this.WftiDOMUG5);
+			this.ScrollOffset = new Point(this.ScrollOffset.X, -this.vScrollBar.Value + this.scrollRangeY);
 		}
 		/// <summary>
 		/// Called when the scroll bar value gets changed from an external component.
@@ -169,7 +169,7 @@ namespace Dranefen.GUI {
 		/// <param name="e">Additional event arguments.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void HScrollBar_ValueChanged(object sender, EventArgs e) {
-			this.ScrollOffset = new Point(this.YVWigmB5NI - qPeOGGAxu0.Value, this.ScrollOffset.Y);
+			this.ScrollOffset = new Point(this.scrollRangeX - hScrollBar.Value, this.ScrollOffset.Y);
 		}
 
 		#endregion
@@ -180,10 +180,10 @@ namespace Dranefen.GUI {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void FitScrollBars() {
-			qPeOGGAxu0.Location = new Point(0, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
-			qPeOGGAxu0.Size = new Size(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
-			dg5OBtDPrR.Location = new Point(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, 0);
-			dg5OBtDPrR.Size = new Size(SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
+			hScrollBar.Location = new Point(0, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
+			hScrollBar.Size = new Size(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
+			vScrollBar.Location = new Point(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, 0);
+			vScrollBar.Size = new Size(SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight);
 		}
 
 		#endregion
@@ -196,16 +196,16 @@ namespace Dranefen.GUI {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPaint(PaintEventArgs e) {
 			Size imageSize = ImageSize;
-			if ((imageSize.Width < this.ClientRectangle.Width || imageSize.Height < this.ClientRectangle.Height) && this.W1jiSFxQHr != null) {
+			if ((imageSize.Width < this.ClientRectangle.Width || imageSize.Height < this.ClientRectangle.Height) && this.backgroundBrush != null) {
 				switch (BackgroundType) {
 					case BackgroundTypes.Solid:
 						break;
 					case BackgroundTypes.Radial:
 						e.Graphics.FillRectangle(new SolidBrush(BackgroundColor1), this.ClientRectangle);
-						e.Graphics.FillRectangle(this.W1jiSFxQHr, this.ClientRectangle);
+						e.Graphics.FillRectangle(this.backgroundBrush, this.ClientRectangle);
 						break;
 					default:
-						e.Graphics.FillRectangle(this.W1jiSFxQHr, this.ClientRectangle);
+						e.Graphics.FillRectangle(this.backgroundBrush, this.ClientRectangle);
 						break;
 				}
 			}
@@ -213,7 +213,7 @@ namespace Dranefen.GUI {
 				PaintImage(e);
 				PaintSelection(e);
 				PaintImageTracker(e);
-				if (dg5OBtDPrR.Visible || qPeOGGAxu0.Visible) {
+				if (vScrollBar.Visible || hScrollBar.Visible) {
 					e.Graphics.FillRectangle(new SolidBrush(this.BackColor), new Rectangle(this.ClientRectangle.Width - SystemInformation.VerticalScrollBarWidth, this.ClientRectangle.Height - SystemInformation.HorizontalScrollBarHeight, SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight));
 				}
 			}
@@ -238,13 +238,13 @@ namespace Dranefen.GUI {
 				translation.X -= (int)(Zoom / 2);
 				translation.Y -= (int)(Zoom / 2);
 				RectangleF imageDisplayTarget = new RectangleF(translation, size);
-				if (this.viriOFlEMM == true) {
-					this.bMKOdkYJBt.ResetTransform();
-					this.bMKOdkYJBt.TranslateTransform(translation.X, translation.Y);
+				if (this.imageSupportsAlpha == true) {
+					this.alphaBackgroundBrush.ResetTransform();
+					this.alphaBackgroundBrush.TranslateTransform(translation.X, translation.Y);
 					if (Zoom >= 1) {
-						e.Graphics.FillRectangle(this.bMKOdkYJBt, imageDisplayTarget);
+						e.Graphics.FillRectangle(this.alphaBackgroundBrush, imageDisplayTarget);
 					} else {
-						e.Graphics.FillRectangle(this.bMKOdkYJBt, new RectangleF(translation, size));
+						e.Graphics.FillRectangle(this.alphaBackgroundBrush, new RectangleF(translation, size));
 					}
 				}
 				if (Zoom >= 1) {
@@ -258,18 +258,18 @@ namespace Dranefen.GUI {
 				} else if (this.ResampledImage != null) {
 					e.Graphics.DrawImage(this.ResampledImage, translation);
 				}
-				if (this.JbGOquijln == true) {
-					if (this.Gqvi1ksKqe != null) {
-						imageDisplayTarget.Width += this.Q5BOzEpBqd;
-						imageDisplayTarget.Height += this.Q5BOzEpBqd;
-						imageDisplayTarget.Offset(-this.Q5BOzEpBqd, -this.Q5BOzEpBqd);
-						e.Graphics.DrawRectangle(this.Gqvi1ksKqe, imageDisplayTarget.X, imageDisplayTarget.Y, imageDisplayTarget.Width, imageDisplayTarget.Height);
+				if (this.showPageMargins == true) {
+					if (this.pageBorderPen != null) {
+						imageDisplayTarget.Width += this.pageBorderWidth;
+						imageDisplayTarget.Height += this.pageBorderWidth;
+						imageDisplayTarget.Offset(-this.pageBorderWidth, -this.pageBorderWidth);
+						e.Graphics.DrawRectangle(this.pageBorderPen, imageDisplayTarget.X, imageDisplayTarget.Y, imageDisplayTarget.Width, imageDisplayTarget.Height);
 					}
-					if (this.ihhi2Yh6m7 != null) {
-						e.Graphics.DrawImageUnscaled(this.ihhi2Yh6m7, (int)Math.Round(imageDisplayTarget.X), (int)Math.Round(imageDisplayTarget.Bottom));
+					if (this.pageShadowBottomImage != null) {
+						e.Graphics.DrawImageUnscaled(this.pageShadowBottomImage, (int)Math.Round(imageDisplayTarget.X), (int)Math.Round(imageDisplayTarget.Bottom));
 					}
-					if (this.cp != null) {
-						e.Graphics.DrawImageUnscaled(this.cp, (int)Math.Round(imageDisplayTarget.Right), (int)Math.Round(imageDisplayTarget.Top + 1f));
+					if (this.pageShadowRightImage != null) {
+						e.Graphics.DrawImageUnscaled(this.pageShadowRightImage, (int)Math.Round(imageDisplayTarget.Right), (int)Math.Round(imageDisplayTarget.Top + 1f));
 					}
 				}
 			} else {
@@ -294,7 +294,7 @@ namespace Dranefen.GUI {
 				return;
 			}
 			if (this.DrawSelection == true) {
-				e.Graphics.FillRegion(this.hLsOTL86oK, this.nt5iZLDblb);
+				e.Graphics.FillRegion(this.selectionHatchBrush, this.selectionOutlineRegion);
 			}
 			if (LastSelection.PointCount > 0) {
 				transform = new Matrix();
@@ -303,11 +303,11 @@ namespace Dranefen.GUI {
 				transform.Scale(Zoom, Zoom);
 				selectionArea = LastSelection.Clone() as GraphicsPath;
 				selectionArea.Transform(transform);
-				e.Graphics.DrawPath(this.qmKOjScBN2, selectionArea);
+				e.Graphics.DrawPath(this.selectionPen, selectionArea);
 				transform.Dispose();
 				selectionArea.Dispose();
 			}
-			if (this.AllowSelectionTransform == false || this.JCAi3pcOZZ == null) {
+			if (this.AllowSelectionTransform == false || this.transformedBoundingBoxes == null) {
 				return;
 			}
 			zoomedBoundingMatrix = new Matrix();
@@ -315,19 +315,19 @@ namespace Dranefen.GUI {
 			e.Graphics.Transform = zoomedBoundingMatrix;
 			if (this.RelativeSelectionTransform == true) {
 				transformPoints = new RectangleF[4];
-				transformPoints[0] = this.JCAi3pcOZZ[0];
-				transformPoints[1] = this.JCAi3pcOZZ[2];
-				transformPoints[2] = this.JCAi3pcOZZ[5];
-				transformPoints[3] = this.JCAi3pcOZZ[7];
+				transformPoints[0] = this.transformedBoundingBoxes[0];
+				transformPoints[1] = this.transformedBoundingBoxes[2];
+				transformPoints[2] = this.transformedBoundingBoxes[5];
+				transformPoints[3] = this.transformedBoundingBoxes[7];
 			} else {
-				transformPoints = this.JCAi3pcOZZ;
+				transformPoints = this.transformedBoundingBoxes;
 			}
-			e.Graphics.FillRectangles(this.sE6imREFVg, transformPoints);
-			e.Graphics.DrawRectangle(this.cD5ibkBPvU, this.G1hi72hU3U.X, this.G1hi72hU3U.Y, this.G1hi72hU3U.Width, this.G1hi72hU3U.Height);
+			e.Graphics.FillRectangles(this.hotHighlightBrush, transformPoints);
+			e.Graphics.DrawRectangle(this.hotHighlightPen, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 			e.Graphics.ResetTransform();
-			e.Graphics.FillRectangles(this.coLiwSHbaN, transformPoints);
+			e.Graphics.FillRectangles(this.highlightBrush, transformPoints);
 			e.Graphics.DrawRectangles(Pens.Black, transformPoints);
-			e.Graphics.DrawRectangle(this.vEFikydcW3, this.G1hi72hU3U.X, this.G1hi72hU3U.Y, this.G1hi72hU3U.Width, this.G1hi72hU3U.Height);
+			e.Graphics.DrawRectangle(this.highlightPen, this.selectionRectangle.X, this.selectionRectangle.Y, this.selectionRectangle.Width, this.selectionRectangle.Height);
 		}
 
 		#endregion
