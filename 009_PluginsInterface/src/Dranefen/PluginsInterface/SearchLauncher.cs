@@ -247,8 +247,6 @@ namespace Dranefen.PluginsInterface.Searching {
                 this.failedFiles.Clear();
 
                 this.matchedFiles.Clear();
-
-                this.CancelSearch(true);
             }
         }
 
