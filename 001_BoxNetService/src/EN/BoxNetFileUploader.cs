@@ -103,7 +103,10 @@ namespace Dranefen.BoxNetServices
 
 				    if (context.FailureCount > 3)
 				    {
-				        throw;
+				        context.Request.Abort();
+				        ResetAndFinish();
+				        OnUploadFailed(this, new UploadFinishedEventArgs(null));
+				        return;
 				    }
 				}
 
@@ -124,10 +127,17 @@ namespace Dranefen.BoxNetServices
 			    context.Response.Close();
 			
 			// All data was uploaded, get response
-			r = GetUploadResponse(context.Request);
+			try
+			{
+				r = GetUploadResponse(context.Request);
+			}
+			catch (WebException)
+			{
+				r = null;	// An HTTP error or a timeout: the upload failed
+			}
 			ResetAndFinish();
 
-			if (r.Status == TextDecoder.DecodeBase64("429e"))	// I explicit used the Status as it's the flag that the operation was successful
+			if (r != null && r.Status == TextDecoder.DecodeBase64("429e"))	// I explicit used the Status as it's the flag that the operation was successful
 			{
 				OnUploadFinished(this, new UploadFinishedEventArgs(r));
 			} 

@@ -148,6 +148,8 @@ namespace Dranefen.Global
                     };
                     uploader.UploadFailed += delegate(object sender, UploadFinishedEventArgs e)
                     {
+                        if (e.UploadResult == null)
+                            throw new IOException("The upload did not reach Box.net.");
                         throw new BoxNetException(e.UploadResult.Status);
                     };
                     uploader.UploadPhotoAndWait();
