@@ -148,6 +148,30 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void TheCustomSizeDialogGivesTheSizeItShows()
+        {
+            using (Dranefen.GUI.Dialogs.ResizeDialog dialog = new Dranefen.GUI.Dialogs.ResizeDialog(new Size(1024, 768), true))
+            {
+                Func<string, object> field = name => typeof(Dranefen.GUI.Dialogs.ResizeDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                NumericUpDown width = (NumericUpDown)field("widthSelect"), height = (NumericUpDown)field("heightSelect");
+                Dranefen.GUI.CheckBox keepRatio = (Dranefen.GUI.CheckBox)field("lockAspectRatio");
+
+                // with the ratio kept, a height too small or too large for a width is held to the box's range
+                width.Value = 1;
+                Assert.Equal(new Size(1, 1), dialog.NewSize);
+                height.Value = 9000;
+                Assert.Equal(new Size(10000, 9000), dialog.NewSize);
+
+                keepRatio.Checked = false;
+                width.Value = 500;
+                keepRatio.Checked = true;
+                Assert.Equal(new Size(1024, 768), dialog.NewSize);
+                Assert.Equal(1024, width.Value);
+                Assert.False(dialog.OriginalSizeChanged);
+            }
+        }
+
+        [Fact]
         public void ExportingWritesTheChosenFormatBesideTheOriginals()
         {
             string png = Picture("b.png", 300, 200, ImageFormat.Png);

@@ -65,8 +65,10 @@ namespace Dranefen.GUI.Dialogs
             this.widthSelect.Value = (decimal)this.originalSize.Width;
             this.heightSelect.Value = (decimal)this.originalSize.Height;
          }
+         this.newSize = this.originalSize;
          this.sizeRawPreview.Visible = true;
          this.updating = false;
+         this.updateSizeChanged();
       }
       private void widthSelect_ValueChanged(object e, EventArgs f)
       {
@@ -92,7 +94,7 @@ namespace Dranefen.GUI.Dialogs
             }
             else
             {
-               this.newSize.Height = (int)(this.newSize.Width / this.aspectRatio);
+               this.newSize.Height = Math.Max(1, Math.Min((int)this.heightSelect.Maximum, (int)(this.newSize.Width / this.aspectRatio)));
                this.heightSelect.Value = (decimal)this.newSize.Height;
             }
          }
@@ -123,7 +125,7 @@ namespace Dranefen.GUI.Dialogs
             }
             else
             {
-               this.newSize.Width = (int)(this.newSize.Height * this.aspectRatio);
+               this.newSize.Width = Math.Max(1, Math.Min((int)this.widthSelect.Maximum, (int)(this.newSize.Height * this.aspectRatio)));
                this.widthSelect.Value = (decimal)this.newSize.Width;
             }
          }
