@@ -224,8 +224,10 @@ namespace ImageResize
 				widthUpDown.Value = ToDecimal(originalSize.Width);
 				heightUpDown.Value = ToDecimal(originalSize.Height);
 			}
+			targetSize = originalSize;
 			aspectRatioPictureBox.Visible = true;
 			isUpdating = false;
+			UpdateSizeChanged();
 		}
 
 		private void WidthUpDown_ValueChanged(object sender, EventArgs e)
@@ -252,7 +254,7 @@ namespace ImageResize
 				}
 				else
 				{
-					targetSize.Height = (int)(targetSize.Width / aspectRatio);
+					targetSize.Height = System.Math.Max(1, System.Math.Min((int)heightUpDown.Maximum, (int)(targetSize.Width / aspectRatio)));
 					heightUpDown.Value = ToDecimal(targetSize.Height);
 				}
 			}
@@ -284,7 +286,7 @@ namespace ImageResize
 				}
 				else
 				{
-					targetSize.Width = (int)(targetSize.Height * aspectRatio);
+					targetSize.Width = System.Math.Max(1, System.Math.Min((int)widthUpDown.Maximum, (int)(targetSize.Height * aspectRatio)));
 					widthUpDown.Value = (decimal)targetSize.Width;
 				}
 			}
