@@ -97,6 +97,22 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void AnItemWhoseWindowWasMadeAgainCanBeRemovedFromItsMenuOrTaskGroup()
+        {
+            foreach (Control owner in new Control[] { new Dranefen.GUI.Menu(), new FloatingTaskPanelGroup() })
+                using (owner)
+                {
+                    Control item = new Control();
+                    owner.Controls.Add(item);
+                    typeof(Control).GetMethod("RecreateHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(item, null);
+
+                    owner.Controls.Remove(item);
+
+                    Assert.Empty(owner.Controls);
+                }
+        }
+
+        [Fact]
         public void TrackBarValueStaysInItsRange()
         {
             HorizontalTrackBar trackBar = new HorizontalTrackBar();

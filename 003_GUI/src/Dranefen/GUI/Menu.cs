@@ -353,6 +353,15 @@ public sealed class Menu : Panel, ISupportInitialize
 	protected override void OnControlAdded(ControlEventArgs e)
 	{
 		e.Control.Resize += OnControlResize;
+		Control added = e.Control;
+		IntPtr lastHandle = added.Handle;
+		added.HandleCreated += delegate(object s, EventArgs a)
+		{
+			int index = Array.IndexOf(_itemHandles, lastHandle);
+			if (index >= 0)
+				_itemHandles[index] = added.Handle;
+			lastHandle = added.Handle;
+		};
 		Array.Resize(ref _itemHandles, _itemHandles.Length + 1);
 		_itemHandles[_itemHandles.Length - 1] = e.Control.Handle;
 		RefreshLayout();
