@@ -36,6 +36,7 @@ namespace Dranefen.GUI {
             messageCollection.Remove(message);
             if (messageCollection.Count == 0) {
                 this.showTimer.Enabled = false;
+                this.messageLabel.Text = "...";
             }
         }
 
@@ -47,6 +48,7 @@ namespace Dranefen.GUI {
             this.messageCollection.RemoveAt(index);
             if (this.messageCollection.Count == 0) {
                 this.showTimer.Enabled = false;
+                this.messageLabel.Text = "...";
             }
         }
 
