@@ -111,7 +111,7 @@ namespace Dranefen.GUI
                 return;
             }
             y = (int)VerticalScroll.Value;
-            y += e.Delta / 120 * System.Windows.Forms.SystemInformation.MouseWheelScrollLines;
+            y -= e.Delta / 120 * System.Windows.Forms.SystemInformation.MouseWheelScrollLines;
             VerticalScroll.Value = Math.Max((int)Math.Min(y, VerticalScroll.Maximum), (int)VerticalScroll.Minimum);
             base.OnMouseWheel(e);
         }
