@@ -21,6 +21,16 @@ namespace Visions.Tests
             Hashtable args = new Hashtable { { "perms", "write" }, { "api_key", "9a0554259914a86fb9e7eb014e4e5d52" } };
             Assert.Equal("a02506b31c1cd46c2e0b6380fb94eb3d", FlickrConnector.CalculateSignature("000005fab4534d05", args));
         }
+
+        [Fact]
+        public void AnUploadAllowanceOfTwoGigabytesOrMoreIsRead()
+        {
+            System.Xml.XmlDocument reply = new System.Xml.XmlDocument();
+            reply.LoadXml("<user id=\"1@N01\" ispro=\"0\"><bandwidth maxbytes=\"3221225472\" usedbytes=\"0\" remainingbytes=\"3221225472\" /></user>");
+
+            Assert.Equal(3221225472L, UploadStatus.ParseFromXml(reply.DocumentElement).Bandwidth.RemainingBytes);
+            Assert.Equal(3221225472L, ((UploadStatus)new System.Xml.Serialization.XmlSerializer(typeof(UploadStatus), new System.Xml.Serialization.XmlRootAttribute("user")).Deserialize(new StringReader(reply.OuterXml))).Bandwidth.MaxBytes);
+        }
     }
 
     /// <summary>

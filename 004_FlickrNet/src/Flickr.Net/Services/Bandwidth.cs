@@ -11,13 +11,13 @@ namespace Dranefen.FlickrServices
 	public sealed class Bandwidth
 	{
 		private int _max;
-		private int _maxBytes;
+		private long _maxBytes;
 		private int _maxKB;
 		private int _used;
-		private int _usedBytes;
+		private long _usedBytes;
 		private int _usedKB;
 		private int _remaining;
-		private int _remainingBytes;
+		private long _remainingBytes;
 		private int _remainingKB;
 		private int _unlimited;
 
@@ -35,7 +35,7 @@ namespace Dranefen.FlickrServices
 		/// Gets or sets the monthly upload bandwidth, in bytes.
 		/// </summary>
 		[XmlAttribute("maxbytes", Form = XmlSchemaForm.Unqualified)]
-		public int MaxBytes
+		public long MaxBytes
 		{
 			get { return _maxBytes; }
 			set { _maxBytes = value; }
@@ -65,7 +65,7 @@ namespace Dranefen.FlickrServices
 		/// Gets or sets the bandwidth used this month, in bytes.
 		/// </summary>
 		[XmlAttribute("usedbytes", Form = XmlSchemaForm.Unqualified)]
-		public int UsedBytes
+		public long UsedBytes
 		{
 			get { return _usedBytes; }
 			set { _usedBytes = value; }
@@ -95,7 +95,7 @@ namespace Dranefen.FlickrServices
 		/// Gets or sets the bandwidth left this month, in bytes.
 		/// </summary>
 		[XmlAttribute("remainingbytes", Form = XmlSchemaForm.Unqualified)]
-		public int RemainingBytes
+		public long RemainingBytes
 		{
 			get { return _remainingBytes; }
 			set { _remainingBytes = value; }

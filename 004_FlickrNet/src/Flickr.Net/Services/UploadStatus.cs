@@ -112,7 +112,7 @@ namespace Dranefen.FlickrServices
 					lus.Bandwidth.Max = Convert.ToInt32(bandwidthNode.Attributes["max"].Value);
 
 				if (bandwidthNode.Attributes["maxbytes"] != null)
-					lus.Bandwidth.MaxBytes = Convert.ToInt32(bandwidthNode.Attributes["maxbytes"].Value);
+					lus.Bandwidth.MaxBytes = Convert.ToInt64(bandwidthNode.Attributes["maxbytes"].Value);
 				
 				if (bandwidthNode.Attributes["maxkb"] != null)
 					lus.Bandwidth.MaxKB = Convert.ToInt32(bandwidthNode.Attributes["maxkb"].Value);
@@ -121,7 +121,7 @@ namespace Dranefen.FlickrServices
 					lus.Bandwidth.Used = Convert.ToInt32( bandwidthNode.Attributes["used"].Value);
 				
 				if (bandwidthNode.Attributes["usedbytes"] != null)
-					lus.Bandwidth.UsedBytes = Convert.ToInt32(bandwidthNode.Attributes["usedbytes"].Value);
+					lus.Bandwidth.UsedBytes = Convert.ToInt64(bandwidthNode.Attributes["usedbytes"].Value);
 				
 				if (bandwidthNode.Attributes["usedkb"] != null)
 					lus.Bandwidth.UsedKB = Convert.ToInt32(bandwidthNode.Attributes["usedkb"].Value);
@@ -130,7 +130,7 @@ namespace Dranefen.FlickrServices
 					lus.Bandwidth.Remaining = Convert.ToInt32( bandwidthNode.Attributes["remaining"].Value );
 				
 				if (bandwidthNode.Attributes["remainingbytes"] != null)
-					lus.Bandwidth.RemainingBytes = Convert.ToInt32(bandwidthNode.Attributes["remainingbytes"].Value);
+					lus.Bandwidth.RemainingBytes = Convert.ToInt64(bandwidthNode.Attributes["remainingbytes"].Value);
 				
 				if (bandwidthNode.Attributes["remainingkb"] != null)
 					lus.Bandwidth.RemainingKB = Convert.ToInt32(bandwidthNode.Attributes["remainingkb"].Value);
