@@ -79,6 +79,7 @@ namespace Dranefen.Plugins.AutoDesigner
                 _textFormat.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
 
 	    reader.ReadEndElement();
+            reader.ReadEndElement();
         }
 
         void IXmlSerializable.WriteXml(XmlWriter writer)
