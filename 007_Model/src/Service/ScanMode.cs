@@ -34,7 +34,7 @@ namespace ImageStats
             if (!saved)
             {
                 saved = true;
-                SaveCacheToPath(cache, cachePath);
+                SaveCacheToPath(Cache, cachePath);
             }
         }
 
