@@ -99,6 +99,27 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void AWaitingRunCanBeAbortedFromAnotherThread()
+        {
+            Bitmap bitmap = Filled(800, Color.Black);
+            FilterProcessor processor = new FilterProcessor(bitmap);
+            processor.TotalThreads = 2;
+            processor.EnableMultiThreadingOnWait = true;
+            bool aborted = false;
+            processor.FilterAborted += delegate { aborted = true; };
+            Thread run = new Thread(() => processor.Apply(new BlurFilter(), new BlurParameters(40), true)) { IsBackground = true };
+            run.Start();
+            Thread.Sleep(100);
+            Thread abort = new Thread(processor.Abort) { IsBackground = true };
+            abort.Start();
+
+            Assert.True(abort.Join(10000));
+            Assert.True(run.Join(10000));
+            Assert.True(aborted);
+            Assert.Equal(ProcessStates.Idle, processor.FilterState);
+        }
+
+        [Fact]
         public void AnEditAfterAnUndoPastTheSavedPictureIsNotSaved()
         {
             Bitmap bitmap = Filled(4, Color.Black);

@@ -673,8 +673,8 @@ namespace Dranefen.PluginServices.Filtering {
 				for (int i = 0; i < threadsCompleted; i++)
 					threadWorking[i].Start(new FilterProcessor.ThreadWorkItem(threadsData[i], filterModule, processFilterArgs.GetArguments()));
 
-				// wait
-				if (wait) filteringDone.WaitOne();
+				// wait, letting Abort (from a failing worker or another thread) take the state lock meanwhile
+				if (wait) { Monitor.Exit(syncState); try { filteringDone.WaitOne(); } finally { Monitor.Enter(syncState); } }
 			}
 			else
 			{
