@@ -48,7 +48,7 @@ namespace Dranefen.PluginsInterface.Searching
 			switch (this._TextCompareModes)
 			{
 			case TextCompareModes.Equals:
-				return text == compareWith;
+				return string.Equals(text, compareWith, this._ComparisonType);
 			case TextCompareModes.Contains:
 				return text.IndexOf(compareWith, 0, text.Length, this._ComparisonType) > -1;
 			default:
