@@ -554,7 +554,7 @@ namespace Dranefen.PluginsInterface.Automation
                         throw new ArgumentNullException(a.j(""));
 
                     if (null != fileStream)
-                        fileStream.Close();
+                        CommitFileStreamChanges();
 
                     System.IO.File.Move(affectedFile.FullName, CumulativeFileName.FullName);
                     affectedFile.FullName = cumulativeFileName.FullName;
@@ -587,8 +587,8 @@ namespace Dranefen.PluginsInterface.Automation
                 if (fileAttributesLoaded)
                     if (null != fileStream)
                     {
-                        // close the cached stream before the attributes are written
-                        fileStream.Close();
+                        // write and close the cached stream before the attributes are written
+                        CommitFileStreamChanges();
                         sysFile = new FileInfo(affectedFile.FullName);
                         sysFile.Attributes = fileAttributes;
                         return ExecutionResult.Success;
@@ -626,7 +626,7 @@ namespace Dranefen.PluginsInterface.Automation
                     return ExecutionResult.Success;
 
                 else if (null != fileStream)
-                    fileStream.Close();
+                    CommitFileStreamChanges();
 
                 WriteFileDates(affectedFile, fileDates);
                 return ExecutionResult.Success;
