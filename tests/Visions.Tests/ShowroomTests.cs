@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Dranefen.Showroom;
 using SlimDX;
@@ -124,6 +125,19 @@ namespace Visions.Tests
             Assert.False(many.Thumbnails[0].InScene);
             Assert.True(many.Thumbnails[perLevel].InScene);
             Assert.Equal(255, many.Thumbnails[perLevel].Alpha);
+        }
+
+        [Fact]
+        public void TheCircleLayoutGivesEachThumbnailOfAPageItsOwnPlace()
+        {
+            Board board = AddBoard(Pictures("circle", 20));
+            Settle();
+            board.PositioningType = Board.PositioningTypes.Circle;
+            Settle();
+
+            int perLevel = Math.Min(20, board.Rows * board.Columns);
+            Assert.NotEqual(board.Rows, board.Columns);
+            Assert.Equal(perLevel, Enumerable.Range(0, 20).Select(i => board.Thumbnails[i]).Where(t => t.Index < perLevel).Select(t => t.Position).Distinct().Count());
         }
 
         static void Near(Vector3 expected, Vector3 actual)

@@ -781,7 +781,7 @@ namespace Dranefen.Showroom
       [MethodImpl(MethodImplOptions.NoInlining)]
       private Vector3 CalculateBasicLocation(Thumbnail th, int col, int row, int i)
       {
-         int page = col + row * this.Board.Rows;
+         int page = col + row * this.Board.Columns;
 
          float left = this.Board.ThumbsArea.Left * this.BoardCollection.BoardWidth;
          float right = this.Board.ThumbsArea.Right * this.BoardCollection.BoardWidth;
@@ -851,7 +851,7 @@ namespace Dranefen.Showroom
             case Board.PositioningTypes.Cards:
                r = new Random((col + 1) * (row + 1) * (i + 1));
                angle = (float)r.NextDouble();
-               if ((col + row * this.Board.Rows) % 2 == 0)
+               if ((col + row * this.Board.Columns) % 2 == 0)
                   angle = -angle;
                if (col == 0)
                   angle = angle / 10;
