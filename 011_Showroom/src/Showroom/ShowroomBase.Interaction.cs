@@ -354,7 +354,7 @@ namespace Dranefen.Showroom
 			{
 				previewCache[key].index++;
 			}
-			if (0 != key)
+			else if (0 != key)
 			{
 				if (null != texture)
 				{
