@@ -134,6 +134,10 @@ namespace BoardItemIndexing
             {
                 return;
             }
+            if (!Equals(oldItem, newItem) && ContainsItem(newItem))
+            {
+                throw new DuplicateItemException();
+            }
             Board board = boardByItem[oldItem];
             itemsByBoard[board].Remove(oldItem);
             itemsByBoard[board].Add(newItem);
