@@ -173,7 +173,7 @@ namespace fS7UQGBpggGPEtyvnrM
       {
          DS6ineWvqO.Controls.Clear();
 
-         if ( e.NotesCollection.Notes != null )
+         if ( e.NotesCollection != null && e.NotesCollection.Notes != null )
          {
             PhotoNote[] Notes = e.NotesCollection.Notes;
 

@@ -513,7 +513,7 @@ internal sealed class PhotoViewerPanel : UserControl
     private void LoadNotes(FullPhotoDetails details)
     {
         notesList.Controls.Clear();
-        if (details.NotesCollection.Notes != null)
+        if (details.NotesCollection != null && details.NotesCollection.Notes != null)
         {
             foreach (PhotoNote note in details.NotesCollection.Notes)
                 AddNoteEditor(new NoteEditor(details.ID, details.Owner.NSID, note));
