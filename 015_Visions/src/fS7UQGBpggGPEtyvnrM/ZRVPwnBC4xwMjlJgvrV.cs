@@ -60,7 +60,7 @@ namespace fS7UQGBpggGPEtyvnrM
 
         private void lYMgm5Ecm(PhotoTag[] tags)
         {
-            if (tags == null)
+            if (tags == null || tags.Length == 0)
             {
                 if (rLdqg1dgAo)
                 {
