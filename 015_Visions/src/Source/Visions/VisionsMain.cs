@@ -982,15 +982,15 @@ public sealed partial class ShowroomView: System.Windows.Forms.UserControl
 		this.printImageMenuItem.ShortcutKeyDisplayString = StringDecryptor.DecryptString(-949658010);
 		this.printImageMenuItem.Size = new System.Drawing.Size(175, 22);
 		this.printImageMenuItem.Text = "Print image";
-		this.printImageMenuItem.Click += new System.EventHandler((sender, e) =>
+		this.desktopBackgroundMenuItem.Click += new System.EventHandler((sender, e) =>
 		{
 			if (this.showroom.SelectedThumbnails.Count > 0)
 			{
-				this.RemoveThumbnails(this.showroom.SelectedThumbnails);
+				Dranefen.Global.MainApplication.SetWallpaper(this.showroom.SelectedThumbnails[0].Info.FullName, this);
 				return;
 			}
 			Dranefen.Showroom.Thumbnail thumbnail = this.GetContextThumbnail(sender);
-			this.RemoveThumbnail(thumbnail);
+			Dranefen.Global.MainApplication.SetWallpaper(thumbnail.Info.FullName, this);
 		});
 		// 
 		// thumbnailSeparator1
@@ -1032,7 +1032,7 @@ public sealed partial class ShowroomView: System.Windows.Forms.UserControl
 		this.desktopBackgroundMenuItem.Name = "tm";
 		this.desktopBackgroundMenuItem.Size = new System.Drawing.Size(175, 22);
 		this.desktopBackgroundMenuItem.Text = "Set image as desktop background";
-		this.desktopBackgroundMenuItem.Click += new System.EventHandler((sender, e) =>
+		this.printImageMenuItem.Click += new System.EventHandler((sender, e) =>
 		{
 			System.Collections.Generic.List<string> files = new System.Collections.Generic.List<string>();
 			string currentFile = StringDecryptor.DecryptString(-949658663);
