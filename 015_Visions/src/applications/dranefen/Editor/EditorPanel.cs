@@ -365,7 +365,7 @@ namespace Dranefen.Editor
             QuLrrBSYtT(RSyIF2HYvN, redoDescription);
 
             BCeI71vRMt.Enabled = xVminEXQOH(RSyIF2HYvN) || xVminEXQOH(CqII6QRtDp);
-            whALlqbw2(!kXx47ElHal.d33WSfy6B());
+            whALlqbw2(kXx47ElHal != null && !kXx47ElHal.d33WSfy6B());
             unX2rN23N();
         }
 
