@@ -320,9 +320,13 @@ namespace Visions.Tests
                 Assert.Equal(new[] { "Summer 2010", "summer beach" }, found.OrderBy(f => f));
                 Assert.NotNull(box.ResultsList);
                 Assert.True(WaitFor(() => box.ResultsList.Visible));
+                Control results = (Control)box.ResultsList.GetType().GetField("controlsList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box.ResultsList);
+                Assert.True(WaitFor(() => results.Controls.Count == 2));
+                Control first = results.Controls[0];
 
                 box.Text = "";
                 Assert.False(box.ResultsList.Visible);
+                Assert.True(first.IsDisposed);
             }
             Directory.Delete(root, true);
         }

@@ -55,6 +55,8 @@ namespace Dranefen.GUI.Controls
 			mFolderSuggestControl.SearchStopped += (s, e) =>
 			{
 				Visible = false;
+				while (controlsList.Controls.Count > 0)
+					controlsList.Controls[0].Dispose();	// disposing removes it from the list
 				controlsList.Controls.Clear();
 			};
 
@@ -200,6 +202,8 @@ namespace Dranefen.GUI.Controls
 
 			mIsSearching = true;
 
+			while (controlsList.Controls.Count > 0)
+				controlsList.Controls[0].Dispose();	// disposing removes it from the list
 			controlsList.Controls.Clear();
 
 			closeBtnPanel.Visible = false;
