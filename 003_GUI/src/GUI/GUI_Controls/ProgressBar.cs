@@ -111,7 +111,7 @@ namespace Dranefen.GUI
         }
 
         string valueFormat = Definitions.DefaultProgressBarValueFormat;
-        string prevValueFormat = null;
+        string prevValueFormat = Definitions.DefaultProgressBarValueFormat;
 
         public string ValueFormat
         {
