@@ -140,6 +140,10 @@ namespace Visions.Tests
             string url = FlickrConnector.GetPhotoSourceUrl(connector.Provider, info.Farm, info.Server, info.ID, info.Secret, "square", "s");
             using (Bitmap square = FlickrPhotoDownloader.DownloadPhoto(connector, id, url))
                 Assert.Equal(new Size(75, 75), square.Size);
+            // a photo the service does not have is an error, and the downloader can be asked again
+            FlickrPhotoDownloader missing = new FlickrPhotoDownloader(connector, "999999", url.Replace(id, "999999"));
+            Assert.Equal(404, Code(missing.DownloadPhotoAndWait));
+            Assert.Equal(404, Code(missing.DownloadPhotoAndWait));
             Assert.Equal(1, Code(() => connector.Photos_GetInfo("999999")));
         }
 

@@ -36,6 +36,8 @@ namespace Dranefen.FlickrServices
 			public MemoryStream saveStream;
 			// retry counter
 			public int retryCounter;
+			// the first error of the download
+			public Exception error;
 		}
 
 		// event raised when download has been started
@@ -148,8 +150,10 @@ namespace Dranefen.FlickrServices
 				state.readStream.BeginRead( state.buffer, 0, sDownloadStruct.BufferSize,
 					new AsyncCallback( OnDataAvailable ), state );
 			}
-			catch
+			catch ( Exception ex )
 			{
+				if ( state.error == null )
+					state.error = ex;
 				// increase retry counter
 				state.retryCounter++;
 
@@ -191,6 +195,9 @@ namespace Dranefen.FlickrServices
 					// stop receiving data if user requested to stop
 					if ( state.userCancled )
 					{
+						// close the response and abort the connection
+						state.response.Close( );
+						state.request.Abort( );
 						WorkCompleted( );
 						return;
 					}
@@ -209,8 +216,10 @@ namespace Dranefen.FlickrServices
 				state.readStream.BeginRead( state.buffer, 0, sDownloadStruct.BufferSize,
 					new AsyncCallback( OnDataAvailable ), state );
 			}
-			catch
+			catch ( Exception ex )
 			{
+				if ( state.error == null )
+					state.error = ex;
 				// increase retry counter
 				state.retryCounter++;
 				if ( state.retryCounter <= 3 )
@@ -261,6 +270,7 @@ namespace Dranefen.FlickrServices
 		// When work is completed
 		private void WorkCompleted( )
 		{
+			busy = false;
 			if ( doneEvent != null )
 				doneEvent.Set( );
 		}
@@ -336,6 +346,9 @@ namespace Dranefen.FlickrServices
 						// wait for thread end ?
 						if ( waitForEnd )
 							doneEvent.WaitOne( );
+						// a download given up after its retries throws its first error
+						if ( waitForEnd && dlStruct.saveStream == null )
+							throw dlStruct.error;
 					}
 					catch ( WebException ex )
 					{
