@@ -120,6 +120,29 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void TwoPartsFinishingTogetherFinishTheRunOnce()
+        {
+            FilterProcessor processor = new FilterProcessor(Filled(64, Color.Black));
+            processor.TotalThreads = 2;
+            int finalized = 0;
+            ManualResetEvent completed = new ManualResetEvent(false);
+            processor.FilterFinalizing += delegate { Interlocked.Increment(ref finalized); };
+            processor.FilterCompleted += delegate { completed.Set(); };
+
+            // both parts are filtered while the completion is held, so both reach it together
+            object completion = typeof(FilterProcessor).GetField("syncProcess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(processor);
+            lock (completion)
+            {
+                processor.Apply(new BlurFilter(), new BlurParameters(1), false);
+                Thread.Sleep(500);
+            }
+
+            Assert.True(completed.WaitOne(10000));
+            Thread.Sleep(300);
+            Assert.Equal(1, finalized);
+        }
+
+        [Fact]
         public void AnEditAfterAnUndoPastTheSavedPictureIsNotSaved()
         {
             Bitmap bitmap = Filled(4, Color.Black);

@@ -382,11 +382,11 @@ namespace Dranefen.PluginServices.Filtering {
         FilterProcessor.ThreadWorkItem processArgs = (FilterProcessor.ThreadWorkItem)o;
         processArgs.GetFilterContext().GetFilter().Process(processArgs.GetFilterContext().GetSourceSurface(), processArgs.GetFilterContext().GetDestinationSurface(),
           processArgs.GetFilterContext().GetParameters(), processArgs.GetArguments(), processArgs.GetThreadData());
-        partsCompletedMask.MarkCompleted(processArgs.GetThreadData().ID);
 
-        // do completion
+        // do completion: the part is marked under the lock, so only the thread that completes the last part sees all done
         lock (syncProcess)
         {
+          partsCompletedMask.MarkCompleted(processArgs.GetThreadData().ID);
           bool completedAll = true;
           for (int i = 0; i < partsCompletedMask.GetPartCount(); i++)
             completedAll = completedAll && partsCompletedMask.IsCompleted(i);
