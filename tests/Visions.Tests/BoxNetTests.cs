@@ -60,6 +60,17 @@ namespace Visions.Tests
             Assert.StartsWith("The files could not be backed up to Box.net.", message);
         }
 
+        [Fact]
+        public void AnUploadThatFailsBeforeSendingLeavesTheUploaderFree()
+        {
+            MemoryStream closed = new MemoryStream(new byte[10]);
+            closed.Close();
+            BoxNetFileUploader uploader = new BoxNetFileUploader(null, closed, "a.jpg", 0, UploadMode.Upload, false);
+
+            Assert.Throws<ObjectDisposedException>(() => uploader.UploadPhotoAndWait());
+            Assert.Throws<ObjectDisposedException>(() => uploader.UploadPhotoAndWait());
+        }
+
         string Photo(string folder, string name, int size)
         {
             string file = Path.Combine(root, "local", folder, name);

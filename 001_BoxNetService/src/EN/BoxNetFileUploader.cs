@@ -218,7 +218,8 @@ namespace Dranefen.BoxNetServices
 			{
 			    headerBytes = Encoding.UTF8.GetBytes(data);
 				fileBytes = new byte[fileStream.Length];
-				fileStream.Read(fileBytes, 0, fileBytes.Length);       // Read the whole file
+				for (int read = 0, count = 1; read < fileBytes.Length && count > 0; read += count)
+					count = fileStream.Read(fileBytes, read, fileBytes.Length - read);       // Read the whole file
 				fileStream.Close();
 
 				boundary = Encoding.UTF8.GetBytes(TextDecoder.DecodeBase64("DQAKAC0ALQBCAE8AWABOAEUAVABDAE8ATgBOAEUAQwBUAE8AUgBfAEIATwBVAE4ARABBAFIAWQBfAFQARQBYAFQALQAtAA0ACgA="));
@@ -346,13 +347,21 @@ namespace Dranefen.BoxNetServices
 
 			isUploading = true;
 
-			parameters = new RestRequests.RestParameterList();
-			parameters.Add(TextDecoder.DecodeBase64("cwBoAGEAcgBlAA=="), doShare ? TextDecoder.DecodeBase64("MQA=") : TextDecoder.DecodeBase64("MAA="));
-			header = GetBodyDataInPartsNoFileEmbeded(boxNetConnector, parameters);
-			body = GetBodyData(header, inputStream);			// Obtain full stroy body data
-			request = CreateRequest(boxNetConnector, body);
+			try
+			{
+				parameters = new RestRequests.RestParameterList();
+				parameters.Add(TextDecoder.DecodeBase64("cwBoAGEAcgBlAA=="), doShare ? TextDecoder.DecodeBase64("MQA=") : TextDecoder.DecodeBase64("MAA="));
+				header = GetBodyDataInPartsNoFileEmbeded(boxNetConnector, parameters);
+				body = GetBodyData(header, inputStream);			// Obtain full stroy body data
+				request = CreateRequest(boxNetConnector, body);
 
-			requestStream = (Stream)request.GetRequestStream();
+				requestStream = (Stream)request.GetRequestStream();
+			}
+			catch
+			{
+				ResetAndFinish();		// Nothing was sent, ready for the next upload
+				throw;
+			}
 			var context = CreateUploadContext(request, body, requestStream);
 
 			if (wait == true)
