@@ -394,6 +394,13 @@ namespace Dranefen.PluginsInterface.Automation
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
+                // pending image edits go into the stream before it is read
+                if (cachedObjectType == CachedObjectTypes.IMAGEDATA)
+                {
+                    CommitPendingCache();
+                    SetCachedObjectType(CachedObjectTypes.FILESTREAM);
+                }
+
                 if (fileStreamLoaded) { }
                 else if (fileStreamAccesses >= cacheLimit) { }
                 else
@@ -473,6 +480,7 @@ namespace Dranefen.PluginsInterface.Automation
                 {
                     MemoryStream fileMemoryStream = new MemoryStream();
                     imageData.Save(fileMemoryStream, imageData.RawFormat);
+                    fileMemoryStream.Seek(0, SeekOrigin.Begin);
 
                     if (null != fileStream)
                         fileStream.Close();
