@@ -159,6 +159,12 @@ namespace Visions.Tests
                 // with the ratio kept, a height too small or too large for a width is held to the box's range
                 width.Value = 1;
                 Assert.Equal(new Size(1, 1), dialog.NewSize);
+                // in percent, a size under 1% of the original shows the box's least value
+                ComboBox unit = (ComboBox)field("widthUnitSelect");
+                unit.SelectedIndex = 0;
+                Assert.Equal(1, width.Value);
+                unit.SelectedIndex = 1;
+                Assert.Equal(new Size(1, 1), dialog.NewSize);
                 height.Value = 9000;
                 Assert.Equal(new Size(10000, 9000), dialog.NewSize);
 

@@ -326,17 +326,17 @@ namespace ImageResize
 			{
 				SetMaximum(widthUpDown, (decimal)percentMaximum.Width);
 				heightUpDown.Maximum = (decimal)percentMaximum.Height;
-				widthUpDown.Value =
-				(decimal)(int)System.Math.Round((double)((float)targetSize.Width / (float)originalSize.Width * 100f));
-				heightUpDown.Value =
-				(decimal)(int)System.Math.Round((double)((float)targetSize.Height / (float)originalSize.Height * 100f));
+				widthUpDown.Value = System.Math.Max(widthUpDown.Minimum, System.Math.Min(widthUpDown.Maximum,
+				(decimal)(int)System.Math.Round((double)((float)targetSize.Width / (float)originalSize.Width * 100f))));
+				heightUpDown.Value = System.Math.Max(heightUpDown.Minimum, System.Math.Min(heightUpDown.Maximum,
+				(decimal)(int)System.Math.Round((double)((float)targetSize.Height / (float)originalSize.Height * 100f))));
 			}
 			else
 			{
 				widthUpDown.Maximum = ToDecimal(pixelMaximum.Width);
 				SetMaximum(heightUpDown, ToDecimal(pixelMaximum.Height));
-				widthUpDown.Value = (decimal)targetSize.Width;
-				SetValue(heightUpDown, (decimal)targetSize.Height);
+				widthUpDown.Value = System.Math.Max(widthUpDown.Minimum, System.Math.Min(widthUpDown.Maximum, (decimal)targetSize.Width));
+				SetValue(heightUpDown, System.Math.Max(heightUpDown.Minimum, System.Math.Min(heightUpDown.Maximum, (decimal)targetSize.Height)));
 			}
 			isUpdating = false;
 		}

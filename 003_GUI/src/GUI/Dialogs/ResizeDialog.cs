@@ -164,15 +164,15 @@ namespace Dranefen.GUI.Dialogs
          {
             this.widthSelect.Maximum = (decimal)this.maxPercentSize.Width;
             this.heightSelect.Maximum = (decimal)this.maxPercentSize.Height;
-            this.widthSelect.Value = (int)Math.Round((float)this.newSize.Width / (float)this.originalSize.Width * 100f);
-            this.heightSelect.Value = (int)Math.Round((double)((float)this.newSize.Height / (float)this.originalSize.Height * 100f));
+            this.widthSelect.Value = Math.Max(this.widthSelect.Minimum, Math.Min(this.widthSelect.Maximum, (int)Math.Round((float)this.newSize.Width / (float)this.originalSize.Width * 100f)));
+            this.heightSelect.Value = Math.Max(this.heightSelect.Minimum, Math.Min(this.heightSelect.Maximum, (int)Math.Round((double)((float)this.newSize.Height / (float)this.originalSize.Height * 100f))));
          }
          else
          {
             this.widthSelect.Maximum = (decimal)this.maxPixelSize.Width;
             this.heightSelect.Maximum = (decimal)this.maxPixelSize.Height;
-            this.widthSelect.Value = (decimal)this.newSize.Width;
-            this.heightSelect.Value = (decimal)this.newSize.Height;
+            this.widthSelect.Value = Math.Max(this.widthSelect.Minimum, Math.Min(this.widthSelect.Maximum, (decimal)this.newSize.Width));
+            this.heightSelect.Value = Math.Max(this.heightSelect.Minimum, Math.Min(this.heightSelect.Maximum, (decimal)this.newSize.Height));
          }
          this.updating = false;
       }
