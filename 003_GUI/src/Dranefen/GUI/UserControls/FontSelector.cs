@@ -83,7 +83,7 @@ namespace Dranefen.GUI.UserControls
 
 		private FontStyle GetDefaultStyle()
 		{
-			return this.GetAvailableStyle(this.selectedFont.FontFamily);
+			return this.GetAvailableStyle((this.selectedFont ?? this.Font).FontFamily);
 		}
 
 		private FontStyle GetAvailableStyle(FontFamily family)
@@ -170,12 +170,15 @@ namespace Dranefen.GUI.UserControls
 
 		private void fontFaceComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.ApplyFont(((FontFamilyItem)this.fontFaceComboBox.SelectedItem).Family, this.selectedFont.Size, this.selectedFont.Style);
+			// with no font selected yet, the size and style are the control's own
+			Font current = this.selectedFont ?? this.Font;
+			this.ApplyFont(((FontFamilyItem)this.fontFaceComboBox.SelectedItem).Family, current.Size, current.Style);
 		}
 
 		private void fontSizeNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
-			this.ApplyFont(this.selectedFont.FontFamily, (float)this.fontSizeNumericUpDown.Value, this.selectedFont.Style);
+			Font current = this.selectedFont ?? this.Font;
+			this.ApplyFont(current.FontFamily, (float)this.fontSizeNumericUpDown.Value, current.Style);
 		}
 
 		private void colorPanel_Click(object sender, EventArgs e)
@@ -192,7 +195,7 @@ namespace Dranefen.GUI.UserControls
 
 		private void styleButton_Click(object sender, EventArgs e)
 		{
-			this.ApplyFont(this.selectedFont.FontFamily, (float)this.fontSizeNumericUpDown.Value, this.GetSelectedStyle());
+			this.ApplyFont((this.selectedFont ?? this.Font).FontFamily, (float)this.fontSizeNumericUpDown.Value, this.GetSelectedStyle());
 		}
 
 		private void OnSelectedFontChanged()
