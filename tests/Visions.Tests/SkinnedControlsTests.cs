@@ -113,6 +113,21 @@ namespace Visions.Tests
         }
 
         [Fact]
+        public void AControlsListHooksItsRowsOnceWhenTheyAreHookedAgain()
+        {
+            Dranefen.GUI.ControlsList list = new Dranefen.GUI.ControlsList { MouseWheelOn = true };
+            Label row = new Label();
+            list.Controls.Add(row);
+            list.ResetControls();
+            int wheeled = 0;
+            list.MouseWheel += delegate { wheeled++; };
+
+            typeof(Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(row, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+            Assert.Equal(1, wheeled);
+        }
+
+        [Fact]
         public void TrackBarValueStaysInItsRange()
         {
             HorizontalTrackBar trackBar = new HorizontalTrackBar();

@@ -145,6 +145,9 @@ namespace Dranefen.GUI
         {
             foreach (Control control in this.Controls)
             {
+                // unhooked first, as each row was hooked when it was added
+                HookMouseWheel(control, false);
+                control.SizeChanged -= new EventHandler(this.control_SizeChanged);
                 HookChildControls(control);
             }
             LayoutControls();
