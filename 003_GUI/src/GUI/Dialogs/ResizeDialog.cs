@@ -94,7 +94,7 @@ namespace Dranefen.GUI.Dialogs
             }
             else
             {
-               this.newSize.Height = Math.Max(1, Math.Min((int)this.heightSelect.Maximum, (int)(this.newSize.Width / this.aspectRatio)));
+               this.newSize.Height = (int)InRange(this.heightSelect, (int)(this.newSize.Width / this.aspectRatio));
                this.heightSelect.Value = (decimal)this.newSize.Height;
             }
          }
@@ -125,7 +125,7 @@ namespace Dranefen.GUI.Dialogs
             }
             else
             {
-               this.newSize.Width = Math.Max(1, Math.Min((int)this.widthSelect.Maximum, (int)(this.newSize.Height * this.aspectRatio)));
+               this.newSize.Width = (int)InRange(this.widthSelect, (int)(this.newSize.Height * this.aspectRatio));
                this.widthSelect.Value = (decimal)this.newSize.Width;
             }
          }
@@ -138,6 +138,11 @@ namespace Dranefen.GUI.Dialogs
       private void updateSizeChanged()
       {
          this.originalSizeChanged = ((this.newSize.Width != this.originalSize.Width) || (this.newSize.Height != this.originalSize.Height));
+      }
+      /// <summary>The nearest value to <paramref name="value"/> that <paramref name="box"/> takes.</summary>
+      private static decimal InRange(System.Windows.Forms.NumericUpDown box, decimal value)
+      {
+         return Math.Max(box.Minimum, Math.Min(box.Maximum, value));
       }
       private void cancelButton_Click(object e, EventArgs f)
       {
@@ -164,15 +169,15 @@ namespace Dranefen.GUI.Dialogs
          {
             this.widthSelect.Maximum = (decimal)this.maxPercentSize.Width;
             this.heightSelect.Maximum = (decimal)this.maxPercentSize.Height;
-            this.widthSelect.Value = Math.Max(this.widthSelect.Minimum, Math.Min(this.widthSelect.Maximum, (int)Math.Round((float)this.newSize.Width / (float)this.originalSize.Width * 100f)));
-            this.heightSelect.Value = Math.Max(this.heightSelect.Minimum, Math.Min(this.heightSelect.Maximum, (int)Math.Round((double)((float)this.newSize.Height / (float)this.originalSize.Height * 100f))));
+            this.widthSelect.Value = InRange(this.widthSelect, (int)Math.Round((float)this.newSize.Width / (float)this.originalSize.Width * 100f));
+            this.heightSelect.Value = InRange(this.heightSelect, (int)Math.Round((double)((float)this.newSize.Height / (float)this.originalSize.Height * 100f)));
          }
          else
          {
             this.widthSelect.Maximum = (decimal)this.maxPixelSize.Width;
             this.heightSelect.Maximum = (decimal)this.maxPixelSize.Height;
-            this.widthSelect.Value = Math.Max(this.widthSelect.Minimum, Math.Min(this.widthSelect.Maximum, (decimal)this.newSize.Width));
-            this.heightSelect.Value = Math.Max(this.heightSelect.Minimum, Math.Min(this.heightSelect.Maximum, (decimal)this.newSize.Height));
+            this.widthSelect.Value = InRange(this.widthSelect, this.newSize.Width);
+            this.heightSelect.Value = InRange(this.heightSelect, this.newSize.Height);
          }
          this.updating = false;
       }
