@@ -63,6 +63,15 @@ namespace Dranefen.GUI.UserControls
 			}
 		}
 
+		/// <summary>The selected font, or the control's own while none is selected.</summary>
+		private Font CurrentFont
+		{
+			get
+			{
+				return this.selectedFont ?? this.Font;
+			}
+		}
+
 		private void UpdateControls()
 		{
 			if (this.selectedFont == null)
@@ -83,7 +92,7 @@ namespace Dranefen.GUI.UserControls
 
 		private FontStyle GetDefaultStyle()
 		{
-			return this.GetAvailableStyle((this.selectedFont ?? this.Font).FontFamily);
+			return this.GetAvailableStyle(this.CurrentFont.FontFamily);
 		}
 
 		private FontStyle GetAvailableStyle(FontFamily family)
@@ -170,15 +179,12 @@ namespace Dranefen.GUI.UserControls
 
 		private void fontFaceComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// with no font selected yet, the size and style are the control's own
-			Font current = this.selectedFont ?? this.Font;
-			this.ApplyFont(((FontFamilyItem)this.fontFaceComboBox.SelectedItem).Family, current.Size, current.Style);
+			this.ApplyFont(((FontFamilyItem)this.fontFaceComboBox.SelectedItem).Family, this.CurrentFont.Size, this.CurrentFont.Style);
 		}
 
 		private void fontSizeNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
-			Font current = this.selectedFont ?? this.Font;
-			this.ApplyFont(current.FontFamily, (float)this.fontSizeNumericUpDown.Value, current.Style);
+			this.ApplyFont(this.CurrentFont.FontFamily, (float)this.fontSizeNumericUpDown.Value, this.CurrentFont.Style);
 		}
 
 		private void colorPanel_Click(object sender, EventArgs e)
@@ -195,7 +201,7 @@ namespace Dranefen.GUI.UserControls
 
 		private void styleButton_Click(object sender, EventArgs e)
 		{
-			this.ApplyFont((this.selectedFont ?? this.Font).FontFamily, (float)this.fontSizeNumericUpDown.Value, this.GetSelectedStyle());
+			this.ApplyFont(this.CurrentFont.FontFamily, (float)this.fontSizeNumericUpDown.Value, this.GetSelectedStyle());
 		}
 
 		private void OnSelectedFontChanged()
