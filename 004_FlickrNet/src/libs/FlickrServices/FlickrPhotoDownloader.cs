@@ -263,7 +263,6 @@ namespace Dranefen.FlickrServices
 		private void FinishDownload( )
 		{
 			WorkCompleted( );
-			busy = false;
 			OnDownloadFinished( this, new FlickrPhotoEventArgs( takenPhotoID ) );
 		}
 
